@@ -1,0 +1,40 @@
+using System;
+using Infrastructure.Common;
+
+namespace BusinessModules.MapModule.ViewModels
+{
+    public class NavigationStepViewModel : BaseViewModel
+    {
+        private string _description;
+        public string Description
+        {
+            get { return _description; }
+            set
+            {
+                if (string.Equals(_description, value, StringComparison.Ordinal))
+                {
+                    return;
+                }
+
+                _description = value;
+                OnPropertyChanged(nameof(Description));
+            }
+        }
+
+        /// <summary>
+        /// Strips every "&lt;...&gt;" span. A '&lt;' with no later '&gt;' makes IndexOf('&gt;')
+        /// return -1 or an earlier index, and Remove then throws. Null input throws on Contains.
+        /// </summary>
+        private static string ProcessText(string stepText)
+        {
+            while (stepText.Contains("<"))
+            {
+                var index = stepText.IndexOf('<');
+                var index2 = stepText.IndexOf('>');
+                // Example: "Turn <b>left</b>" gives "Turn left".
+                stepText = stepText.Remove(index, index2 - index + 1);
+            }
+            return stepText;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Infrastructure.Common;
+using Infrastructure.Common.Services.ApplicationState;
+
+namespace BusinessModules.WfmModule.ViewModels
+{
+    /// <summary>
+    /// Holds no state or logic; it only serves as the data context type for the admin window.
+    /// </summary>
+    public class WfmAdminWindowViewModel : BaseViewModel
+    {
+        public WfmAdminWindowViewModel()
+        {
+        }
+    }
+}

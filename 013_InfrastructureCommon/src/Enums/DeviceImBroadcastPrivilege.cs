@@ -1,0 +1,12 @@
+namespace Infrastructure.Common.Enums;
+
+/// <summary>
+/// Implicit values 0 to 3; None is the default value.
+/// </summary>
+public enum DeviceImBroadcastPrivilege
+{
+	None,
+	OwnOrganization,
+	AffiliatedOrganization,
+	Total
+}

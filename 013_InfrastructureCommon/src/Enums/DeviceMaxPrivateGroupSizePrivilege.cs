@@ -1,0 +1,12 @@
+namespace Infrastructure.Common.Enums;
+
+/// <summary>
+/// Values are ordinals 0 to 3, not sizes; _20 is 2.
+/// </summary>
+public enum DeviceMaxPrivateGroupSizePrivilege
+{
+	_5,
+	_10,
+	_20,
+	_50
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace Infrastructure.Common.Enums;
+
+/// <summary>
+/// CantChange is 0 and the default; reserved slots are hidden.
+/// </summary>
+public enum DevicePresencePrivilege
+{
+	CantChange,
+	ChangeToPageMe,
+	[Browsable(false)]
+	ResarvedA,
+	[Browsable(false)]
+	ResarvedB
+}

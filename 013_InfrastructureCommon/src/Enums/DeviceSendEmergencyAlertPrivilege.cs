@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace Infrastructure.Common.Enums;
+
+/// <summary>
+/// LongPress is 0 and the default; reserved slots are hidden.
+/// </summary>
+public enum DeviceSendEmergencyAlertPrivilege
+{
+	LongPress,
+	ShortPress,
+	[Browsable(false)]
+	ResarvedA,
+	[Browsable(false)]
+	ResarvedB
+}

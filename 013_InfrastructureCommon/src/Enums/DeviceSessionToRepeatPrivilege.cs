@@ -1,0 +1,21 @@
+using System.ComponentModel;
+
+namespace Infrastructure.Common.Enums;
+
+/// <summary>
+/// Five visible options 0 to 4; hidden reserved members occupy 5 to 7.
+/// </summary>
+public enum DeviceSessionToRepeatPrivilege
+{
+	LastDefaultChannel,
+	LastIncoming,
+	LastOutgoing,
+	LastAnyCall,
+	NoneOrUserDefined,
+	[Browsable(false)]
+	ResarvedA,
+	[Browsable(false)]
+	ResarvedB,
+	[Browsable(false)]
+	ResarvedC
+}

@@ -1,0 +1,13 @@
+namespace Infrastructure.Common.Enums;
+
+/// <summary>
+/// None is 0 and the default for no drop target.
+/// </summary>
+public enum DroppedUserControlName
+{
+	None,
+	WorkspaceView,
+	SosListView,
+	SessionContainer,
+	Wfm
+}

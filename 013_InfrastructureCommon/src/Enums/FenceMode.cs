@@ -1,0 +1,10 @@
+namespace Infrastructure.Common.Enums;
+
+/// <summary>
+/// Two modes only; NotifyOnEnter is 0 and the default.
+/// </summary>
+public enum FenceMode
+{
+	NotifyOnEnter,
+	NotifyOnLeave
+}

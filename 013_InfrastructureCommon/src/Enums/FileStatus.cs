@@ -1,0 +1,12 @@
+namespace Infrastructure.Common.Enums;
+
+/// <summary>
+/// Ordered along a file's lifecycle; NeedUpload is 0 and the default.
+/// </summary>
+public enum FileStatus
+{
+	NeedUpload,
+	NeedDonwload,
+	Downloading,
+	Donwloaded
+}

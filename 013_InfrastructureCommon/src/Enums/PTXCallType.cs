@@ -1,0 +1,28 @@
+using System;
+
+namespace Infrastructure.Common.Enums
+{
+    /// <summary>
+    /// AnyBroadcast is a mask; test a call type against it with &amp;, not ==.
+    /// </summary>
+    [Flags]
+    public enum PTXCallType
+    {
+        Private = 1,
+        Radio = 2,
+        Conference = 4,
+        PersonalGroup = 8,
+        AdHoc = 16,
+        ContactList = 32,
+        SOS = 64,
+        TotalBroadcast = 128,
+        GroupBroadcast = 256,
+        OrganizationBroadcast = 512,
+        AnyBroadcast = TotalBroadcast | GroupBroadcast | OrganizationBroadcast,
+        /// <summary>
+        /// 1040 is 1024 | 16, so this value also has the AdHoc bit set and HasFlag(AdHoc) returns
+        /// true for it.
+        /// </summary>
+        EmergencyGroup = 1040
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Infrastructure.Common.Enums
+{
+    /// <summary>
+    /// Single-bit values, so a chat can be in several of these states at once.
+    /// </summary>
+    [Flags]
+    public enum PTXChatState
+    {
+        Available = 1,
+        Unavailable = 2,
+        Ready = 4,
+        Failed = 8
+    };
+}

@@ -1,0 +1,12 @@
+namespace Infrastructure.Common.Enums
+{
+    /// <summary>
+    /// Default is 0, so it is the value when no pattern is chosen.
+    /// </summary>
+    public enum ShortDatePatterns
+    {
+        Default,
+        MonthBeforeDay,
+        DayBeforeMonth,
+    }
+}

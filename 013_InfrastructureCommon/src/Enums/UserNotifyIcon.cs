@@ -1,0 +1,12 @@
+namespace Infrastructure.Common.Enums
+{
+    /// <summary>
+    /// Members are numbered in the order listed, starting with CallEnded as 0.
+    /// </summary>
+    public enum UserNotifyIcon
+    {
+        CallEnded,
+        Information,
+        Error,
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace Infrastructure.Common.Interfaces.PTX
+{
+	public sealed class PTXRequestAttribute : Attribute
+	{
+		/// <summary>
+		/// A request number of 0 is used when none is given.
+		/// </summary>
+		public PTXRequestAttribute()
+		{
+			RequestNumber = 0;
+		}
+
+		public PTXRequestAttribute( int num )
+		{
+			RequestNumber = num;
+		}
+
+		public int RequestNumber { get; private set; }
+	}
+}

@@ -1,0 +1,61 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using Telerik.Windows.Controls;
+using Infrastructure.Common.Constants;
+
+namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
+{
+  public partial class PersonalGroupContextMenuView : UserControl
+  {
+    public PersonalGroupContextMenuView()
+    {
+      InitializeComponent();
+    }
+
+    private void RadListBox_OnLoaded(object sender, RoutedEventArgs e)
+    {
+      var RadListBox = sender as RadListBox;
+      if (RadListBox != null)
+      {
+        // Re-reads the ItemsSource binding on load so the list shows current groups; a missing
+        // binding is skipped.
+        var bindingExpression = RadListBox.GetBindingExpression(ItemsControl.ItemsSourceProperty);
+        bindingExpression?.UpdateTarget();
+
+        if (FlowDirection.Equals(FlowDirection.RightToLeft))
+        {
+          var dropDownBtn = RadListBox.ParentOfType<RadDropDownButton>();
+          var tagStr = dropDownBtn?.Tag as string;
+          // The height is forced only for drop-down buttons tagged with this exact string; other
+          // hosts keep the popup's own sizing.
+          if ((tagStr != null) && tagStr.Equals("DropDownContentBoundToStaticResource_NeedToForceUpdateDropDownHeight_FixHebrewCulture"))
+          {
+            // Sum of the list and add-group control heights plus 2; e.g. a 120 list and a 30
+            // control give a popup height of 152. Both ActualHeight values are read after the
+            // ItemsSource refresh above.
+            double dropDownContentHeight = RadListbox.ActualHeight + AddNewPGControl.ActualHeight + 2;
+            var popup = this.ParentOfType<Popup>();
+            if (popup != null)
+            {
+              popup.Height = dropDownContentHeight;
+            }
+          }
+        }
+      }
+    }
+
+    /// <summary>
+    /// The shared typing flag stays true until the add-group field loses focus.
+    /// </summary>
+    private void UIElement_OnGotFocus(object sender, RoutedEventArgs e)
+    {
+      UIElements.IsInTypingMode = true;
+    }
+
+    private void UIElement_OnLostFocus(object sender, RoutedEventArgs e)
+    {
+      UIElements.IsInTypingMode = false;
+    }
+  }
+}

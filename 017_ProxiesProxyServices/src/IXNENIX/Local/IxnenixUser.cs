@@ -1,0 +1,10 @@
+namespace Proxies.ProxyServices.IXNENIX.Local
+{
+    /// <summary>
+    /// Holds no members, so an instance carries no user data.
+    /// </summary>
+    public class IxnenixUser
+    {
+        
+    }
+}

@@ -1,0 +1,113 @@
+namespace Proxies.ProxyServices.PTX
+{
+    using System;
+
+    using Infrastructure.Common.Enums;
+    using Infrastructure.Common.Interfaces.Chat;
+    using Infrastructure.Common.Interfaces.Contacts;
+
+    /// <summary>
+    /// Conversions between the voice engine's IprsHandler types and the client's PTXCallType,
+    /// GroupIdentifier and chat ids. Every switch throws ArgumentException on a value it does not
+    /// list, so a new engine enum member must be added here before it can reach these calls.
+    /// </summary>
+    internal static class PTXExtensions
+    {
+        public static PTXCallType ToPtxCallType(this IprsHandler.SessionType self)
+        {
+            switch (self)
+            {
+                // Both plain and ASCS point-to-point sessions collapse to P2P, and ST_BCONTACT and
+                // ST_GROUPCALL both become Broadcast, so the reverse mapping cannot recover the
+                // original session type.
+                case IprsHandler.SessionType.ST_P2P:
+                case IprsHandler.SessionType.ST_ASCS_P2P:
+                    return PTXCallType.P2P;
+                case IprsHandler.SessionType.ST_CONF:
+                    return PTXCallType.Conf;
+                case IprsHandler.SessionType.ST_DIV:
+                    return PTXCallType.Div;
+                case IprsHandler.SessionType.ST_SPY:
+                    return PTXCallType.Spy;
+                case IprsHandler.SessionType.ST_BCONTACT:
+                case IprsHandler.SessionType.ST_GROUPCALL:
+                    return PTXCallType.Broadcast;
+                case IprsHandler.SessionType.ST_FORCE:
+                    return PTXCallType.Force;
+                case IprsHandler.SessionType.ST_GHOST:
+                    return PTXCallType.Ghost;
+                case IprsHandler.SessionType.ST_ASCS_PTT:
+                    return PTXCallType.PublicBroadcast;
+                default:
+                    throw new ArgumentException("Bed enum value", nameof(self));
+            }
+        }
+
+        /// <summary>
+        /// Group types map to different call types than session types do: a dynamic group becomes
+        /// P2P and a functional group becomes Div.
+        /// </summary>
+        public static PTXCallType ToPtxCallType(this IprsHandler.GroupType self)
+        {
+            switch (self)
+            {
+                case IprsHandler.GroupType.GRT_GROUP:
+                    return PTXCallType.Conf;
+                case IprsHandler.GroupType.GRT_DYNAMIC_GROUP:
+                    return PTXCallType.P2P;
+                case IprsHandler.GroupType.GRT_FUNCTIONAL_GROUP:
+                    return PTXCallType.Div;
+                case IprsHandler.GroupType.GRT_BCALL:
+                    return PTXCallType.BCall;
+                default:
+                    throw new ArgumentException("Bad enum value", nameof(self));
+            }
+        }
+
+        /// <summary>
+        /// Inverse of the GroupType mapping, covering only Conf, P2P, Div and BCall; any other call
+        /// type, such as Broadcast or Force, throws.
+        /// </summary>
+        public static IprsHandler.GroupType ToGroupType(this PTXCallType self)
+        {
+            switch (self)
+            {
+                case PTXCallType.Conf:
+                    return IprsHandler.GroupType.GRT_GROUP;
+                case PTXCallType.P2P:
+                    return IprsHandler.GroupType.GRT_DYNAMIC_GROUP;
+                case PTXCallType.Div:
+                    return IprsHandler.GroupType.GRT_FUNCTIONAL_GROUP;
+                case PTXCallType.BCall:
+                    return IprsHandler.GroupType.GRT_BCALL;
+                default:
+                    throw new ArgumentException("Bad enum value", nameof(self));
+            }
+        }
+
+        public static GroupIdentifier ToGroupIdentifier(this IprsHandler.GroupId self)
+        {
+            // The CAB kind decides which field holds the call type: controller groups read
+            // m_group_type, divert-remote groups read m_call_type. Any other CAB kind throws.
+            switch (self.m_type.m_cab_type)
+            {
+                case IprsHandler.CABGroupType.CAB_GROUP_TYPE_FROM_CONTROLLER:
+                    return new GroupIdentifier(self.m_type.m_group_type.ToPtxCallType(), self.m_id_num);
+                case IprsHandler.CABGroupType.CAB_GROUP_TYPE_DIVERT_REMOTE:
+                    return new GroupIdentifier(self.m_type.m_call_type.ToPtxCallType(), self.m_id_num);
+                default:
+                    throw new ArgumentException("Unsupported group type", nameof(self));
+            }
+        }
+
+        public static IprsHandler.TextDialogId ToDialogId(this PTXChatId self)
+        {
+            var id = new IprsHandler.TextDialogId
+            {
+                m_Type = self.Type,
+                m_ID = self.Id
+            };
+            return id;
+        }
+    }
+}

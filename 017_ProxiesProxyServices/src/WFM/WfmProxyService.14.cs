@@ -1,0 +1,135 @@
+#region Using Directives
+
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+using Infrastructure.Common;
+using Infrastructure.Common.Interfaces.Services;
+using Infrastructure.Common.Interfaces.WFM;
+
+#endregion
+
+namespace Proxies.ProxyServices.WFM
+{
+    public partial class WfmProxyService : ThreadAwareBindableBase, IWfmProxyService
+    {
+        public async Task<IEnumerable<IOrderedMissionType>> GetOrderTypes()
+        {
+            // The nested builders decide which fields the server sends back. A field left out here
+            // stays at its default in the returned objects. The mission is limited to the six
+            // fields listed, and the creator to id and name.
+            var query = new WfmAppSchemaQueryBuilder()
+                                .WithOrdertypes(new OrderedMissionTypeQueryBuilder()
+                                                .WithId()
+                                                .WithMissionId()
+                                                .WithMission(new MissionTypeQueryBuilder()
+                                                             .WithId()
+                                                             .WithName()
+                                                             .WithDescription()
+                                                             .WithPrQrCode()
+                                                             .WithActivity()
+                                                             .WithDuration())
+                                                .WithSerialNumber()
+                                                .WithMinTimes()
+                                                .WithMaxTimes()
+                                                .WithCreatedAt()
+                                                .WithCreatedBy()
+                                                .WithCreatedUser(new WfmUserTypeQueryBuilder()
+                                                             .WithId()
+                                                             .WithName())
+                                                .WithUpdatedAt()
+                                                .WithUpdatedBy()
+                                                .WithIsDeleted())
+                                .Build();
+
+            var result = await DoQueryAsync(query);
+
+            // A null result gives null rather than an empty sequence, so callers must check for
+            // null.
+            return result?.Ordertypes;
+        }
+        public async Task<IEnumerable<IQuestionType>> GetAllQuestions()
+        {
+            // WithAllFields asks for every field the question builder knows, so the answer can be
+            // larger than the one built in GetQuestionByIds.
+            var query = new WfmAppSchemaQueryBuilder()
+                                .WithQuestion(new QuestionTypeQueryBuilder()
+                                              .WithAllFields())
+                                .Build();
+
+            var result = await DoQueryAsync(query);
+
+            // A null result gives null rather than an empty sequence.
+            return result?.Question;
+        }
+        public async Task<IEnumerable<IQuestionType>> GetQuestionByIds(IEnumerable<string> ids)
+        {
+            // Fields are listed one by one instead of with WithAllFields, so only these are filled
+            // in the returned questions. The creator is reduced to id and name.
+            var query = new WfmAppSchemaQueryBuilder()
+                                .WithQuestion(new QuestionTypeQueryBuilder()
+                                              .WithId()
+                                              .WithQuestion()
+                                              .WithQuestionsType()
+                                              .WithIsRequired()
+                                              .WithExpectedAns()
+                                              .WithOptions()
+                                              .WithOrgId()
+                                              .WithCreatedAt()
+                                              .WithCreatedBy()
+                                              .WithUpdatedAt()
+                                              .WithUpdatedBy()
+                                              .WithDeletedAt()
+                                              .WithDeletedBy()
+                                              .WithIsDeleted()
+                                              .WithCreatedUser(new WfmUserTypeQueryBuilder()
+                                                               .WithId()
+                                                               .WithName())
+                                              .WithTags())
+                                .Build();
+
+            var result = await DoQueryAsync(query);
+
+            // A null result gives null rather than an empty sequence.
+            return result?.Question;
+        }
+        public async Task<IncidenceType> GetIncidenceTypeByOrgId(int orgId)
+        {
+            // The checklist is requested with only its name and id, so checklist objects in the
+            // result carry no other fields.
+            var query = new WfmAppSchemaQueryBuilder()
+                                .WithIncidences(new IncidenceTypeQueryBuilder()
+                                                .WithId()
+                                                .WithTypes(new IncidenceTypesOutputPairQueryBuilder()
+                                                            .WithId()
+                                                            .WithName()
+                                                            .WithIsDefault()
+                                                            .WithChecklistId()
+                                                            .WithChecklist(new CheckListTypeQueryBuilder()
+                                                                           .WithName()
+                                                                           .WithId())))
+                                .Build();
+
+            var result = await DoQueryAsync(query);
+
+            // When the query yields no result or no incidences, this returns null. An empty
+            // incidence list makes ElementAt(0) throw ArgumentOutOfRangeException rather than
+            // return null. Only the first incidence is returned; any others are dropped.
+            return result?.Incidences?.ElementAt(0);
+        }
+        public async Task<IEnumerable<string>> GetTagSuggestion()
+        {
+            var query = new WfmAppSchemaQueryBuilder()
+                .WithTagSuggestions(new TagSuggestionsTypeQueryBuilder()
+                .WithTags())
+                .Build();
+
+            var result = await DoQueryAsync(query);
+
+            // Only the first suggestion entry's tags are returned. A null result, list or first
+            // entry gives null, but an empty list makes ElementAt(0) throw.
+            return result?.TagSuggestions?.ElementAt(0)?.Tags;
+        }
+    }
+}
