@@ -31,8 +31,8 @@ namespace Infrastructure.Persistence
         private static readonly ConcurrentDictionary<ulong, GroupStats> GroupDict =
             new ConcurrentDictionary<ulong, GroupStats>();
 
-        private readonly LiteCollection<ContactStats> _contactCollection;
-        private readonly LiteCollection<GroupStats> _groupCollection;
+        private readonly ILiteCollection<ContactStats> _contactCollection;
+        private readonly ILiteCollection<GroupStats> _groupCollection;
         private readonly SubscriptionToken _startPrivateSessionToken;
         private readonly SubscriptionToken _startGroupSessionToken;
         private readonly LiteDatabase _db;
@@ -43,7 +43,7 @@ namespace Infrastructure.Persistence
         {
             // A fixed file name, so every account on this machine shares one stats database.
             string dbPath = Path.Combine(AccessControlHelper.GetProductAppDataFolder(), "stats.db");
-            _db = new LiteDatabase(dbPath);
+            _db = new LiteDatabase($"Filename={dbPath};Upgrade=true");
 
             _contactCollection = _db.GetCollection<ContactStats>("contacts");
             _contactCollection.EnsureIndex(c => c.Id, true);

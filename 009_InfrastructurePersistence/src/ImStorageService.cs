@@ -26,8 +26,8 @@ namespace Infrastructure.Persistence
     {
         private readonly IEventAggregator _es;
         private LiteDatabase _db;
-        private LiteCollection<DbDialog> _dialogCollection;
-        private LiteCollection<DbMessage> _messageCollection;
+        private ILiteCollection<DbDialog> _dialogCollection;
+        private ILiteCollection<DbMessage> _messageCollection;
         private long _maxIndexFromSender = 0;
         private ulong _ownId;
 
@@ -48,7 +48,7 @@ namespace Infrastructure.Persistence
             _ownId = obj;
             // One database file per own ID, so each account keeps its own history.
             string dbPath = Path.Combine(AccessControlHelper.GetProductAppDataFolder(), $"{obj}-messages.db");
-            _db = new LiteDatabase(dbPath);
+            _db = new LiteDatabase($"Filename={dbPath};Upgrade=true");
 
             // Runs before the typed collections are opened, so the mapper reads documents already
             // in the new shape.
@@ -73,7 +73,7 @@ namespace Infrastructure.Persistence
                 // Upgrade to version 18
                 // Update old Radio / Conference channels, because conferences aren't supported
                 // anymore
-                if (StorageServiceBase.CurrentVersion < 18)
+                if (StorageServiceBase.StartVersion < 18)
                 {
                     // Works on untyped documents so that enum values the current model no longer
                     // knows can still be read and rewritten.
@@ -87,15 +87,13 @@ namespace Infrastructure.Persistence
                             oldDialogCollection.Update(dialog);
                         }
                     }
-
-                    StorageServiceBase.SetVersion(18);
                 }
 
                 // Upgrade to version 20
                 // Old messages used old database ID (that was not guaranteed to be unique)
                 // To migrate, recreate each message with IndexFromSender = old Id
                 // Update relations accordingly
-                if (StorageServiceBase.CurrentVersion < 20)
+                if (StorageServiceBase.StartVersion < 20)
                 {
                     var oldDialogCollection = _db.GetCollection("dialogs");
                     var oldMessageCollection = _db.GetCollection("messages");
@@ -146,7 +144,6 @@ namespace Infrastructure.Persistence
                         }
                         oldDialogCollection.Update(dialog);
                     }
-                    StorageServiceBase.SetVersion(20);
                 }
             }
             catch (Exception ex)

@@ -14,14 +14,14 @@ namespace Infrastructure.Persistence
     [Shared]
     public class RecordingInfoStorageService : IRecordingInfoStorageService
     {
-        private readonly LiteCollection<RecordingInfo> _recordCollection;
+        private readonly ILiteCollection<RecordingInfo> _recordCollection;
         private readonly LiteDatabase _db;
 
         [ImportingConstructor]
         public RecordingInfoStorageService()
         {
             string path = Path.Combine(AccessControlHelper.GetProductAppDataFolder(), "recordingsv2.db");
-            _db = new LiteDatabase(path);
+            _db = new LiteDatabase($"Filename={path};Upgrade=true");
             _recordCollection = _db.GetCollection<RecordingInfo>("RecordingIndex");
         }
 

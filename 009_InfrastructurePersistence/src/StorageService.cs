@@ -15,7 +15,7 @@ namespace Infrastructure.Persistence
     [Shared]
     public class StorageService<T> : StorageServiceBase, IStorage<T> where T : class, new()
     {
-        private readonly LiteCollection<T> _collection;
+        private readonly ILiteCollection<T> _collection;
         private readonly IEnumerable<T> _query;
 
         public StorageService()
@@ -52,17 +52,22 @@ namespace Infrastructure.Persistence
             // fails at runtime.
             dynamic dentity = entity;
             var key = dentity.Id;
-            _collection.Delete(Query.EQ("_id", key));
+            _collection.Delete(key);
         }
 
         public void Clear()
         {
-            _collection.Delete(Query.All());
+            _collection.DeleteAll();
         }
 
         public IEnumerator<T> GetEnumerator()
         {
             return _query.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public void Save(T entity)

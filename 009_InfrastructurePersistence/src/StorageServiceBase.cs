@@ -19,6 +19,11 @@ namespace Infrastructure.Persistence
 
         public static int CurrentVersion { get; set; }
 
+        /// <summary>
+        /// The stored version when storage.db was opened, before any upgrade step of this launch.
+        /// </summary>
+        public static int StartVersion { get; private set; }
+
         public static readonly LiteDatabase Storage;
 
         static StorageServiceBase()
@@ -34,11 +39,11 @@ namespace Infrastructure.Persistence
 
                 // Opened once per process and shared by all derived services through this static
                 // field.
-                Storage = new LiteDatabase("Filename=" + storageFilePath);
+                Storage = new LiteDatabase("Filename=" + storageFilePath + ";Upgrade=true");
 
                 // A missing version record reads as version 1; SingleOrDefault throws if the
                 // collection holds more than one record, and the catch below logs and rethrows it.
-                CurrentVersion = Storage.GetCollection<DbVersion>("Version").FindAll().SingleOrDefault()?.Version ?? 1;
+                StartVersion = CurrentVersion = Storage.GetCollection<DbVersion>("Version").FindAll().SingleOrDefault()?.Version ?? 1;
             }
             catch (UnauthorizedAccessException ex)
             {
@@ -65,6 +70,7 @@ namespace Infrastructure.Persistence
             var dbVersion = ldb.FindAll().SingleOrDefault() ?? new DbVersion();
             dbVersion.Version = version;
             ldb.Upsert(dbVersion);
+            CurrentVersion = version;
         }
     }
 }

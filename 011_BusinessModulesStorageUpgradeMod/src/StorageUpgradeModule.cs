@@ -270,7 +270,7 @@ namespace BusinessModules.StorageUpgradeModule
             var siteCollection = StorageServiceBase.Storage.GetCollection<BsonDocument>("Site");            
             foreach (var siteDocument in siteCollection.FindAll().ToList())
             {
-                UpgradeSiteFromV9ToV10(siteDocument);
+                UpgradeSiteFromV9ToV10((Dictionary<string, BsonValue>)siteDocument.RawValue);
                 siteCollection.Update(siteDocument);
             }
 
@@ -415,9 +415,9 @@ namespace BusinessModules.StorageUpgradeModule
             var collection = StorageServiceBase.Storage.GetCollection<BsonDocument>("FenceData");
             foreach (var doc in collection.FindAll().ToList())
             {
-                // Every fence's "GroupIDs" is reset to an empty array, replacing any value already
+                // Every fence's "GroupsIDs" is reset to an empty array, replacing any value already
                 // there.
-                doc["GroupIDs"] = new BsonArray();
+                doc["GroupsIDs"] = new BsonArray();
                 collection.Update(doc);
             }
 
@@ -474,7 +474,7 @@ namespace BusinessModules.StorageUpgradeModule
         /// and "GpsSettings" sections. Absent scalar fields take their default values. The V1 "Id"
         /// is kept, so the new record keeps the same key.
         /// </summary>
-        private static void UpgradeUserFromV1ToV2(BsonDocument user, LiteCollection<UserProfileStoredDetails> usersV2)
+        private static void UpgradeUserFromV1ToV2(BsonDocument user, ILiteCollection<UserProfileStoredDetails> usersV2)
         {
             var mainDispatcherInstanceLazy = user.GetValue<Dictionary<string, BsonValue>>("MainDispatcherInstance");
             var gpsSettingsLazy = user.GetValue<Dictionary<string, BsonValue>>("GpsSettings");

@@ -6,9 +6,7 @@ namespace Infrastructure.Localization
 {
     using System.Windows;
     using CommonServiceLocator;
-    using Infrastructure.Common.Ipc;
     using Prism.Events;
-    using Telerik.Windows.Controls.Carousel;
 
 
     class LanguageController

@@ -27,6 +27,11 @@ namespace Infrastructure.Localization
             }
         }
 
+        public LocalizeMarkupExtension(string key) : this()
+        {
+            this.Key = key;
+        }
+
         public string Key { set; get; }
 
         public string DefaultValue { set; get; }
@@ -172,6 +177,11 @@ namespace Infrastructure.Localization
             };
 
             return (T)obj.GetLocalizedValue();
+        }
+
+        public static string Localize(string key)
+        {
+            return Localize<string>(key);
         }
     }
 }

@@ -1769,5 +1769,23 @@ namespace Infrastructure.Localization {
                 return ResourceManager.GetString("Satellites_Lbl", resourceCulture);
             }
         }
+        
+        public static string SignInDenial_Msg {
+            get {
+                return ResourceManager.GetString("SignInDenial_Msg", resourceCulture);
+            }
+        }
+        
+        public static string SignInErr_Title {
+            get {
+                return ResourceManager.GetString("SignInErr_Title", resourceCulture);
+            }
+        }
+        
+        public static string SignInFailed_Msg {
+            get {
+                return ResourceManager.GetString("SignInFailed_Msg", resourceCulture);
+            }
+        }
     }
 }

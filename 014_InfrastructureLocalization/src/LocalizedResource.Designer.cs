@@ -1,6 +1,189 @@
 namespace Infrastructure.Localization {
     public partial class LocalizedResource {
         
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal LocalizedResource() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Infrastructure.Localization.LocalizedResource", typeof(LocalizedResource).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        public static string AddNewPrivateSite_Lbl {
+            get {
+                return ResourceManager.GetString("AddNewPrivateSite_Lbl", resourceCulture);
+            }
+        }
+        
+        public static string APBNoAnyEnabled_Msg {
+            get {
+                return ResourceManager.GetString("APBNoAnyEnabled_Msg", resourceCulture);
+            }
+        }
+        
+        public static string ArabicCultureDisplayName_Lbl {
+            get {
+                return ResourceManager.GetString("ArabicCultureDisplayName_Lbl", resourceCulture);
+            }
+        }
+        
+        public static string BlockedUser {
+            get {
+                return ResourceManager.GetString("BlockedUser", resourceCulture);
+            }
+        }
+        
+        public static string CallEnded_Title {
+            get {
+                return ResourceManager.GetString("CallEnded_Title", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReaonIncCall_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReaonIncCall_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonGroupUn_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonGroupUn_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonInteruptVoice_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonInteruptVoice_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonNormally_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonNormally_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonOutCall_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonOutCall_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonPeerLoggedOut_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonPeerLoggedOut_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonPeerSwithCall_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonPeerSwithCall_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonTerminateNoCredit_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonTerminateNoCredit_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonTerminateNoPer_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonTerminateNoPer_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonTerminateServer_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonTerminateServer_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasonTimout_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasonTimout_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallEndedReasoUserUn_Msg {
+            get {
+                return ResourceManager.GetString("CallEndedReasoUserUn_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallFailed_Title {
+            get {
+                return ResourceManager.GetString("CallFailed_Title", resourceCulture);
+            }
+        }
+        
+        public static string CallFailedReasonGroupUnavailable_Msg {
+            get {
+                return ResourceManager.GetString("CallFailedReasonGroupUnavailable_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallFailedReasonInvalidNum_Msg {
+            get {
+                return ResourceManager.GetString("CallFailedReasonInvalidNum_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallFailedReasonNoCredit_Msg {
+            get {
+                return ResourceManager.GetString("CallFailedReasonNoCredit_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallFailedReasonNoPermission_Msg {
+            get {
+                return ResourceManager.GetString("CallFailedReasonNoPermission_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallFailedReasonNoSosBetweenDispatchers_Msg {
+            get {
+                return ResourceManager.GetString("CallFailedReasonNoSosBetweenDispatchers_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallFailedReasonNoVoc_Msg {
+            get {
+                return ResourceManager.GetString("CallFailedReasonNoVoc_Msg", resourceCulture);
+            }
+        }
+        
+        public static string CallFailedReasonUserUnavailable_Msg {
+            get {
+                return ResourceManager.GetString("CallFailedReasonUserUnavailable_Msg", resourceCulture);
+            }
+        }
+        
         public static string CancelManDownSosEvent_Lbl {
             get {
                 return ResourceManager.GetString("CancelManDownSosEvent_Lbl", resourceCulture);

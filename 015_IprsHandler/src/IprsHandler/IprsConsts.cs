@@ -15,23 +15,34 @@ namespace IprsHandler
     /// </summary>
     DefaultSession = 0, // Server will choose (based on destination and group size) the correct session type. Use this to avoid every type. Used to be called NormalSession
     Conference,
+    ST_CONF = Conference,
     Chatroom,
+    GROUP_CALL_TYPE_LISTENING = Chatroom,
     Adhoc, // private call
+    ST_P2P = Adhoc,
     Pgroup, // private group
+    ST_DIV = Pgroup,
     /// <summary>
     /// Explicit 6 leaves 5 unused. PrivateDirect is 7 and Any is 8.
     /// </summary>
     PrivateServer = 6,  //  private call to the dispatcher
+    ST_ASCS_P2P = PrivateServer,
     PrivateDirect, // not supported
     Any,
     TotalBroadcast = 9,
+    ST_BCONTACT = TotalBroadcast,
     GroupBroadcast,
+    ST_GROUPCALL = GroupBroadcast,
     OrganizationBroadcast,
     /// <summary>
     /// Explicit 11 is the same number OrganizationBroadcast gets by counting, so both names share
     /// one value.
     /// </summary>
     AnyBroadcast = 11,
+    ST_ASCS_PTT = OrganizationBroadcast,
+    ST_FORCE = 12,
+    ST_GHOST = 13,
+    ST_SPY = 14,
   };
 
   /// JSONCONVERTER ===================================================
@@ -44,9 +55,13 @@ namespace IprsHandler
     /// one byte.
     /// </summary>
     Normal,
+    Routine = Normal,
+    Standard = Normal,
     High,
+    Dnd = High,
     Urgent,
-    Emergency
+    Emergency,
+    EMERGENCY = Emergency,
   };
 
   /// JSONCONVERTER ===================================================
@@ -129,28 +144,80 @@ namespace IprsHandler
     /// </summary>
     None = 0,
     New,
+    Received = New,
+    SendMan = New,
+    Emergency = New,
     Approve,
+    Approved = Approve,
+    ApproveMan = Approve,
+    ActMan = Approve,
+    Resolved = Approve,
     Renew,
+    Renounced = Renew,
+    RenounceMan = Renew,
     Clean,
+    Cleared = Clean,
+    CleanMan = Clean,
+    Emergency_Close_GPS = Clean,
     Cancel,
+    Emergency_Close_GSM = Cancel,
     DeviceOverheatByCpu,
+    CpuOverheatAlert = DeviceOverheatByCpu,
     DeviceOverheatByBattery,
+    BatteryOverheatAlert = DeviceOverheatByBattery,
     InterceptionStart,
+    InterceptionStarted = InterceptionStart,
     InterceptionEnd,
+    InterceptionEnded = InterceptionEnd,
     PermissionLost,
     PermissionFixed,
     ManDownNew,
+    ManDownReceived = ManDownNew,
+    IndicateManDown = ManDownNew,
+    IndicateManDownTriggered = ManDownNew,
+    Man_Down = ManDownNew,
     ManDownApprove,
+    ManDownApproved = ManDownApprove,
+    IndicateManDownConfirmationMode = ManDownApprove,
+    Man_Down_Resolved = ManDownApprove,
     ManDownRenew,
+    ManDownRenounced = ManDownRenew,
+    IndicateManDownMode = ManDownRenew,
     ManDownClean,
+    ManDownCleared = ManDownClean,
+    IndicateManDownLeaveMode = ManDownClean,
+    Man_Down_Close_GPS = ManDownClean,
     ManDownCancel,
+    Man_Down_Close_GSM = ManDownCancel,
     InstallSuccessfully,
     InstallAbort,
     LoneWorkerNew,
+    LoneWorkerSosReceived = LoneWorkerNew,
+    IndicateLoneWorker = LoneWorkerNew,
+    IndicateLoneWorkerInitializeSosAlertingMode = LoneWorkerNew,
     LoneWorkerApprove,
+    LoneWorkerSosApproved = LoneWorkerApprove,
+    IndicateLoneWorkerMoveToAlertingMode = LoneWorkerApprove,
     LoneWorkerRenew,
+    LoneWorkerSosRenounced = LoneWorkerRenew,
+    IndicateLoneWorkerLeaveSelfInitiatedMode = LoneWorkerRenew,
     LoneWorkerClean,
-    LoneWorkerCancel
+    LoneWorkerSosCleared = LoneWorkerClean,
+    IndicateLoneWorkerLeaveAlertingMode = LoneWorkerClean,
+    LoneWorkerCancel,
+    LoneWorkerSosCancel = LoneWorkerCancel,
+    // Cases 015 has no number for: the end of an emergency or man-down alert, and the engine's
+    // request, call and request-to-talk notices.
+    Emergency_End = 24,
+    SOS_ACTION_EMG_END = Emergency_End,
+    Man_Down_End = 25,
+    SOS_ACTION_REQUEST_ACKED = 26,
+    SOS_ACTION_NOTIFY_EMG = 27,
+    SOS_ACTION_CALL_IN_PROGRESS = 28,
+    SOS_ACTION_INVITE_TO_RTT_ACKED = 29,
+    SOS_ACTION_INVITE_TO_RTT_ENDED = 30,
+    SOS_ACTION_INVITE_TO_RTT_PROGRESS = 31,
+    SOS_ACTION_CATALOG_EMERGENCY = 32,
   };
 
   /// JSONCONVERTER ===================================================
@@ -216,7 +283,15 @@ namespace IprsHandler
   {
     Invalid = 0,
     CONTACT = 6,  // Same value as StoreMenuEntry::USER
-    GROUP = 7   // Same value as StoreMenuEntry::GROUP
+    TDT_P2P_INSTANT = CONTACT,
+    SINGLE_USER_DIALOG = CONTACT,
+    TEXT_DIALOG_TYPE_P2P = CONTACT,
+    Chat = CONTACT,
+    GROUP = 7, // Same value as StoreMenuEntry::GROUP
+    TDT_GROUP_INSTANT = GROUP,
+    MULTIUSER_DIALOG = GROUP,
+    TEXT_DIALOG_TYPE_P2G = GROUP,
+    Group = GROUP,
   } ;
 
   /// JSONCONVERTER ===================================================
@@ -251,10 +326,15 @@ namespace IprsHandler
     /// </summary>
     NULL = 0,
     LOGGED_OUT_LOGGED_IN_ELSEWHERE,
+    DUPLICATED = LOGGED_OUT_LOGGED_IN_ELSEWHERE,
     LOGGED_OUT_SUSPENDED_OR_DELETED,
+    NO_PERMISSION = LOGGED_OUT_SUSPENDED_OR_DELETED,
     LOGGED_OUT_NO_CREDIT,
+    BILLING = LOGGED_OUT_NO_CREDIT,
     ERROR_BINDING_SOCKET,
+    BIND_ERROR = ERROR_BINDING_SOCKET,
     UIM_LOGGED_OUT_PASS_EXPIRED,
+    USER_BLOCKED = 6,
   };
 
   /// JSONCONVERTER ===================================================
@@ -262,6 +342,7 @@ namespace IprsHandler
   {
     // this corresponds to iprs.h   enum UIBriefMessage
     GENERAL_ERROR = 0,
+    PTX_LEE_GENERAL_ERROR = GENERAL_ERROR,
     /// <summary>
     /// Values count up from 0. The numbers in the comments, such as 9, 14, 20 and 26, are
     /// checkpoints for matching the native list.
@@ -269,12 +350,14 @@ namespace IprsHandler
     BAD_DEFAULT_GROUP,
     CONTACT_OFFLINE,
     BAD_PTT,
+    BAD_PTT_REQUEST = BAD_PTT,
     NO_ADD_CONTACT,
     NO_EDIT_CONTACT,
     NO_REMOVE_CONTACT,
     CONTACT_NOT_FOUND,
     ADD_OWN_ID,
     CONTACT_ALREADY_EXISTS, // 9  
+    ERROR_ADD_MEMBER = CONTACT_ALREADY_EXISTS,
     NO_ADD_GROUP,
       NO_EDIT_GROUP,
       NO_REMOVE_GROUP,
@@ -286,18 +369,23 @@ namespace IprsHandler
       NO_PERMISSION,
       NOT_SUPPORTED,
       CONTACT_UNAVAILABLE,  // 20  
+      RECEIVER_NAME_ERROR_MEMBER_UNKNOWN = CONTACT_UNAVAILABLE,
       NO_SEND_TEXT_MESSAGE,
+      CHAT_REQUEST_FAILED = NO_SEND_TEXT_MESSAGE,
       NOT_SUPPORTED_BY_RECIPIENTS,
       CONTACT_IN_ANOTHER_CALL,
       NO_ADD_GROUP_MAX_LIMIT,
+      ERROR_ADD_GROUP_MAX = NO_ADD_GROUP_MAX_LIMIT,
       NO_ADD_MEMBER_MAX_LIMIT,
+      ERROR_ADD_GROUP_MEMBERS = NO_ADD_MEMBER_MAX_LIMIT,
       SELECT_CONTACT_MAX_LIMIT, // 26  
       NO_PERMISSION_TO_DELETE_CONTACT,
       SUCCESS_PGROUP_ADD,
       SUCCESS_PGROUP_MEMBERS_ADD,
       CONTACT_ADDEDD_SUCCESSFULLY,
       NO_CALL_TO_REPEAT,
-      NO_SERVER_RESPONSE
+      NO_SERVER_RESPONSE,
+      MEMBER_LIST_SEARCH_INCOMPLETE = 33,
   } ;
 
   /// JSONCONVERTER ===================================================
@@ -305,19 +393,32 @@ namespace IprsHandler
   {
     // this corresponds to iprs.h   enum UIOverallState
     Offline = 0,
+    NOT_LOGIN = Offline,
+    NeverConnected = Offline,
     /// <summary>
     /// Values count up from 0 in the same order as the native overall state.
     /// </summary>
     Disconnecting,
     ShuttingDown,
     AcquiringNetwork,
+    Acquiring = AcquiringNetwork,
     Connecting,
     ConnectedSync,
+    Sync = ConnectedSync,
     ConnectedOnline,
+    Online = ConnectedOnline,
+    Connected = ConnectedOnline,
+    LoggedIn = ConnectedOnline,
+    UIOS_LOGGED_IN = ConnectedOnline,
     ConnectedPageMe,
+    PagMe = ConnectedPageMe,
     ConnectedDND,
+    DND = ConnectedDND,
     ErrorNoNetwork,
-    ErrorNoService
+    NoNet = ErrorNoNetwork,
+    ErrorNoService,
+    NoSer = ErrorNoService,
+    UIOS_DENIED = 11,
   }
 
   /// JSONCONVERTER ===================================================
@@ -327,41 +428,64 @@ namespace IprsHandler
     /// Values count up from 0x80, so BluetoothName ends at 0x99.
     /// </summary>
     GetThirdPartyInfo = 0x80,   // Dispatcher requests for Third Party information
+    RequestData = GetThirdPartyInfo,
     Ack,                        // Client's ACK to the Dispatcher
     BlockPTT,                   // Stop operation mode for tests runtime
     SpeakerVolume,              // Client Speaker Volume (When the dispatcher click's "OK" the client moves back to Speaker mode)
     BatteryPercentage,          // Get battery Life
+    Battery = BatteryPercentage,
     Clock,                      // Get staff personal details
+    DateAndTime = Clock,
     MobilePrivileges,           // old one without volume (legacy)
+    MobilePrivilegeInfo1 = MobilePrivileges,
     WifiEnable,                 // WiFi enable/disable
+    SetWifiState = WifiEnable,
+    IsConnected = WifiEnable,
     MobileNetEnable,            // Mobile data plan on/off
+    IsCellularConnected = MobileNetEnable,
     SsidName,                   // The configured network we are currently connected to
+    SSID = SsidName,
     SetRestart,                 // Restart the client
     Exit,                       // Close the client
+    SetExit = Exit,
     SetSignOut,                 // Sign out the user
+    SignOut = SetSignOut,
     GPSOn,                      // On/Off the GPS
+    IsGpsOn = GPSOn,
     Bluetooth,                  // On/Off the Blue tooth
+    SetBluetoothState = Bluetooth,
+    IsBluetoothOn = Bluetooth,
     NfcEnable,                  // on/off NFC
+    IsNfcOn = NfcEnable,
     AndroidVersion,             // Get the Android version
     FreeMemory,                 // Get free memory on the device
     DeviceName,                 // Get the device name
     BuildNumSystem,             // Version
+    BuildNumber = BuildNumSystem,
     NetworkType,                // 4G/3G/2G
+    NetType = NetworkType,
     SimState,                   // On/Off
     Imei,                       // Get serail number
     NetworkName,                // Get operator name
+    CelllularOperatorName = NetworkName,
     OpenSettings,               // open setting on android side
     BluetoothName,              // localtalk name get
+    ThirdPartyReserved = 0x9A,               // Reserved; the console uses it for "no request pending"
     /// <summary>
     /// Explicit 0x9B leaves 0x9A unused. The members after it continue to 0x9F, and the upper bound
     /// lands on 0xA0.
     /// </summary>
     MobilePrivileges2 = 0x9B,   // New version with volume.
+    MobilePrivilegeInfo2 = MobilePrivileges2,
     KeysVersion,                // Returns the version of the E2E keys.
     KioskMode,                  // On/OFF Kiosk mode
+    IsKioskMode = KioskMode,
     OpenKioskTimeout,           // Kiosk mode timeout to go into kiosk mode
+    OpenKiosk = OpenKioskTimeout,
     DrawPermission,             // Without "Draw over other apps" permission iTouch can't work.
-    ThirdpartyCommandMaxVal
+    IsDrawPermissionAllowed = DrawPermission,
+    ThirdpartyCommandMaxVal,
+    UnitUniqueID = 0xA1,
   };
 
   /// JSONCONVERTER ===================================================

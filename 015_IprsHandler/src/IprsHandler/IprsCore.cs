@@ -919,6 +919,12 @@ namespace IprsHandler
             return _stopRecordToFile( _instance, callIndex);
         }
 
+        public unsafe bool StartTransmitFromFile(string fileName, uint callIndex)
+        {
+            fixed (char* p = fileName)
+                return _startTransmitFromFile( _instance, p, callIndex);
+        }
+
         public bool StopTransmitFromFile(uint callIndex)
         {
             return _stopTransmitFromFile( _instance, callIndex);

@@ -79,14 +79,18 @@ namespace IprsHandler {
         BLUETOOTH = 5,
         PASSENGERS = 6,
         DRIVER = 1,
-        EXTERNAL_SPEAKER = 3
+        EXTERNAL_SPEAKER = 3,
+        Speaker = EXTERNAL_SPEAKER,
     }
 
 
     public enum CABGroupType {
         UNDEFINED = 0,
         NORMAL = 1,
+        GROUP = NORMAL,
+        CAB_GROUP_TYPE_FROM_CONTROLLER = NORMAL,
         CURRENT_CALL = 2,
+        CAB_GROUP_TYPE_DIVERT_REMOTE = CURRENT_CALL,
         SELECTED_CONTACTS = 3
     }
 
@@ -96,20 +100,35 @@ namespace IprsHandler {
     /// </summary>
     public enum CallEndReason {
         EndedUnknownReason,
+        Unknown = EndedUnknownReason,
         EndedNormally,
+        Normal = EndedNormally,
         EndedIdleTimeout,
+        TimeOut = EndedIdleTimeout,
         EndedOriginationAborted,
+        AbortOutgoingPrivateCall = EndedOriginationAborted,
         InterruptedByOutgoingCall,
+        OutgoingPrivateCallLost = InterruptedByOutgoingCall,
         InterruptedByIncomingCall,
+        IncomingPrivateCallLost = InterruptedByIncomingCall,
         InterruptedByIncomingVoiceCall,
+        InterruptedSendVoiceOfPrivateCallRequest = InterruptedByIncomingVoiceCall,
         EndedUserUnavailable,
+        UserUnavailable = EndedUserUnavailable,
         EndedGroupUnavailable,
+        GroupUnavailableForPrivate = EndedGroupUnavailable,
         TerminatedNoPermission,
+        Terminated = TerminatedNoPermission,
         TerminatedNoCredit,
+        TerminateNoCredit = TerminatedNoCredit,
         TerminatedByServer,
+        TerminateServerPermittedForOtherReasons = TerminatedByServer,
         EndedPeerSwitchedCall,
+        SwitchCall1 = EndedPeerSwitchedCall,
         EndedPeerLoggedOut,
-        CallChatroomRejoin
+        PeerLoggedOut = EndedPeerLoggedOut,
+        CallChatroomRejoin,
+        TerminateAbort = 15
     }
 
     /// <summary>
@@ -119,15 +138,25 @@ namespace IprsHandler {
         UNKNOWN_REASON,
         ORIGINATION_ABORTED,
         INVALID_NUMBER,
+        InvalidNumber = INVALID_NUMBER,
         OWN_NUMBER,
         NO_DEFAULT_CHATROOM,
         NO_PERMISSION,
+        NoPermmission = NO_PERMISSION,
         NO_CREDIT,
+        NoCredit = NO_CREDIT,
         USER_UNAVAILABLE,
+        PrivateIsUnavailable = USER_UNAVAILABLE,
         GROUP_UNAVAILABLE,
+        ConferenceIsUnavailable = GROUP_UNAVAILABLE,
         SERVER_CONFIG,
+        NoSettingsInMuConfig = SERVER_CONFIG,
         NO_VOCODER,
-        NO_PERMISSION_SOS_BETWEEN_DISPATCHERS
+        GroupDeleted = NO_VOCODER,
+        NO_PERMISSION_SOS_BETWEEN_DISPATCHERS,
+        NoPermissionToSosBetweenDispatchers = NO_PERMISSION_SOS_BETWEEN_DISPATCHERS,
+        InvalidMuConfig = 12,
+        InvalidPriority = 13
     }
 
     /// <summary>
@@ -136,19 +165,44 @@ namespace IprsHandler {
     /// </summary>
     public enum CallLogRecordType {
         UNDEFINED = 0,
+        None = UNDEFINED,
         INCOMING_CALL = 1,
+        IncomingCall = INCOMING_CALL,
+        CallRequestEvent = INCOMING_CALL,
         MISSED_CALL = 2,
+        MissedCallEvent = MISSED_CALL,
         OUTGOING_CALL = 3,
         INCOMING_ALERT = 4,
+        IncomingAlert = INCOMING_ALERT,
+        Alert = INCOMING_ALERT,
         OUTGOING_ALERT = 5,
         DEVICE_OVERHEAT_BY_CPU_ALERT = 6,
+        DeviceOverHeat_Cpu = DEVICE_OVERHEAT_BY_CPU_ALERT,
         DEVICE_OVERHEAT_BY_BATTERY_ALERT = 7,
+        DeviceOverHeat_Battery = DEVICE_OVERHEAT_BY_BATTERY_ALERT,
         INTERCEPTION_START = 8,
+        SosEventStart = INTERCEPTION_START,
         INTERCEPTION_END = 9,
+        SosEventEnd = INTERCEPTION_END,
         PERMISSION_LOST = 10,
+        Sos_OutPermissionEvent = PERMISSION_LOST,
         PERMISSION_FIXED = 11,
+        Sos_InPermissionEvent = PERMISSION_FIXED,
         INSTALL_SUCCESSFULLY = 17,
-        INSTALL_ABORT = 18
+        InstallationLogSuccess = INSTALL_SUCCESSFULLY,
+        INSTALL_ABORT = 18,
+        InstallationLogFailure = INSTALL_ABORT,
+        // Console-side request-to-talk rows with no call log number of their own.
+        BusyCallEvent = 19,
+        CancelCall = 20,
+        CallOperatorUnavailable = 21,
+        RttReceived = 22,
+        SosNotifyEmergency = 23,
+        IIRGroupCall = 24,
+        IIRPrivateCall = 25,
+        SosInviteToRttEnded = 26,
+        SosInviteToRttProgress = 27,
+        SosCatalog = 28
     }
 
     /// <summary>
@@ -177,16 +231,26 @@ namespace IprsHandler {
         UNDEFINED = 0,
         FIRST = PUSH_TO_TALK,
         PUSH_TO_TALK = (1 << 0),
+        PTT = PUSH_TO_TALK,
         PUSH_TO_VIDEO = (1 << 1),
         PUSH_TO_EMAIL = (1 << 2),
         NOKIA = (1 << 3),
         MOTOROLA = (1 << 4),
+        DMR = MOTOROLA,
         TEXT_MESSAGES = (1 << 5),
+        IM = TEXT_MESSAGES,
         GPS = (1 << 6),
+        PFLSendTalkgroup = GPS,
+        PFLData = GPS,
+        PFLTrigger = GPS,
         SOS = (1 << 7),
         SERVICES_NEGOTIATION = (1 << 8),
         DISPATCHER = (1 << 9),
+        RemoteOperations = DISPATCHER,
+        Audio48 = (1 << 10),
         SOS_HANDLER = (1 << 11),
+        WavePlayCallback = (1 << 12),
+        AdHocGroups = (1 << 13),
         SESSION_MASK_1 = (1 << 14),
         SESSION_MASK_2 = (1 << 15),
         LAST = SESSION_MASK_2,
@@ -208,6 +272,7 @@ namespace IprsHandler {
     /// </summary>
     public enum CoreInitError {
         OK,
+        CORE_INIT_ERR_NO_ERR = OK,
         INTERNAL,
         INVALID_INST,
         ALREADY_INIT,
@@ -219,7 +284,8 @@ namespace IprsHandler {
         INVALID_USER_PASSWORD,
         INVALID_VOCODER,
         INVALID_SERVER_ADDRESS,
-        INVALID_RECORD_LENGTH
+        INVALID_RECORD_LENGTH,
+        CIE_DEVICE_ID_PROBLEM
     }
     /// <summary>
     /// Return type of DllStartup. Its values must stay in the same order as CoreInitError, because
@@ -238,7 +304,8 @@ namespace IprsHandler {
         INVALID_USER_PASSWORD,
         INVALID_VOCODER,
         INVALID_SERVER_ADDRESS,
-        INVALID_RECORD_LENGTH
+        INVALID_RECORD_LENGTH,
+        CIE_DEVICE_ID_PROBLEM
     }
 
     /// <summary>
@@ -248,11 +315,13 @@ namespace IprsHandler {
         None,
         WrongVersion,
         Unrecognized,
+        DR_BAD_USER_ID = Unrecognized,
         UnknownNetwork,
         OutOfSync,
         InvalidParams,
         TransientAuthError,
         AuthError,
+        DR_BAD_PASSWORD = AuthError,
         CreditError,
         ServerError,
         NatAddress,
@@ -261,7 +330,10 @@ namespace IprsHandler {
         WrongIMSI,
         ServerMaintenance,
         PasswordLocked,
-        PasswordExpired
+        DR_BLOCKED_USER = PasswordLocked,
+        PasswordExpired,
+        DR_BAD_PASSWORD_EXPIRED = PasswordExpired,
+        DR_LOGIN_FROM_BAD_IP_START = 17
     }
 
     /// <summary>
@@ -273,6 +345,7 @@ namespace IprsHandler {
     [Flags]
     public enum DispatcherPrivilege : ulong {
         LicenseView = (1L << 0),
+        DispatcherPrivilegeLicenseAllows = LicenseView,
         LicenseModify = (1L << 1),
         ContactListView = (1L << 2),
         ContactListModify = (1L << 3),
@@ -281,27 +354,45 @@ namespace IprsHandler {
         BitSavedForPriorityC = (1L << 6),
         BitSavedForPriorityD = (1L << 7),
         BroadcastOrganization = (1L << 8),
+        GroupTablePermissionOrgBroadcast = BroadcastOrganization,
         BroadcastGroups = (1L << 9),
+        GroupTablePermissionGroupsBroadcast = BroadcastGroups,
         BroadcastTotal = (1L << 10),
         LoneworkerCapability = (1L << 11),
+        LoneWorker = LoneworkerCapability,
         Branding = (1L << 12),
         CodecA = (1L << 13),
         CodecB = (1L << 14),
         Codec = (CodecA | CodecB),
         AmbientListening = (1L << 15),
+        B02OForceAmbientListening = AmbientListening,
         ShowMap = (1L << 16),
+        GPS = ShowMap,
+        MapModule = ShowMap,
+        map_basic_map = ShowMap,
         Spare5 = (1L << 17),
         IsAdmin = (1L << 18),
+        Admin = IsAdmin,
         BlockUsersPTT = (1L << 19),
         DeviceInfo = (1L << 20),
+        DeviceInfoRead = DeviceInfo,
+        IsUnitTriggerManageContactInfoDevicePrivilege = DeviceInfo,
         DisableModifySettings = (1L << 21),
+        CustomizeGui = DisableModifySettings,
         RadioSessionAdd16MoreA = (1L << 22),
+        AccessEncryption = RadioSessionAdd16MoreA,
         RadioSessionAdd16MoreB = (1L << 23),
+        OrganizationDispatcherSplitCalls = RadioSessionAdd16MoreB,
         RadioSessionAdd16MoreC = (1L << 24),
+        DispatcherPrivilegeLicenseRadioReceive = RadioSessionAdd16MoreC,
         CanWfm = (1L << 25),
+        WatchForMe = CanWfm,
         IdleTime = (1L << 26),
+        chat_wfm_attendance_alarm_deactivation = IdleTime,
         WFMUsersOnlyFromContactlist = (1L << 27),
+        B27ShowWatchForMeContactlistOnly = WFMUsersOnlyFromContactlist,
         LWUsersOnlyFromContactlist = (1L << 28),
+        DispatcherPrivilegeAssignPortableIntoDivisionOnAssignment = LWUsersOnlyFromContactlist,
         ReserveForMdc2000Topic22 = (1L << 29),
         ReserveForMdc2000Topic23 = (1L << 30),
         ReserveForMdc2000Topic24 = (1L << 31),
@@ -322,9 +413,11 @@ namespace IprsHandler {
         RecordingA = (1L << 46),
         RecordingB = (1L << 47),
         Recording = (RecordingA | RecordingB),
+        B15RecordSecurityMask = Recording,
         MaxStickyPTTDurationA = (1L << 48),
         MaxStickyPTTDurationB = (1L << 49),
         MaxStickyPTTDuration = (MaxStickyPTTDurationA | MaxStickyPTTDurationB),
+        DispatcherPrivilegeLicenseAttachHoldTimeMask = MaxStickyPTTDuration,
         RemoteCamA = (1L << 50),
         RemoteCamB = (1L << 51),
         RemoteCam = (RemoteCamA | RemoteCamB),
@@ -337,6 +430,7 @@ namespace IprsHandler {
         RadioSessionsC = (1L << 58),
         RadioSessionsD = (1L << 59),
         RadioSessions = (RadioSessionsA | RadioSessionsB | RadioSessionsC | RadioSessionsD),
+        DispatcherPrivilegeLicenseRadioSessionLimits = RadioSessions,
         FencesLimitA = (1L << 60),
         FencesLimitB = (1L << 61),
         FencesLimitC = (1L << 62),
@@ -345,7 +439,8 @@ namespace IprsHandler {
         /// ulong base type.
         /// </summary>
         FencesLimitD = (1UL << 63),
-        FencesLimit = (FencesLimitA | FencesLimitB | FencesLimitC | FencesLimitD)
+        FencesLimit = (FencesLimitA | FencesLimitB | FencesLimitC | FencesLimitD),
+        DispatcherPrivilegeLicenseFencesLimits = FencesLimit
     }
 
     /// <summary>
@@ -404,47 +499,84 @@ namespace IprsHandler {
         USER_NOT_FOUND,
         USER_OFFLINE,
         NO_GPS_CAPABILITY,
+        NO_GPS_DATA = NO_GPS_CAPABILITY,
         INVALID_REQUEST,
         GPS_RESPONSE_CODE_USER_HAS_NO_LICENSE,
-        GPS_RESPONSE_CODE_SERVER_NOT_SUPPORT
+        GPS_RESPONSE_CODE_SERVER_NOT_SUPPORT,
+        NO_PERMISSION_RECEIVER_NOT_SHARING = 7
     }
 
     public enum GroupState {
         Undefined,
         Unavailable,
+        DYNAMIC_GROUP_NOT_ACTIVE = Unavailable,
+        Closed = Unavailable,
         Available,
         Active,
-        CurrentCall
+        CurrentCall,
+        GroupCallInProgressInClear = CurrentCall
     }
 
     public enum GroupType {
         Undefined = 0,
         Conference = 1,
+        GRT_GROUP = Conference,
+        GroupConferenceType = Conference,
         Chatroom = 2,
+        GRT_FUNCTIONAL_GROUP = Chatroom,
+        Talk = Chatroom,
+        GroupTypeNormal = Chatroom,
+        Static = Chatroom,
         Personal = 3,
+        GRT_DYNAMIC_GROUP = Personal,
+        PGroup = Personal,
+        Dynamic = Personal,
         Contactlist = 4,
+        OclGroup = Contactlist,
+        GroupTypeOclCb = Contactlist,
+        ContactGroup = Contactlist,
+        Ocl = Contactlist,
         BroadcastOrg = 5,
-        BroadcastGroups = 6
+        TotalBroadcast = BroadcastOrg,
+        BroadcastGroups = 6,
+        GroupsBroadcast = BroadcastGroups,
+        GRT_BCALL = BroadcastGroups
     }
 
     /// <summary>
-    /// SndNumSounds counts the real sounds and must stay last, so add new sounds just before it.
+    /// SndNumSounds counts the engine's sounds, so add new engine sounds just before it; the names
+    /// after it are console-only sounds with numbers of their own.
     /// </summary>
     public enum IprsSounds {
         SndNone,
+        SND_KEY = SndNone,
         SndFloorGrantedSafely,
+        SND_PTT_GRANTED = SndFloorGrantedSafely,
         SndFloorGrantedUnsafely,
         SndFloorReleasedByMe,
+        SND_PTT_RELEASE = SndFloorReleasedByMe,
         SndFloorRevoked,
+        SND_ERROR = SndFloorRevoked,
         SndFloorRevokedForOther,
+        SND_CONNECT = SndFloorRevokedForOther,
         SndFloorGrantedToOther,
+        SND_BUSY = SndFloorGrantedToOther,
         SndFloorReleasedByOther,
+        SND_DISCONNECT = SndFloorReleasedByOther,
         SndFloorNotGranted,
+        SND_PTT_DENIED = SndFloorNotGranted,
         SndIncomingAlert,
+        SND_NEW_ALARM = SndIncomingAlert,
         SndIncomingPageme,
+        SND_NEW_CONTACT = SndIncomingPageme,
         SndIncomingCallDormant,
+        SND_NEW_CALL = SndIncomingCallDormant,
         SndIncomingTextMessage,
-        SndNumSounds
+        SND_NEW_MSG = SndIncomingTextMessage,
+        SndNumSounds,
+        // Sounds the console plays that the engine has no number for.
+        SND_NEW_SOS = 14,
+        SND_NEW_IMAGE = 15
     }
 
     /// <summary>
@@ -453,6 +585,7 @@ namespace IprsHandler {
     /// </summary>
     [Flags]
     public enum LogSubject : uint {
+        None = 0,
         General = 1u << 0,
         Unknown = 1u << 1,
         Network = 1u << 2,
@@ -487,9 +620,25 @@ namespace IprsHandler {
     /// Numbering starts at 1, so 0 is not a valid option.
     /// </summary>
     public enum RecordingOptions {
+        /// <summary>
+        /// No option chosen; the privilege field never gives it (it adds 1).
+        /// </summary>
+        None = 0,
+        Null = None,
         Default = 1,
+        Optional = Default,
+        Disabled = Default,
+        Local = Default,
         Always,
-        Never
+        Obligatory = Always,
+        AlwaysRecord = Always,
+        Audio = Always,
+        Server = Always,
+        Never,
+        Forbidden = Never,
+        NeverRecord = Never,
+        Video = Never,
+        Both = Never
     }
 
     /// <summary>

@@ -40,10 +40,12 @@ namespace IprsHandler
     CALL_TIMED_OUT = 23,      // The person you are calling has not answered and your call has expiered.
     SEND_ALERT = 24,          // Yea, we are calling him now to send an alert.
     ALERT_ACCEPTED = 25,      // .... and they has accepted the alert!...
+    UserPressAlert = ALERT_ACCEPTED,
     ALERT_REJECTED = 26,      // ... or rejected it .. sad but happens
     ALERT_TIMED_OUT = 27,     // or failed to reply in time.
     ADD_TO_SESSION = 28,      // Adding to an ongoing session.
     RESET_TIMER = 29,         // Timeout due to not hitting any button just got reset.
+    Timer = RESET_TIMER,
     CAMERA_PRESS = 30,        // User pressed the Camera button - normally start of a Video call or ongoing Video call.
     THIRD_PARTY = 31,         // Third party stuff: Remotely Client's Settings Changes
     USER_QUIT = 32,           // App is closing and needs to shutdown services.  

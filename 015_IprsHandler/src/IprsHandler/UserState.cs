@@ -16,8 +16,14 @@ namespace IprsHandler
     /// number, so they are never built by OR-ing these members.
     /// </summary>
     Offline = 0,
+    Disconnected = Offline,
+    Suspended = Offline,
+    Unregistered = Offline,
     Online = 1,
+    Available = Online,
+    Dispatcher = Online,
     Pageme = 2,
+    PagMe = Pageme,
     DND = 3,
     Unknown = 4,
     Dormant = 17,  // Dormant
@@ -38,6 +44,7 @@ namespace IprsHandler
     Away = 1026,  // Away
     [EnumMember(Value = "Bad_Coverage")]
     BadCoverage = 2052,  // Bad coverage
-    Undefined = 4100
+    Undefined = 4100,
+    UnSubscribed = Undefined,
   }
 }

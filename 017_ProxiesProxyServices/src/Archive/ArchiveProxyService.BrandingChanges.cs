@@ -1,8 +1,5 @@
-using Infrastructure.Common.CommunicationDataObjects.Serializable;
-using Infrastructure.Common.Exceptions;
 using Infrastructure.Common.Services;
 
-using Infrastructure.Interfaces;
 
 using static Proxies.ProxyServices.Archive.ArchiveProxyService;
 

@@ -597,7 +597,7 @@ namespace Proxies.ProxyServices.IXNENIX
 			return (await _raw.AddNewSubscriberAsync(request).ConfigureAwait(false))?.Id;
 		}
 
-		public async Task<(string success, bool isPartialSuccess, ulong subscriberId)> AddNewSubscriberAsync((string name, int organizationId, string password, string phoneNumber, IIxnenixLicensePermission licensePermission, ulong adminRoleId,
+		public async Task<(string failureOption, bool isSucceeded, ulong createdContactId)> AddNewSubscriberAsync((string name, int organizationId, string password, string phoneNumber, IIxnenixLicensePermission licensePermission, ulong adminRoleId,
 			List<IIxnenixContact> contactsSelected, List<IIxnenixGroup> allGroupsInModule, List<IIxnenixGroup> groupsSelected, List<IIxnenixGroup> newGroupsSelected, bool wasImportPhoneNumber, string emailDomain) newSubscriberDetails)
 		{
 			var isPartialSuccess = false;

@@ -23,7 +23,6 @@ using System.Threading.Tasks;
 namespace Proxies.ProxyServices.LW
 {
     using System.Composition;
-    using CommonServices.LWServices;
     using IprsHandler;
 
     [Export(typeof(ILwProxyService))]
@@ -161,6 +160,7 @@ namespace Proxies.ProxyServices.LW
             }
         }
         
+#if false // dev-only: regenerates the LW schema file with GraphQlClientGenerator; nothing calls it
         public async void GenerateSchemaFile()
         {
             try
@@ -179,6 +179,7 @@ namespace Proxies.ProxyServices.LW
                 LoggerHelper.Error("Error ", e, nameof(GenerateSchemaFile));
             }
         }
+#endif
 
         #region Login Refresh Token
 

@@ -15,7 +15,6 @@ using System.Composition;
 using Infrastructure.Common.Interfaces.Session;
 using System.IO;
 using System.Reflection;
-using Infrastructure.Common.SecurityWrappers.DllWrappers.IPRS;
 using static IprsHandler.NewIprsDllHandler;
 using EO.Wpf;
 
@@ -695,6 +694,50 @@ namespace Proxies.ProxyServices.PTX
             {
                 _core.OnUiEvent((UiEvent)22, (int)id, new IntPtr(&ssid));
             }
+        }
+
+        /// <summary>
+        /// <see cref="IPTXService.CallBroadcastOrganization"/>
+        /// </summary>
+        public void CallBroadcastOrganization()
+        {
+            LoggerHelper.Debug("PtxProxyService: CallBroadcastOrganization");
+            _core.OriginateGroupCall(GroupType.BroadcastOrg, 0, false, 0, new CallParameters());
+        }
+
+        /// <summary>
+        /// <see cref="IPTXService.CallBroadcastGroups"/>
+        /// </summary>
+        public void CallBroadcastGroups()
+        {
+            LoggerHelper.Debug("PtxProxyService: CallBroadcastGroups");
+            _core.OriginateGroupCall(GroupType.BroadcastGroups, 0, false, 0, new CallParameters());
+        }
+
+        /// <summary>
+        /// <see cref="IPTXService.Call(List{IContact}, ICallFlags)"/>: one contact is a private call, more an ad-hoc call.
+        /// </summary>
+        public void Call(List<IContact> contact, ICallFlags callFlags = null)
+        {
+            LoggerHelper.Debug($"PtxProxyService: Call contacts={string.Join(",", contact)}");
+            var param = new CallParameters { m_priority = callFlags?.Priority ?? default(SessionPriority) };
+            if (contact.Count == 1)
+            {
+                _core.OriginatePrivateCall(contact[0].ID, false, 0, param);
+            }
+            else
+            {
+                _core.OriginateAdHocCall(contact.Select(c => c.ID).ToArray(), false, 0, param);
+            }
+        }
+
+        /// <summary>
+        /// <see cref="IPTXService.Call(IContactGroup)"/>
+        /// </summary>
+        public void Call(IContactGroup group)
+        {
+            LoggerHelper.Debug($"PtxProxyService: Call group={group.Identifier}");
+            _core.OriginateGroupCall(group.Identifier.Type.ToGroupType(), group.Identifier.ID, false, 0, new CallParameters());
         }
 
         /// <summary>

@@ -18,11 +18,10 @@ namespace Proxies.ProxyServices.WFM
     /// <summary>
     /// APOLLO GraphQL client proxy service
     /// </summary>
-    [Export(typeof(IWfmProxyService))]
-    [Shared]
     public partial class WfmProxyService : ThreadAwareBindableBase, IWfmProxyService
     {
 
+#if false // other version: nothing calls it; its project/checklist builders are not in the schema
         public async Task<IEnumerable<ICheckListType>> GetAllAppChecklists()
         {
 
@@ -44,12 +43,14 @@ namespace Proxies.ProxyServices.WFM
 
 
         }
+#endif
 
         /// <summary>
         /// Soft deletes a checklist
         /// </summary>
         /// <param name="id">the id of the checklist </param>
         /// <returns>the id of the deleted checklist</returns>
+#if false // other version: nothing calls it; DeleteCheckList (.9) is the built soft delete
         public async Task<IChecklistType> SoftDeleteChecklist(object id)
         {
 
@@ -63,6 +64,7 @@ namespace Proxies.ProxyServices.WFM
             return queryDeleteResults?.SoftdeleteChecklist;
             
         }
+#endif
 
         /// <summary>
         /// Soft Deletes (sets isDeleted = true) a mission assignment

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GraphQL;
-using GraphQlClientGenerator;
 using Infrastructure.Common.Interfaces.Services;
 using System.Composition;
 using Infrastructure.Common;
@@ -13,8 +12,6 @@ using System.Diagnostics;
 
 namespace Proxies.ProxyServices.WFM
 {
-    [Export(typeof(IWfmProxyService))]
-    [Shared]
     public partial class WfmProxyService : ThreadAwareBindableBase, IWfmProxyService
     {
         public async Task<IEnumerable<IWfmUserType>> GetWfmUsersAsync()

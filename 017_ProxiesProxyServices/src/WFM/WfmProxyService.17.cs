@@ -11,8 +11,6 @@ namespace Proxies.ProxyServices.WFM
     /// <summary>
     /// Datalayer layer for web server api.
     /// </summary>
-    [Shared]
-    [Export(typeof(IWfmProxyService))]
     public partial class WfmProxyService : ThreadAwareBindableBase, IWfmProxyService
     {
         /// <summary>

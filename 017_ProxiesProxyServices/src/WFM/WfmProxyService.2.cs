@@ -27,36 +27,17 @@ namespace Proxies.ProxyServices.WFM
         #region DELETE QUESTION
 
 
-        /// <summary>
-        /// Sends the whole question object as JSON and returns whatever the server echoes back,
-        /// read as the interface type.
-        /// </summary>
         public async Task<IOrderedQuestionType> DeleteOrderQuestionType(IOrderedQuestionType input)
         {
-            string url = $"WFM/deleteOrderQuestionType";
-
-            // The response status is never checked; an error body is read as if it were the result
-            // type, so a failed call may throw on deserialization or return a partly filled
-            // object.
-            using (HttpResponseMessage response = await Client.PostAsJsonAsync(url, input))
-            {
-                // Reads straight into the interface type, so it only works if the configured
-                // formatter can build a concrete object for IOrderedQuestionType.
-                return await response.Content.ReadAsAsync<IOrderedQuestionType>();
-            }
+            return await DeleteQuestionOrderType(input);
         }
 
         public async Task<IOrderedQuestionType> GetOrderQuestionByDocumentId(object documentId, CancellationToken ct)
         {
-            // The id is put into the query string with its ToString form and no escaping, so an id
-            // holding '&', '=' or spaces changes the request.
-            string url = $"WFM/getOrderQuestionByDocumentId?documentId={documentId}";
-
-            // The token cancels only the request; reading the body afterwards takes no token.
-            using (HttpResponseMessage response = await Client.GetAsync(url, ct))
-            {
-                return await response.Content.ReadAsAsync<IOrderedQuestionType>();
-            }
+            var query = new WfmAppSchemaQueryBuilder()
+                .WithOrderedQuestion(new OrderedQuestionTypeQueryBuilder().WithAllFields(), documentId)
+                .Build(Formatting.Indented);
+            return (await DoQueryAsync(query, ct))?.OrderedQuestion?.FirstOrDefault();
         }
 
         #endregion DELETE QUESTION
@@ -65,15 +46,10 @@ namespace Proxies.ProxyServices.WFM
 
         public async Task<IMissionListAssignmentType> AddMissionListAssignment(IMissionListAssignmentType newMissionListAssignment)
         {
-            string url = $"WFM/addMissionListAssignment";
-
-
-            using (HttpResponseMessage response = await Client.PostAsJsonAsync(url, newMissionListAssignment))
-            {
-                return await response.Content.ReadAsAsync<IMissionListAssignmentType>();
-            }
+            return await AddMissionListAssignmentAsync(newMissionListAssignment);
         }
 
+#if false // second copy; the builder-based one in WfmProxyService.21.cs is built
         public async Task<IMissionListAssignmentType> UpdateMissionListAssignment(IMissionListAssignmentType updatedMissionListAssignment)
         {
             string url = $"WFM/updateMissionListAssignment";
@@ -83,7 +59,9 @@ namespace Proxies.ProxyServices.WFM
                 return await response.Content.ReadAsAsync<IMissionListAssignmentType>();
             }
         }
+#endif
 
+#if false // second copy; the builder-based one in WfmProxyService.10.cs is built
         public async Task<IMissionListAssignmentType> DeleteMissionListAssignment(IMissionListAssignmentType toDelete)
         {
             string url = $"WFM/deleteMissionListAssignment";
@@ -93,6 +71,7 @@ namespace Proxies.ProxyServices.WFM
                 return await response.Content.ReadAsAsync<IMissionListAssignmentType>();
             }
         }
+#endif
 
         /// <summary>
         /// Returns every mission list assignment with its full data; use the Light variant when
@@ -100,26 +79,12 @@ namespace Proxies.ProxyServices.WFM
         /// </summary>
         public async Task<IEnumerable<IMissionListAssignmentType>> GetAllMissionListAssignments()
         {
-            var url = $"WFM/getAllMissionListAssignments";
-            using (HttpResponseMessage response = await Client.GetAsync(url))
-            {
-                // Reads into the concrete list type because an interface cannot be built by the
-                // formatter; a null body gives a null list and the Select below then throws.
-                var mlaList = await response.Content.ReadAsAsync<List<MissionListAssignmentType>>();
-                // The cast cannot fail since the elements are already of the concrete type; the
-                // result is lazy over the list that was read.
-                return mlaList.Select(x => x as IMissionListAssignmentType);
-            }
+            return await GetMissionListAssignmentsAsync();
         }
 
         public async Task<IEnumerable<IMissionListAssignmentType>> GetAllMissionListAssignmentsLight()
         {
-            var url = $"WFM/getAllMissionListAssignmentsLight";
-            using (HttpResponseMessage response = await Client.GetAsync(url))
-            {
-                var mlaList = await response.Content.ReadAsAsync<List<MissionListAssignmentType>>();
-                return mlaList.Select(x => x as IMissionListAssignmentType);
-            }
+            return await GetMissionListAssignmentsAsync2();
         }
 
         /// <summary>
@@ -128,41 +93,24 @@ namespace Proxies.ProxyServices.WFM
         /// </summary>
         public async Task<IMissionListAssignmentType> GetMissionListAssignmentsAllFields(object documentId) // ALL FIELDS on a SINGLE OBJECT
         {
-            var url = $"WFM/getMissionListAssignmentsAllFields?documentId={documentId}";
-
-            using (HttpResponseMessage response = await Client.GetAsync(url))
-            {
-                var mla = await response.Content.ReadAsAsync<MissionListAssignmentType>();
-                return mla as IMissionListAssignmentType;
-            }
+            return await GetMissionListAssignmentAsync(documentId);
         }
 
         public async Task<IMissionListAssignmentType> GetMissionListAssignmentsLight(object documentId, CancellationToken cT)
         {
-            var url = $"WFM/getMissionListAssignmentsLight?documentId={documentId}";
-
-            using (HttpResponseMessage response = await Client.GetAsync(url, cT))
-            {
-                var mla = await response.Content.ReadAsAsync<MissionListAssignmentType>();
-                return mla as IMissionListAssignmentType;
-            }
+            return await GetMissionListAssignmentAsync(documentId, cT);
         }
 
         public async Task<IMissionAssignmentType> AddMissionAssignment(IMissionAssignmentType newMissionAssignment)
         {
-            string url = $"WFM/addMissionAssignment";
-
-
-            using (HttpResponseMessage response = await Client.PostAsJsonAsync(url, newMissionAssignment))
-            {
-                return await response.Content.ReadAsAsync<IMissionAssignmentType>();
-            }
+            return await AddMissionAssignmentAsync(newMissionAssignment);
         }
 
         /// <summary>
         /// The id argument is not sent; the server identifies the assignment from the posted object
         /// alone.
         /// </summary>
+#if false // second copy; the builder-based one in WfmProxyService.21.cs is built
         public async Task<IMissionAssignmentType> UpdateMissionAssignment(IMissionAssignmentType updatedMissionAssignment, object missionAssignmentId)
         {
             string url = $"WFM/updateMissionAssignment";
@@ -172,79 +120,40 @@ namespace Proxies.ProxyServices.WFM
                 return await response.Content.ReadAsAsync<IMissionAssignmentType>();
             }
         }
+#endif
 
-        /// <summary>
-        /// This delete uses GET with the id in the query string, unlike the other deletes, which
-        /// post the whole object.
-        /// </summary>
         public async Task<IMissionAssignmentType> DeleteMissionAssignment(object missionAssignmentId)
         {
-            string url = $"WFM/deleteMissionAssignment?documentId={missionAssignmentId}";
-
-            using (HttpResponseMessage response = await Client.GetAsync(url))
-            {
-                return await response.Content.ReadAsAsync<IMissionAssignmentType>();
-            }
+            return await SoftDeleteMissionAssignment(missionAssignmentId);
         }
 
         public async Task<IEnumerable<IMissionAssignmentType>> GetAllMissionAssignmentsLight()
         {
-            var url = $"WFM/getAllMissionAssignmentsLight";
-            using (HttpResponseMessage response = await Client.GetAsync(url))
-            {
-                var maList = await response.Content.ReadAsAsync<List<MissionAssignmentType>>();
-                return maList.Select(x => x as IMissionAssignmentType);
-            }
+            return await GetMissionAssignmentsAsync();
         }
 
         public async Task<IMissionAssignmentType> GetMissionAssignmentAllFields(object documentId)
         {
-            var url = $"WFM/getMissionAssignmentAllFields?documentId={documentId}";
-
-            using (HttpResponseMessage response = await Client.GetAsync(url))
-            {
-                var ma = await response.Content.ReadAsAsync<MissionAssignmentType>();
-                return ma as IMissionAssignmentType;
-            }
+            return await GetMissionAssignmentById(documentId);
         }
 
         public async Task<IMissionAssignmentType> GetMissionAssignmentLight(object documentId, CancellationToken cT)
         {
-            var url = $"WFM/getMissionAssignmentLight?documentId={documentId}";
-
-            using (HttpResponseMessage response = await Client.GetAsync(url, cT))
-            {
-                var ma = await response.Content.ReadAsAsync<MissionAssignmentType>();
-                return ma as IMissionAssignmentType;
-            }
+            return await GetMissionAssignmentListById(documentId, cT);
         }
 
         #endregion Mission Assignments
 
         #region USERS
 
-        /// <summary>
-        /// The user id goes into the query string unescaped, so it must hold no reserved URL
-        /// characters.
-        /// </summary>
         public async Task<IWfmUserType> GetUserById(string userId)
         {
-            var url = $"WFM/getUserById?userId={userId}";
-
-            using (HttpResponseMessage response = await Client.GetAsync(url))
-            {
-                return await response.Content.ReadAsAsync<IWfmUserType>();
-            }
+            return await GetWfmUserByUserIdAsync(userId);
         }
 
         public async Task<IEnumerable<IWfmUserType>> GetAllWfmUsersLight()
         {
-            var url = $"WFM/getAllWfmUsersLight";
-            using (HttpResponseMessage response = await Client.GetAsync(url))
-            {
-                var wfmUserList = await response.Content.ReadAsAsync<List<WfmUserType>>();
-                return wfmUserList.Select(x => x as IWfmUserType);
-            }
+            return await GetWfmUsersAsync();
         }
 
         /// <summary>
@@ -252,12 +161,7 @@ namespace Proxies.ProxyServices.WFM
         /// </summary>
         public async Task<IWfmUserType> GetUserByDocumentId(object documentId)
         {
-            var url = $"WFM/getUserByDocumentId?documentId={documentId}";
-
-            using (HttpResponseMessage response = await Client.GetAsync(url))
-            {
-                return await response.Content.ReadAsAsync<IWfmUserType>();
-            }
+            return await GetWfmUserByDocumentIdAsync(documentId);
         }
 
         #endregion USERS

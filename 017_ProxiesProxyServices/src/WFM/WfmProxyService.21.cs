@@ -8,7 +8,6 @@ using GraphQL;
 using Infrastructure.Common;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.WFM;
-using Proxies.ProxyServices.WFM.SignalR;
 
 
 namespace Proxies.ProxyServices.WFM

@@ -11,6 +11,7 @@ namespace Proxies.ProxyServices.WFM
 {
     public partial class WfmProxyService : ThreadAwareBindableBase, IWfmProxyService
     {
+#if false // second copy; the one in WfmProxyService.21.cs is built
         public async Task<IMissionListAssignmentType> UpdateMissionListAssignment(IMissionListAssignmentType updatedMissionListAssignment)
         {
             var userRef = new GraphQlQueryParameter<IEnumerable<string>>("users", "[String]",updatedMissionListAssignment.UserId );
@@ -108,6 +109,7 @@ namespace Proxies.ProxyServices.WFM
 
             return task.Result?.UpdateMissionListAssignment;
         }
+#endif
 
         public async Task<IOrderedQuestionType> UpdateQuestionOrderType(IOrderedQuestionType input)
         {
@@ -181,6 +183,7 @@ namespace Proxies.ProxyServices.WFM
         /// Only the question text and answer type id are sent; the requested fields shape the
         /// returned object.
         /// </summary>
+#if false // second copy; the one in WfmProxyService.23.cs is built
         public async Task<IQuestionType> UpdateQuestion(IQuestionType input)
         {
             var q = new MutationQueryBuilder()
@@ -211,5 +214,6 @@ namespace Proxies.ProxyServices.WFM
 
             return task.Result?.UpdateQuestion;
         }
+#endif
     }
 }

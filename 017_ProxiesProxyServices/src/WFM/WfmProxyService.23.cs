@@ -3,7 +3,6 @@ using Infrastructure.Common;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.WFM;
-using MiscUtil.Extensions;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

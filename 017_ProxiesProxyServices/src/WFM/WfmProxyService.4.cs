@@ -2,7 +2,6 @@ using Infrastructure.Common;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.WFM;
-using Infrastructure.Common.Interfaces.WFM.ObjectTypes;
 using System;
 using System.Reactive.Linq;
 using System.Threading.Tasks;

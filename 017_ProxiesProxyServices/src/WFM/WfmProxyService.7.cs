@@ -70,6 +70,7 @@ namespace Proxies.ProxyServices.WFM
 			return response?.AddCheckList;
 		}
 
+#if false // other version: nothing calls it; its MissionInputType fields are not on IMissionType
 		public async Task<IMissionType> AddAssignedMissionAsync(IMissionType input)
 		{
 			var mission = new MissionInputType
@@ -93,6 +94,7 @@ namespace Proxies.ProxyServices.WFM
 			var response = await DoMutationAsync(query);
 			return response?.AddAssignedMission;
 		}
+#endif
 
 		public async Task<IMissionAssignmentType> AddMissionAssignmentAsync(IMissionAssignmentType newMissionAssignment)
 		{

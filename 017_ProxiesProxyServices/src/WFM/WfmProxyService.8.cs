@@ -4,17 +4,13 @@ using System.Composition;
 using System.Linq;
 using System.Threading.Tasks;
 using GraphQL.Client.Http;
-using Infrastructure.Common.GraphQL;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.WFM;
-using Settings = Proxies.ProxyServices.Properties.Settings;
 using Infrastructure.Common.Events;
 using Prism.Events;
 using MissionType = Infrastructure.Common.Interfaces.WFM.MissionType;
 using QuestionType = Infrastructure.Common.Interfaces.WFM.QuestionType;
 using Infrastructure.Common;
-using Infrastructure.Common.Models.WFM;
-using PresentationConfiguration.GraphQL.CompoundStatement;
 
 
 
@@ -209,6 +205,7 @@ namespace Proxies.ProxyServices.WFM
         /// <summary>
 		/// Add a new OrderedMissionType record.
 		/// <remarks>Required: :serialNumber, :missionId</remarks></summary>
+#if false // other version: nothing calls it; AddOrderedMissionType (.9) is the built one
 		public async Task<IOrderedMissionType> AddOrderMissionTypeAsync(IOrderedMissionType input)
 		{
 			
@@ -236,6 +233,7 @@ namespace Proxies.ProxyServices.WFM
 			var result = await DoMutationAsync(queryText).ConfigureAwait(false);
 			return result?.AddOrderMissionType;
 		}
+#endif
 
 
         #endregion

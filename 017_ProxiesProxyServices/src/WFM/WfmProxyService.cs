@@ -20,7 +20,6 @@ using Infrastructure.Common.Interfaces.WFM;
 using IprsHandler;
 using Newtonsoft.Json;
 using Prism.Events;
-using WorkforceManagement;
 
 namespace Proxies.ProxyServices.WFM
 {
@@ -185,8 +184,7 @@ namespace Proxies.ProxyServices.WFM
         /// </summary>
         public async Task<IEnumerable<IMissionType>> GetAllMissionsLight()
         {
-            var apiKey = _infoService.ApiKey;
-            return await Wfm.Query.QueryGetAllMissions(_client, apiKey);
+            return await GetMissionsAsync();
         }
         /// <summary>
         ///     Fetches detailed information about a mission.
@@ -194,7 +192,7 @@ namespace Proxies.ProxyServices.WFM
         public async Task<IMissionType> GetMissionLight(object documentId,
             CancellationToken cT)
         {
-            return await Wfm.Query.QueryGetMission(_client, documentId,_infoService.ApiKey);
+            return await GetMissionAsync(documentId, cT);
         }
 
         /// <summary>
@@ -202,7 +200,18 @@ namespace Proxies.ProxyServices.WFM
         /// </summary>
         public async Task<IMissionType> GetMissionAllFields(object documentId)
         {
-            return await Wfm.Query.QueryGetMission(_client, documentId,_infoService.ApiKey);
+            return await GetMissionById(documentId);
+        }
+
+        /// <summary>
+        ///     Fetches the missions whose description holds the search term.
+        /// </summary>
+        public async Task<IEnumerable<IMissionType>> GetAllMissionByDescription(string description)
+        {
+            var query = new WfmAppSchemaQueryBuilder()
+                .WithMissions(new MissionTypeQueryBuilder().WithAllFields(), description: description)
+                .Build(Formatting.Indented);
+            return (await DoQueryAsync(query))?.Missions;
         }
         
         
@@ -288,82 +297,63 @@ namespace Proxies.ProxyServices.WFM
 
         public async Task<IMissionType> AddMission(IMissionType input)
         {
-            return await Wfm.MissionMutation.AddMission(_client, input as MissionType, _infoService.ApiKey);
+            var query = new MutationQueryBuilder()
+                .WithAddMission(new MissionTypeQueryBuilder().WithAllFields(), input.Name, null, input.Description,
+                    input.ChecklistId, input.StartTime?.ToString(), input.Duration, null, input.PrQrCode, input.Nfc, input.Tags)
+                .Build(Formatting.Indented);
+            return (await DoMutationAsync(query))?.AddMission;
         }
         public async Task<IMissionType> UpdateMission(IMissionType input)
         {
-            return await Wfm.MissionMutation.UpdateMission(_client, input as MissionType, _infoService.ApiKey);
+            var query = new MutationQueryBuilder()
+                .WithUpdateMission(new MissionTypeQueryBuilder().WithAllFields(), input.Id, input.Name, input.Description,
+                    input.ChecklistId, input.StartTime?.ToString(), null, null, input.PrQrCode, input.Nfc, null, input.Duration,
+                    input.Activity, input.Tags)
+                .Build(Formatting.Indented);
+            return (await DoMutationAsync(query))?.UpdateMission;
         }
-        /// <summary>
-        /// Deletion is soft: the item is marked inactive before being sent. An input that is not a
-        /// MissionType is sent as null, and the mutation decides what that means.
-        /// </summary>
         public async Task<IMissionType> DeleteMission(IMissionType input)
         {
-            var missionType = input as MissionType;
-            var apiKey = _infoService.ApiKey;
-
-            if (missionType != null)
-            {
-                missionType.Active = false;
-                return await Wfm.MissionMutation.DeleteMission(_client, missionType, apiKey);
-            }
-
-            return await Wfm.MissionMutation.DeleteMission(_client, null, apiKey);
+            return await DeleteMissionType(input);
         }
 
-        /// <summary>
-        /// Returns one day entry for the start date with no missions; the server is not queried and
-        /// the range and user are not used.
-        /// </summary>
         public async Task<IEnumerable<IUserTimeSheetByDayType>> GetUserTimesheetsAllFields(
             DateTime from, DateTime to, string user)
         {
-            var apiKey = _infoService.ApiKey;
-            var variables = new { ApiKey = apiKey, From = from, To = to, User = user };
-            var timeSheetResponse= new [] { new UserTimeSheetByDayType { Day = from.Day,UserMission = new List<UserMissionType>() } as IUserTimeSheetByDayType};
-            return timeSheetResponse;
-            
+            return await GetUserTimeSheetByDay(from, to, user);
         }
         public async Task<IEnumerable<IOrderedMissionType>> GetAllOrderTypesLight()
         {
-            var apiKey = _infoService.ApiKey;
-            return await Wfm.Query.QueryGetAllOrderedMissionsLight(_client, apiKey);
+            return await GetOrderTypes();
         }
         public async Task<IOrderedMissionType> GetOrderedMissionByDocumentId(object documentId,
             CancellationToken ct)
         {
-            return await Wfm.Query.QueryGetOrderedMission(_client, documentId, _infoService.ApiKey);
+            var query = new WfmAppSchemaQueryBuilder()
+                .WithOrdertypes(new OrderedMissionTypeQueryBuilder().WithAllFields(), documentId)
+                .Build(Formatting.Indented);
+            return (await DoQueryAsync(query, ct))?.Ordertypes?.FirstOrDefault();
         }
         public async Task<IOrderedMissionType> AddOrderType(IOrderedMissionType input)
         {
-            return await Wfm.OrderMissionMutation.AddOrderMission(_client, input as OrderedMissionType,
-                _infoService.ApiKey);
+            return await AddOrderedMissionType(input);
         }
+#if false // second copy; the builder-based one in WfmProxyService.22.cs is built
         public async Task<IOrderedMissionType> UpdateOrderType(IOrderedMissionType input)
         {
             return await Wfm.OrderMissionMutation.UpdateOrderMission(_client, input as OrderedMissionType,
                 _infoService.ApiKey);
         }
-        /// <summary>
-        /// Same soft-delete pattern as missions: Active is cleared on the caller's object, so the
-        /// caller sees it inactive even if the server call fails.
-        /// </summary>
+#endif
         public async Task<IOrderedMissionType> DeleteOrderType(IOrderedMissionType input)
         {
-            var apiKey = _infoService.ApiKey;
-            if (input is OrderedMissionType type)
-            {
-                type.Active = false;
-                return await Wfm.OrderMissionMutation.DeleteOrderMission(_client, type, apiKey);
-            }
-
-            return await Wfm.OrderMissionMutation.DeleteOrderMission(_client, null, apiKey);
+            return await DeleteOrderedMissionType(input);
         }
         public async Task<ILocationType> AddLocation(ILocationType input)
         {
-            return await Wfm.LocationMutation.AddLocation(_client, input as LocationType, _infoService.ApiKey);
+            return await AddLocationAsync(input);
         }
+#if false // second copy; the builder-based one in WfmProxyService.9.cs is built
         public async Task<ILocationType> DeleteLocation(ILocationType input)
         {
             var apiKey = _infoService.ApiKey;
@@ -375,16 +365,15 @@ namespace Proxies.ProxyServices.WFM
 
             return await Wfm.LocationMutation.DeleteLocation(_client, null, apiKey);
         }
+#endif
         public async Task<IEnumerable<ILocationType>> GetAllLocationsLight()
         {
-            var apiKey = _infoService.ApiKey;
-            return await Wfm.Query
-                .QueryGetAllLocations(_client, apiKey);
+            return await GetLocationsAsync();
         }
         public async Task<ILocationType> GetLocationLight(object documentId,
             CancellationToken cT)
         {
-            return await Wfm.Query.QueryGetLocation(_client, documentId, _infoService.ApiKey);
+            return await GetLocationById(documentId);
         }
         /// <summary>
         /// Always returns null; callers must handle a null list.
@@ -395,14 +384,13 @@ namespace Proxies.ProxyServices.WFM
         }
         public async Task<IUserMissionType> GetUserMissionAllFields(object documentId)
         {
-            var apiKey = _infoService.ApiKey;
-            return await Wfm.Query.QueryGetUserMission(_client, documentId, apiKey);
+            return await GetActiveMissionByDocumentIdAsync(documentId);
         }
         public async Task<IUserMissionType> GetUserMissionLight(object documentId, CancellationToken cT)
         {
-            var apiKey = _infoService.ApiKey;
-            return await Wfm.Query.QueryGetUserMission(_client, documentId, apiKey );
+            return await GetActiveMissionByDocumentIdAsync(documentId, cT);
         }
+#if false // second copy; the builder-based one in WfmProxyService.10.cs is built
         public async Task<IMissionListType> DeleteMissionList(IMissionListType input)
         {
             var apiKey = _infoService.ApiKey;
@@ -414,38 +402,43 @@ namespace Proxies.ProxyServices.WFM
 
             return await Wfm.MissionListMutation.DeleteMissionList(_client, null, apiKey);
         }
+#endif
         public async Task<IEnumerable<IMissionListType>> GetAllMissionListsLight()
         {
-            var response = await Wfm.Query
-                .QueryGetAllMissionsLists(_client, _infoService.ApiKey);
-            return response;
+            return await GetMissionListsAsync();
         }
+#if false // second copy; the builder-based one in WfmProxyService.21.cs is built
         public async Task<IMissionListType> UpdateMissionList(IMissionListType input)
         {
             return await Wfm.MissionListMutation.UpdateMissionList(_client,
                 input as MissionListType, _infoService.ApiKey);
         }
+#endif
         public async Task<IMissionListType> AddMissionList(IMissionListType input)
         {
-            return await Wfm.MissionListMutation.AddMissionList(_client, input as MissionListType,
-                _infoService.ApiKey);
+            return await AddMissionListAsync(input);
         }
         public async Task<IMissionListType> GetMissionListLight(object documentId,
             CancellationToken cT)
         {
-            return await Wfm.Query.QueryGetMissionsList(_client, documentId, _infoService.ApiKey);
+            var query = new WfmAppSchemaQueryBuilder()
+                .WithMissionList(new MissionListTypeQueryBuilder().WithAllFields(), documentId)
+                .Build(Formatting.Indented);
+            return (await DoQueryAsync(query, cT))?.MissionList?.FirstOrDefault();
         }
+#if false // second copy; the builder-based one in WfmProxyService.14.cs is built
         public async Task<IEnumerable<IQuestionType>> GetAllQuestions()
         {
             var apiKey = _infoService.ApiKey;
             var allQuestions = await Wfm.Query.QueryGetAllQuestions(_client, apiKey);
             return allQuestions;
         }
+#endif
         public async Task<IEnumerable<IQuestionType>> GetAllQuestionsLight()
         {
-            var apiKey = _infoService.ApiKey;
-            return await Wfm.Query.QueryGetAllQuestions(_client, apiKey);
+            return await GetAllQuestions();
         }
+#if false // second copy; the builder-based one in WfmProxyService.9 / .23.cs is built
         public async Task<IQuestionType> AddQuestion(IQuestionType input)
         {
             return await Wfm.QuestionMutation.AddQuestion(_client, input as QuestionType, _infoService.ApiKey);
@@ -455,20 +448,14 @@ namespace Proxies.ProxyServices.WFM
             return await Wfm.QuestionMutation.UpdateQuestion(_client, input as QuestionType,
                 _infoService.ApiKey);
         }
+#endif
         public async Task<IQuestionType> DeleteQuestion(IQuestionType input)
         {
-            var apiKey = _infoService.ApiKey;
-            if (input is QuestionType type)
-            {
-                type.Active = false;
-                return await Wfm.QuestionMutation.DeleteQuestion(_client, type, apiKey);
-            }
-
-            return await Wfm.QuestionMutation.DeleteQuestion(_client, null, apiKey);
+            return await SoftDeleteQuestion(input);
         }
         public async Task<IQuestionType> GetQuestionTypeLight(object documentId, CancellationToken cT)
         {
-            return await Wfm.Query.QueryGetQuestion(_client, documentId, _infoService.ApiKey);
+            return (await GetQuestionByIds(new[] { documentId.ToString() }))?.FirstOrDefault();
         }
         /// <summary>
         /// The input is copied into a new CheckListType so any ICheckListType implementation can be
@@ -477,34 +464,19 @@ namespace Proxies.ProxyServices.WFM
         public async Task<ICheckListType> AddChecklist(ICheckListType newChecklist)
         {
             var input = new CheckListType(newChecklist);
-            var result = await Wfm.CheckListMutation.AddCheckList(_client, input, _infoService.ApiKey);
+            var result = await AddCheckListAsync(input);
             return result ?? new CheckListType();
         }
         public async Task<ICheckListType> UpdateChecklist(ICheckListType updatedChecklist)
         {
             var input = new CheckListType(updatedChecklist);
            
-            var result = await Wfm.CheckListMutation.UpdateCheckList(_client, input, _infoService.ApiKey);
+            var result = await UpdateCheckList(input);
             return result ?? new CheckListType();
         }
-        /// <summary>
-        /// Unlike the other deletes, Active is set through the interface for any non-null input,
-        /// but only a CheckListType is actually sent; any other implementation goes as null.
-        /// </summary>
         public async Task<ICheckListType> DeleteChecklist(ICheckListType toDelete)
         {
-            ICheckListType respons =null;
-            if (toDelete != null)
-            {
-                toDelete.Active = false;
-                respons = await Wfm.CheckListMutation.DeleteCheckList(_client, toDelete as CheckListType, _infoService.ApiKey);
-            }
-            else
-            {
-                respons = await Wfm.CheckListMutation.DeleteCheckList(_client, null, _infoService.ApiKey);
-            }
-
-            return respons;
+            return await DeleteCheckList(toDelete);
         }
         /// <summary>
         /// Always returns null; the light variant is the one that queries the server.
@@ -515,29 +487,20 @@ namespace Proxies.ProxyServices.WFM
         }
         public async Task<IEnumerable<ICheckListType>> GetAllChecklistsLight()
         {
-            var response = await Wfm.Query
-                .QueryGetAllCheckLists(_client, _infoService.ApiKey);
-            return response;
+            return await GetChecklistsAsync();
         }
         public async Task<ICheckListType> GetCheckListTypeLight(object documentId,
             CancellationToken cT)
         {
-            return await Wfm.Query.QueryGetCheckList(_client, documentId, _infoService.ApiKey);
+            return await GetCheckListByIdAsync(documentId);
         }
         public async Task<IOrderedQuestionType> AddOrderQuestionType(IOrderedQuestionType input)
         {
-            return await Wfm.OrderCheckRunQuestionMutation.AddOrderCheckRunQuestion(_client, input as OrderedQuestionType,
-                _infoService.ApiKey);
+            return await AddQuestionOrderTypeAsync(input);
         }
-        /// <summary>
-        /// Copying into a new OrderedQuestionType lets any implementation be sent; the add method
-        /// just casts, so a foreign implementation there is sent as null.
-        /// </summary>
         public async Task<IOrderedQuestionType> UpdateOrderQuestionType(IOrderedQuestionType input)
         {
-            var newInput = new OrderedQuestionType(input);
-            return await Wfm.OrderCheckRunQuestionMutation.UpdateOrderedQuestion(_client, newInput as OrderedQuestionType,
-                _infoService.ApiKey);
+            return await UpdateQuestionOrderType(input);
         }
         #endregion
     }

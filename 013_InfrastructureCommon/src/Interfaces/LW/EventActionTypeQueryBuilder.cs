@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Infrastructure.Common.Services.LqtGraphQlService;
+using Infrastructure.Common.Interfaces.WFM;
 
 namespace Infrastructure.Common.Interfaces.LW
 {

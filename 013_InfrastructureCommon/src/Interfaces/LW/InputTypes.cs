@@ -1,7 +1,7 @@
 #pragma warning disable 162, 219, 414, 1591, 1592, 1573, 8073
 
 using System.Collections.Generic;
-using Infrastructure.Common.Services.LqtGraphQlService;
+using Infrastructure.Common.Interfaces.WFM;
 using Newtonsoft.Json;
 
 namespace Infrastructure.Common.Interfaces.LW

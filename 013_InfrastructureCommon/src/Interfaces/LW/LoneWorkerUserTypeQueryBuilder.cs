@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Infrastructure.Common.Interfaces.WFM;
 
 namespace Infrastructure.Common.Interfaces.LW
 {
@@ -45,7 +46,7 @@ namespace Infrastructure.Common.Interfaces.LW
         {
             // The "_id" field is marked complex in the field list but is requested here as a
             // scalar.
-            return WithScalarField("_id", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("_id", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -57,7 +58,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithUserId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("user_id", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("user_id", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -69,7 +70,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithOrgId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("org_id", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("org_id", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -81,7 +82,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithName(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("name", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("name", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -93,7 +94,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithPhoneNumber(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("phone_number", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("phone_number", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -105,7 +106,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithCurrentToken(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("current_token", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("current_token", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -117,7 +118,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithCreatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("createdAt", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("createdAt", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -129,7 +130,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithUpdatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("updatedAt", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("updatedAt", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -141,7 +142,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithDeletedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("deletedAt", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("deletedAt", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -153,7 +154,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithUpdatedBy(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("updatedBy", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("updatedBy", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -165,7 +166,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithDeletedBy(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("deletedBy", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("deletedBy", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -177,7 +178,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithIsDeleted(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("isDeleted", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("isDeleted", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -189,7 +190,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public LoneWorkerUserTypeQueryBuilder WithDeviceFullName(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("device_full_name", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("device_full_name", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -204,7 +205,7 @@ namespace Infrastructure.Common.Interfaces.LW
         /// </summary>
         public LoneWorkerUserTypeQueryBuilder WithFcmToken(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("FCM_token", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("FCM_token", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -220,7 +221,7 @@ namespace Infrastructure.Common.Interfaces.LW
         /// </summary>
         public LoneWorkerUserTypeQueryBuilder WithLogoutDate(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("logout_date", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("logout_date", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 

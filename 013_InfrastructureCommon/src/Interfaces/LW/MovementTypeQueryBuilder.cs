@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Infrastructure.Common.Interfaces.WFM;
 
 namespace Infrastructure.Common.Interfaces.LW
 {
@@ -32,7 +33,7 @@ namespace Infrastructure.Common.Interfaces.LW
         /// </summary>
         public MovementTypeQueryBuilder WithTimer(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("timer", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("timer", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -44,7 +45,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public MovementTypeQueryBuilder WithSensitivity(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("sensitivity", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("sensitivity", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -56,7 +57,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public MovementTypeQueryBuilder WithNumberOfRepetitiveAlarms(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("number_of_repetitive_alarms", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("number_of_repetitive_alarms", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -68,7 +69,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public MovementTypeQueryBuilder WithIgnoreIfCharging(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("ignore_if_charging", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("ignore_if_charging", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -80,7 +81,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public MovementTypeQueryBuilder WithIsSelected(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("isSelected", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("isSelected", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 

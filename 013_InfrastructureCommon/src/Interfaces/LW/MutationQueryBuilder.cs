@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Infrastructure.Common.Interfaces.WFM;
 
 namespace Infrastructure.Common.Interfaces.LW
 {

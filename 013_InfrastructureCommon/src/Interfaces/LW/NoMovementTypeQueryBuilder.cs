@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Infrastructure.Common.Interfaces.WFM;
 
 namespace Infrastructure.Common.Interfaces.LW
 {
@@ -33,7 +34,7 @@ namespace Infrastructure.Common.Interfaces.LW
         /// </summary>
         public NoMovementTypeQueryBuilder WithTimer(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("timer", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("timer", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -45,7 +46,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public NoMovementTypeQueryBuilder WithSensitivity(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("sensitivity", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("sensitivity", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -57,7 +58,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public NoMovementTypeQueryBuilder WithNumberOfRepetitiveAlarms(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("number_of_repetitive_alarms", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("number_of_repetitive_alarms", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -69,7 +70,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public NoMovementTypeQueryBuilder WithIgnoreIfCharging(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("ignore_if_charging", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("ignore_if_charging", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -81,7 +82,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public NoMovementTypeQueryBuilder WithIsSelected(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("isSelected", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("isSelected", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 

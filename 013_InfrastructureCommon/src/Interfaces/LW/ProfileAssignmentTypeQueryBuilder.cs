@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Infrastructure.Common.Interfaces.WFM;
 
 namespace Infrastructure.Common.Interfaces.LW
 {
@@ -42,7 +43,7 @@ namespace Infrastructure.Common.Interfaces.LW
         {
             // The "_id" field is marked complex in the field list but is requested here as a
             // scalar, with no sub-selection.
-            return WithScalarField("_id", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("_id", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -54,7 +55,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileAssignmentTypeQueryBuilder WithUserId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("user_id", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("user_id", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -87,7 +88,7 @@ namespace Infrastructure.Common.Interfaces.LW
         /// </summary>
         public ProfileAssignmentTypeQueryBuilder WithProfileId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("profile_id", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("profile_id", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -115,7 +116,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileAssignmentTypeQueryBuilder WithOrgId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("org_id", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("org_id", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -127,7 +128,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileAssignmentTypeQueryBuilder WithCreatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("createdAt", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("createdAt", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -139,7 +140,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileAssignmentTypeQueryBuilder WithUpdatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("updatedAt", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("updatedAt", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 

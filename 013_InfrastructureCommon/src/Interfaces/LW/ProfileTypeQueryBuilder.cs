@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Infrastructure.Common.Interfaces.WFM;
 
 namespace Infrastructure.Common.Interfaces.LW
 {
@@ -51,7 +52,7 @@ namespace Infrastructure.Common.Interfaces.LW
         /// </summary>
         public ProfileTypeQueryBuilder WithId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("_id", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("_id", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -63,7 +64,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileTypeQueryBuilder WithName(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("name", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("name", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -75,7 +76,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileTypeQueryBuilder WithOrgId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("org_id", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("org_id", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -87,7 +88,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileTypeQueryBuilder WithCreatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("createdAt", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("createdAt", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -99,7 +100,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileTypeQueryBuilder WithUpdatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("updatedAt", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("updatedAt", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -111,7 +112,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileTypeQueryBuilder WithOnScreenButton(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("on_screen_button", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("on_screen_button", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -123,7 +124,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileTypeQueryBuilder WithEmergencyButtonDoublePress(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("emergency_button_double_press", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("emergency_button_double_press", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -135,7 +136,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileTypeQueryBuilder WithAllowManualDeactivation(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("allow_manual_deactivation", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("allow_manual_deactivation", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -147,7 +148,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileTypeQueryBuilder WithPreAlarmTime(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("pre_alarm_time", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("pre_alarm_time", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 
@@ -353,7 +354,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
         public ProfileTypeQueryBuilder WithIsTracking(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
-            return WithScalarField("is_tracking", alias, includeDirectives: new GraphQlDirective[] {include, skip}, arguments: null);
+            return WithScalarField("is_tracking", alias, directives: new GraphQlDirective[] {include, skip}, arguments: null);
         }
 
 

@@ -1,3 +1,4 @@
+using Infrastructure.Common.Interfaces.WFM;
 namespace Infrastructure.Common.Interfaces.LW {
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Infrastructure.Common.Services.Implementation.GraphQl.Query_builder;
+using Infrastructure.Common.Interfaces.WFM;
 using Newtonsoft.Json;
 
 namespace Infrastructure.Common.Interfaces.LW

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Infrastructure.Common.Interfaces.WFM;
 // ReSharper disable LoopCanBeConvertedToQuery
 // ReSharper disable RedundantNameQualifier
 
@@ -20,7 +21,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		{
 			// Each With method passes both directives in one array; an omitted directive is passed
 			// as null in that array.
-			return WithScalarField("user_id", alias, new [] { include, skip });
+			return WithScalarField("user_id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public TokenOutputQueryBuilder ExceptUserId()
@@ -30,7 +31,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public TokenOutputQueryBuilder WithToken(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("token", alias, new [] { include, skip });
+			return WithScalarField("token", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public TokenOutputQueryBuilder ExceptToken()
@@ -40,7 +41,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public TokenOutputQueryBuilder WithOrgId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("org_id", alias, new [] { include, skip });
+			return WithScalarField("org_id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public TokenOutputQueryBuilder ExceptOrgId()
@@ -50,7 +51,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public TokenOutputQueryBuilder WithServerVersion(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("server_version", alias, new [] { include, skip });
+			return WithScalarField("server_version", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public TokenOutputQueryBuilder ExceptServerVersion()
@@ -81,7 +82,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		{
 			// NewToken is capitalised in the schema, and WithNewToken, ExceptNewToken and the
 			// metadata entry all have to use that same spelling.
-			return WithScalarField("NewToken", alias, new [] { include, skip });
+			return WithScalarField("NewToken", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public RefreshTokenOutputTypeQueryBuilder ExceptNewToken()
@@ -108,7 +109,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		public override IReadOnlyList<FieldMetadata> AllFields => AllFieldMetadata;
 		public ReportTypeQueryBuilder WithId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("_id", alias, new [] { include, skip });
+			return WithScalarField("_id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptId()
@@ -118,7 +119,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithName(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("name", alias, new [] { include, skip });
+			return WithScalarField("name", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptName()
@@ -128,7 +129,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithReportsType(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("reportsType", alias, new [] { include, skip });
+			return WithScalarField("reportsType", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptReportsType()
@@ -138,7 +139,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithReportTime(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("reportTime", alias, new [] { include, skip });
+			return WithScalarField("reportTime", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptReportTime()
@@ -152,7 +153,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		/// </summary>
 		public ReportTypeQueryBuilder WithLocation(LocationOutputPairQueryBuilder locationOutputPairQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("location", alias, locationOutputPairQueryBuilder, new [] { include, skip });
+			return WithObjectField("location", alias, locationOutputPairQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptLocation()
@@ -162,7 +163,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithPriority(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("priority", alias, new [] { include, skip });
+			return WithScalarField("priority", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptPriority()
@@ -192,7 +193,7 @@ namespace Infrastructure.Common.Interfaces.LW
 
 			// The same nested builder chooses which media_id, media_type and name sub-fields come
 			// back, whatever arguments are sent.
-			return WithObjectField("media", alias, mediaReportOutputPairQueryBuilder, new [] { include, skip }, arguments);
+			return WithObjectField("media", alias, mediaReportOutputPairQueryBuilder, new GraphQlDirective[] { include, skip }, arguments);
 		}
 
 		public ReportTypeQueryBuilder ExceptMedia()
@@ -202,7 +203,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithCreatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("createdAt", alias, new [] { include, skip });
+			return WithScalarField("createdAt", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptCreatedAt()
@@ -212,7 +213,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithUpdatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("updatedAt", alias, new [] { include, skip });
+			return WithScalarField("updatedAt", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptUpdatedAt()
@@ -222,7 +223,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithDeletedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("deletedAt", alias, new [] { include, skip });
+			return WithScalarField("deletedAt", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptDeletedAt()
@@ -235,7 +236,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		/// </summary>
 		public ReportTypeQueryBuilder WithQrDetail(QrDetailOutPairQueryBuilder qrDetailOutPairQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("QR_Detail", alias, qrDetailOutPairQueryBuilder, new [] { include, skip });
+			return WithObjectField("QR_Detail", alias, qrDetailOutPairQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptQrDetail()
@@ -248,7 +249,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		/// </summary>
 		public ReportTypeQueryBuilder WithNfcDetail(NfcDetailOutputPairQueryBuilder nfcDetailOutputPairQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("NFC_Detail", alias, nfcDetailOutputPairQueryBuilder, new [] { include, skip });
+			return WithObjectField("NFC_Detail", alias, nfcDetailOutputPairQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptNfcDetail()
@@ -258,7 +259,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithTextData(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("textData", alias, new [] { include, skip });
+			return WithScalarField("textData", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptTextData()
@@ -268,7 +269,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithReportResult(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("report_result", alias, new [] { include, skip });
+			return WithScalarField("report_result", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptReportResult()
@@ -278,7 +279,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithOrgId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("org_id", alias, new [] { include, skip });
+			return WithScalarField("org_id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptOrgId()
@@ -288,7 +289,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithSubmittedBy(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("submittedBy", alias, new [] { include, skip });
+			return WithScalarField("submittedBy", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptSubmittedBy()
@@ -298,7 +299,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithCreatedBy(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("createdBy", alias, new [] { include, skip });
+			return WithScalarField("createdBy", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptCreatedBy()
@@ -308,7 +309,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithReportUpdateCount(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("reportUpdateCount", alias, new [] { include, skip });
+			return WithScalarField("reportUpdateCount", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptReportUpdateCount()
@@ -318,7 +319,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithUpdatedBy(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("updatedBy", alias, new [] { include, skip });
+			return WithScalarField("updatedBy", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptUpdatedBy()
@@ -328,7 +329,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithDeletedBy(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("deletedBy", alias, new [] { include, skip });
+			return WithScalarField("deletedBy", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptDeletedBy()
@@ -338,7 +339,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public ReportTypeQueryBuilder WithIsDeleted(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("isDeleted", alias, new [] { include, skip });
+			return WithScalarField("isDeleted", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public ReportTypeQueryBuilder ExceptIsDeleted()
@@ -386,7 +387,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		public override IReadOnlyList<FieldMetadata> AllFields => AllFieldMetadata;
 		public LocationOutputPairQueryBuilder WithLatitude(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("latitude", alias, new [] { include, skip });
+			return WithScalarField("latitude", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public LocationOutputPairQueryBuilder ExceptLatitude()
@@ -396,7 +397,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public LocationOutputPairQueryBuilder WithLongitude(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("longitude", alias, new [] { include, skip });
+			return WithScalarField("longitude", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public LocationOutputPairQueryBuilder ExceptLongitude()
@@ -420,7 +421,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		public override IReadOnlyList<FieldMetadata> AllFields => AllFieldMetadata;
 		public MediaReportOutputPairQueryBuilder WithMediaId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("media_id", alias, new [] { include, skip });
+			return WithScalarField("media_id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public MediaReportOutputPairQueryBuilder ExceptMediaId()
@@ -430,7 +431,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public MediaReportOutputPairQueryBuilder WithMediaType(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("media_type", alias, new [] { include, skip });
+			return WithScalarField("media_type", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public MediaReportOutputPairQueryBuilder ExceptMediaType()
@@ -440,7 +441,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public MediaReportOutputPairQueryBuilder WithName(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("name", alias, new [] { include, skip });
+			return WithScalarField("name", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public MediaReportOutputPairQueryBuilder ExceptName()
@@ -469,7 +470,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		public override IReadOnlyList<FieldMetadata> AllFields => AllFieldMetadata;
 		public LwTrackingTypeQueryBuilder WithId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("_id", alias, new [] { include, skip });
+			return WithScalarField("_id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public LwTrackingTypeQueryBuilder ExceptId()
@@ -479,7 +480,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public LwTrackingTypeQueryBuilder WithUserId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("user_id", alias, new [] { include, skip });
+			return WithScalarField("user_id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public LwTrackingTypeQueryBuilder ExceptUserId()
@@ -489,7 +490,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public LwTrackingTypeQueryBuilder WithOrgId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("org_id", alias, new [] { include, skip });
+			return WithScalarField("org_id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public LwTrackingTypeQueryBuilder ExceptOrgId()
@@ -499,7 +500,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public LwTrackingTypeQueryBuilder WithUpdatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("updatedAt", alias, new [] { include, skip });
+			return WithScalarField("updatedAt", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public LwTrackingTypeQueryBuilder ExceptUpdatedAt()
@@ -509,7 +510,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public LwTrackingTypeQueryBuilder WithIsTracking(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("is_tracking", alias, new [] { include, skip });
+			return WithScalarField("is_tracking", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public LwTrackingTypeQueryBuilder ExceptIsTracking()
@@ -562,7 +563,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		/// </summary>
 		public SubscriptionQueryBuilder WithNewProfileAssignment(ProfileAssignmentTypeQueryBuilder profileAssignmentTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("newProfileAssignment", alias, profileAssignmentTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("newProfileAssignment", alias, profileAssignmentTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptNewProfileAssignment()
@@ -572,7 +573,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public SubscriptionQueryBuilder WithUpdateProfileAssignment(ProfileAssignmentTypeQueryBuilder profileAssignmentTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("updateProfileAssignment", alias, profileAssignmentTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("updateProfileAssignment", alias, profileAssignmentTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptUpdateProfileAssignment()
@@ -582,7 +583,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public SubscriptionQueryBuilder WithDeleteProfileAssignment(ProfileAssignmentTypeQueryBuilder profileAssignmentTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("deleteProfileAssignment", alias, profileAssignmentTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("deleteProfileAssignment", alias, profileAssignmentTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptDeleteProfileAssignment()
@@ -596,7 +597,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		/// </summary>
 		public SubscriptionQueryBuilder WithNewEvent(EventTypeQueryBuilder eventTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("newEvent", alias, eventTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("newEvent", alias, eventTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptNewEvent()
@@ -606,7 +607,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public SubscriptionQueryBuilder WithUpdateEvent(EventTypeQueryBuilder eventTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("updateEvent", alias, eventTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("updateEvent", alias, eventTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptUpdateEvent()
@@ -616,7 +617,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public SubscriptionQueryBuilder WithDeleteEvent(EventTypeQueryBuilder eventTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("deleteEvent", alias, eventTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("deleteEvent", alias, eventTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptDeleteEvent()
@@ -630,7 +631,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		/// </summary>
 		public SubscriptionQueryBuilder WithNewProfile(ProfileTypeQueryBuilder profileTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("newProfile", alias, profileTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("newProfile", alias, profileTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptNewProfile()
@@ -640,7 +641,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public SubscriptionQueryBuilder WithUpdateProfile(ProfileTypeQueryBuilder profileTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("updateProfile", alias, profileTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("updateProfile", alias, profileTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptUpdateProfile()
@@ -650,7 +651,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public SubscriptionQueryBuilder WithDeleteProfile(ProfileTypeQueryBuilder profileTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("deleteProfile", alias, profileTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("deleteProfile", alias, profileTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptDeleteProfile()
@@ -660,7 +661,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public SubscriptionQueryBuilder WithAllEvent(AllEventTypeQueryBuilder allEventTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("allEvent", alias, allEventTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("allEvent", alias, allEventTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptAllEvent()
@@ -670,7 +671,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public SubscriptionQueryBuilder WithEventAction(EventActionTypeQueryBuilder eventActionTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("eventAction", alias, eventActionTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("eventAction", alias, eventActionTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public SubscriptionQueryBuilder ExceptEventAction()
@@ -706,7 +707,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		public override IReadOnlyList<FieldMetadata> AllFields => AllFieldMetadata;
 		public AllEventTypeQueryBuilder WithDocumentId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("document_Id", alias, new [] { include, skip });
+			return WithScalarField("document_Id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptDocumentId()
@@ -716,7 +717,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public AllEventTypeQueryBuilder WithEventSource(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("eventSource", alias, new [] { include, skip });
+			return WithScalarField("eventSource", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptEventSource()
@@ -726,7 +727,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public AllEventTypeQueryBuilder WithEventRemarks(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("eventRemarks", alias, new [] { include, skip });
+			return WithScalarField("eventRemarks", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptEventRemarks()
@@ -736,7 +737,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public AllEventTypeQueryBuilder WithEventType(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("eventType", alias, new [] { include, skip });
+			return WithScalarField("eventType", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptEventType()
@@ -746,7 +747,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public AllEventTypeQueryBuilder WithCreatedAt(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("createdAt", alias, new [] { include, skip });
+			return WithScalarField("createdAt", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptCreatedAt()
@@ -756,7 +757,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public AllEventTypeQueryBuilder WithCreatedBy(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("createdBy", alias, new [] { include, skip });
+			return WithScalarField("createdBy", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptCreatedBy()
@@ -770,7 +771,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		/// </summary>
 		public AllEventTypeQueryBuilder WithCreatedUser(LoneWorkerUserTypeQueryBuilder loneWorkerUserTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithObjectField("createdUser", alias, loneWorkerUserTypeQueryBuilder, new [] { include, skip });
+			return WithObjectField("createdUser", alias, loneWorkerUserTypeQueryBuilder, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptCreatedUser()
@@ -780,7 +781,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public AllEventTypeQueryBuilder WithEventObjectReturnType(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("eventObjectReturnType", alias, new [] { include, skip });
+			return WithScalarField("eventObjectReturnType", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptEventObjectReturnType()
@@ -794,7 +795,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		/// </summary>
 		public AllEventTypeQueryBuilder WithEventObject(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("eventObject", alias, new [] { include, skip });
+			return WithScalarField("eventObject", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptEventObject()
@@ -804,7 +805,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public AllEventTypeQueryBuilder WithSubmittedBy(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("submittedBy", alias, new [] { include, skip });
+			return WithScalarField("submittedBy", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptSubmittedBy()
@@ -814,7 +815,7 @@ namespace Infrastructure.Common.Interfaces.LW
 		
 		public AllEventTypeQueryBuilder WithOrgId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField("org_id", alias, new [] { include, skip });
+			return WithScalarField("org_id", alias, new GraphQlDirective[] { include, skip });
 		}
 
 		public AllEventTypeQueryBuilder ExceptOrgId()

@@ -40,6 +40,7 @@ namespace Infrastructure.Common.Interfaces.Services
     {
         Unknown = 0,
         Satellite = 1,
+        Gps = Satellite,
         WifiOrNetwork = 2
     }
 }

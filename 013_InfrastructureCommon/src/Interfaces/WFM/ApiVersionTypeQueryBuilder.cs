@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Composition;
-using GraphQlQueryBuilder.Attributes;
-using GraphQlQueryBuilder.Services;
-using Infrastructure.Common.QueryBuilder;
 
 namespace Infrastructure.Common.Interfaces.WFM
 {

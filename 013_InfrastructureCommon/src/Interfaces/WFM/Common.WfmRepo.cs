@@ -2,7 +2,6 @@ namespace Infrastructure.Common.Interfaces.WFM
 {
 	using System;
 	using System.Collections.Generic;
-	using GraphQl.Primitives;
 	using Newtonsoft.Json; 
 	using Interfaces.LW;
 	using Interfaces.Chat;
@@ -74,7 +73,6 @@ namespace Infrastructure.Common.Interfaces.WFM
 {
 	using System;
 	using System.Collections.Generic;
-	using GraphQl.Primitives;
 	using Newtonsoft.Json; 
 	using Interfaces.LW;
 	using Interfaces.Chat;
@@ -304,7 +302,6 @@ namespace Infrastructure.Common.Interfaces.WFM
 	using System;
 	using System.Collections.Generic;
 	using System.Runtime.Serialization;
-using GraphQl.Primitives;
 	using Newtonsoft.Json; 
 	using Interfaces.LW;
 	using Interfaces.Chat;
@@ -376,7 +373,6 @@ namespace Infrastructure.Common.Interfaces.LW
 	using System;
 	using System.Collections.Generic;
 	using System.Runtime.Serialization;
-using GraphQl.Primitives;
 	using Newtonsoft.Json; 
 	using Interfaces.WFM;
 	using Interfaces.Chat;
@@ -471,7 +467,6 @@ namespace Infrastructure.Common.Interfaces.LW
 	using System;
 	using System.Collections.Generic;
 	using System.Runtime.Serialization;
-using GraphQl.Primitives;
 	using Newtonsoft.Json; 
 	using Interfaces.WFM;
 	using Interfaces.Chat;
@@ -507,7 +502,6 @@ namespace Infrastructure.Common.Interfaces.Chat
 {
 	using System;
 	using System.Collections.Generic;
-	using GraphQl.Primitives;
 	using Newtonsoft.Json; 
 	using Interfaces.WFM;
 	using Interfaces.LW;
@@ -547,7 +541,6 @@ namespace Infrastructure.Common.Interfaces.WFM
 	using System;
 	using System.Collections.Generic;
 	using System.Runtime.Serialization;
-	using GraphQl.Primitives;
 	using Newtonsoft.Json; 
 	using Interfaces.LW;
 	using Interfaces.Chat;

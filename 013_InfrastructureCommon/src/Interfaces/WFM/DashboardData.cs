@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Infrastructure.Common.Interfaces.WFM.Base;
 using Newtonsoft.Json;
 
 namespace Infrastructure.Common.Interfaces.WFM

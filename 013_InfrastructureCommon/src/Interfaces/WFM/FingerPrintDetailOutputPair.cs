@@ -1,4 +1,3 @@
-using Infrastructure.Common.Interfaces.WFM.Base;
 using Newtonsoft.Json;
 
 namespace Infrastructure.Common.Interfaces.WFM

@@ -1,5 +1,4 @@
 using System;
-using GraphQL.Primitives;
 using IprsHandler;
 using System.Collections.Generic;
 

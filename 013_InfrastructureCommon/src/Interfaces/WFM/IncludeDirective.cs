@@ -1,4 +1,3 @@
-using GraphQL.Primitives;
 using IprsHandler;
 
 namespace Infrastructure.Common.Interfaces.WFM

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Infrastructure.Common.Interfaces.WFM.Base;
 using Newtonsoft.Json;
 
 namespace Infrastructure.Common.Interfaces.WFM

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using GraphQlQueryBuilder;
 using Newtonsoft.Json;
  
 namespace Infrastructure.Common.Interfaces.WFM 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Infrastructure.Common.Services.WFM;
 
 namespace Infrastructure.Common.Interfaces.WFM
 {

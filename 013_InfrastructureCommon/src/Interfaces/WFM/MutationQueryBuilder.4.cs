@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GraphQlClientQueryBuilder.Base.Extension;
-using GraphQlClientQueryBuilder.Base.Models;
-using GraphQlClientQueryBuilder.Base.Parser;
 
 // ReSharper disable StringLiteralTypo
 namespace Infrastructure.Common.Interfaces.WFM

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GraphQlQueryBuilder;
 using Newtonsoft.Json;
  
 namespace Infrastructure.Common.Interfaces.WFM 

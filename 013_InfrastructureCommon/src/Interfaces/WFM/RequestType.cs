@@ -1,5 +1,4 @@
 using System;
-using Infrastructure.Common.Interfaces.WFM.Base;
 using Newtonsoft.Json;
 
 namespace Infrastructure.Common.Interfaces.WFM

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GraphQlQueryBuilder.Core;
 
 namespace Infrastructure.Common.Interfaces.WFM 
 { 
@@ -47,7 +46,7 @@ namespace Infrastructure.Common.Interfaces.WFM
 		/// </summary>
 		public TagsTypeQueryBuilder WithTags(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField(field: "tags", alias: alias, directives: new GraphQlDirective[] { include, skip });
+			return WithScalarField(fieldName: "tags", alias: alias, directives: new GraphQlDirective[] { include, skip });
 		}
 		
 		/// <summary>
@@ -61,7 +60,7 @@ namespace Infrastructure.Common.Interfaces.WFM
 
 		public TagsTypeQueryBuilder WithOrgId(string alias = null, IncludeDirective include = null, SkipDirective skip = null)
 		{
-			return WithScalarField(field: "org_id", alias: alias, directives: new GraphQlDirective[] { include, skip });
+			return WithScalarField(fieldName: "org_id", alias: alias, directives: new GraphQlDirective[] { include, skip });
 		}
 		
 		public TagsTypeQueryBuilder ExceptOrgId()

@@ -1,4 +1,3 @@
-using GraphQlClientMin.NewtonsoftJson.QueryBuilder;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

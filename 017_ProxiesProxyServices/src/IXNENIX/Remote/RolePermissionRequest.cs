@@ -41,7 +41,7 @@ namespace Proxies.ProxyServices.IXNENIX.Remote
         /// A single checkbox value switches every access flag on or off together.
         /// </summary>
         public WebRolePermissionRequest(string resourceId, bool isIsAdminCheckBoxChecked) : 
-            base(resourceId, IxnenixConsoleType.WEB)
+            base(resourceId, IxnenixConsoleType.Web)
         {
             // The chained assignment gives all six flags the same value.
             HimpactAccess = BatchAccess = DeleteAccess = PutAccess = PostAccess = GetAccess = isIsAdminCheckBoxChecked;
@@ -64,7 +64,7 @@ namespace Proxies.ProxyServices.IXNENIX.Remote
         /// Bit 3 is absent, so the dispatcher body never carries it.
         /// </summary>
         public DispatcherBroadcastRolePermissionRequest(bool bit1, bool bit2, bool bit4) : 
-            base("broadcast_capabilities_resource", IxnenixConsoleType.DISPATCHER)
+            base("broadcast_capabilities_resource", IxnenixConsoleType.Dispatcher)
         {
             Bit1 = bit1;
             Bit2 = bit2;
@@ -83,7 +83,7 @@ namespace Proxies.ProxyServices.IXNENIX.Remote
         public bool Bit2 { get; set; }
 
         public MobileBroadcastRolePermissionRequest(bool bit1, bool bit2) : 
-            base("broadcast_capabilities_resource", IxnenixConsoleType.MOBILE)
+            base("broadcast_capabilities_resource", IxnenixConsoleType.Mobile)
         {
             Bit1 = bit1;
             Bit2 = bit2;
@@ -114,7 +114,7 @@ namespace Proxies.ProxyServices.IXNENIX.Remote
     internal class DispatcherBooleanRolePermissionRequest : BooleanRolePermissionRequest
     {
         public DispatcherBooleanRolePermissionRequest(string resourceId, bool bit1) : 
-            base(resourceId, IxnenixConsoleType.DISPATCHER, bit1)
+            base(resourceId, IxnenixConsoleType.Dispatcher, bit1)
         { }
     }
 
@@ -124,7 +124,7 @@ namespace Proxies.ProxyServices.IXNENIX.Remote
     internal class MobileBooleanRolePermissionRequest : BooleanRolePermissionRequest
     {
         public MobileBooleanRolePermissionRequest(string resourceId, bool bit1) :
-            base(resourceId, IxnenixConsoleType.MOBILE, bit1)
+            base(resourceId, IxnenixConsoleType.Mobile, bit1)
         { }
     }
 
