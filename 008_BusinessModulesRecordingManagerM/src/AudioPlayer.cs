@@ -13,7 +13,7 @@ namespace BusinessModules.RecordingManagerModule
     /// </summary>
     public class AudioPlayer : ThreadAwareBindableBase
     {
-        private WaveOut _outputSound;
+        private WaveOutEvent _outputSound;
         private WaveFileReader _wave;
         private float _volume = .5f;
         private bool _isPlaying;
@@ -57,7 +57,7 @@ namespace BusinessModules.RecordingManagerModule
                 // The WAV data is converted to PCM and block-aligned before OffsetSampleProvider
                 // skips and trims it by time.
                 ISampleProvider playing = new OffsetSampleProvider(new SampleChannel(new BlockAlignReductionStream((WaveFormatConversionStream.CreatePcmStream(_wave))))) { SkipOver = offset, Take = duration };
-                _outputSound = new WaveOut();
+                _outputSound = new WaveOutEvent();
                 _outputSound.Init(playing);
                 _outputSound.Volume = _volume;
                 _outputSound.Play();
@@ -86,7 +86,7 @@ namespace BusinessModules.RecordingManagerModule
             if (_wave == null)
                 return;
             _outputSound?.Dispose();
-            _outputSound = new WaveOut();
+            _outputSound = new WaveOutEvent();
             _outputSound.Init(_wave);
             _wave.CurrentTime = position;
             _outputSound.Volume = _volume;
@@ -120,7 +120,7 @@ namespace BusinessModules.RecordingManagerModule
         /// </summary>
         private void OutputSoundOnPlaybackStopped(object sender, StoppedEventArgs stoppedEventArgs)
         {
-            (sender as WaveOut)?.Dispose();
+            (sender as WaveOutEvent)?.Dispose();
             if (sender != _outputSound) return;
             IsPlaying = false;
             IsPaused = false;
@@ -139,7 +139,7 @@ namespace BusinessModules.RecordingManagerModule
         public void Resume()
         {
             // Sets IsPlaying even when there is no output to resume.
-            _outputSound?.Resume();
+            _outputSound?.Play();
             IsPlaying = true;
             IsPaused = false;
         }

@@ -24,6 +24,11 @@ namespace BusinessModules.RecordingManagerModule
             _dispatcherInfo = dis;
         }
 
+        public void Activate()
+        {
+            _eventService.GetEvent<IsRecordingChanged>().Subscribe(OnIsRecordingChanged);
+        }
+
         private void OnIsRecordingChanged((bool, ulong, string) obj)
         {
             SetRecording(obj.Item2, obj.Item1, obj.Item3);

@@ -59,7 +59,7 @@ namespace Infrastructure.Persistence
             _messageCollection = _db.GetCollection<DbMessage>("messages");
             // Seeds the counter from the highest index this account has sent, so new IDs continue
             // after the stored ones.
-            var ownMessages = _messageCollection.Find(m => m.SenderID.Equals(_ownId)).ToList();
+            var ownMessages = _messageCollection.Find(m => m.SenderID == _ownId).ToList();
             _maxIndexFromSender = ownMessages.Any() ? ownMessages.Max(m => m.IndexFromSender) : 0;
             // Subscribed here rather than in the constructor because only now is there a database
             // to close.
@@ -270,10 +270,10 @@ namespace Infrastructure.Persistence
             // is no group.
             var callType = ptxMessage.Chat.GroupId?.Type ??
                            ((ICallable)ptxMessage.Chat.Contact)?.CallType();
-            var storedDialogType = callType.FromCallType();
+            var storedDialogType = StoredDialogTypeExtension.FromCallType(callType);
             //last chat message contact/group
             string dialogName =  string.Empty;
-            if(storedDialogType == StoredDialogType.Person)
+            if(storedDialogType == StoredDialogType.Contact)
                 dialogName = ((ICallable)ptxMessage.Chat.Contact)?.Name ?? string.Empty;
             else if(storedDialogType == StoredDialogType.Group)
                 dialogName = PTXContactGroup.Get(ptxMessage.Chat.GroupId)?.Name ?? string.Empty;

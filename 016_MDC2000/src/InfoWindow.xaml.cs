@@ -1,6 +1,5 @@
 using Infrastructure.Common.Constants;
 using Infrastructure.Common.Helpers;
-using Infrastructure.Common.Themes;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -550,5 +550,13 @@ namespace MDC2000
                 viewModel.LoadedCommand.Execute(Docking);
             }
         }
+
+        private void Shell_OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            if (DataContext is ShellViewModel viewModel)
+            {
+                viewModel.CloseWindowCommand.Execute(Docking);
+            }
+        }
     }
 }

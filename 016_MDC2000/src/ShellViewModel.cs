@@ -7,12 +7,10 @@ namespace MDC2000
     using Infrastructure.Common.Interfaces.Chat;
     using Infrastructure.Common.Interfaces.Contacts;
     using Infrastructure.Common.Interfaces.Services;
-    using Infrastructure.Common.Navigation;
+    using Infrastructure.Common.Events;
     using Infrastructure.Common.Storage;
     using Infrastructure.Common.UIControls.PersonalGroupContextMenu;
     using Infrastructure.Localization;
-    using Infrastructure.Messaging.PTX;
-    using Infrastructure.Persistence.Storage;
     using IprsHandler;
     using Prism.Commands;
     using Prism.Events;
@@ -703,8 +701,11 @@ namespace MDC2000
             // PublisherThread runs ShowChats on the thread that publishes the event, and setting
             // IsHidden on a RadPane needs the UI thread. Passing false holds the subscription
             // weakly, so it does not keep this view model alive.
-            EventService.GetEvent<ChatMessageReceivedEvent>().Subscribe(args => ShowChats(), ThreadOption.PublisherThread, false);
-            EventService.GetEvent<ChatMessageSubmittedEvent>().Subscribe(args => ShowChats(), ThreadOption.PublisherThread, false);
+            EventService.GetEvent<NewIncomingChatMessageArrived>().Subscribe(args => ShowChats(), ThreadOption.PublisherThread, false);
+            EventService.GetEvent<TextChatMessageReceived>().Subscribe(args => ShowChats(), ThreadOption.PublisherThread, false);
+            EventService.GetEvent<PrivilegesUpdated>().Subscribe(OnPrivilegesUpdated);
+            EventService.GetEvent<IconChanged>().Subscribe(OnIconChanged);
+            EventService.GetEvent<CompanyNameChanged>().Subscribe(OnCompanyNameChanged);
 
             // Every later change of ShowSelectedTalkerName is forwarded to
             // TalkerPanelIsHiddenChanged.

@@ -100,7 +100,7 @@ namespace MDC2000
             // Not awaited here, so the shell and modules are built while the login window is open.
             Task<bool> authTask = AuthenticateUserAsync();
 
-            _splash.Close(TimeSpan.Zero);
+            _splash.Close();
             await InitUiAsync().ConfigureAwait(true);
 
             LoggerHelper.Trace("Shell UI initialized", nameof(Run));
@@ -121,7 +121,7 @@ namespace MDC2000
                 shell.Closing += MainWindowOnClosing;
                 CloseLoginWindow();
 
-                UserInteractionHelper.PushToWindow(isModal: true);
+                UserInteractionHelper.PushToWindow(null, pullAllNow: true);
             }
             else
             {

@@ -79,7 +79,7 @@ namespace Infrastructure.Authentication.Services
                 delegate
                 {
                     Application.Current.MainWindow = loginWindow;
-                    UserInteractionHelper.PushToWindow();
+                    UserInteractionHelper.PushToWindow(null, UserInteractionHelper.TargetWindow.Login, true);
                 });
             // Runs this thread's message loop and blocks until the dispatcher is shut down.
             Dispatcher.Run();

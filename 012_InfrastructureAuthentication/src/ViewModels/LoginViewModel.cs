@@ -1129,7 +1129,7 @@ namespace Infrastructure.Authentication.ViewModels
 
             if (state == UIOverallState.UIOS_LOGGED_IN)
             {
-                if (DispatcherInfoService.IsIPRSLoggedIn) return;
+                if (_loginTcs.Task.IsCompleted) return;
 
                 EventService.GetEvent<PTXStateArrived>().Unsubscribe(CompleteLogin);
 

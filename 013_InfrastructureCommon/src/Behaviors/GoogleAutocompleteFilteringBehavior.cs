@@ -1,5 +1,4 @@
 using Infrastructure.Common.Helpers;
-using Infrastructure.Common.Properties;
 using Infrastructure.Common.Services;
 using System;
 using System.Collections;

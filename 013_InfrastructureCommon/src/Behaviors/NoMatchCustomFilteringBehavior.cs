@@ -1,4 +1,3 @@
-using Infrastructure.Common.Collections;
 using Infrastructure.Common.Interfaces.Contacts;
 using System.Collections;
 using System.Collections.Generic;

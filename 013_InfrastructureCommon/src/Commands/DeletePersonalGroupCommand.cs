@@ -1,7 +1,6 @@
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Services;
-using Infrastructure.Common.Properties;
 using Prism.Commands;
 using System;
 using System.Linq.Expressions;

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Interfaces.Services;
-using Infrastructure.Common.Properties;
-using Infrastructure.HelperFunctions;
 using Prism.Commands;
 using Prism.Events;
 using Infrastructure.Common.Interfaces.Contacts;

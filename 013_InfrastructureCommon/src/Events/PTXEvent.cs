@@ -1,7 +1,6 @@
 using Infrastructure.Common.Interfaces;
 using Infrastructure.Common.Interfaces.Chat;
 using Infrastructure.Common.Interfaces.Contacts;
-using Infrastructure.Common.Interfaces.DataTransferObjects;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.Session;
 using Infrastructure.Common.Interfaces.SOS;

@@ -118,6 +118,15 @@ namespace Telerik.Windows.Controls
 
         protected virtual void OnActivated(EventArgs e) => Activated?.Invoke(this, e);
 
+        protected override void OnHeaderChanged(object oldHeader, object newHeader)
+        {
+            base.OnHeaderChanged(oldHeader, newHeader);
+            if (host != null)
+            {
+                host.Title = newHeader?.ToString() ?? string.Empty;
+            }
+        }
+
         protected virtual void OnClosed()
         {
         }

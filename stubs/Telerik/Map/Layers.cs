@@ -297,14 +297,17 @@ namespace Telerik.Windows.Controls.Map
         private void Points_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => InvalidateVisual();
     }
 
-    public class MapPolygon : MapPointsShape
-    {
-        protected override Geometry CreateGeometry(RadMap map) => PolyGeometry(map, Points, true);
-    }
-
     public class MapPolyline : MapPointsShape
     {
-        protected override Geometry CreateGeometry(RadMap map) => PolyGeometry(map, Points, false);
+        protected virtual bool IsClosed => false;
+
+        protected override Geometry CreateGeometry(RadMap map) => PolyGeometry(map, Points, IsClosed);
+    }
+
+    /// <summary>A polyline whose last point joins the first, filled.</summary>
+    public class MapPolygon : MapPolyline
+    {
+        protected override bool IsClosed => true;
     }
 
     public class MapLineSegmentView

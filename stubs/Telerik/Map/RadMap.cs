@@ -22,7 +22,7 @@ namespace Telerik.Windows.Controls.Map
         public Location Location { get; }
     }
 
-    public class RadMap : ItemsControl
+    public class RadMap : ItemsControl, IDisposable
     {
         public static readonly DependencyProperty CenterProperty = DependencyProperty.Register(
             nameof(Center), typeof(Location), typeof(RadMap),
@@ -160,6 +160,13 @@ namespace Telerik.Windows.Controls.Map
             }
 
             ZoomLevel = zoom;
+        }
+
+        /// <summary>Lets go of the provider and the tiles loaded for it.</summary>
+        public void Dispose()
+        {
+            Provider = null;
+            tiles.Clear();
         }
 
         /// <summary>Writes the map as it is drawn now to the stream as a PNG image.</summary>

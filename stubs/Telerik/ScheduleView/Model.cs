@@ -45,7 +45,7 @@ namespace Telerik.Windows.Controls.ScheduleView
     {
         RecurrencePattern Pattern { get; set; }
 
-        IList<IExceptionOccurrence> Exceptions { get; }
+        ExceptionOccurrenceCollection Exceptions { get; }
     }
 
     public interface IAppointment : IOccurrence, IEditableObject, INotifyPropertyChanged
@@ -214,8 +214,6 @@ namespace Telerik.Windows.Controls.ScheduleView
         public RecurrencePattern Pattern { get; set; }
 
         public ExceptionOccurrenceCollection Exceptions => exceptions;
-
-        IList<IExceptionOccurrence> IRecurrenceRule.Exceptions => exceptions;
     }
 
     /// <summary>One instance of an appointment (the appointment itself, or one repetition of it).</summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Infrastructure.Common.Interfaces.Recordings;
 using Infrastructure.Common.Interfaces.SOS;
 using Infrastructure.Common.Interfaces.Chat;
-using Infrastructure.Common.Interfaces.Custom;
 using Infrastructure.Common.Interfaces.Archiver;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.UIControls.MapLayers;

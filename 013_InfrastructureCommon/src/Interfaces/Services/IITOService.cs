@@ -51,17 +51,16 @@ namespace Infrastructure.Common.Interfaces.Services
 		Task<string> UpdateSubscriberLicensePermissionAsync(IIxnenixContact contactSubscriber, IIxnenixLicensePermission newLicensePermission);
 		Task<string> UpdateSubscriberRoleAsync(IIxnenixContact contactSubscriber, ulong adminRoleId);
 		/// <summary>
-		/// Group id, new name, size limit, optional expiry and the full member and admin lists are
+		/// Name, group id, organization, optional expiry and the selected and full member lists are
 		/// passed together as one tuple.
 		/// </summary>
-		Task<bool> UpdateGroupAsync((string userId, string newName, int newMaxMemberSize, DateTime? newExpirationDate, List<IIxnenixContact> newMembers, List<IIxnenixContact> newAdmins) newGroupDetails);
+		Task<bool> UpdateGroupAsync((string name, string id, int organizationId, DateTime? expiryDate, List<IIxnenixContact> newContactsSelected, List<IIxnenixContact> allContactsNicked) newGroupDetails);
 		/// <summary>
 		/// Returns the error text, a success flag and the new user id together, so a caller can
 		/// report a failure and still use the id on success.
 		/// </summary>
-		Task<(string Error, bool isSuccessfull, ulong UserId)> AddNewSubscriberAsync((string newName, int newOrganization, string newPhone, string newPassword, IIxnenixLicensePermission newLicensePermission,
-			ulong adminRoleId, List<IIxnenixContact> newMembers, (List<IIxnenixGroup> PersonalGroups, List<IIxnenixGroup> AdhocGroups, List<IIxnenixGroup> ManagedGroups, bool isClear, string defaultSelectedAdHocGroupId) selectedGroupsDetails
-			) newSubscriberDetails);
+		Task<(string failureOption, bool isSucceeded, ulong createdContactId)> AddNewSubscriberAsync((string name, int organizationId, string password, string phoneNumber, IIxnenixLicensePermission licensePermission, ulong adminRoleId,
+			List<IIxnenixContact> contactsSelected, List<IIxnenixGroup> allGroupsInModule, List<IIxnenixGroup> groupsSelected, List<IIxnenixGroup> newGroupsSelected, bool wasImportPhoneNumber, string emailDomain) newSubscriberDetails);
 		/// <summary>
 		/// Null result means no role id was produced.
 		/// </summary>
@@ -71,7 +70,7 @@ namespace Infrastructure.Common.Interfaces.Services
 		/// Organization id is an int here while the lookup methods take it as a string, so callers
 		/// convert between the two forms.
 		/// </summary>
-		Task<string> AddNewGroupAsync((string name, int organizationId, GroupType type, DateTime? expiryDate, List<IIxnenixContact> oclMembers, List<IIxnenixContact> oclAdmins) newGroupDetails);
+		Task<string> AddNewGroupAsync((string name, int organizationId, GroupType type, DateTime? expiryDate, List<IIxnenixContact> newContactsSelected, List<IIxnenixContact> allContactsNicked) newGroupDetails);
 		Task<List<IIxnenixContact>> GetSubscribersAsync();
 		Task<List<IIxnenixContact>> GetLwSubscribersAsync(string orgId);
 		Task<List<IIxnenixLicenseViewModel>> GetLicenseTemplatesAsync();

@@ -385,6 +385,14 @@ namespace Infrastructure.Common.Interfaces.WFM
         {
         }
 
+        /// <summary>
+        /// The GraphQL type follows from T; a parameter that may not be null gets "!".
+        /// </summary>
+        public GraphQlQueryParameter(string name, T defaultValue, bool isNullable = true)
+            : base(name, GetGraphQlTypeName(typeof(T)) + (isNullable ? "" : "!"), defaultValue, true)
+        {
+        }
+
         private static string GetGraphQlTypeName(Type type)
         {
             type = Nullable.GetUnderlyingType(type) ?? type;
