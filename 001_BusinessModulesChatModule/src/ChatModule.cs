@@ -16,7 +16,7 @@ namespace BusinessModules.ChatModule
         private readonly ChatViewModel _chatVM;
         private readonly IRegionManager _regionManager;
 
-        public ChatModule(ChatViewModel chvm, IEventAggregator es, IRegionManager rm, IChatManagerPrismService chs)
+        public ChatModule(ChatViewModel chvm, IEventAggregator es, IRegionManager rm)
         {
             _chatVM = chvm;
             _regionManager = rm;

@@ -17,11 +17,13 @@ namespace BusinessModules.LoneWorker
     {
         private readonly IRegionManager _regionManager;
         private readonly LwAdminButtonViewModel _vmLwAdminButton;
+        private readonly LwEventsButtonViewModel _vmLwEventsButton;
 
-        public LwModule(IRegionManager rm, LwAdminButtonViewModel  _vmLwAdminButton)
+        public LwModule(IRegionManager rm, LwAdminButtonViewModel  _vmLwAdminButton, LwEventsButtonViewModel vmLwEventsButton)
         {
             _regionManager = rm;
             this._vmLwAdminButton = _vmLwAdminButton;
+            _vmLwEventsButton = vmLwEventsButton;
         }
 
         public void Initialize()
@@ -36,6 +38,7 @@ namespace BusinessModules.LoneWorker
             // Only the ribbon button taken from the view's resources goes into the region, not the
             // UserControl that holds it.
             _regionManager.AddToRegion("LoneWorker", viewLwAdminButton.LoneWorkerButton);
+            _regionManager.AddToRegion("LoneWorker", new LwEventsButtonView{DataContext = _vmLwEventsButton}.LwEventsButton);
         }
 
     }

@@ -147,12 +147,12 @@ namespace BusinessModules.ChatModule.ViewModels
                 case IprsHandler.TextDialogType.Chat:
                     ContactOrGroup = _contactsManager.GetContactOrCreate(Chat.ChatId.Id);
                     chat.Contact?.OnAnyPropertyChanges()
-                        .Subscribe(_ => RaisePropertyChanged(nameof(ChatChanged)));
+                        .Subscribe(_ => RaisePropertyChanged(nameof(ContactName)));
                     break;
                 case IprsHandler.TextDialogType.Group:
                     ContactOrGroup = PTXContactGroup.Get(chat.GroupId);
                     _contactsManager.GetGroup(Chat.GroupId)?.OnAnyPropertyChanges()
-                        .Subscribe(_ => RaisePropertyChanged(nameof(ChatChanged)));
+                        .Subscribe(_ => RaisePropertyChanged(nameof(ContactName)));
                     break;
             }
 
@@ -234,9 +234,7 @@ namespace BusinessModules.ChatModule.ViewModels
             // is discarded and the text is sent instead.
             if (AudioRecorder.WaveIn != null)
             {
-                // Seconds is the seconds component of the TimeSpan, not the total. The check
-                // compares only that component.
-                if (AudioRecorder.CurrentTime.Seconds >= 1)
+                if (AudioRecorder.CurrentTime.TotalSeconds >= 1)
                 {
                     AudioRecorder.StopRecording();
                     AudioRecorder.SaveToFile();

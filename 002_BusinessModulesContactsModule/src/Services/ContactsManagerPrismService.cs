@@ -38,14 +38,14 @@ namespace BusinessModules.ContactsModule.Services
             _ixnenix = ixnenix;
             _iprs = iprs;
             _eventService = es;
-            // Entries are pairs of an id and a contact id. The set removes duplicate pairs.
-            RequestedIdsContacsAddToPG = new HashSet<(ulong id, ulong contactId)>();
+            // Entries are pairs of a contact id and a group id. The set removes duplicate pairs.
+            RequestedIdsContacsAddToPG = new HashSet<(ulong, ulong)>();
             // Without a thread option, Prism runs the handler on the publisher's thread. The
             // window is opened from that thread.
             es.GetEvent<ManageContactRequested>().Subscribe(ManageContact);
         }
 
-        public HashSet<(ulong id, ulong contactId)> RequestedIdsContacsAddToPG { get; set; }
+        public HashSet<(ulong, ulong)> RequestedIdsContacsAddToPG { get; set; }
 
         /// <summary>
         /// All the selection and group getters go through the static data provider instance, not

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using BusinessModules.ContactsModule.Objects;
-using BusinessModules.ContactsModule.Resources;
 using Infrastructure.Common;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;

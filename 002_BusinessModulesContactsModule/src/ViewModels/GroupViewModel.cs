@@ -19,7 +19,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using BusinessModules.ContactsModule.Services.Contracts;
 using BusinessModules.ContactsModule.Objects;
 using Localize = Infrastructure.Localization.LocalizeMarkupExtension;
 

@@ -11,7 +11,7 @@ using Infrastructure.Common.Interfaces.Services;
 using MvvmHelpers;
 using Prism.Commands;
 using IxnenixException = Proxies.ProxyServices.IXNENIX.Local.IxnenixException;
-using static Infrastructure.Common.Enums;
+using Infrastructure.Common.Enums;
 using static Infrastructure.Localization.LocalizeMarkupExtension;
 using static System.StringComparison;
 

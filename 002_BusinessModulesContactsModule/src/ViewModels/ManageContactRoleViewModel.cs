@@ -11,7 +11,6 @@ using Infrastructure.Common.Extensions;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.Services;
-using Infrastructure.Common.ViewNavigation;
 using Infrastructure.Localization;
 using Proxies.ProxyServices.IXNENIX.Local;
 

@@ -96,6 +96,10 @@ public class EventTypeViewModel : BaseViewModel, IEventType
         NfcScan = source.NfcScan;
         FingerprintScan = source.FingerprintScan;
         Timestamp = source.Timestamp;
+        SosId = source.SosId;
+        EventRemakrs = source.EventRemakrs;
+        IsOpenEvent = source.IsOpenEvent;
+        Actions = source.Actions;
     }
 
     public object? Id
@@ -401,4 +405,12 @@ public class EventTypeViewModel : BaseViewModel, IEventType
             OnPropertyChanged(nameof(EventEnum));
         }
     }
+
+    public decimal? SosId { get; set; }
+
+    public string? EventRemakrs { get; set; }
+
+    public bool? IsOpenEvent { get; set; }
+
+    public System.Collections.Generic.ICollection<ActionsType>? Actions { get; set; }
 }

@@ -3,6 +3,7 @@ using System.Windows.Input;
 using Infrastructure.Common;
 using Infrastructure.Common.Interfaces.Services;
 using Prism.Commands;
+using DelegateCommand = Prism.Commands.DelegateCommand;
 using BusinessModules.LoneWorker.Views;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Navigation;

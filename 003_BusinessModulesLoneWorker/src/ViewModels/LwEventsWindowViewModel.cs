@@ -74,7 +74,7 @@ public class LwEventsWindowViewModel : BaseViewModel
 
     private async Task RetrieveAllUsersAsync()
     {
-        Users = await LwData.GetAllIxnenixUsers();
+        Users = await LwData.GetAllLoneWorkerUsers();
     }
 
     private async Task RetrieveAllEventsAsync()
@@ -85,7 +85,7 @@ public class LwEventsWindowViewModel : BaseViewModel
             var start = DateTime.Now.TimeOfDay;
             var evs =
                 await Task.WhenAll(
-                    from u in await _lwProxy.GetLastEvents()
+                    from u in await _lwProxy.GetLast5Events()
                     select Task.FromResult(new EventTypeViewModel(u))
                 );
             // Logs how long the query and the wrapping took, in milliseconds.

@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using BusinessModules.LoneWorker.Service;
-using Telerik.Windows.Controls;
 using Infrastructure.Common;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Extensions;
@@ -21,7 +20,6 @@ using Infrastructure.Common.Interfaces.UI;
 using Infrastructure.Common.Services;
 using Prism.Commands;
 using Prism.Events;
-using Telerik.Windows.Data;
 using CommonServiceLocator;
 
 namespace BusinessModules.LoneWorker.ViewModels

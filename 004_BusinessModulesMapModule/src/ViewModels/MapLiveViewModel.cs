@@ -22,6 +22,7 @@ using Infrastructure.Common.UIControls.MapLayers;
 using Infrastructure.Localization;
 using IprsHandler;
 using Prism.Commands;
+using DelegateCommand = Prism.Commands.DelegateCommand;
 using Prism.Events;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;

@@ -5,7 +5,6 @@ using System.Linq;
 using Infrastructure.Common;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Interfaces.Contacts;
-using Infrastructure.Common.Interfaces.IPRS.GIS;
 using Infrastructure.Common.Interfaces.Session;
 using Prism.Commands;
 using Proxies.ProxyServices.PTX;
@@ -37,7 +36,7 @@ namespace BusinessModules.MapModule.ViewModels
 
             // Deletion goes to the fence view model directly; this entry is not removed or changed
             // here.
-            DeleteFence = new DelegateCommand(() => fenceVm.Delete.Execute());
+            DeleteFence = new DelegateCommand(() => fenceVm.Delete.Execute(null));
             ExpandGroup = new DelegateCommand<object>(ExpandGroupExe);
         }
 
@@ -126,7 +125,7 @@ namespace BusinessModules.MapModule.ViewModels
         #region Command handlers
         private void UpdateFenceExe(FenceViewModel fenceViewModel)
         {
-            fenceViewModel.Update.Execute();
+            fenceViewModel.Update.Execute(null);
             // The fence view model is read again after Update runs, so this entry shows its new
             // name, mode and members. Contacts added earlier by expanding groups are dropped, and
             // those groups are collapsed again.

@@ -2,7 +2,6 @@ using BusinessModules.SosModule.Helpers;
 using Infrastructure.Common.Interfaces;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.SOS;
-using Infrastructure.Common.Interfaces.UIActions;
 using IprsHandler;
 using Prism.Mvvm;
 using Proxies.ProxyServices;

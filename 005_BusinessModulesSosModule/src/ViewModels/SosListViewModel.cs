@@ -7,7 +7,6 @@ using Prism.Events;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.SOS;
-using Infrastructure.Common.Logging.Loggers;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Interfaces.Services;
 using BusinessModules.SosModule.Properties;
@@ -19,18 +18,15 @@ using CommonServiceLocator;
 using Prism.Regions;
 using Proxies.ProxyServices;
 using Infrastructure.Common.Helpers;
-using IprsHandler.Interfaces;
 using Infrastructure.Common;
 using BusinessModules.SosModule.Objects;
 using BusinessModules.SosModule.Views;
-using Telerik.Windows.Controls;
 using Infrastructure.Common.UIControls.Windows;
 using BusinessModules.SosModule.Helpers;
 using System.Windows;
 using Infrastructure.Localization;
 using GraphQL;
 using Infrastructure.Common.Interfaces.LW;
-using Infrastructure.Common.Helpers.Logging;
 using System.Threading.Tasks;
 
 namespace BusinessModules.SosModule.ViewModels

@@ -1,11 +1,6 @@
-using GraphQL.Primitives;
 using Infrastructure.Common.Export;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.WFM;
-using Infrastructure.Common.Interfaces.WFM.Report;
-using Infrastructure.Common.Interfaces.WFM.Report.MissionAssignment;
-using Infrastructure.Common.Interfaces.WFM.Report.MissionListAssignment;
-using Infrastructure.Common.Interfaces.WFM.Report.QuestionType;
 using Infrastructure.Localization;
 using Microsoft.Office.Interop.Excel;
 using System;
@@ -27,9 +22,9 @@ namespace BusinessModules.WfmModule.Helpers
         {
             try
             {
-                // Starts Excel by COM class id rather than through the interop constructor. This
+                // Starts Excel through the interop constructor. This
                 // throws when Excel is not installed, and the catch below logs it.
-                Application excel = (Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                Application excel = new Application();
                 // Adds a workbook from the default template. The sheet that is active at this
                 // point becomes the reports sheet, so it must be captured before any other sheet
                 // is added.
@@ -62,7 +57,7 @@ namespace BusinessModules.WfmModule.Helpers
                 {
                     switch (eventReturnType)
                     {
-                        case EventObjectReturnType.Mission:
+                        case EventObjectReturnType.MissionType:
                             missionSheet = (Worksheet)excel.Sheets.Add(After: excel.Sheets[excel.Sheets.Count]);
                             // The sheet name is the enum member name, not localized. Excel limits
                             // names to 31 characters and forbids some characters, which the
@@ -79,7 +74,7 @@ namespace BusinessModules.WfmModule.Helpers
                             missionSheet.Cells[1, 9] = "Location_Lbl".Localize();
                             break;
 
-                        case EventObjectReturnType.MissionList:
+                        case EventObjectReturnType.MissionListType:
                             missionList = (Worksheet)excel.Sheets.Add(After: excel.Sheets[excel.Sheets.Count]);
                             missionList.Name = eventReturnType.ToString();
                             missionList.Cells[1, 1] = "Name_Lbl".Localize();
@@ -87,7 +82,7 @@ namespace BusinessModules.WfmModule.Helpers
                             missionList.Cells[1, 3] = "Missions_Lbl".Localize();
                             break;
 
-                        case EventObjectReturnType.MissionListAssignment:
+                        case EventObjectReturnType.MissionListAssignmentType:
                             missionListAssignment = (Worksheet)excel.Sheets.Add(After: excel.Sheets[excel.Sheets.Count]);
                             missionListAssignment.Name = eventReturnType.ToString();
                             missionListAssignment.Cells[1, 1] = "Name_Lbl".Localize();
@@ -95,7 +90,7 @@ namespace BusinessModules.WfmModule.Helpers
                             missionListAssignment.Cells[1, 3] = "Users_Lbl".Localize();
                             break;
 
-                        case EventObjectReturnType.CheckList:
+                        case EventObjectReturnType.CheckListType:
                             checkList = (Worksheet)excel.Sheets.Add(After: excel.Sheets[excel.Sheets.Count]);
                             checkList.Name = eventReturnType.ToString();
                             checkList.Cells[1, 1] = "Name_Lbl".Localize();
@@ -103,7 +98,7 @@ namespace BusinessModules.WfmModule.Helpers
                             checkList.Cells[1, 3] = "WfmQuestionsHdr_Lbl".Localize();
                             break;
 
-                        case EventObjectReturnType.Question:
+                        case EventObjectReturnType.QuestionType:
                             question = (Worksheet)excel.Sheets.Add(After: excel.Sheets[excel.Sheets.Count]);
                             question.Name = eventReturnType.ToString();
                             question.Cells[1, 1] = "Name_Lbl".Localize();
@@ -114,7 +109,7 @@ namespace BusinessModules.WfmModule.Helpers
                             question.Cells[1, 6] = "IsRequired_Lbl".Localize();
                             break;
 
-                        case EventObjectReturnType.MissionAssignment:
+                        case EventObjectReturnType.MissionAssignmentType:
                             reportAssignment = (Worksheet)excel.Sheets.Add(After: excel.Sheets[excel.Sheets.Count]);
                             reportAssignment.Name = eventReturnType.ToString();
                             reportAssignment.Cells[1, 1] = "Name_Lbl".Localize();
@@ -124,7 +119,7 @@ namespace BusinessModules.WfmModule.Helpers
                             reportAssignment.Cells[1, 5] = "Users_Lbl".Localize();
                             break;
 
-                        case EventObjectReturnType.Location:
+                        case EventObjectReturnType.LocationType:
                             location = (Worksheet)excel.Sheets.Add(After: excel.Sheets[excel.Sheets.Count]);
                             location.Name = eventReturnType.ToString();
                             location.Cells[1, 1] = "Name_Lbl".Localize();
@@ -179,7 +174,7 @@ namespace BusinessModules.WfmModule.Helpers
 
                     switch (eventRecord.EventObjectReturnType)
                     {
-                        case EventObjectReturnType.Report:
+                        case EventObjectReturnType.ReportType:
                             // A report row is written only when the payload really is an
                             // IReportType. A mismatched payload is skipped, and row does not
                             // advance.
@@ -208,7 +203,7 @@ namespace BusinessModules.WfmModule.Helpers
                             }
                             continue;
 
-                        case EventObjectReturnType.Mission:
+                        case EventObjectReturnType.MissionType:
                             // The sheet is null only if no Mission kind was found in the first
                             // pass. It cannot be null while records of this kind are present, so
                             // this guard is defensive.
@@ -238,7 +233,7 @@ namespace BusinessModules.WfmModule.Helpers
                             }
                             continue;
 
-                        case EventObjectReturnType.MissionList:
+                        case EventObjectReturnType.MissionListType:
                             if (!(missionList is null))
                             {
                                 if ((eventRecord.EventObject as IMissionListType) is IMissionListType missionList1)
@@ -255,7 +250,7 @@ namespace BusinessModules.WfmModule.Helpers
                             }
                             continue;
 
-                        case EventObjectReturnType.MissionListAssignment:
+                        case EventObjectReturnType.MissionListAssignmentType:
                             if (!(missionListAssignment is null))
                             {
                                 if ((eventRecord.EventObject as IMissionListAssignmentType) is IMissionListAssignmentType missionListAssignment1)
@@ -270,7 +265,7 @@ namespace BusinessModules.WfmModule.Helpers
                             }
                             continue;
 
-                        case EventObjectReturnType.CheckList:
+                        case EventObjectReturnType.CheckListType:
                             if (!(checkList is null))
                             {
                                 if ((eventRecord.EventObject as ICheckListType) is ICheckListType checkList1)
@@ -285,7 +280,7 @@ namespace BusinessModules.WfmModule.Helpers
                             }
                             continue;
 
-                        case EventObjectReturnType.Question:
+                        case EventObjectReturnType.QuestionType:
                             if (!(question is null))
                             {
                                 if ((eventRecord.EventObject as IQuestionType) is IQuestionType question1)
@@ -305,7 +300,7 @@ namespace BusinessModules.WfmModule.Helpers
                             }
                             continue;
 
-                        case EventObjectReturnType.MissionAssignment:
+                        case EventObjectReturnType.MissionAssignmentType:
                             if (!(reportAssignment is null))
                             {
                                 if ((eventRecord.EventObject as IMissionAssignmentType) is IMissionAssignmentType reportAssignment1)
@@ -320,7 +315,7 @@ namespace BusinessModules.WfmModule.Helpers
                             }
                             continue;
 
-                        case EventObjectReturnType.Location:
+                        case EventObjectReturnType.LocationType:
                             if (!(location is null))
                             {
                                 // Locations with a null Id are skipped on this sheet. They still

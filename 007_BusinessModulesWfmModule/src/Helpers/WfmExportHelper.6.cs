@@ -7,7 +7,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Runtime.InteropServices;
 using DataTable = System.Data.DataTable;
-using static Infrastructure.Common.Enums.WFM.WfmEnums;
 using RadWindow = Telerik.Windows.Controls.RadWindow;
 using Infrastructure.Common.Extensions;
 

@@ -9,7 +9,7 @@ using BusinessModules.WfmModule.ViewModels;
 
 namespace BusinessModules.WfmModule.Helpers
 {
-    public static class WfmExportHelper
+    public static partial class WfmExportHelper
     {
         public static void ExportTimesheetSummaryToExcel(TimesheetSummary timesheetSummary, string filePath)
         {

@@ -19,7 +19,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Infrastructure.Common.Extensions;
 using Infrastructure.Localization;
-using Infrastructure.Common.Export.Settings;
 using System.Collections.Specialized;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BusinessModules.WfmModule.Test")]

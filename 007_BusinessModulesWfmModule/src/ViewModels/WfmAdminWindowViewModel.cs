@@ -1,5 +1,4 @@
 using Infrastructure.Common;
-using Infrastructure.Common.Services.ApplicationState;
 
 namespace BusinessModules.WfmModule.ViewModels
 {

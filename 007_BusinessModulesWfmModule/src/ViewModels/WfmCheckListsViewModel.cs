@@ -7,6 +7,7 @@ using Infrastructure.Common.Interfaces.UI;
 using Infrastructure.Common.Interfaces.WFM;
 using Infrastructure.Localization;
 using Prism.Commands;
+using DelegateCommand = Prism.Commands.DelegateCommand;
 using Prism.Events;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;

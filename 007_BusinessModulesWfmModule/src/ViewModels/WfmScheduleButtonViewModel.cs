@@ -1,4 +1,3 @@
-using BusinessModules.WfmModule.Models;
 using BusinessModules.WfmModule.Services;
 using BusinessModules.WfmModule.Views;
 using Infrastructure.Common;

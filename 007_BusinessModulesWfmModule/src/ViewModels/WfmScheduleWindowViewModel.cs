@@ -67,9 +67,9 @@ namespace BusinessModules.WfmModule.ViewModels
         /// </summary>
         public Dictionary<string, OneToTenPriority> PriorityDictionary = new Dictionary<string, OneToTenPriority>()
         {
-            {"Low", OneToTenPriority.Low},
-            {"Normal", OneToTenPriority.Normal},
-            {"High", OneToTenPriority.High}
+            {"Low", OneToTenPriority.One},
+            {"Normal", OneToTenPriority.Five},
+            {"High", OneToTenPriority.Ten}
         };
 
         private bool _isAppointmentsChanged;
@@ -688,7 +688,7 @@ namespace BusinessModules.WfmModule.ViewModels
             missionAssignment.EndTime = assignmentViewModel.End;
             // A missing time marker maps to Normal priority. Any marker name other than Low,
             // Normal or High would throw KeyNotFoundException in the PriorityDictionary lookup.
-            missionAssignment.Priority = assignmentViewModel.TimeMarker == null ? OneToTenPriority.Normal : PriorityDictionary[assignmentViewModel.TimeMarker.TimeMarkerName];
+            missionAssignment.Priority = assignmentViewModel.TimeMarker == null ? OneToTenPriority.Five : PriorityDictionary[assignmentViewModel.TimeMarker.TimeMarkerName];
             missionAssignment.UserId = new List<string>(assignmentViewModel.Attendees.Select(emploey => emploey.UserId));
             missionAssignment.IsAllDay = assignmentViewModel.IsAllDayEvent;
             // Reminder fields are copied only when the reminder is on. Otherwise whatever values

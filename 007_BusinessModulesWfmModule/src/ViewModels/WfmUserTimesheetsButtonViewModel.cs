@@ -7,7 +7,6 @@ using Infrastructure.Common.Interfaces.WFM;
 using BusinessModules.WfmModule.Services;
 using BusinessModules.WfmModule.Views;
 using Infrastructure.Common;
-using Infrastructure.Common.Helpers.Extensions;
 
 namespace BusinessModules.WfmModule.ViewModels
 {

@@ -19,6 +19,7 @@ using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.WFM;
 using Infrastructure.Localization;
 using Telerik.Windows.Controls;
+using BusinessModules.MapModule.Providers;
 using Telerik.Windows.Controls.Map;
 using static Infrastructure.Localization.LocalizeMarkupExtension;
 

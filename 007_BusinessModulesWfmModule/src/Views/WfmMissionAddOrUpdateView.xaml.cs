@@ -18,6 +18,7 @@ using Infrastructure.Common.Interfaces.UI;
 using Infrastructure.Common.Interfaces.WFM;
 using Infrastructure.Common.Services;
 using Telerik.Windows.Controls;
+using BusinessModules.MapModule.Providers;
 using Telerik.Windows.Controls.Map;
 
 namespace BusinessModules.WfmModule.Views

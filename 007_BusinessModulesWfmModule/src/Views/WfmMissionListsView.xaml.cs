@@ -16,6 +16,7 @@ using System.Windows.Media;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.DragDrop;
+using DragEventArgs = Telerik.Windows.DragDrop.DragEventArgs;
 
 namespace BusinessModules.WfmModule.Views
 {

@@ -46,6 +46,15 @@ namespace Infrastructure.Authentication.Views
             ancestor_window.SetBinding(Window.TitleProperty, binding);
         }
 
+        private void PasswordBox_OnPasswordChanged(object sender, RoutedEventArgs e)
+        {
+            // PasswordBox.Password cannot be bound, so the typed password is handed to the selected profile here.
+            if (this.DataContext is LoginViewModel model && model.SelectedProfile != null)
+            {
+                model.SelectedProfile.Password = this.PasswordBox.Password;
+            }
+        }
+
         private void ButtonBase_OnClick(object sender, RoutedEventArgs e)
         {
             // Clearing the profile selection first means the site list is not driven by a profile

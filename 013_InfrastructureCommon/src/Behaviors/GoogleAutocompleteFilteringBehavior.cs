@@ -1,3 +1,4 @@
+using BusinessModules.MapModule.Providers;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Services;
 using System;

@@ -44,7 +44,7 @@ namespace Infrastructure.Common.Commands
             if (selectedContact.Count != 1)
                 return false;
 
-            return selectedContact.Single().State != ContactState.Undefined;
+            return selectedContact.Single().State != IprsHandler.UserState.Undefined;
         }
 
         private DelegateCommand command;

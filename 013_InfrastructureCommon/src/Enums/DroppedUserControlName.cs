@@ -8,6 +8,11 @@ public enum DroppedUserControlName
 	None,
 	WorkspaceView,
 	SosListView,
+	SosView = SosListView,
+	SosList = SosListView,
 	SessionContainer,
-	Wfm
+	Wfm,
+	WfmAdministrationView = Wfm,
+	IndividualAdHocView,
+	OngoingAdHocSessionsView
 }

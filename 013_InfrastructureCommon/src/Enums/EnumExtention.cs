@@ -3,6 +3,7 @@ using Infrastructure.Common.Interfaces.Authentication;
 using Infrastructure.Common.Interfaces.LW;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.WFM;
+using Priority = Infrastructure.Common.Interfaces.WFM.Priority;
 using Infrastructure.Localization;
 using IprsHandler;
 using System;

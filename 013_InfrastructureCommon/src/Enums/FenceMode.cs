@@ -6,5 +6,8 @@ namespace Infrastructure.Common.Enums;
 public enum FenceMode
 {
 	NotifyOnEnter,
-	NotifyOnLeave
+	Inside = NotifyOnEnter,
+	In = NotifyOnEnter,
+	NotifyOnLeave,
+	Outside = NotifyOnLeave
 }

@@ -10,5 +10,6 @@ public enum LogLevel
 	Info,
 	Warn,
 	Error,
-	Fatal
+	Fatal,
+	Off
 }

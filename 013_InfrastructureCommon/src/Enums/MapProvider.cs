@@ -6,6 +6,9 @@ namespace Infrastructure.Common.Enums;
 public enum MapProvider
 {
 	OpenStreetMap,
+	OpenStreets = OpenStreetMap,
+	OpenStreet = OpenStreetMap,
 	Bing,
-	ArcGis
+	ArcGis,
+	EsriArcGIS = ArcGis
 }

@@ -7,6 +7,9 @@ public enum MediaFolder
 {
 	WfmDocumentFiles,
 	WfmAudioFiles,
+	AUDIO = WfmAudioFiles,
 	WfmImageFiles,
-	WfmVideoFiles
+	IMAGE = WfmImageFiles,
+	WfmVideoFiles,
+	VIDEO = WfmVideoFiles
 }

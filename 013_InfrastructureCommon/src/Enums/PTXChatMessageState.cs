@@ -8,11 +8,18 @@ namespace Infrastructure.Common.Enums
     {
         Read,
         Waiting,
+        InitSending = Waiting,
         Delivered,
+        DeliveredToDispatcher = Delivered,
+        Arrived = Delivered,
         Sent,
         Failed,
         Error,
         IncomingUnread,
-        IncomingRead
+        Received = IncomingUnread,
+        New = IncomingUnread,
+        IncomingRead,
+        IncomingMessageRead = IncomingRead,
+        None
     }
 }

@@ -9,8 +9,11 @@ namespace Infrastructure.Common.Enums
     public enum PTXChatState
     {
         Available = 1,
+        Active = Available,
         Unavailable = 2,
+        Inactive = Unavailable,
         Ready = 4,
-        Failed = 8
+        Failed = 8,
+        ReadOnly = 16
     };
 }

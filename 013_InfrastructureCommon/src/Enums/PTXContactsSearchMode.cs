@@ -6,6 +6,9 @@ namespace Infrastructure.Common.Enums
     public enum PTXContactsSearchMode
     {
         ById,
-        ByName
+        IdNumber = ById,
+        ByID = ById,
+        ByName,
+        ContactName = ByName
     }
 }

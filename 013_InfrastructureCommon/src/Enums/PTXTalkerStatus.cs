@@ -6,8 +6,20 @@ namespace Infrastructure.Common.Enums
     public enum PTXTalkerStatus
     {
         None,
+        ListenFinished = None,
+        Finished = None,
+        Idle = None,
+        NoTalker = None,
         Zero,
         You,
-        Other
+        Speaking = You,
+        Granted = You,
+        OurTurn = You,
+        Other,
+        OtherSide = Other,
+        Recording,
+        NotSupported,
+        PendingForOtherAsk,
+        PendingInviterAsk
     }
 }

@@ -6,6 +6,7 @@ namespace Infrastructure.Common.Enums
     public enum SegmentType
     {
         Work,
+        Shift = Work,
         Break,
         None
     }

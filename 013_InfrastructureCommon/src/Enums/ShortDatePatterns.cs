@@ -6,7 +6,11 @@ namespace Infrastructure.Common.Enums
     public enum ShortDatePatterns
     {
         Default,
+        UseApplicationDefault = Default,
         MonthBeforeDay,
+        US = MonthBeforeDay,
         DayBeforeMonth,
+        European = DayBeforeMonth,
+        DDMMYYYY = DayBeforeMonth,
     }
 }

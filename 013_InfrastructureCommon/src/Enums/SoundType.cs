@@ -6,17 +6,36 @@ namespace Infrastructure.Common.Enums
     public enum SoundType
     {
         SOSAlert,
+        SosAlertsSoundType = SOSAlert,
+        NewSosAlarm = SOSAlert,
         IncomingCallRing,
+        PTXCall = IncomingCallRing,
         Error,
+        BadSound = Error,
         Warnning,
         Alert,
+        PTXAlert = Alert,
+        AlertSound = Alert,
         Information,
         IMReceived,
+        UnreadIm = IMReceived,
+        PTXMessage = IMReceived,
+        IncomingIm = IMReceived,
+        ChatAlert = IMReceived,
         PttPress,
+        PttPressedSound = PttPress,
         PttRelease,
+        PttRelesedSound = PttRelease,
         PttPressByOther,
+        PttInPressedSound = PttPressByOther,
         PttReleaseByOther,
+        PttInRelesedSound = PttReleaseByOther,
         FenceAlarm,
-        IMRecieivedInActiveChat
+        IMRecieivedInActiveChat,
+        RequestToTalk,
+        DispatcherRequestToTalk = RequestToTalk,
+        RTTSound = RequestToTalk,
+        CallEnded,
+        PTXTerminate = CallEnded
     }
 }

@@ -6,10 +6,25 @@ namespace Infrastructure.Common.Enums
     public enum UserMessageOption
     {
         Warning,
+        MessageAndWarning = Warning,
+        WarningMessage = Warning,
+        Warn = Warning,
         WarningOkCancel,
+        Cancel = WarningOkCancel,
+        YesCancel = WarningOkCancel,
+        CancelOkButtons = WarningOkCancel,
+        OkCancel = WarningOkCancel,
+        OKCancel = WarningOkCancel,
         Error,
         Question,
+        YesNo = Question,
         QuestionWithCancel,
-        Information
+        YesNoCancle = QuestionWithCancel,
+        Information,
+        MessageBox = Information,
+        OkOption = Information,
+        OkBox = Information,
+        Ok = Information,
+        OK = Information
     }
 }

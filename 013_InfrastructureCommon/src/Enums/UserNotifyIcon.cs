@@ -7,6 +7,9 @@ namespace Infrastructure.Common.Enums
     {
         CallEnded,
         Information,
+        Info = Information,
         Error,
+        Success,
+        Warning
     }
 }

@@ -37,7 +37,7 @@ namespace Infrastructure.Common.Extensions
         /// Example with maxLength 10: "abcdefghijkl" becomes "abcdefghij...". Strings of up to 10
         /// characters are returned unchanged.
         /// </summary>
-        public static string ShortString(string input, int maxLength = 10)
+        public static string ShortString(this string input, int maxLength = 10)
         {
             return input.Length > maxLength
                        ? input.Substring(0, maxLength) + Ellipsis

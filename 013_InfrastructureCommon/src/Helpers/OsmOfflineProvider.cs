@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using BusinessModules.MapModule.Providers;
 using Telerik.Windows.Controls.Map;
 
 namespace Infrastructure.Common.Helpers

@@ -7,11 +7,22 @@ namespace Infrastructure.Common.Helpers
     {
         None,
         HasCrash,
+        OnCrash = HasCrash,
         UserRequest,
+        SIGN_OUT = UserRequest,
+        Manual = UserRequest,
         UpgradeVersion,
         MultiSessionChanged,
+        MultiSession = MultiSessionChanged,
         SiteMoved,
+        SiteMigration = SiteMoved,
         CannotGetOutputDevice,
-        IdleTimeExceeded
+        IdleTimeExceeded,
+        mtidletime = IdleTimeExceeded,
+        AutoLogin,
+        Brand,
+        Cred,
+        CredFile,
+        Dispatchers
     }
 }

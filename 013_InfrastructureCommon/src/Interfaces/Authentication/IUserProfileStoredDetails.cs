@@ -121,6 +121,7 @@ namespace Infrastructure.Common.Interfaces.Authentication
     public enum TrackingIconSize
     {
         Small,
-        Large
+        Large,
+        Big = Large
     }
 }

@@ -14,7 +14,9 @@ namespace Infrastructure.Common.Interfaces.Chat
     {
         Unknown,
         Contact,
-        Group
+        Single = Contact,
+        Group,
+        Multi = Group
     }
 
     /// <summary>

@@ -158,8 +158,8 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
                                                                 .Equals(PTXCallType.PersonalGroup))
                             >= 40)
             {
-                ("LimitNumberOfPersonalGroups_Msg".Localize<string>() + 40)
-                        .ShowInfoMessageAsync("LimitNumberOfPersonalGroups_Title".Localize<string>(), UserMessageOption.Warning);
+                UserInteractionHelper.ShowInfoMessageAsync("LimitNumberOfPersonalGroups_Msg".Localize<string>() + 40,
+                        "LimitNumberOfPersonalGroups_Title".Localize<string>(), UserMessageOption.Warning);
 
                 return;
             }
@@ -196,8 +196,8 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
             }
             else
             {
-                (members.Any() ? "NewGroupMember_CouneErr_Msg".Localize<string>() : "NewGroupMember_EmptyErr_Msg".Localize<string>())
-                        .ShowInfoMessageAsync("GroupMemberErr_Title".Localize<string>(), UserMessageOption.Error);
+                UserInteractionHelper.ShowInfoMessageAsync(members.Any() ? "NewGroupMember_CouneErr_Msg".Localize<string>() : "NewGroupMember_EmptyErr_Msg".Localize<string>(),
+                        "GroupMemberErr_Title".Localize<string>(), UserMessageOption.Error);
             }
         }
 
@@ -242,8 +242,8 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
             }
             else
             {
-                (contactToAdd.Any() ? "GroupMember_CountErr_Msg".Localize<string>() : "GroupMember_EmptyErr_Msg".Localize<string>())
-                        .ShowInfoMessageAsync("GroupMemberErr_Title".Localize<string>(), UserMessageOption.Error);
+                UserInteractionHelper.ShowInfoMessageAsync(contactToAdd.Any() ? "GroupMember_CountErr_Msg".Localize<string>() : "GroupMember_EmptyErr_Msg".Localize<string>(),
+                        "GroupMemberErr_Title".Localize<string>(), UserMessageOption.Error);
             }
         }
 
@@ -293,7 +293,7 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
 
             targetContacts = targetContacts.Except(repeating).ToList();
 
-            repeating.ForEach(m => (m.Name + " " + Environment.NewLine + " " + LocalizedResource.ExistInPG_Msg).ShowInfoMessageAsync("AlreadyExist_Title".Localize<string>(), UserMessageOption.Information));
+            repeating.ForEach(m => UserInteractionHelper.ShowInfoMessageAsync(m.Name + " " + Environment.NewLine + " " + LocalizedResource.ExistInPG_Msg, "AlreadyExist_Title".Localize<string>(), UserMessageOption.Information));
 
             // Null means every target was already a member and each was already told so; the
             // caller then shows nothing more. An empty list means there were no targets at all.

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using Infrastructure.Common;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
-using Infrastructure.Common.Events.Facade;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.Services;

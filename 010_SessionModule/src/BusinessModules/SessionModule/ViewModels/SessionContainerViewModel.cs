@@ -5,7 +5,6 @@ namespace BusinessModules.SessionModule.ViewModels
 	using System.Linq;
 	using System.Threading;
 	using System.Threading.Tasks;
-	using BusinessModules.SessionModule.Interfaces;
 	using Infrastructure.Common;
 	using Infrastructure.Common.Events;
 	using Infrastructure.Common.Helpers;

@@ -3,7 +3,6 @@ using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Contacts;
-using Infrastructure.Common.Interfaces.Logger;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.Session;
 using Infrastructure.Localization;

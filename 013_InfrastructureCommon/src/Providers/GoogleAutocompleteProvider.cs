@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
+using Infrastructure.Common.Services;
 using Newtonsoft.Json;
 
 namespace BusinessModules.MapModule.Providers

@@ -1,0 +1,79 @@
+namespace BusinessModules.ChatModule.ViewModels
+{
+    using Infrastructure.Common;
+    using Infrastructure.Common.Events;
+    using Infrastructure.Common.Interfaces.Chat;
+    using Infrastructure.Common.Interfaces.Contacts;
+    using Infrastructure.Common.Interfaces.Services;
+    using Prism.Events;
+    using Proxies.ProxyServices.PTX;
+    using System.Collections.ObjectModel;
+    using System.Linq;
+
+    /// <summary>
+    /// The chat panel: one ChatSessionViewModel per conversation, and the one shown. Requests to
+    /// chat start the conversation on the server; created chats, stored conversations and
+    /// messages are routed to their session by chat id.
+    /// </summary>
+    public class ChatViewModel : BaseViewModel
+    {
+        private readonly IPTXService _ptxService;
+        private readonly IContactsManagerPrismService _contactsManager;
+        private readonly IArchiveService _archiver;
+        private readonly IImStorage _im;
+        private ChatSessionViewModel _selectedChat;
+
+        public ChatViewModel(IPTXService ps, IContactsManagerPrismService cm, IArchiveService arc, IImStorage im)
+        {
+            _ptxService = ps;
+            _contactsManager = cm;
+            _archiver = arc;
+            _im = im;
+
+            EventService.GetEvent<ProcessContactChatRequested>().Subscribe(c => _ptxService.StartChat(PTXChat.GetChatId(c)), ThreadOption.UIThread);
+            EventService.GetEvent<ProcessGroupChatRequested>().Subscribe(g => _ptxService.StartChat(g.Identifier), ThreadOption.UIThread);
+            EventService.GetEvent<TextChatCreated>().Subscribe(chat => SelectedChat = GetOrAddSession(chat), ThreadOption.UIThread);
+            EventService.GetEvent<TextChatHistoryConversationReceived>().Subscribe(data => GetOrAddSession(data.chat), ThreadOption.UIThread);
+            EventService.GetEvent<TextChatMessageReceived>().Subscribe(OnMessageReceived, ThreadOption.UIThread);
+        }
+
+        public ObservableCollection<ChatSessionViewModel> Chats { get; } = new ObservableCollection<ChatSessionViewModel>();
+
+        /// <summary>
+        /// The shown chat is opened; the one left is marked inactive.
+        /// </summary>
+        public ChatSessionViewModel SelectedChat
+        {
+            get => _selectedChat;
+            set
+            {
+                if (Equals(_selectedChat, value))
+                {
+                    return;
+                }
+
+                if (_selectedChat != null) _selectedChat.IsActive = false;
+                _selectedChat = value;
+                _selectedChat?.Open();
+                OnPropertyChanged(nameof(SelectedChat));
+            }
+        }
+
+        public ChatSessionViewModel GetOrAddSession(IPTXChat chat)
+        {
+            var session = Chats.FirstOrDefault(s => s.Chat.ChatId.Equals(chat.ChatId));
+            if (session == null)
+            {
+                session = new ChatSessionViewModel(_ptxService, _contactsManager, _archiver, _im) { Chat = chat };
+                Chats.Add(session);
+            }
+
+            return session;
+        }
+
+        private void OnMessageReceived((IPTXChatMessage message, bool sosSubscribed) data)
+        {
+            GetOrAddSession(data.message.Chat).ProcessIncomingMessage(data.message, true);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace BusinessModules.ContactsModule.Views
+{
+    /// <summary>
+    /// Interaction logic for AddContactsView.xaml
+    /// </summary>
+    public partial class AddContactsView
+    {
+        public AddContactsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using BusinessModules.MapModule.Providers;
+
+namespace BusinessModules.MapModule.Views
+{
+    /// <summary>
+    /// The live map pane: the map over the tile source MapProviderFactory picks, with the fences
+    /// and the users' last positions.
+    /// </summary>
+    public partial class MapLiveView : UserControl
+    {
+        public MapLiveView()
+        {
+            InitializeComponent();
+            LiveMap.Provider = MapProviderFactory.Create();
+        }
+    }
+}

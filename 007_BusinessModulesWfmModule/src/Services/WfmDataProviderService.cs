@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Composition;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using BusinessModules.WfmModule.ViewModels;
+using GraphQL;
+using Infrastructure.Common;
+using Infrastructure.Common.Events;
+using Infrastructure.Common.Extensions;
+using Infrastructure.Common.Helpers;
+using Infrastructure.Common.Interfaces.Services;
+using Infrastructure.Common.Interfaces.WFM;
+using Prism.Events;
+
+namespace BusinessModules.WfmModule.Services
+{
+	/// <summary>
+	/// Client-side cache of the WFM data, one shared instance per container, so every window sees
+	/// the same collections. Each collection is loaded on first use; from then on the server's
+	/// subscriptions and the proxy's own change events keep it current, and the changes the view
+	/// models listen to are published as the Wfm* events.
+	/// </summary>
+	[Export( typeof( WfmDataProviderService ) )]
+	[Shared]
+	public class WfmDataProviderService : BaseViewModel
+	{
+		private readonly IWfmProxyService _wfmProxy;
+
+		private readonly ObservableCollection<WfmUserViewModel> _users = new ObservableCollection<WfmUserViewModel>();
+		private readonly ObservableCollection<MissionViewModel> _missions = new ObservableCollection<MissionViewModel>();
+		private readonly ObservableCollection<MissionListViewModel> _missionLists = new ObservableCollection<MissionListViewModel>();
+		private readonly ObservableCollection<ChecklistViewModel> _checklists = new ObservableCollection<ChecklistViewModel>();
+		private readonly ObservableCollection<QuestionViewModel> _questions = new ObservableCollection<QuestionViewModel>();
+		private readonly ObservableCollection<LocationViewModel> _locations = new ObservableCollection<LocationViewModel>();
+		private readonly TrulyObservableCollection<ReportHeaderViewModel> _reportHeaders = new TrulyObservableCollection<ReportHeaderViewModel>();
+		private readonly ObservableCollection<AssignmentViewModel> _assignments = new ObservableCollection<AssignmentViewModel>();
+		private readonly TrulyObservableCollection<TagViewModel> _tags = new TrulyObservableCollection<TagViewModel>();
+
+		private readonly Lazy<Task<bool>> _lazyUsers;
+		private readonly Lazy<Task<bool>> _lazyMissions;
+		private readonly Lazy<Task<bool>> _lazyMissionLists;
+		private readonly Lazy<Task<bool>> _lazyChecklists;
+		private readonly Lazy<Task<bool>> _lazyQuestions;
+		private readonly Lazy<Task<bool>> _lazyLocations;
+		private readonly Lazy<Task<bool>> _lazyReportHeaders;
+		private readonly Lazy<Task<bool>> _lazyAssignments;
+		private readonly Lazy<Task<bool>> _lazyTags;
+
+		[ImportingConstructor]
+		public WfmDataProviderService( IWfmProxyService wfmProxy )
+		{
+			_wfmProxy = wfmProxy;
+
+			_lazyUsers = new Lazy<Task<bool>>( () => Load( _users,async () => ( await _wfmProxy.GetAllWfmUsersLight() ).Select( u => new WfmUserViewModel( u ) ),
+				_wfmProxy.SubscribeToAddWFMUser,_wfmProxy.SubscribeToUpdateWFMUser,_wfmProxy.SubscribeToDeleteWFMUser ) );
+			_lazyMissions = new Lazy<Task<bool>>( () => Load( _missions,async () => ( await _wfmProxy.GetAllMissionsLight() ).Select( m => new MissionViewModel( m ) ),
+				_wfmProxy.SubscribeToAddMissions,_wfmProxy.SubscribeToUpdateMissions,_wfmProxy.SubscribeToDeleteMissions ) );
+			_lazyMissionLists = new Lazy<Task<bool>>( () => Load( _missionLists,async () => ( await _wfmProxy.GetAllMissionListsLight() ).Select( m => new MissionListViewModel( m ) ),
+				_wfmProxy.SubscribeToAddMissionLists,_wfmProxy.SubscribeToUpdateMissionLists,_wfmProxy.SubscribeToDeleteMissionLists ) );
+			_lazyChecklists = new Lazy<Task<bool>>( () => Load( _checklists,async () => ( await _wfmProxy.GetAllChecklistsLight() ).Select( c => new ChecklistViewModel( c ) ),
+				_wfmProxy.SubscribeToAddChecklists,_wfmProxy.SubscribeToUpdateChecklists,_wfmProxy.SubscribeToDeleteChecklists ) );
+			_lazyQuestions = new Lazy<Task<bool>>( () => Load( _questions,async () => ( await _wfmProxy.GetAllQuestionsLight() ).Select( q => new QuestionViewModel( q ) ),
+				_wfmProxy.SubscribeToAddQuestions,_wfmProxy.SubscribeToUpdateQuestions,_wfmProxy.SubscribeToDeleteQuestions ) );
+			_lazyLocations = new Lazy<Task<bool>>( () => Load( _locations,async () => ( await _wfmProxy.GetAllLocationsLight() ).Select( l => new LocationViewModel( l ) ),
+				_wfmProxy.SubscribeToAddLocations,_wfmProxy.SubscribeToDeleteLocations ) );
+			_lazyReportHeaders = new Lazy<Task<bool>>( () => Load( _reportHeaders,async () => ( ( await _wfmProxy.GetAllReportHeadersLight() )?.Types ?? new List<IncidenceTypesOutputPair>() ).Select( r => new ReportHeaderViewModel( r ) ),
+				_wfmProxy.SubscribeToAddSingleReportHeader,_wfmProxy.SubscribeToUpdateSingleReportHeader,_wfmProxy.SubscribeToDeleteSingleReportHeader ) );
+			_lazyAssignments = new Lazy<Task<bool>>( () => Load( _assignments,async () =>
+				( await _wfmProxy.GetAllMissionAssignmentsLight() ).Select( a => new AssignmentViewModel( new MissionAssignmentViewModel( a ) ) )
+				.Concat( ( await _wfmProxy.GetAllMissionListAssignmentsLight() ).Select( a => new AssignmentViewModel( new MissionListAssignmentViewModel( a ) ) ) ).ToList() ) );
+			_lazyTags = new Lazy<Task<bool>>( () => Load( _tags,async () => ( await _wfmProxy.GetAllTagSuggestionsLight() ).Select( t => new TagViewModel( t ) ) ) );
+
+			EventService.GetEvent<ProxyWfmNewMissionAdded>().Subscribe( m => Upsert( _missions,m,x => new MissionViewModel( x ) ) );
+			EventService.GetEvent<ProxyWfmMissionUpdated>().Subscribe( m => Upsert( _missions,m,x => new MissionViewModel( x ) ) );
+			EventService.GetEvent<ProxyWfmMissionDeleted>().Subscribe( m => Remove( _missions,m ) );
+			EventService.GetEvent<ProxyWfmNewMissionListAdded>().Subscribe( m => Upsert( _missionLists,m,x => new MissionListViewModel( x ) ) );
+			EventService.GetEvent<ProxyWfmMissionListUpdated>().Subscribe( m => Upsert( _missionLists,m,x => new MissionListViewModel( x ) ) );
+			EventService.GetEvent<ProxyWfmMissionListDeleted>().Subscribe( m => Remove( _missionLists,m ) );
+			EventService.GetEvent<ProxyWfmNewCheckListAdded>().Subscribe( c => Upsert( _checklists,c,x => new ChecklistViewModel( x ) ) );
+			EventService.GetEvent<ProxyWfmCheckListUpdated>().Subscribe( c => Upsert( _checklists,c,x => new ChecklistViewModel( x ) ) );
+			EventService.GetEvent<ProxyWfmCheckListDelete>().Subscribe( c => Remove( _checklists,c ) );
+			EventService.GetEvent<ProxyWfmNewQuestionAdded>().Subscribe( q => Upsert( _questions,q,x => new QuestionViewModel( x ) ) );
+			EventService.GetEvent<ProxyWfmQuestionUpdated>().Subscribe( q => Upsert( _questions,q,x => new QuestionViewModel( x ) ) );
+			EventService.GetEvent<ProxyWfmQuestionDelete>().Subscribe( q => Remove( _questions,q ) );
+			EventService.GetEvent<ProxyWfmNewLocationAdded>().Subscribe( l => Upsert( _locations,l,x => new LocationViewModel( x ) ) );
+			EventService.GetEvent<ProxyWfmLocationDeleted>().Subscribe( l => Remove( _locations,l ) );
+		}
+
+		public Task<bool> IsUsersDataReadyTask => _lazyUsers.Value;
+
+		public async Task<ObservableCollection<WfmUserViewModel>> GetAllWfmUser()
+		{
+			await _lazyUsers.Value.ConfigureAwait( false );
+			return _users;
+		}
+
+		public async Task<ObservableCollection<MissionViewModel>> GetAllWfmMissions()
+		{
+			await _lazyMissions.Value.ConfigureAwait( false );
+			return _missions;
+		}
+
+		public async Task<ObservableCollection<MissionListViewModel>> GetAllWfmMissionLists()
+		{
+			await _lazyMissionLists.Value.ConfigureAwait( false );
+			return _missionLists;
+		}
+
+		public async Task<ObservableCollection<ChecklistViewModel>> GetAllWfmCheckList()
+		{
+			await _lazyChecklists.Value.ConfigureAwait( false );
+			return _checklists;
+		}
+
+		public async Task<ObservableCollection<QuestionViewModel>> GetAllWfmQuestion()
+		{
+			await _lazyQuestions.Value.ConfigureAwait( false );
+			return _questions;
+		}
+
+		public async Task<ObservableCollection<LocationViewModel>> GetAllWfmLocations()
+		{
+			await _lazyLocations.Value.ConfigureAwait( false );
+			return _locations;
+		}
+
+		public async Task<TrulyObservableCollection<ReportHeaderViewModel>> GetAllWfmReportHeaders()
+		{
+			await _lazyReportHeaders.Value.ConfigureAwait( false );
+			return _reportHeaders;
+		}
+
+		public async Task<ObservableCollection<AssignmentViewModel>> GetAllWfmAssignments()
+		{
+			await _lazyAssignments.Value.ConfigureAwait( false );
+			return _assignments;
+		}
+
+		public async Task<TrulyObservableCollection<TagViewModel>> GetAllOrganizationTagSuggestions()
+		{
+			await _lazyTags.Value.ConfigureAwait( false );
+			return _tags;
+		}
+
+		/// <summary>
+		/// From the cache when the mission is there, else from the server.
+		/// </summary>
+		public async Task<MissionViewModel> GetMissionByDocumentId( object id,CancellationToken ct )
+		{
+			await _lazyMissions.Value.ConfigureAwait( false );
+			return _missions.FirstOrDefault( m => Equals( m.Id,id ) )
+				   ?? new MissionViewModel( await _wfmProxy.GetMissionLight( id,ct ).ConfigureAwait( false ) );
+		}
+
+		public async Task<QuestionViewModel> GetQuestionByDocumentId( object id,CancellationToken ct )
+		{
+			await _lazyQuestions.Value.ConfigureAwait( false );
+			return _questions.FirstOrDefault( q => Equals( q.Id,id ) )
+				   ?? new QuestionViewModel( await _wfmProxy.GetQuestionTypeLight( id,ct ).ConfigureAwait( false ) );
+		}
+
+		public async Task<ChecklistViewModel> GetCheckListByDocumentId( object id )
+		{
+			await _lazyChecklists.Value.ConfigureAwait( false );
+			return _checklists.FirstOrDefault( c => Equals( c.Id,id ) )
+				   ?? new ChecklistViewModel( await _wfmProxy.GetCheckListTypeLight( id,CancellationToken.None ).ConfigureAwait( false ) );
+		}
+
+		public async Task<LocationViewModel> GetLocationByDocumentId( object id )
+		{
+			await _lazyLocations.Value.ConfigureAwait( false );
+			return _locations.FirstOrDefault( l => Equals( l.Id,id ) )
+				   ?? new LocationViewModel( await _wfmProxy.GetLocationLight( id,CancellationToken.None ).ConfigureAwait( false ) );
+		}
+
+		public void OnProxyWfmNewMissionAssignmentAdded( IMissionAssignmentType missionAssignment )
+		{
+			var vm = new AssignmentViewModel( new MissionAssignmentViewModel( missionAssignment ) );
+			OnUiThread( () => _assignments.Add( vm ) );
+		}
+
+		public void OnProxyWfmNewMissionListAssignmentAdded( IMissionListAssignmentType missionListAssignment )
+		{
+			var vm = new AssignmentViewModel( new MissionListAssignmentViewModel( missionListAssignment ) );
+			OnUiThread( () => _assignments.Add( vm ) );
+		}
+
+		/// <summary>
+		/// Fills the collection once and then subscribes to its server feeds; true when the load
+		/// worked. A failed load is logged and leaves the collection empty.
+		/// </summary>
+		private async Task<bool> Load<T>( ICollection<T> collection,Func<Task<IEnumerable<T>>> loader,
+			params Func<Action<GraphQLResponse<Subscription>>,Action<Exception>,Task<IDisposable>>[] subscriptions )
+		{
+			var loaded = false;
+			try
+			{
+				var items = ( await loader().ConfigureAwait( false ) ).ToList();
+				OnUiThread( () => collection.AddRange( items ) );
+				loaded = true;
+			}
+			catch( Exception ex )
+			{
+				LoggerHelper.Error( ex,nameof( Load ) );
+			}
+
+			foreach( var subscribe in subscriptions )
+			{
+				try
+				{
+					await subscribe( HandleEvent,HandleError ).ConfigureAwait( false );
+				}
+				catch( Exception ex )
+				{
+					LoggerHelper.Error( ex,nameof( Load ) );
+				}
+			}
+
+			return loaded;
+		}
+
+		/// <summary>
+		/// Applies each payload the response carries to its collection.
+		/// </summary>
+		private void HandleEvent( GraphQLResponse<Subscription> response )
+		{
+			if( response == null ) return;
+			if( response.Errors != null && response.Errors.Any() )
+			{
+				LoggerHelper.Error( string.Join( "---",response.Errors.Select( e => e.Message ) ),nameof( HandleEvent ) );
+			}
+
+			var data = response.Data;
+			if( data == null ) return;
+
+			Upsert( _users,data.AddWfmUser,x => new WfmUserViewModel( x ) );
+			Upsert( _users,data.UpdateWfmUser,x => new WfmUserViewModel( x ) );
+			Remove( _users,data.DeleteWfmUser );
+			Upsert( _missions,data.NewMissionWithoutTemplate,x => new MissionViewModel( x ) );
+			Upsert( _missions,data.UpdateMission,x => new MissionViewModel( x ) );
+			Remove( _missions,data.DeleteMission );
+			Upsert( _missionLists,data.NewMissionList,x => new MissionListViewModel( x ) );
+			Upsert( _missionLists,data.UpdateMissionList,x => new MissionListViewModel( x ) );
+			Remove( _missionLists,data.DeleteMissionList );
+			Upsert( _checklists,data.NewCheckList,x => new ChecklistViewModel( x ) );
+			Upsert( _checklists,data.UpdateCheckList,x => new ChecklistViewModel( x ) );
+			Remove( _checklists,data.DeleteCheckList );
+			Upsert( _questions,data.NewQuestion,x => new QuestionViewModel( x ) );
+			Upsert( _questions,data.UpdateQuestion,x => new QuestionViewModel( x ) );
+			Remove( _questions,data.DeleteQuestion );
+			Upsert( _locations,data.NewLocation,x => new LocationViewModel( x ) );
+			Remove( _locations,data.DeleteLocation );
+			Upsert( _reportHeaders,data.NewSingleIncidence,x => new ReportHeaderViewModel( x ) );
+			Upsert( _reportHeaders,data.UpdateSingleIncidence,x => new ReportHeaderViewModel( x ) );
+			Remove( _reportHeaders,data.DeleteSingleIncidence );
+		}
+
+		private void HandleError( Exception ex )
+		{
+			LoggerHelper.Error( ex,nameof( HandleError ) );
+		}
+
+		/// <summary>
+		/// Adds the item, or replaces the one with its id, and publishes the matching Wfm* event.
+		/// The same change often comes twice (the proxy's own event and the server feed); the
+		/// second one finds the item and counts as an update.
+		/// </summary>
+		private void Upsert<TVm, TSource>( ObservableCollection<TVm> collection,TSource item,Func<TSource,TVm> toViewModel ) where TSource : class
+		{
+			if( item == null ) return;
+			var vm = toViewModel( item );
+			var id = IdOf( vm );
+			OnUiThread( () =>
+			{
+				var existing = collection.FirstOrDefault( c => Equals( IdOf( c ),id ) );
+				if( existing != null )
+				{
+					collection[collection.IndexOf( existing )] = vm;
+					Publish( vm,false );
+					return;
+				}
+				collection.Add( vm );
+				Publish( vm,true );
+			} );
+		}
+
+		private void Remove<TVm, TSource>( ObservableCollection<TVm> collection,TSource item ) where TSource : class
+		{
+			if( item == null ) return;
+			var id = IdOf( item );
+			OnUiThread( () =>
+			{
+				var existing = collection.FirstOrDefault( c => Equals( IdOf( c ),id ) );
+				if( existing == null ) return;
+				collection.Remove( existing );
+				switch( existing )
+				{
+					case MissionViewModel mission: EventService.GetEvent<WfmMissionDeleted>().Publish( mission ); break;
+					case QuestionViewModel question: EventService.GetEvent<WfmQuestionDeleted>().Publish( question ); break;
+					case WfmUserViewModel user: EventService.GetEvent<WfmUserDeleted>().Publish( user ); break;
+					case ReportHeaderViewModel header: EventService.GetEvent<WfmReportHeaderDeleted>().Publish( new IncidenceTypesOutputPair { Id = header.Id } ); break;
+				}
+			} );
+		}
+
+		private void Publish( object vm,bool isNew )
+		{
+			switch( vm )
+			{
+				case MissionViewModel mission when isNew: EventService.GetEvent<WfmMissionArrived>().Publish( mission ); break;
+				case QuestionViewModel question when isNew: EventService.GetEvent<WfmNewQuestionAdded>().Publish( question ); break;
+				case WfmUserViewModel user: ( isNew ? (PubSubEvent<IWfmUserType>)EventService.GetEvent<WfmUserArrived>() : EventService.GetEvent<WfmUserUpdated>() ).Publish( user ); break;
+				case ReportHeaderViewModel header:
+					var pair = new IncidenceTypesOutputPair { Id = header.Id,Name = header.Name,IsDefault = header.IsDefault,Checklist = header.Checklist,ChecklistId = header.ChecklistId };
+					if( isNew ) EventService.GetEvent<WfmReportHeaderAdded>().Publish( pair );
+					else EventService.GetEvent<WfmReportHeaderUpdated>().Publish( pair );
+					break;
+			}
+		}
+
+		private static object IdOf( object item ) => ( (dynamic)item ).Id;
+	}
+}

@@ -1,0 +1,323 @@
+using Infrastructure.Common;
+using Infrastructure.Common.Interfaces.WFM;
+using System;
+using System.Collections.Generic;
+
+namespace BusinessModules.WfmModule.ViewModels
+{
+    /// <summary>
+    /// View model of a WFM user (a field worker), as listed, dragged onto the schedule and shown
+    /// as the creator of events.
+    /// </summary>
+    public class WfmUserViewModel : BaseViewModel, IWfmUserType
+    {
+        public WfmUserViewModel()
+        {
+        }
+
+        public WfmUserViewModel(IWfmUserType source)
+        {
+            if (source == null) return;
+            Id = source.Id;
+            UserId = source.UserId;
+            OrgId = source.OrgId;
+            StartTime = source.StartTime;
+            EndTime = source.EndTime;
+            MissionId = source.MissionId;
+            GroupId = source.GroupId;
+            RuleId = source.RuleId;
+            LocationId = source.LocationId;
+            AreaId = source.AreaId;
+            AvailabilityTime = source.AvailabilityTime;
+            Name = source.Name;
+            PhoneNumber = source.PhoneNumber;
+            CurrentToken = source.CurrentToken;
+            IsAdmin = source.IsAdmin;
+            CreatedAt = source.CreatedAt;
+            UpdatedAt = source.UpdatedAt;
+            DeletedAt = source.DeletedAt;
+            UpdatedBy = source.UpdatedBy;
+            DeletedBy = source.DeletedBy;
+            IsDeleted = source.IsDeleted;
+            DeviceFullName = source.DeviceFullName;
+            HardDeletedAt = source.HardDeletedAt;
+        }
+
+        private object _id;
+        public object Id
+        {
+            get => _id;
+            set
+            {
+                if (Equals(_id, value)) return;
+                _id = value;
+                OnPropertyChanged(() => Id);
+            }
+        }
+
+        private string _userId;
+        public string UserId
+        {
+            get => _userId;
+            set
+            {
+                if (Equals(_userId, value)) return;
+                _userId = value;
+                OnPropertyChanged(() => UserId);
+            }
+        }
+
+        private int? _orgId;
+        public int? OrgId
+        {
+            get => _orgId;
+            set
+            {
+                if (Equals(_orgId, value)) return;
+                _orgId = value;
+                OnPropertyChanged(() => OrgId);
+            }
+        }
+
+        private string _startTime;
+        public string StartTime
+        {
+            get => _startTime;
+            set
+            {
+                if (Equals(_startTime, value)) return;
+                _startTime = value;
+                OnPropertyChanged(() => StartTime);
+            }
+        }
+
+        private string _endTime;
+        public string EndTime
+        {
+            get => _endTime;
+            set
+            {
+                if (Equals(_endTime, value)) return;
+                _endTime = value;
+                OnPropertyChanged(() => EndTime);
+            }
+        }
+
+        private ICollection<object> _missionId;
+        public ICollection<object> MissionId
+        {
+            get => _missionId;
+            set
+            {
+                if (Equals(_missionId, value)) return;
+                _missionId = value;
+                OnPropertyChanged(() => MissionId);
+            }
+        }
+
+        private ICollection<string> _groupId;
+        public ICollection<string> GroupId
+        {
+            get => _groupId;
+            set
+            {
+                if (Equals(_groupId, value)) return;
+                _groupId = value;
+                OnPropertyChanged(() => GroupId);
+            }
+        }
+
+        private ICollection<string> _ruleId;
+        public ICollection<string> RuleId
+        {
+            get => _ruleId;
+            set
+            {
+                if (Equals(_ruleId, value)) return;
+                _ruleId = value;
+                OnPropertyChanged(() => RuleId);
+            }
+        }
+
+        private ICollection<string> _locationId;
+        public ICollection<string> LocationId
+        {
+            get => _locationId;
+            set
+            {
+                if (Equals(_locationId, value)) return;
+                _locationId = value;
+                OnPropertyChanged(() => LocationId);
+            }
+        }
+
+        private ICollection<object> _areaId;
+        public ICollection<object> AreaId
+        {
+            get => _areaId;
+            set
+            {
+                if (Equals(_areaId, value)) return;
+                _areaId = value;
+                OnPropertyChanged(() => AreaId);
+            }
+        }
+
+        private ICollection<string> _availabilityTime;
+        public ICollection<string> AvailabilityTime
+        {
+            get => _availabilityTime;
+            set
+            {
+                if (Equals(_availabilityTime, value)) return;
+                _availabilityTime = value;
+                OnPropertyChanged(() => AvailabilityTime);
+            }
+        }
+
+        private string _name;
+        public string Name
+        {
+            get => _name;
+            set
+            {
+                if (Equals(_name, value)) return;
+                _name = value;
+                OnPropertyChanged(() => Name);
+            }
+        }
+
+        private string _phoneNumber;
+        public string PhoneNumber
+        {
+            get => _phoneNumber;
+            set
+            {
+                if (Equals(_phoneNumber, value)) return;
+                _phoneNumber = value;
+                OnPropertyChanged(() => PhoneNumber);
+            }
+        }
+
+        private string _currentToken;
+        public string CurrentToken
+        {
+            get => _currentToken;
+            set
+            {
+                if (Equals(_currentToken, value)) return;
+                _currentToken = value;
+                OnPropertyChanged(() => CurrentToken);
+            }
+        }
+
+        private bool? _isAdmin;
+        public bool? IsAdmin
+        {
+            get => _isAdmin;
+            set
+            {
+                if (Equals(_isAdmin, value)) return;
+                _isAdmin = value;
+                OnPropertyChanged(() => IsAdmin);
+            }
+        }
+
+        private DateTimeOffset? _createdAt;
+        public DateTimeOffset? CreatedAt
+        {
+            get => _createdAt;
+            set
+            {
+                if (Equals(_createdAt, value)) return;
+                _createdAt = value;
+                OnPropertyChanged(() => CreatedAt);
+            }
+        }
+
+        private DateTimeOffset? _updatedAt;
+        public DateTimeOffset? UpdatedAt
+        {
+            get => _updatedAt;
+            set
+            {
+                if (Equals(_updatedAt, value)) return;
+                _updatedAt = value;
+                OnPropertyChanged(() => UpdatedAt);
+            }
+        }
+
+        private DateTimeOffset? _deletedAt;
+        public DateTimeOffset? DeletedAt
+        {
+            get => _deletedAt;
+            set
+            {
+                if (Equals(_deletedAt, value)) return;
+                _deletedAt = value;
+                OnPropertyChanged(() => DeletedAt);
+            }
+        }
+
+        private string _updatedBy;
+        public string UpdatedBy
+        {
+            get => _updatedBy;
+            set
+            {
+                if (Equals(_updatedBy, value)) return;
+                _updatedBy = value;
+                OnPropertyChanged(() => UpdatedBy);
+            }
+        }
+
+        private string _deletedBy;
+        public string DeletedBy
+        {
+            get => _deletedBy;
+            set
+            {
+                if (Equals(_deletedBy, value)) return;
+                _deletedBy = value;
+                OnPropertyChanged(() => DeletedBy);
+            }
+        }
+
+        private bool? _isDeleted;
+        public bool? IsDeleted
+        {
+            get => _isDeleted;
+            set
+            {
+                if (Equals(_isDeleted, value)) return;
+                _isDeleted = value;
+                OnPropertyChanged(() => IsDeleted);
+            }
+        }
+
+        private string _deviceFullName;
+        public string DeviceFullName
+        {
+            get => _deviceFullName;
+            set
+            {
+                if (Equals(_deviceFullName, value)) return;
+                _deviceFullName = value;
+                OnPropertyChanged(() => DeviceFullName);
+            }
+        }
+
+        private object _hardDeletedAt;
+        public object HardDeletedAt
+        {
+            get => _hardDeletedAt;
+            set
+            {
+                if (Equals(_hardDeletedAt, value)) return;
+                _hardDeletedAt = value;
+                OnPropertyChanged(() => HardDeletedAt);
+            }
+        }
+
+    }
+}
