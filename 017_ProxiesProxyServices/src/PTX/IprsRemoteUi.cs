@@ -10,8 +10,6 @@ using IprsHandler;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;
-using Infrastructure.Common.Interfaces.Accounts;
-using Infrastructure.Common.Interfaces.Annotations;
 using Infrastructure.Common.Interfaces.Chat;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.Services;

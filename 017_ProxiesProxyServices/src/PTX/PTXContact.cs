@@ -11,12 +11,10 @@ using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Extensions;
 using Infrastructure.Common.Interfaces.Contacts;
-using Infrastructure.Common.Interfaces.Dispatchers;
 using Infrastructure.Common.Interfaces.GPS;
 using Infrastructure.Common.Interfaces.PTX;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.Session;
-using Infrastructure.Common.Utils;
 using IprsHandler;
 
 namespace Proxies.ProxyServices.PTX

@@ -13,7 +13,6 @@ namespace Proxies.ProxyServices.WFM
     using Infrastructure.Common.Interfaces.Services;
     using Infrastructure.Common.Interfaces.WFM;
     using Infrastructure.Common.Services;
-    using static Infrastructure.Common.Interfaces.Enums.Enums;
 
     /// <summary>
     /// APOLLO GraphQL client proxy service

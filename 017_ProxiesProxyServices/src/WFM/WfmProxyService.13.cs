@@ -8,7 +8,6 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Prism.Regions;
 using System.Net.WebSockets;
-using Prism.Logging;
 using Infrastructure.Common.Interfaces.WFM;
 using Infrastructure.Common.Interfaces.Services;
 using Dictionary = System.Collections.Generic.Dictionary<string, string>;

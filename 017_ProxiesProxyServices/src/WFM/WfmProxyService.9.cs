@@ -12,8 +12,6 @@ using Infrastructure.Common.Events;
 
 using Newtonsoft.Json.Linq;
 
-using IGeoFence = Infrastructure.Common.Interfaces.WFM.IGeoFence;
-using Point = Infrastructure.Common.Interfaces.WFM.Point;
 
 namespace Proxies.ProxyServices.WFM
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using Proxies.ProxyServices.IXNENIX.Remote;
 using Infrastructure.Common;
-using Infrastructure.Common.Local;
 using Infrastructure.Common.Interfaces.Services;
 using IprsHandler;
 

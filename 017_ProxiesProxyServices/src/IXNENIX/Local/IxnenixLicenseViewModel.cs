@@ -1,7 +1,6 @@
 using System;
 using IprsHandler;
 using Infrastructure.Common;
-using Infrastructure.Common.Local;
 using Infrastructure.Common.Interfaces.Services;
 using Proxies.ProxyServices.IXNENIX.Remote;
 
