@@ -15,6 +15,7 @@ using Infrastructure.Common.UIControls.Windows;
 using Infrastructure.Localization;
 using IprsHandler;
 using Prism.Commands;
+using DelegateCommand = Prism.Commands.DelegateCommand;
 using Telerik.Windows.Controls;
 
 namespace MDC2000

@@ -13,6 +13,7 @@ namespace MDC2000
     using Infrastructure.Localization;
     using IprsHandler;
     using Prism.Commands;
+    using DelegateCommand = Prism.Commands.DelegateCommand;
     using Prism.Events;
     using System;
     using System.IO;

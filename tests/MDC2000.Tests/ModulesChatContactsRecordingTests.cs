@@ -42,7 +42,7 @@ namespace MDC2000.Tests
                 File.WriteAllBytes(file, new byte[44 + 16 * 1000]);
                 talker.Publish((PTXTalkerStatus.Idle, null, 8UL, start));
                 talker.Publish((PTXTalkerStatus.Idle, null, 7UL, start));
-                talker.Publish((PTXTalkerStatus.OurTurn, null, 7UL, start.AddSeconds(5)));
+                talker.Publish((PTXTalkerStatus.Recording, null, 7UL, start.AddSeconds(5)));
                 File.WriteAllBytes(file, new byte[44 + 16 * 3000]);
                 es.GetEvent<IsRecordingChanged>().Publish((false, 7UL, string.Empty));
                 talker.Publish((PTXTalkerStatus.OtherSide, null, 7UL, start));

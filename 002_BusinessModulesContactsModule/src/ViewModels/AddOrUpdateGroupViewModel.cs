@@ -7,6 +7,7 @@ using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Localization;
 using IprsHandler;
 using MvvmHelpers;
+using BaseViewModel = Infrastructure.Common.BaseViewModel;
 using Prism.Commands;
 using Proxies.ProxyServices.IXNENIX.Local;
 using System;

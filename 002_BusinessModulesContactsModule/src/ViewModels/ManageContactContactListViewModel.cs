@@ -9,6 +9,7 @@ using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.Services;
 using MvvmHelpers;
+using BaseViewModel = Infrastructure.Common.BaseViewModel;
 using Prism.Commands;
 using IxnenixException = Proxies.ProxyServices.IXNENIX.Local.IxnenixException;
 using Infrastructure.Common.Enums;

@@ -17,6 +17,7 @@ using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.Session;
 using Infrastructure.Localization;
 using MvvmHelpers;
+using BaseViewModel = Infrastructure.Common.BaseViewModel;
 using Prism.Commands;
 using Prism.Regions;
 using Proxies.ProxyServices;

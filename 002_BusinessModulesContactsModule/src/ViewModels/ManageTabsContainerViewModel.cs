@@ -6,6 +6,7 @@ using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.Services;
 using MvvmHelpers;
+using BaseViewModel = Infrastructure.Common.BaseViewModel;
 using Prism.Events;
 using Proxies.ProxyServices.IXNENIX.Local;
 using Infrastructure.Localization;

@@ -15,6 +15,7 @@ using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.UIControls.Windows;
 using Infrastructure.Localization;
 using MvvmHelpers;
+using BaseViewModel = Infrastructure.Common.BaseViewModel;
 using Prism.Commands;
 
 namespace BusinessModules.ContactsModule.ViewModels

@@ -12,6 +12,7 @@ using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Localization;
 using MvvmHelpers;
+using BaseViewModel = Infrastructure.Common.BaseViewModel;
 using IprsHandler;
 using Infrastructure.Common.Events;
 

@@ -27,7 +27,7 @@ namespace BusinessModules.MapModule.Behaviors
             System.Diagnostics.Debug.WriteLine("DRAG CurrentDroppedUserControl " + DragDropHelper.CurrentDroppedUserControl);
             switch (DragDropHelper.CurrentDroppedUserControl)
             {
-                case Infrastructure.Common.Enums.DroppedUserControlName.HomPage:
+                case Infrastructure.Common.Enums.DroppedUserControlName.WorkspaceView:
 
                     // Dropping on the home page with nothing usable dragged does nothing.
                     if (nearestUserVms.Any())
@@ -84,7 +84,7 @@ namespace BusinessModules.MapModule.Behaviors
                     }
                     break;
 
-                case Infrastructure.Common.Enums.DroppedUserControlName.AdHocView:
+                case Infrastructure.Common.Enums.DroppedUserControlName.OngoingAdHocSessionsView:
                     {
                         System.Diagnostics.Debug.WriteLine("DRAG DND 8");
                         // The users join the session whose id DragDropHelper holds; an empty

@@ -287,7 +287,7 @@ namespace BusinessModules.MapModule.Services
             // Raised for hidden icons too.
             OnUserPositionUpdate?.Invoke(newVm);
 
-            if (!obj.Position.NetOn && obj.Contact.GpsState.Equals(GpsDataState.GpsNetClosedNoFix))
+            if (!obj.Position.NetOn && obj.Contact.GpsState.Equals(GpsDataState.OldData))
             {
                 newVm.ShowPopupOldDataDuringNetClosed();
             }

@@ -389,7 +389,7 @@ namespace BusinessModules.MapModule.ViewModels
                     AvoidMultiNotifications().RunInBackground();
                     await Task.Run(() => UserInteractionHelper.NotifyUser(LocalizeMarkupExtension.Localize<string>("HistoryLimit_Msg", "", ""),
                                                                      LocalizeMarkupExtension.Localize<string>("HistoryLimit_Title", "", ""),
-                                                                     Infrastructure.Common.Enums.UserNotifyIcon.Alert));
+                                                                     Infrastructure.Common.Enums.UserNotifyIcon.Warning));
                 }
 
                 return;

@@ -862,10 +862,10 @@ namespace BusinessModules.MapModule.ViewModels
                 }
                 else
                 {
-                    // Only online users whose GPS state is Normal take part, both as the SOS
+                    // Only online users whose GPS state is LiveData take part, both as the SOS
                     // caller and as candidates.
                     var ptxIdToGpsPosition = _mapService.GetUserToLocationMap()
-                        .Where(item => !item.Key.State.Equals(UserState.Offline) && item.Key.GpsState.Equals(GpsDataState.Normal))
+                        .Where(item => !item.Key.State.Equals(UserState.Offline) && item.Key.GpsState.Equals(GpsDataState.LiveData))
                         .ToList();
 
                     // When the caller has no usable position, the list is not rebuilt and keeps

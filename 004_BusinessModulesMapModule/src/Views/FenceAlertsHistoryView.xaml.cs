@@ -119,7 +119,7 @@ namespace BusinessModules.MapModule.Views
                 else
                 {
                     UserInteractionHelper.ShowInfoMessageAsync(LocalizeMarkupExtension.Localize<string>("TryExportEmptyTable_Msg"),
-                        LocalizeMarkupExtension.Localize<string>("ExportTableErr_Title"), Infrastructure.Common.Enums.UserMessageOption.MessageOnly);
+                        LocalizeMarkupExtension.Localize<string>("ExportTableErr_Title"), Infrastructure.Common.Enums.UserMessageOption.Information);
                 }
             }
         }

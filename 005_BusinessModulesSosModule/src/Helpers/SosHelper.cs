@@ -12,7 +12,7 @@ namespace BusinessModules.SosModule.Helpers
         /// A missing type number becomes 0. DateTime.Parse and ulong.Parse throw on bad text, which
         /// fails the whole batch being loaded.
         /// </summary>
-        public static SosAction ActionsTypeToSosAction(ActionsType action, string extraData)
+        public static SosAction ActionsTypeToSosAction(this ActionsType action, string extraData)
         {
             var t = action.TypeNum.HasValue ? action.TypeNum.Value : 0;
             var time = DateTime.Parse(action.Time.ToString());

@@ -164,7 +164,7 @@ namespace BusinessModules.SosModule.ViewModels
 		}
 
 		/// <summary>
-		/// Lone-worker alerts are renounced through the lone-worker service as UNSAFE, and every
+		/// Lone-worker alerts are renounced through the lone-worker service as a renew, and every
 		/// other kind goes over the radio service. The record is updated locally in both cases.
 		/// </summary>
 		private void RenounceSosExe()
@@ -172,7 +172,7 @@ namespace BusinessModules.SosModule.ViewModels
 			var actionType = IsLoneWorkerSosType() ? SosActionType.IndicateLoneWorkerLeaveSelfInitiatedMode : IsManDownSosType() ? SosActionType.IndicateManDownMode : SosActionType.RenounceMan ;
 			if (actionType == SosActionType.IndicateLoneWorkerLeaveSelfInitiatedMode)
 			{
-				_lwProxy.UpdateEvent((decimal)SelectedRecord.Id, EventEnumType.UNSAFE);
+				_lwProxy.UpdateEvent((decimal)SelectedRecord.Id, EventEnumType.LoneWorkerRenew);
 			}
 			else
 			{
@@ -204,7 +204,7 @@ namespace BusinessModules.SosModule.ViewModels
 			if (IsLoneWorkerSosType())
 			{
 				actionType = SosActionType.IndicateLoneWorkerMoveToAlertingMode;
-				_lwProxy.UpdateEvent((decimal)SelectedRecord.Id, EventEnumType.NO_RESPONSE_SENT);
+				_lwProxy.UpdateEvent((decimal)SelectedRecord.Id, EventEnumType.LoneWorkerApprove);
 			}
 			else
 			{
@@ -255,7 +255,7 @@ namespace BusinessModules.SosModule.ViewModels
 					var sosCleanType = IsLoneWorkerSosType() ? SosActionType.IndicateLoneWorkerLeaveAlertingMode : IsManDownSosType() ? SosActionType.IndicateManDownLeaveMode : SosActionType.CleanMan;
 					if (sosCleanType == SosActionType.IndicateLoneWorkerLeaveAlertingMode)
 					{
-						await _lwProxy.UpdateEvent((decimal)SelectedRecord.Id, EventEnumType.FINISHED);
+						await _lwProxy.UpdateEvent((decimal)SelectedRecord.Id, EventEnumType.LoneWorkerClean);
 					}
 					else
 					{

@@ -4,6 +4,7 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.ScheduleView;
 using Telerik.Windows.DragDrop.Behaviors;
 using BusinessModules.WfmModule.ViewModels;
+using Infrastructure.Common.Extensions;
 using DragDropState = Telerik.Windows.Controls.DragDropState;
 
 namespace BusinessModules.WfmModule.Behaviors

@@ -14,7 +14,7 @@ namespace BusinessModules.WfmModule.Helpers
     /// <summary>
     /// Columns of the reports sheet written by WfmExportHelper.ExportReportsToExcel.
     /// </summary>
-    public enum ReportType
+    public enum ReportColumns
     {
         ReportUser = 1,
         SubmittedUser,

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Application = Microsoft.Office.Interop.Excel.Application;
+using ReportType = BusinessModules.WfmModule.Helpers.ReportColumns;
 
 namespace BusinessModules.WfmModule.Helpers
 {

@@ -237,14 +237,14 @@ namespace BusinessModules.WfmModule.Helpers
         private static QuestionEnum? ImportQuestionType(string questionType)
         {
             // Codes 0 to 3 map to the question kinds. Any other text, including empty, falls back
-            // to Type.
+            // to YesNo.
             return questionType switch
             {
-                "0" => QuestionEnum.Type,
+                "0" => QuestionEnum.YesNo,
                 "1" => QuestionEnum.MultipleChoice,
-                "2" => QuestionEnum.MultipleSelect,
-                "3" => QuestionEnum.Photo,
-                _ => QuestionEnum.Type,
+                "2" => QuestionEnum.TextInput,
+                "3" => QuestionEnum.SingleChoice,
+                _ => QuestionEnum.YesNo,
             };
         }
 
@@ -393,13 +393,13 @@ namespace BusinessModules.WfmModule.Helpers
         private static Activity ImportActivity(string activity)
         {
             // Enum.TryParse accepts a member name (case-sensitive) or a numeric string. Anything
-            // else falls back to Move.
-            return Enum.TryParse(activity, out Activity result) ? result : Activity.Move;
+            // else falls back to None.
+            return Enum.TryParse(activity, out Activity result) ? result : Activity.None;
         }
         private static TaskCategoryEnum ImportBreakCategory(string breakCategory)
         {
-            // Unparseable or empty text falls back to General.
-            return Enum.TryParse(breakCategory, out TaskCategoryEnum result) ? result : TaskCategoryEnum.General;
+            // Unparseable or empty text falls back to None.
+            return Enum.TryParse(breakCategory, out TaskCategoryEnum result) ? result : TaskCategoryEnum.None;
         }
 
         private static async Task<string> GetUserId(string name)

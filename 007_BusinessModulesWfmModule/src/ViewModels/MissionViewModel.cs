@@ -169,7 +169,7 @@ namespace BusinessModules.WfmModule.ViewModels
             Acknowledge = false;
             LocationCollection = new ObservableCollection<LocationType>();
             LocationCollectionVm = new ObservableCollection<LocationViewModel>();
-            BreakCategory = TaskCategoryEnum.Break;
+            BreakCategory = TaskCategoryEnum.None;
             SupervisorUser = null;
             SupervisorId = string.Empty;
             Attachments = new ObservableCollection<MediaReportOutputPair>();

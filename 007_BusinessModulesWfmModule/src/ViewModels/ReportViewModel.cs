@@ -187,8 +187,8 @@ namespace BusinessModules.WfmModule.ViewModels
             string mediaType = obj.MediaType;
 
             // This strips every '/' and '-' from the type. For example, "Voice-Record" becomes
-            // "VoiceRecord", which then matches the enum name. The branches below compare against
-            // enum names with no separators.
+            // "VoiceRecord", which then matches the kind name. The branches below compare against
+            // media kind names with no separators.
             strings.ForEach(c =>
             {
                 mediaType = mediaType.Replace(c.ToString(), "");
@@ -197,8 +197,8 @@ namespace BusinessModules.WfmModule.ViewModels
            );
 
             // Only VoiceRecord is compared case-insensitively. Audio, Video and Image must match
-            // the enum name exactly after stripping, or the item is ignored.
-            if (mediaType == MediaType.Audio.ToString() || mediaType.Equals(MediaType.VoiceRecord.ToString(),StringComparison.OrdinalIgnoreCase))
+            // the kind name exactly after stripping, or the item is ignored.
+            if (mediaType == "Audio" || mediaType.Equals("VoiceRecord",StringComparison.OrdinalIgnoreCase))
             {
                 var path = GetMediaPath(MediaFolder.AUDIO.ToString(), obj.Name);
                 if (path == null)
@@ -208,7 +208,7 @@ namespace BusinessModules.WfmModule.ViewModels
                 }
                 await this.CreateAudioFile(obj, path);
             }
-            else if (mediaType == MediaType.Video.ToString())
+            else if (mediaType == "Video")
             {
                 var path = GetMediaPath(MediaFolder.VIDEO.ToString(), obj.Name);
                 if (path == null)
@@ -218,7 +218,7 @@ namespace BusinessModules.WfmModule.ViewModels
                 }
                 await this.CreateVideoFile(obj, path);
             }
-            else if (mediaType == MediaType.Image.ToString())
+            else if (mediaType == "Image")
             {
                 var path = GetMediaPath(MediaFolder.IMAGE.ToString(), obj.Name);
                 if (path == null)
@@ -226,7 +226,7 @@ namespace BusinessModules.WfmModule.ViewModels
                     LoggerHelper.Trace("Invalid media file name", "DownloadMedia");
                     return;
                 }
-                if (mediaType == MediaType.Image.ToString())
+                if (mediaType == "Image")
                 {
                     await this.CreateImageFile(obj, path);
                 }
@@ -387,7 +387,7 @@ namespace BusinessModules.WfmModule.ViewModels
             Location = null;
             // The full namespace is needed because the Priority property hides the enum type name
             // inside this class.
-            Priority = Infrastructure.Common.Interfaces.WFM.Priority.Normal;
+            Priority = Infrastructure.Common.Interfaces.WFM.Priority.Moderate;
             Media = new List<MediaReportOutputPair>();
             CreatedAt = null;
             UpdatedAt = null;

@@ -74,13 +74,13 @@ namespace BusinessModules.WfmModule.ViewModels
             UserId = string.Empty;
             MissionId = null;
             Mission = null;
-            MissionStatus = Infrastructure.Common.Interfaces.WFM.MissionStatus.NotStarted;
+            MissionStatus = Infrastructure.Common.Interfaces.WFM.MissionStatus.Pending;
             StartTime = null;
             EndTime = null;
             CreatedAt = null;
             OrgId = null;
             ChecklistProgressValue = null;
-            LocationResult = LocationResultEnum.Pending;
+            LocationResult = null;
             CreatedBy = null;
             UpdatedBy = null;
             DeletedBy = null;

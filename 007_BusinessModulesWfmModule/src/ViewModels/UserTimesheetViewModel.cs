@@ -181,9 +181,9 @@ namespace BusinessModules.WfmModule.ViewModels
 
                 var width1 = timeSpan.TotalHours / 24 * width;
 
-                // A span is a Break only for a matching start/end pair. A span starting at WorkEnd
+                // A span is a Break only for a matching start/end pair. A span starting at ClockOut
                 // is off-shift (Shift); everything else counts as Work.
-                var st = IsBreak(segStart, segEnd) ? SegmentType.Break : (segStart.Type == UserTimeSheetActivityEnum.WorkEnd ? SegmentType.Shift : SegmentType.Work);
+                var st = IsBreak(segStart, segEnd) ? SegmentType.Break : (segStart.Type == UserTimeSheetActivityEnum.ClockOut ? SegmentType.Shift : SegmentType.Work);
                 segments.Add(new Segment(DateTime.Parse(segStart.Actual.ToString()).TimeOfDay, DateTime.Parse(segEnd.Actual.ToString()).TimeOfDay, 
                     st, width1));
                 segStart = ds.ElementAt(i);
@@ -194,7 +194,7 @@ namespace BusinessModules.WfmModule.ViewModels
 
         /// <summary>
         /// Tail segment from the last entry to 23:59:59. It counts as Work unless the last entry is
-        /// WorkEnd, i.e. the user is still on shift at day end.
+        /// ClockOut, i.e. the user is still on shift at day end.
         /// </summary>
         private void DrawLastEdge(DateTime defaultDate, List<ShiftType2> timeEntries, int width, List<Segment> segments)
         {
@@ -202,13 +202,13 @@ namespace BusinessModules.WfmModule.ViewModels
             {
                 Scheduled = new DateTime(defaultDate.Year, defaultDate.Month, defaultDate.Day, 23, 59, 59),
                 Actual = new DateTime(defaultDate.Year, defaultDate.Month, defaultDate.Day, 23, 59, 59),
-                Type = UserTimeSheetActivityEnum.WorkEnd
+                Type = UserTimeSheetActivityEnum.ClockOut
             };
             // If the last entry falls on a later date than the first, this span is negative,
             // giving a negative width.
             var timeSpan = DateTime.Parse(lastT.Actual.ToString()) - DateTime.Parse(timeEntries.Last().Actual.ToString());
             var width1 = timeSpan.TotalHours / 24 * width;
-            if (timeEntries.Last().Type != UserTimeSheetActivityEnum.WorkEnd)
+            if (timeEntries.Last().Type != UserTimeSheetActivityEnum.ClockOut)
             {
                 segments.Add(new Segment(DateTime.Parse(timeEntries.Last().Actual.ToString()).TimeOfDay, DateTime.Parse(lastT.Actual.ToString()).TimeOfDay, SegmentType.Work, width1));
 
@@ -222,7 +222,7 @@ namespace BusinessModules.WfmModule.ViewModels
 
         /// <summary>
         /// Lead-in from midnight to the first entry. It is off-shift only when the day begins with
-        /// WorkStart; otherwise work is assumed to carry over from the previous day.
+        /// ClockIn; otherwise work is assumed to carry over from the previous day.
         /// </summary>
         private void DrawFirstEdge(DateTime defaultDate, List<ShiftType2> timeEntries, int width, List<Segment> segments)
         {
@@ -230,12 +230,12 @@ namespace BusinessModules.WfmModule.ViewModels
             {
                 Scheduled = new DateTime(defaultDate.Year, defaultDate.Month, defaultDate.Day, 0, 0, 0),
                 Actual = new DateTime(defaultDate.Year, defaultDate.Month, defaultDate.Day, 0, 0, 0),
-                Type = UserTimeSheetActivityEnum.WorkEnd
+                Type = UserTimeSheetActivityEnum.ClockOut
             };
 
             var timeSpan = DateTime.Parse(timeEntries.First().Actual.ToString()) - DateTime.Parse(firstT.Actual.ToString());
             var width1 = timeSpan.TotalHours / 24 * width;
-            if (timeEntries.First().Type != UserTimeSheetActivityEnum.WorkStart)
+            if (timeEntries.First().Type != UserTimeSheetActivityEnum.ClockIn)
             {
                 segments.Add(new Segment(DateTime.Parse(firstT.Actual.ToString()).TimeOfDay, DateTime.Parse(timeEntries.First().Actual.ToString()).TimeOfDay, SegmentType.Work,
                     width1));
@@ -255,9 +255,9 @@ namespace BusinessModules.WfmModule.ViewModels
         private static bool IsBreak(IShiftType2 segStart, IShiftType2 segEnd)
         {
             if (
-               segStart.Type == UserTimeSheetActivityEnum.Linc_TraningStart && segEnd.Type == UserTimeSheetActivityEnum.Linc_TraningEnd ||
-               segStart.Type == UserTimeSheetActivityEnum.BreakStart && segEnd.Type == UserTimeSheetActivityEnum.BreakEnd ||
-               segStart.Type == UserTimeSheetActivityEnum.LunchStart && segEnd.Type == UserTimeSheetActivityEnum.LunchEnd)
+               segStart.Type == UserTimeSheetActivityEnum.AdHocStart && segEnd.Type == UserTimeSheetActivityEnum.AdHocEnd ||
+               segStart.Type == UserTimeSheetActivityEnum.RestStart && segEnd.Type == UserTimeSheetActivityEnum.RestEnd ||
+               segStart.Type == UserTimeSheetActivityEnum.MealStart && segEnd.Type == UserTimeSheetActivityEnum.MealEnd)
                 return true;
             return false;
         }

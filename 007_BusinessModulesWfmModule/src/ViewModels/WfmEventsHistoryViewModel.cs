@@ -230,9 +230,9 @@ namespace BusinessModules.WfmModule.ViewModels
                     if (!EventsHistoryRecords.Any())
                     {
                         UserInteractionHelper.ShowInfoMessageAsync(
-                                msg: "EmptySearchOfSosOrAlertsRecordsFinished_Msg".Localize(),
+                                message: "EmptySearchOfSosOrAlertsRecordsFinished_Msg".Localize(),
                                 title: "SearchFinish_Title".Localize(),
-                                messageOption: UserMessageOption.OK);
+                                options: UserMessageOption.OK);
                     }
                 });
             }

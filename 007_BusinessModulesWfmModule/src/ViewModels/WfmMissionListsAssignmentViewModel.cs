@@ -545,7 +545,7 @@ namespace BusinessModules.WfmModule.ViewModels
 			{
 				// A ProxyResponseException shows its localized text. Any other exception falls
 				// back to its raw message.
-				await UserInteractionHelper.ShowInfoMessageAsync((ex as ProxyResponseException)?.LocalizedErrorMessage ?? ex.Message, "Error");
+				UserInteractionHelper.ShowInfoMessageAsync((ex as ProxyResponseException)?.LocalizedErrorMessage ?? ex.Message, "Error");
 			}
 			finally
 			{

@@ -1019,7 +1019,7 @@ namespace BusinessModules.WfmModule.ViewModels
                 return false;
             }
 
-            if (NewQuestion.QuestionsType == QuestionEnum.Select
+            if (NewQuestion.QuestionsType == QuestionEnum.MultipleChoice
                 && NewQuestion.ExpectedAns.Count < 2)
             {
                 return false;
@@ -1300,7 +1300,7 @@ namespace BusinessModules.WfmModule.ViewModels
             {
                 _cleanedUpdatedQuestion.Options.ForEach(UpdatedQuestion.Options.Add);
                 _cleanedUpdatedQuestion.ExpectedAns.ForEach(UpdatedQuestion.ExpectedAns.Add);
-                if (UpdatedQuestion.QuestionsType == QuestionEnum.Text)
+                if (UpdatedQuestion.QuestionsType == QuestionEnum.TextInput)
                 {
                     // A Text baseline is assumed to hold at least one option and one answer.
                     // ElementAt throws on an empty list.

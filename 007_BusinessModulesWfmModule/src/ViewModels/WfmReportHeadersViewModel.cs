@@ -352,7 +352,7 @@ namespace BusinessModules.WfmModule.ViewModels {
 
                 // Case-insensitive match against the enum name. Name must be non-null here, or
                 // ToLower throws.
-                if (repHeader.Name.ToLower().Equals(Incidence.Achievements.ToString().ToLower())) {
+                if (repHeader.Name.ToLower().Equals(Incidence.Log.ToString().ToLower())) {
                     _defaultHeaderLogId = repHeader.Id;
                 }
             }

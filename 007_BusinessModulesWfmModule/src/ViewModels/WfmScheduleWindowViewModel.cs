@@ -278,7 +278,7 @@ namespace BusinessModules.WfmModule.ViewModels
             EventService.GetEvent<WfmUserArrived>().Subscribe(OnWfmUserArrived, ThreadOption.BackgroundThread);
             EventService.GetEvent<WfmUserDeleted>().Subscribe(OnWfmUserRemoved, ThreadOption.BackgroundThread);
 
-            TaskExtensions.RunInBackground(Init());
+            Infrastructure.Common.Extensions.TaskExtensions.RunInBackground(Init());
         }
 
         private void DeleteSubject(IMissionType obj)

@@ -356,7 +356,7 @@ namespace BusinessModules.WfmModule.ViewModels
                     {
                         // SelectedWfmUser is read on the worker thread when it runs, so it must
                         // still be set then.
-                        WfmExportHelper.ExportTimesheetsToExcel(userTimesheets, SelectedWfmUser.UserId,
+                        WfmExportHelper.ExportTimesheetsToExcel(userTimesheets, SelectedWfmUser.PhoneNumber,
                             SelectedWfmUser.Name, filePath);
                     });
                 }

@@ -72,7 +72,7 @@ namespace BusinessModules.WfmModule.Views
 
             switch (question.QuestionsType)
             {
-                case QuestionEnum.MultipleChoiceQuestion:
+                case QuestionEnum.MultipleChoice:
                     var multiResources = Resources["UpdateOption_CheckBoxesPanel"] as StackPanel;
                     if (multiResources != null)
                     {
@@ -92,7 +92,7 @@ namespace BusinessModules.WfmModule.Views
                         }
                     }
                     break;
-                case QuestionEnum.OptionalFixedAnswerQuestion:
+                case QuestionEnum.TextInput:
                     var optionalOptionResources = Resources["Updated_Optional_TextInput"] as TextBox;
                     if (optionalOptionResources != null)
                     {
@@ -118,7 +118,7 @@ namespace BusinessModules.WfmModule.Views
 
             switch (question.QuestionsType)
             {
-                case QuestionEnum.OptionalFixedAnswerQuestion:
+                case QuestionEnum.TextInput:
                     var optionalOptionResources = Resources["Updated_Optional_TextInput"] as TextBox;
                     if (optionalOptionResources != null)
                     {
@@ -132,7 +132,7 @@ namespace BusinessModules.WfmModule.Views
                         optionalExpectedResources.Text = question.ExpectedAns.ElementAt(0) ?? "";
                     }
                     break;
-                case QuestionEnum.DropdownQuestion:
+                case QuestionEnum.SingleChoice:
                     var singleResources2 = Resources["Updated_ExpectedAnswer_Single_Panel"] as ScrollViewer;
                     if (singleResources2 != null)
                     {

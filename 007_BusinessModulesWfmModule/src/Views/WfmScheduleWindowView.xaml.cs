@@ -137,7 +137,7 @@ namespace BusinessModules.WfmModule.Views
                     {
                         string msg = LocalizeMarkupExtension.Localize<string>("DiscardChanges_Lbl");
                         string caption = LocalizeMarkupExtension.Localize<string>("ScheduleTitle");
-                        if (MessageBoxHelper.ShowSync(this, msg, caption, MessageBoxButton.YesNo, MessageBoxImage.Question) ==
+                        if (MessageBoxHelper.ShowSync(Window.GetWindow(this), msg, caption, MessageBoxButton.YesNo, MessageBoxImage.Question) ==
                             MessageBoxResult.No)
                         {
                             e.Cancel = true;

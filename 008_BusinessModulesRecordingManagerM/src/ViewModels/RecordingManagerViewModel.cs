@@ -13,6 +13,7 @@ namespace BusinessModules.RecordingManagerModule.ViewModels
     using Infrastructure.Common.Helpers;
     using Infrastructure.Common.Interfaces.Services;
     using MvvmHelpers;
+    using BaseViewModel = Infrastructure.Common.BaseViewModel;
     using Prism.Commands;
     using Prism.Events;
 

@@ -8,5 +8,11 @@ public enum FileStatus
 	NeedUpload,
 	NeedDonwload,
 	Downloading,
-	Donwloaded
+	Donwloaded,
+	DownloadingFail,
+	// names the other parts use for the members above
+	None = NeedUpload,
+	FileExpected = NeedDonwload,
+	Downloaded = Donwloaded,
+	FileExists = Donwloaded
 }

@@ -17,6 +17,17 @@ namespace Infrastructure.Common.Enums
         Canceled = 64,
         Requested = 128,
         Disconnecting = 256,
-        Ended = 512
+        Ended = 512,
+        eOngoingBreak = 1024,
+        // names the other parts use for the members above
+        eIsDialing = Originating,
+        eAwaitingAnswer = Originating,
+        Calling = Originating,
+        eIncoming = Accepted,
+        eIsRinging = Query,
+        eIpP2PInitiated = Modified,
+        WaitingForPermission = Requested,
+        SessionEnded = Ended,
+        Active = Connected | Accepted
     }
 }

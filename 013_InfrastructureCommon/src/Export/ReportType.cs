@@ -17,6 +17,7 @@ namespace Infrastructure.Common.Export
         FenceAlertReport = FenceAlerts,
         UserLocation,
         Events,
-        QrData
+        QrData,
+        WfmQrData = QrData
     }
 }

@@ -44,7 +44,7 @@ namespace Infrastructure.Common.Helpers
 
         public static void Error(string message, [CallerMemberName] string caller = null) => Write(LogLevel.Error, message, null, caller);
         public static void Error(string message, Exception exception, [CallerMemberName] string caller = null) => Write(LogLevel.Error, message, exception, caller);
-        public static void Error(Exception exception, [CallerMemberName] string caller = null) => Write(LogLevel.Error, null, exception, caller);
+        public static void Error(this Exception exception, [CallerMemberName] string caller = null) => Write(LogLevel.Error, null, exception, caller);
 
         public static void Fatal(string message, [CallerMemberName] string caller = null) => Write(LogLevel.Fatal, message, null, caller);
         public static void Fatal(string message, Exception exception, [CallerMemberName] string caller = null) => Write(LogLevel.Fatal, message, exception, caller);

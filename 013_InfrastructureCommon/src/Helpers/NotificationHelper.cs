@@ -29,5 +29,17 @@ namespace Infrastructure.Common.Helpers
                              .Where(e => string.IsNullOrEmpty(e.EventArgs.PropertyName) || e.EventArgs.PropertyName == name)
                              .Select(_ => getter(source));
         }
+
+        /// <summary>
+        /// Emits the name of each property the source reports changed.
+        /// </summary>
+        public static IObservable<string> OnAnyPropertyChanges<T>(this T source)
+            where T : INotifyPropertyChanged
+        {
+            return Observable.FromEventPattern<PropertyChangedEventHandler, PropertyChangedEventArgs>(
+                                 handler => source.PropertyChanged += handler,
+                                 handler => source.PropertyChanged -= handler)
+                             .Select(e => e.EventArgs.PropertyName);
+        }
     }
 }

@@ -746,11 +746,11 @@ namespace Proxies.ProxyServices.IXNENIX
 		/// </summary>
 		private List<Remote.RolePermissionRequest> TranslateIxnenixRoleToPermissionsRequest(IIxnenixRole role)
 		{
-			// Handheld (Q6) marks dispatcher-side values and Smartphone (Q8) marks mobile-side
+			// Dispatcher (Q6) marks dispatcher-side values and Mobile (Q8) marks mobile-side
 			// values. The same permission name, such as user_priority_in_session_resource, can be
 			// sent once for each console type.
-			const IxnenixConsoleType Q6 = IxnenixConsoleType.Handheld;
-			const IxnenixConsoleType Q8 = IxnenixConsoleType.Smartphone;
+			const IxnenixConsoleType Q6 = IxnenixConsoleType.Dispatcher;
+			const IxnenixConsoleType Q8 = IxnenixConsoleType.Mobile;
 			var permissions = new List<Remote.RolePermissionRequest>
 			{
 				//common
@@ -1061,16 +1061,16 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "dis_audio_codec";
 			switch (role.SelectedAudioCodec_Dispatcher)
 			{
-				case AudioCodecPrivilege.Codec_2_Allowed:
+				case AudioCodecPrivilege.NarrowBw:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q6));
 					break;
-				case AudioCodecPrivilege.Codec_Octave_Allowed:
+				case AudioCodecPrivilege.WideBw:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q6));
 					break;
-				case AudioCodecPrivilege.Codec_MELPe_Allowed:
+				case AudioCodecPrivilege.WideBw1:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q6));
 					break;
-				case AudioCodecPrivilege.Codec_2_and_Octave_Allowed:
+				case AudioCodecPrivilege.WideBw2:
 					permissions.Add(new Remote.OnlyBit3RolePermissionRequest(permissionName, Q6));
 					break;
 				default:
@@ -1137,13 +1137,13 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "log_off_and_exit_resource";
 			switch (role.SelectedLogOffAndExit)
 			{
-				case DeviceLogOffAndExitPrivilege.Not_Allowed:
+				case DeviceLogOffAndExitPrivilege.None:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceLogOffAndExitPrivilege.Allowed_As_Normal:
+				case DeviceLogOffAndExitPrivilege.LogOff:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceLogOffAndExitPrivilege.Allowed_But_Hidden:
+				case DeviceLogOffAndExitPrivilege.LogOffAndExit:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1153,10 +1153,10 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "presence_resource";
 			switch (role.SelectedPresence)
 			{
-				case DevicePresencePrivilege.Not_Allowed:
+				case DevicePresencePrivilege.CantChange:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DevicePresencePrivilege.Allowed:
+				case DevicePresencePrivilege.ChangeToPageMe:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1166,10 +1166,10 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "ptt_gsm_priority_resource";
 			switch (role.SelectedPttAndGsmPriority)
 			{
-				case DevicePttGsmPriorityPrivlege.Ptt_over_GSM:
+				case DevicePttGsmPriorityPrivlege.PttPriority:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DevicePttGsmPriorityPrivlege.GSM_over_Ptt:
+				case DevicePttGsmPriorityPrivlege.GsmPriority:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1179,16 +1179,16 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "im_capability_resource";
 			switch (role.SelectedImCapability)
 			{
-				case DeviceIMCapabilityPrivilege.Not_Allowed:
+				case DeviceIMCapabilityPrivilege.NoIm:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceIMCapabilityPrivilege.IM_Allowed:
+				case DeviceIMCapabilityPrivilege.OneToOne:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceIMCapabilityPrivilege.Alarm_Allowed:
+				case DeviceIMCapabilityPrivilege.Radio:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceIMCapabilityPrivilege.IM_Alarm_Allowed:
+				case DeviceIMCapabilityPrivilege.RadioAndOneToOne:
 					permissions.Add(new Remote.OnlyBit3RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1198,16 +1198,16 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "max_group_size_resource";
 			switch (role.SelectedMaxGroupSize)
 			{
-				case DeviceMaxPrivateGroupSizePrivilege.No_Limit:
+				case DeviceMaxPrivateGroupSizePrivilege._5:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceMaxPrivateGroupSizePrivilege.Max_Group_200:
+				case DeviceMaxPrivateGroupSizePrivilege._10:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceMaxPrivateGroupSizePrivilege.Max_Group_50:
+				case DeviceMaxPrivateGroupSizePrivilege._20:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceMaxPrivateGroupSizePrivilege.Max_Group_5:
+				case DeviceMaxPrivateGroupSizePrivilege._50:
 					permissions.Add(new Remote.OnlyBit3RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1217,16 +1217,16 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "hard_ptt_resource";
 			switch (role.SelectedHardPtt)
 			{
-				case DeviceHardPttButtonPrivilege.Disabled:
+				case DeviceHardPttButtonPrivilege.None:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceHardPttButtonPrivilege.Enabled:
+				case DeviceHardPttButtonPrivilege.VolumeUp:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceHardPttButtonPrivilege.Generic_Devices_Only:
+				case DeviceHardPttButtonPrivilege.VolumeDown:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceHardPttButtonPrivilege.Hatchet_Devices_Only:
+				case DeviceHardPttButtonPrivilege.CameraKey:
 					permissions.Add(new Remote.OnlyBit3RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1267,10 +1267,10 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "emergency_tone_duration_resource";
 			switch (role.SelectedEmergencyToneDuration)
 			{
-				case DeviceEmergencyToneDurationPrivilege.Continuous_Tone:
+				case DeviceEmergencyToneDurationPrivilege.TenSeconds:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceEmergencyToneDurationPrivilege.One_Second_Tone:
+				case DeviceEmergencyToneDurationPrivilege.ThreeSeconds:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1280,16 +1280,16 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "audio_codec";
 			switch (role.SelectedAudioCodec_Mobile)
 			{
-				case AudioCodecPrivilege.Codec_2_and_Auto:
+				case AudioCodecPrivilege.NarrowBw:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case AudioCodecPrivilege.Codec_Octave_and_Auto:
+				case AudioCodecPrivilege.WideBw:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case AudioCodecPrivilege.Codec_MELPe_and_Auto:
+				case AudioCodecPrivilege.WideBw1:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
-				case AudioCodecPrivilege.All_Codecs_and_Auto:
+				case AudioCodecPrivilege.WideBw2:
 					permissions.Add(new Remote.OnlyBit3RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1299,10 +1299,10 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "send_emergency_alert_resource";
 			switch (role.SelectedSendEmergencyAlert)
 			{
-				case DeviceSendEmergencyAlertPrivilege.Not_Allowed:
+				case DeviceSendEmergencyAlertPrivilege.LongPress:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceSendEmergencyAlertPrivilege.Allowed:
+				case DeviceSendEmergencyAlertPrivilege.ShortPress:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1312,19 +1312,19 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "session_to_repeat_resource";
 			switch (role.SelectedSessionToRepeat)
 			{
-				case DeviceSessionToRepeatPrivilege.None:
+				case DeviceSessionToRepeatPrivilege.LastDefaultChannel:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceSessionToRepeatPrivilege.Emergency_Only:
+				case DeviceSessionToRepeatPrivilege.LastIncoming:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceSessionToRepeatPrivilege.Critical_and_Higher:
+				case DeviceSessionToRepeatPrivilege.LastOutgoing:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceSessionToRepeatPrivilege.AllSessions:
+				case DeviceSessionToRepeatPrivilege.LastAnyCall:
 					permissions.Add(new Remote.OnlyBit3RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceSessionToRepeatPrivilege.AllButChosen:
+				case DeviceSessionToRepeatPrivilege.NoneOrUserDefined:
 					permissions.Add(new Remote.OnlyBit4RolePermissionRequest(permissionName, Q8));
 					break;
 				default:
@@ -1336,16 +1336,16 @@ namespace Proxies.ProxyServices.IXNENIX
 			// no entry, the same as the switches that do have a default.
 			switch (role.SelectedManDownGraceTime)
 			{
-				case DeviceManDownGraceTimePrivilege.Fixed_6_Seconds:
+				case DeviceManDownGraceTimePrivilege.Seconds15:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceManDownGraceTimePrivilege.Fixed_14_Seconds:
+				case DeviceManDownGraceTimePrivilege.Seconds30:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceManDownGraceTimePrivilege.User_Selection:
+				case DeviceManDownGraceTimePrivilege.Seconds45:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceManDownGraceTimePrivilege.Automatic:
+				case DeviceManDownGraceTimePrivilege.Seconds60:
 					permissions.Add(new Remote.OnlyBit3RolePermissionRequest(permissionName, Q8));
 					break;
 			}
@@ -1353,16 +1353,16 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "im_broadcast_resource";
 			switch (role.SelectedImBroadcast)
 			{
-				case DeviceImBroadcastPrivilege.Not_Allowed:
+				case DeviceImBroadcastPrivilege.None:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceImBroadcastPrivilege.Organization_or_Site_Broadcast_Allowed:
+				case DeviceImBroadcastPrivilege.OwnOrganization:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceImBroadcastPrivilege.Organization_Broadcast_Only_Allowed:
+				case DeviceImBroadcastPrivilege.AffiliatedOrganization:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceImBroadcastPrivilege.Site_Broadcast_Only_Allowed:
+				case DeviceImBroadcastPrivilege.Total:
 					permissions.Add(new Remote.OnlyBit3RolePermissionRequest(permissionName, Q8));
 					break;
 			}
@@ -1370,13 +1370,13 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "fcm_resource";
 			switch (role.SelectedFcm)
 			{
-				case DeviceFcmPrivilege.Never:
+				case DeviceFcmPrivilege.Autodetection:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceFcmPrivilege.Allways:
+				case DeviceFcmPrivilege.Fcm:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceFcmPrivilege.LockScreenOnly:
+				case DeviceFcmPrivilege.MtWaker:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
 			}
@@ -1384,16 +1384,16 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "jitter_resource";
 			switch (role.SelectedJitter)
 			{
-				case DeviceJitterPrivilege.Not_Allowed:
+				case DeviceJitterPrivilege.Low:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceJitterPrivilege.Low_MTU:
+				case DeviceJitterPrivilege.Medium:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceJitterPrivilege.Medium:
+				case DeviceJitterPrivilege.High:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceJitterPrivilege.High:
+				case DeviceJitterPrivilege.SuperHigh:
 					permissions.Add(new Remote.OnlyBit3RolePermissionRequest(permissionName, Q8));
 					break;
 			}
@@ -1401,13 +1401,13 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "man_down_sensitivity_resource";
 			switch (role.SelectedManDownSensitivity)
 			{
-				case DeviceManDownSensitivityPrivilege.Proximity_Sensor_Only:
+				case DeviceManDownSensitivityPrivilege.Default:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceManDownSensitivityPrivilege.Output_Audio_Monitor_Only:
+				case DeviceManDownSensitivityPrivilege.Low:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceManDownSensitivityPrivilege.Proximity_And_Output_Audio_Monitor:
+				case DeviceManDownSensitivityPrivilege.High:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
 			}
@@ -1415,13 +1415,13 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "car_mode";
 			switch (role.SelectedCarMode)
 			{
-				case DeviceCarModePrivilege.Not_allowed:
+				case DeviceCarModePrivilege.Auto:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceCarModePrivilege.Allowed:
+				case DeviceCarModePrivilege.Force:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case DeviceCarModePrivilege.Auto_Starter:
+				case DeviceCarModePrivilege.None:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
 			}
@@ -1429,13 +1429,13 @@ namespace Proxies.ProxyServices.IXNENIX
 			permissionName = "imsi_resource";
 			switch (role.SelectedConnectionWithImsi)
 			{
-				case Infrastructure.Common.Enums.DeviceImsiPrivilege.Always:
+				case Infrastructure.Common.Enums.DeviceImsiPrivilege.Autodetection:
 					permissions.Add(new Remote.OnlyBit0RolePermissionRequest(permissionName, Q8));
 					break;
-				case Infrastructure.Common.Enums.DeviceImsiPrivilege.By_Session:
+				case Infrastructure.Common.Enums.DeviceImsiPrivilege.Imsi1:
 					permissions.Add(new Remote.OnlyBit1RolePermissionRequest(permissionName, Q8));
 					break;
-				case Infrastructure.Common.Enums.DeviceImsiPrivilege.Not_Allowed:
+				case Infrastructure.Common.Enums.DeviceImsiPrivilege.Imsi2:
 					permissions.Add(new Remote.OnlyBit2RolePermissionRequest(permissionName, Q8));
 					break;
 			}

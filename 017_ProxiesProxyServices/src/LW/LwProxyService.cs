@@ -971,7 +971,7 @@ namespace Proxies.ProxyServices.LW
         {
             // The user id list is sent as a declared query variable of type [String], so it must
             // be both passed to the field and registered on the builder.
-            var paramItemOptions = new GraphQlQueryParameter<IEnumerable<string>>("user_id", "[String]", userIds);
+            var paramItemOptions = new Infrastructure.Common.Interfaces.WFM.GraphQlQueryParameter<IEnumerable<string>>("user_id", "[String]", userIds);
             var query = new Infrastructure.Common.Interfaces.LW.MutationQueryBuilder()
                 .WithDeleteProfileAssignment(
                     new ProfileAssignmentTypeQueryBuilder().WithAllFields(), profileId, paramItemOptions)
@@ -1079,7 +1079,6 @@ namespace Proxies.ProxyServices.LW
                     new EventTypeQueryBuilder().WithName().WithUserId().WithSosId().WithActions(new ActionsTypeQueryBuilder()
                         .WithBy().WithTime().WithTypeNum()).WithCreatedAt().WithEventEnum().WithIsOpenEvent().WithUserId(),
                     eventType.UserId,
-                    null,
                     null,
                     null,
                     null,

@@ -138,12 +138,12 @@ namespace Proxies.ProxyServices.PTX
 
             var type = callType.ToPtxCallType();
             // Terrestrial with emergency priority, setting ptx call type accordingly
-            if (type == PTXCallType.OneToOne && param != null && param?.m_priority == SessionPriority.EMERGENCY)
-                type = PTXCallType.EOTerrestrial;
+            if (type == PTXCallType.Private && param != null && param?.m_priority == SessionPriority.EMERGENCY)
+                type = PTXCallType.SOS;
 
-            if (type == PTXCallType.AnnounceAll)
+            if (type == PTXCallType.TotalBroadcast)
                 callName = LocalizeMarkupExtension.Localize<string>("Broadcast_Lbl");
-            if (type == PTXCallType.AnnounceGroup)
+            if (type == PTXCallType.GroupBroadcast)
                 callName = LocalizeMarkupExtension.Localize<string>("BroadcastGroupsRolePermission_Lbl");
 
             if (type == PTXCallType.AdHoc)
@@ -152,7 +152,7 @@ namespace Proxies.ProxyServices.PTX
                 // means it is not able to detect is this call is incoming 
                 // we have to detect it via our member id !!!!(it is really bad, should be fixed in transport)
                 // but call title sent will have our memerId for outgoing adhoc
-                if (status == PTXCallStatus.OnTheWay)
+                if (status == PTXCallStatus.Accepted)
                 {
                     callName = LocalizeMarkupExtension.Localize<string>("IncomingAdhoc_Lbl");
                     _lastIncomingAdHocId = callId;
@@ -165,7 +165,7 @@ namespace Proxies.ProxyServices.PTX
             // due to bug in communicator initiator call of EO is considered as ADHoc, below conversion is 
             // done as a workaround for this bug
             if (type == PTXCallType.AdHoc && param != null && param?.m_priority == SessionPriority.EMERGENCY)
-                    type = PTXCallType.EOAdhoc;
+                    type = PTXCallType.EmergencyGroup;
 
             var identifier = new PTXCallIdentifier
             {
@@ -181,14 +181,14 @@ namespace Proxies.ProxyServices.PTX
         public bool SetOriginatingCall(bool isMicMuted, SessionType callType, ulong callId, string callName, CallParameters? param)
         {
             LoggerHelper.Debug($"IprsRemoteUi: SetOriginatingCall isMicMuted={isMicMuted} callType={callType} callId={callId} callName={callName} param={param}");
-            ReportNewCall(PTXCallStatus.Dialing, callType, callId, callName, param, true, isMicMuted);
+            ReportNewCall(PTXCallStatus.Originating, callType, callId, callName, param, true, isMicMuted);
             return true;
         }
 
         public bool OriginatingCallConnected(bool isMicMuted, SessionType callType, ulong callId, string callName, CallParameters? param)
         {
             LoggerHelper.Debug($"IprsRemoteUi: OriginatingCallConnected isMicMuted={isMicMuted} callType={callType} callId={callId} callName={callName} param={param}");
-            _es.GetEvent<PTXCallStatusChanged>().Publish((callId, PTXCallStatus.Established));
+            _es.GetEvent<PTXCallStatusChanged>().Publish((callId, PTXCallStatus.Connected));
             return true;
         }
 
@@ -207,7 +207,7 @@ namespace Proxies.ProxyServices.PTX
 
             ICallable callable;
 
-            if (type == PTXCallType.OneToOne)
+            if (type == PTXCallType.Private)
             {
                 callable = PTXContact.GetOrCreate(callId);
                 if (string.IsNullOrEmpty(callable.Name))
@@ -250,7 +250,7 @@ namespace Proxies.ProxyServices.PTX
             string callName, CallParameters? param)
         {
             LoggerHelper.Debug($"IprsRemoteUi: SetIncomingCall callType={callType} callId={callId} callName={callName} param={param} isInitiator={isInitiator}");
-            ReportNewCall(PTXCallStatus.OnTheWay, callType, callId, callName, param, isInitiator, isMicMuted);
+            ReportNewCall(PTXCallStatus.Accepted, callType, callId, callName, param, isInitiator, isMicMuted);
             return true;
         }
 
@@ -263,7 +263,7 @@ namespace Proxies.ProxyServices.PTX
         public bool CallEnded(CallEndReason reason, ulong callId)
         {
             LoggerHelper.Debug($"IprsRemoteUi: CallEnded reason={reason} callId={callId}");
-            _es.GetEvent<PTXCallEnded>().Publish((PTXCallStatus.Idle, reason, callId));
+            _es.GetEvent<PTXCallEnded>().Publish((PTXCallStatus.Ended, reason, callId));
             return true;
         }
 
@@ -408,7 +408,7 @@ namespace Proxies.ProxyServices.PTX
             LoggerHelper.Debug($"IprsRemoteUi: ContactRemoved group={groupId} contact={contactId}");
 
             _es.GetEvent<PtxContactRemoved>().Publish((contact, groupIdent));
-            if (groupIdent.Type.Equals(PTXCallType.Group))
+            if (groupIdent.Type.Equals(PTXCallType.Radio))
                 _es.GetEvent<SessionContactRemoved>().Publish((contactId, groupIdent.ID));
 
             return true;
@@ -472,7 +472,7 @@ namespace Proxies.ProxyServices.PTX
             if (group != null)
             {
                 group.Name = pGroup.m_name;
-                group.State = pGroup.m_state.ToUIAvailability();
+                group.State = pGroup.m_state;
                 group.IsLarge = pGroup.m_bIsLargeGroup;
                 group.IsMicMuted = pGroup.m_bIsMicMuted;
                 group.IsAffiliated = pGroup.m_bIsAffiliated;
@@ -523,7 +523,7 @@ namespace Proxies.ProxyServices.PTX
 
             if (group != null)
             {
-                group.State = state.ToUIAvailability();
+                group.State = state;
                 PublishGroupEvent(group, existed);
             }
 
@@ -701,7 +701,7 @@ namespace Proxies.ProxyServices.PTX
                     var badRemoveContact = PTXContact.Get(id);
                     if (badRemoveContact != null)
                     {
-                        if (badRemoveContact.InGroups.Any(g => g.Type.Equals(PTXCallType.OneOnOne)))
+                        if (badRemoveContact.InGroups.Any(g => g.Type.Equals(PTXCallType.ContactList)))
                         {
                             message = (PTXContact.Get(id)?.Name + " " +
                                        LocalizeMarkupExtension.Localize<string>("NoDeleteOCL_Msg"));
@@ -954,11 +954,11 @@ namespace Proxies.ProxyServices.PTX
 
             if (responseCode == GpsResponseCode.NO_PERMISSION_RECEIVER_NOT_SHARING)
                 // "I HAVE NO PERMISIONS" TO SEE OTHER MEMBERS
-                contact.GpsState = GpsDataState.GpsRequestNoPermission;
+                contact.GpsState = GpsDataState.NoCapabilitySettingsOff;
 
             if (responseCode == GpsResponseCode.NO_GPS_DATA)
                 // dispatcher see "PERMISSIONS" for other member but haven't GPS data yet
-                contact.GpsState = GpsDataState.GpsRequestNoData;
+                contact.GpsState = GpsDataState.NoData;
 
             return true;
         }

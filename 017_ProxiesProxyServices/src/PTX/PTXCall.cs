@@ -227,9 +227,9 @@ namespace Proxies.ProxyServices.PTX
             // 0 until it is filled in.
             this._ptxService.PTTDown(this.Identifier.SessionID);
 
-            // Treats PTXCallType as a flag set: any of Force, Ghost or PublicBroadcast in Type
+            // Treats PTXCallType as a flag set: any broadcast bit in Type
             // switches the label to transmitting.
-            if ((this.Identifier.Type & (PTXCallType.Force | PTXCallType.Ghost | PTXCallType.PublicBroadcast)) != 0)
+            if ((this.Identifier.Type & PTXCallType.AnyBroadcast) != 0)
             {
                 this.BroadcastStatus = LocalizeMarkupExtension.Localize<string>("TransmittingBroadcast_Lbl");
                 // The private setter already raises this notification when the text changes, so

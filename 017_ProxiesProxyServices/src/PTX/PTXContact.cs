@@ -41,7 +41,7 @@ namespace Proxies.ProxyServices.PTX
         {
             // Until a real name is set, the numeric id serves as the display name.
             Name       = id.ToString();
-            ClientType = ClientType.Radio;
+            ClientType = ClientType.Mobile;
             ID         = id;
 
             IsOrganization = false;
@@ -50,7 +50,7 @@ namespace Proxies.ProxyServices.PTX
             // A new contact starts Suspended, so a group does not count it as available until its
             // state changes.
             State          = UserState.Suspended;
-            GpsState       = GpsDataState.On;
+            GpsState       = GpsDataState.NoData;
             Stats          = stats;
         }
 
@@ -194,7 +194,7 @@ namespace Proxies.ProxyServices.PTX
         public ulong CallID() => ID;
 
         /// <inheritdoc />
-        public PTXCallType CallType() => PTXCallType.ClientCall;
+        public PTXCallType CallType() => PTXCallType.Private;
 
         #region ITrackable
 
@@ -279,7 +279,7 @@ namespace Proxies.ProxyServices.PTX
                 return new List<GroupIdentifier>() { toAdd };
             }
                 
-            return list.Union(toAdd.AsEnumerable()).ToList();
+            return list.Union(new[] { toAdd }).ToList();
         }
 
         /// <inheritdoc cref="IContact" />
@@ -304,7 +304,7 @@ namespace Proxies.ProxyServices.PTX
                 return new List<ulong>() { sessionId };
             }
 
-            return list.Union(sessionId.AsEnumerable()).ToList();
+            return list.Union(new[] { sessionId }).ToList();
         }
 
         /// <inheritdoc cref="IContact" />

@@ -140,7 +140,7 @@ namespace Proxies.ProxyServices.PTX
         public bool IsPersonal => Identifier.Type.HasFlag(PTXCallType.PersonalGroup);
 
         /// <inheritdoc      cref="IContactGroup" />
-        public bool IsAdHoc => Identifier.Type.HasFlag(PTXCallType.AdHocGroup);
+        public bool IsAdHoc => Identifier.Type.HasFlag(PTXCallType.AdHoc);
 
 
         /// <inheritdoc cref="IContactGroup" />

@@ -17,27 +17,28 @@ namespace Proxies.ProxyServices.PTX
         {
             switch (self)
             {
-                // Both plain and ASCS point-to-point sessions collapse to P2P, and ST_BCONTACT and
-                // ST_GROUPCALL both become Broadcast, so the reverse mapping cannot recover the
-                // original session type.
+                // Both plain and ASCS point-to-point sessions collapse to Private; ST_FORCE and ST_GHOST
+                // become TotalBroadcast, so the reverse mapping cannot recover the original
+                // session type.
                 case IprsHandler.SessionType.ST_P2P:
                 case IprsHandler.SessionType.ST_ASCS_P2P:
-                    return PTXCallType.P2P;
+                    return PTXCallType.Private;
                 case IprsHandler.SessionType.ST_CONF:
-                    return PTXCallType.Conf;
+                    return PTXCallType.Conference;
                 case IprsHandler.SessionType.ST_DIV:
-                    return PTXCallType.Div;
+                    return PTXCallType.PersonalGroup;
                 case IprsHandler.SessionType.ST_SPY:
-                    return PTXCallType.Spy;
+                    return PTXCallType.Private;
                 case IprsHandler.SessionType.ST_BCONTACT:
+                    return PTXCallType.TotalBroadcast;
                 case IprsHandler.SessionType.ST_GROUPCALL:
-                    return PTXCallType.Broadcast;
+                    return PTXCallType.GroupBroadcast;
                 case IprsHandler.SessionType.ST_FORCE:
-                    return PTXCallType.Force;
+                    return PTXCallType.TotalBroadcast;
                 case IprsHandler.SessionType.ST_GHOST:
-                    return PTXCallType.Ghost;
+                    return PTXCallType.TotalBroadcast;
                 case IprsHandler.SessionType.ST_ASCS_PTT:
-                    return PTXCallType.PublicBroadcast;
+                    return PTXCallType.OrganizationBroadcast;
                 default:
                     throw new ArgumentException("Bed enum value", nameof(self));
             }
@@ -45,40 +46,40 @@ namespace Proxies.ProxyServices.PTX
 
         /// <summary>
         /// Group types map to different call types than session types do: a dynamic group becomes
-        /// P2P and a functional group becomes Div.
+        /// PersonalGroup and a functional group becomes Radio.
         /// </summary>
         public static PTXCallType ToPtxCallType(this IprsHandler.GroupType self)
         {
             switch (self)
             {
                 case IprsHandler.GroupType.GRT_GROUP:
-                    return PTXCallType.Conf;
+                    return PTXCallType.Conference;
                 case IprsHandler.GroupType.GRT_DYNAMIC_GROUP:
-                    return PTXCallType.P2P;
+                    return PTXCallType.PersonalGroup;
                 case IprsHandler.GroupType.GRT_FUNCTIONAL_GROUP:
-                    return PTXCallType.Div;
+                    return PTXCallType.Radio;
                 case IprsHandler.GroupType.GRT_BCALL:
-                    return PTXCallType.BCall;
+                    return PTXCallType.GroupBroadcast;
                 default:
                     throw new ArgumentException("Bad enum value", nameof(self));
             }
         }
 
         /// <summary>
-        /// Inverse of the GroupType mapping, covering only Conf, P2P, Div and BCall; any other call
-        /// type, such as Broadcast or Force, throws.
+        /// Inverse of the GroupType mapping, covering only Conference, PersonalGroup, Radio and
+        /// GroupBroadcast; any other call type, such as TotalBroadcast, throws.
         /// </summary>
         public static IprsHandler.GroupType ToGroupType(this PTXCallType self)
         {
             switch (self)
             {
-                case PTXCallType.Conf:
+                case PTXCallType.Conference:
                     return IprsHandler.GroupType.GRT_GROUP;
-                case PTXCallType.P2P:
+                case PTXCallType.PersonalGroup:
                     return IprsHandler.GroupType.GRT_DYNAMIC_GROUP;
-                case PTXCallType.Div:
+                case PTXCallType.Radio:
                     return IprsHandler.GroupType.GRT_FUNCTIONAL_GROUP;
-                case PTXCallType.BCall:
+                case PTXCallType.GroupBroadcast:
                     return IprsHandler.GroupType.GRT_BCALL;
                 default:
                     throw new ArgumentException("Bad enum value", nameof(self));

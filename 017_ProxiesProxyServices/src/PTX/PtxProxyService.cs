@@ -356,7 +356,7 @@ namespace Proxies.ProxyServices.PTX
             {
                 // With isDefaultNotFromSession the given sessionID is replaced by the first
                 // session on the device; if none exist, the original id is used.
-                var availableSessions = Infrastructure.Common.Helpers.SoundHelper.GetSessionsByDevice().ToList();
+                var availableSessions = Infrastructure.Common.Helpers.SoundHelper.GetSessionsByDevice(0).ToList();
                 if (availableSessions.Any())
                 {
                     sessionID = availableSessions.First();
@@ -956,7 +956,7 @@ namespace Proxies.ProxyServices.PTX
             }
             else
             {
-                var groupId = new GroupIdentifier(PTXCallType.IPRS_CALL_TYPE_RADIO, dialog.DialogId);
+                var groupId = new GroupIdentifier(PTXCallType.Radio, dialog.DialogId);
                 var newContactGroup = PTXContactGroup.GetOrCreate(groupId);
                 newContactGroup.Name = dialog.DialogName;
                 group = newContactGroup.Identifier;

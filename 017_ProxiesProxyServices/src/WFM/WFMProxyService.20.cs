@@ -160,8 +160,7 @@ namespace Proxies.ProxyServices.WFM
                         .WithName())
                     .WithTags()
                     , id: updatedChecklist.Id
-                    , questions: composedDataParamQuestionId
-                    , isOpenForAllOrg: null
+                    , questionId: composedDataParamQuestionId
                     , tags: composedDataParamTags
                     , order: updatedChecklist.Order
                     , orderedQuestionIds: composedDataParamOrderedQuestionIds

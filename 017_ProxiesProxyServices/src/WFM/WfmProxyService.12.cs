@@ -15,16 +15,13 @@ namespace Proxies.ProxyServices.WFM
         #region Typed Query Helpers
 
         /// <summary>
-        /// Fetches every mission assignment with a fixed field set that includes the assigned
-        /// mission, its users and the stored recurrence rule. Returns null when the query yields no
-        /// result.
+        /// Fetches every mission assignment with all its fields. Returns null when the query
+        /// yields no result.
         /// </summary>
         public async Task<IEnumerable<IMissionAssignmentType>> GetMissionAssignmentsAsync()
         {
-            // Each exception occurrence carries only mission id, start and end of its assignment,
-            // so callers must not expect the full record there.
-            var query = SchemaBuilder.MissionAssignments(q => q.WithId().WithUserId().WithMissionId().WithStartTime().WithEndTime().WithIsAllDay().WithPriority().WithStartReminderTime().WithEndReminderTime().WithIsSnooze().WithStoredRecurrenceRule(sr => sr.WithRecurrencePattern().WithExceptionOccurrence(eo => eo.WithExceptionDate().WithMissionAssignment(ma => ma.WithMissionId().WithStartTime().WithEndTime())).WithMissionId().WithStartTime().WithEndTime()).WithMission(m => m.WithId().WithName()).WithUsers(u => u.WithId().WithName().WithUserId()))
-                .Build();
+            var query = new WfmAppSchemaQueryBuilder().WithMissionAssignments(new MissionAssignmentTypeQueryBuilder().WithAllFields())
+                .Build(Formatting.Indented);
             var result = await DoQueryAsync(query);
             return result?.MissionAssignments;
         }

@@ -166,6 +166,7 @@ namespace Proxies.ProxyServices.WFM
             return missions;
         }
 
+#if false // other version: nothing calls it; the schema has no orderedMissions query
         /// <summary>
         /// Asks for ordered missions with their repeat limits, serial number and a short form of
         /// the linked mission. The parameter list declares the arguments name, type, isAll,
@@ -212,5 +213,6 @@ namespace Proxies.ProxyServices.WFM
             var orderedMissions = res?.OrderedMissions;
             return orderedMissions;
         }
+#endif
     }
 }

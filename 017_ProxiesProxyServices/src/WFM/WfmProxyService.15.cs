@@ -44,7 +44,7 @@ namespace Proxies.ProxyServices.WFM
                         .WithOrderedQuestions(new OrderedQuestionTypeQueryBuilder()
                             .WithId().WithMinTimes().WithMaxTimes().WithSerialNumber().WithQuestionId()
                             .WithQuestion(new QuestionTypeQueryBuilder().WithId().WithQuestion())),
-                    id: documentId, data_list: DataListType.Active)
+                    id: documentId, dataType: DataListType.NotDeleted)
                         .Build(Formatting.Indented);
 
             var result = await this.DoQueryAsync(query);
@@ -77,7 +77,7 @@ namespace Proxies.ProxyServices.WFM
         {
             var query = new WfmAppSchemaQueryBuilder()
                 .WithDailyUserChecklist(new DailyUserChecklistTypeQueryBuilder().WithId().WithCreatedAt().WithChecklistAnswer(new ChecklistOutputPairQueryBuilder().WithQuestion(new QuestionTypeQueryBuilder().WithId().WithQuestion().WithExpectedAns().WithOptions()).WithActualAnswer()).WithUser(new WfmUserTypeQueryBuilder().WithId().WithName()).WithIsDeleted().WithUserMission(new UserMissionTypeQueryBuilder().WithMission(new MissionTypeQueryBuilder().WithName().WithId())),
-                    id: documentId, data_list: DataListType.Active)
+                    id: documentId, dataType: DataListType.NotDeleted)
                 .Build(Formatting.Indented);
 
             //// Execute query just like always
@@ -85,6 +85,7 @@ namespace Proxies.ProxyServices.WFM
             return result?.DailyUserChecklist?.FirstOrDefault();
         }
 
+#if false // other version: nothing calls it; the schema's events query has other arguments (GetEvents*Filtered in .5 is built)
         /// <summary>
         /// Events come back ordered by event_time and capped at limit; skip is always null, so this
         /// returns only the first page.
@@ -116,5 +117,6 @@ namespace Proxies.ProxyServices.WFM
             var result = await this.DoQueryAsync(query);
             return  result?.Event;
         }
+#endif
     }
 }

@@ -46,8 +46,8 @@ namespace Proxies.ProxyServices.WFM
             var queryBuilder =
                 new WfmAppSchemaQueryBuilder()
                     .WithEvents(new EventTypeQueryBuilder().WithAllFields(), eventRemarks:remarksParam, limit: limit,
-                        address: usersParam,
-                        startTime: startTimeParam, endTime: endTimeParam, excludeRemarks: excludeRemarks)
+                        createdBy: usersParam,
+                        fromDate: startTimeParam, toDate: endTimeParam, isExcludeEventRemarks: excludeRemarks)
                     .WithParameter(remarksParam)
                     .WithParameter(usersParam)
                     .Build(Formatting.Indented);
@@ -59,6 +59,7 @@ namespace Proxies.ProxyServices.WFM
             return response?.Events;
         }
 
+#if false // other version: nothing calls it; the schema's events query has other arguments (GetEvents*Filtered in .5 is built)
         /// <summary>
         /// Retrieves a list of events with their creating user, optionally filtered by remark types, users and time range.
         /// </summary>
@@ -106,7 +107,9 @@ namespace Proxies.ProxyServices.WFM
 
             return response?.Events;
         }
+#endif
 
+#if false // other version: nothing calls it; the schema has no TEXT/CHECKOUT_TEXT remarks nor an address argument
         /// <summary>
         /// Retrieves the 5 latest comment events of the given users.
         /// </summary>
@@ -134,5 +137,7 @@ namespace Proxies.ProxyServices.WFM
             var response = await DoQueryAsync(queryBuilder);
 
             return response?.Events;
-        }    }
+        }
+#endif
+    }
 }

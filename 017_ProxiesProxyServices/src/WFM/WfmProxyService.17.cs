@@ -25,7 +25,7 @@ namespace Proxies.ProxyServices.WFM
             var queryString = new WfmAppSchemaQueryBuilder()
                 .WithMissions(new MissionTypeQueryBuilder()
                     .WithAllFields(),
-                        documentId: documentId)
+                        id: documentId)
                 .Build(Formatting.Indented);
 
             // The query runs without a cancellation token, so a caller cannot stop it once
@@ -48,7 +48,7 @@ namespace Proxies.ProxyServices.WFM
             var queryString = new WfmAppSchemaQueryBuilder()
                 .WithMissionAssignments(new MissionAssignmentTypeQueryBuilder()
                     .WithAllFields(),
-                        documentId: documentId)
+                        id: documentId)
                 .Build(Formatting.Indented);
 
             var missionType = await DoQueryAsync(queryString);
@@ -90,8 +90,8 @@ namespace Proxies.ProxyServices.WFM
                                         .WithId()
                                         .WithName()
                                         .WithActivity()),
-                        documentId: documentId,
-                        dataListType: DataListType.All)
+                        id: documentId,
+                        dataType: DataListType.All)
                 .Build(Formatting.Indented);
 
             // The token reaches only the query call, so cancelling stops the request but not the
@@ -132,8 +132,8 @@ namespace Proxies.ProxyServices.WFM
                         .WithZoomLevel()
                         .WithRadius()
                         .WithIsDeleted(),
-                        documentId: documentId,
-                        dataListType: DataListType.All)
+                        id: documentId,
+                        dataType: DataListType.All)
                 .Build(Formatting.Indented);
 
             // The result holds the whole schema response; only its Locations list is read here.

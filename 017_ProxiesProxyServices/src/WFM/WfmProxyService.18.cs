@@ -22,9 +22,9 @@ namespace Proxies.ProxyServices.WFM
         public async Task<IMissionType> GetMissionAsync(object documentId, CancellationToken cT)
         {
             // The id filter is the only argument given. The eight nulls leave the other filters
-            // unset, and DataListType.Collection is passed as the final argument.
+            // unset, and DataListType.All is passed as the final argument.
             var queryBuilder = new WfmAppSchemaQueryBuilder()
-                .WithMissions(new MissionTypeQueryBuilder().WithId().WithName().WithDescription().WithActivity().WithBreakCategory().WithStartTime().WithAttachments(new MediaReportOutputPairQueryBuilder().WithMediaId().WithMediaType().WithName()).WithPrQrCode().WithNfc().WithCreatedAt().WithCreatedBy().WithUpdatedAt().WithUpdatedBy().WithDuration().WithDeletedAt().WithDeletedBy().WithIsDeleted().WithTags().WithSupervisorUser(new WfmUserTypeQueryBuilder().WithId().WithName().WithUserId()).WithSupervisorId().WithNfcCollection().WithPrQrCodeCollection().WithChecklist(new CheckListTypeQueryBuilder().WithId().WithName()).WithLocation(new LocationOutputPairQueryBuilder().WithLatitude().WithLongitude()).WithLocationCollection(new LocationTypeQueryBuilder().WithId().WithName().WithDescription().WithLocation(new LocationOutputPairQueryBuilder().WithLatitude().WithLongitude())).WithMapCenter(new LocationOutputPairQueryBuilder().WithLatitude().WithLongitude()).WithZoomLevel().WithOrgId().WithRadius(), documentId, null, null, null, null, null, null, null, null, DataListType.Collection);
+                .WithMissions(new MissionTypeQueryBuilder().WithId().WithName().WithDescription().WithActivity().WithBreakCategory().WithStartTime().WithAttachments(new MediaReportOutputPairQueryBuilder().WithMediaId().WithMediaType().WithName()).WithPrQrCode().WithNfc().WithCreatedAt().WithCreatedBy().WithUpdatedAt().WithUpdatedBy().WithDuration().WithDeletedAt().WithDeletedBy().WithIsDeleted().WithTags().WithSupervisorUser(new WfmUserTypeQueryBuilder().WithId().WithName().WithUserId()).WithSupervisorId().WithNfcCollection().WithPrQrCodeCollection().WithChecklist(new CheckListTypeQueryBuilder().WithId().WithName()).WithLocation(new LocationOutputPairQueryBuilder().WithLatitude().WithLongitude()).WithLocationCollection(new LocationTypeQueryBuilder().WithId().WithName().WithDescription().WithLocation(new LocationOutputPairQueryBuilder().WithLatitude().WithLongitude())).WithOrgId(), documentId, null, null, null, null, null, null, null, null, DataListType.All);
 
             // Indented formatting only affects how the query text is laid out, not which fields
             // are selected.
@@ -46,9 +46,9 @@ namespace Proxies.ProxyServices.WFM
         public async Task<IMissionListAssignmentType> GetMissionListAssignmentAsync(object documentId)
         {
             // Every field is selected, and include is left null, unlike the cancellable overload,
-            // which asks for DataListType.Collection and a narrower field set. This overload also
+            // which asks for DataListType.All and a narrower field set. This overload also
             // cannot be cancelled, because it passes default(CancellationToken).
-            var queryBuilder = new WfmAppSchemaQueryBuilder().WithMissionListAssignments(new MissionListAssignmentTypeQueryBuilder().WithAllFields(), id: documentId, include: null, userId: null, isDeleted: null, isAllDay: null, startTime: null, endTime: null, orderBy: null, searchTerm: null, skip: null, isForMission: null, missionId: null, limit: null, offset: null);
+            var queryBuilder = new WfmAppSchemaQueryBuilder().WithMissionListAssignments(new MissionListAssignmentTypeQueryBuilder().WithAllFields(), id: documentId);
 
             var queryString = queryBuilder.Build(Formatting.Indented);
 
@@ -70,7 +70,7 @@ namespace Proxies.ProxyServices.WFM
             // Only ids and names are selected for nested mission lists, missions and users.
             // Callers needing more fields on those must extend these builders, since unselected
             // fields come back unset.
-            var queryBuilder = new WfmAppSchemaQueryBuilder().WithMissionListAssignments(new MissionListAssignmentTypeQueryBuilder().WithId().WithMissionList(new MissionListTypeQueryBuilder().WithId().WithName().WithMissions(new MissionTypeQueryBuilder().WithId().WithName())).WithMissionListId().WithCreatedAt().WithCreatedBy().WithDeletedBy().WithOrgId().WithUsers(new WfmUserTypeQueryBuilder().WithId().WithName().WithMissionId().WithUserId()).WithUserId().WithIsDeleted().WithIsAllDay().WithStartTime().WithEndTime(), id: documentId, include: DataListType.Collection, userId: null, isDeleted: null, isAllDay: null, startTime: null, endTime: null, orderBy: null, searchTerm: null, skip: null, isForMission: null, missionId: null, limit: null, offset: null);
+            var queryBuilder = new WfmAppSchemaQueryBuilder().WithMissionListAssignments(new MissionListAssignmentTypeQueryBuilder().WithId().WithMissionList(new MissionListTypeQueryBuilder().WithId().WithName().WithMissions(new MissionTypeQueryBuilder().WithId().WithName())).WithMissionListId().WithCreatedAt().WithCreatedBy().WithDeletedBy().WithOrgId().WithUsers(new WfmUserTypeQueryBuilder().WithId().WithName().WithMissionId().WithUserId()).WithUserId().WithIsDeleted().WithIsAllDay().WithStartTime().WithEndTime(), id: documentId, dataType: DataListType.All);
 
             var queryString = queryBuilder.Build(Formatting.Indented);
 

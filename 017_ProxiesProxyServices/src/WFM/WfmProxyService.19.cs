@@ -11,7 +11,7 @@ namespace Proxies.ProxyServices.WFM
     public partial class WfmProxyService : ThreadAwareBindableBase, IWfmProxyService {
         /// <summary>
         /// The document id is the first filter argument and user id is left null, so only the
-        /// document id narrows the search. DataListType.Active limits the search to active records.
+        /// document id narrows the search. DataListType.NotDeleted limits the search to active records.
         /// </summary>
         public async Task<IWfmUserType> GetWfmUserByDocumentIdAsync(object documentId)
         {
@@ -27,7 +27,7 @@ namespace Proxies.ProxyServices.WFM
                         .WithOrgId()
                         .WithIsDeleted()
                         .WithCreatedAt(),
-                    documentId, null, null, null, null, DataListType.Active);
+                    documentId, null, null, null, null, DataListType.NotDeleted);
 
             var wfmAppSchema = await this.DoQueryAsync(queryBuilder.Build(Formatting.Indented));
             // The result is null when no schema comes back or no user matches. If several users
@@ -53,7 +53,7 @@ namespace Proxies.ProxyServices.WFM
                         .WithDeviceFullName()
                         .WithOrgId()
                         .WithCreatedAt(),
-                    null, userId, null, null, null, DataListType.Active);
+                    null, userId, null, null, null, DataListType.NotDeleted);
 
             var wfmAppSchema = await this.DoQueryAsync(queryBuilder.Build(Formatting.Indented));
             return wfmAppSchema?.WfmUsers.FirstOrDefault();
@@ -75,7 +75,7 @@ namespace Proxies.ProxyServices.WFM
         /// <summary>
         /// Unlike the overload without a token, this one selects a narrower field set: only id and
         /// name of the mission, creator and user, plus status, location result and times. It also
-        /// passes DataListType.Active explicitly.
+        /// passes DataListType.NotDeleted explicitly.
         /// </summary>
         public async Task<IUserMissionType> GetActiveMissionByDocumentIdAsync(object documentId, CancellationToken cT)
         {
@@ -98,7 +98,7 @@ namespace Proxies.ProxyServices.WFM
                         .WithStartTime()
                         .WithIsDeleted()
                         .WithEndTime(),
-                    documentId, null, null, null, null, null, null, null, null, null, DataListType.Active);
+                    documentId, null, null, null, null, null, null, null, null, null, DataListType.NotDeleted);
 
             // The token goes only to DoQueryAsync. Building the query happens before it and is
             // never cancelled.

@@ -117,11 +117,9 @@ namespace Proxies.ProxyServices.WFM
          }
         
 
-         // displayInTimeline is always sent as false from this method.
          var query = new MutationQueryBuilder().WithUpdateMissionAssignment(new MissionAssignmentTypeQueryBuilder().WithAllFields(),
-                                                                            missionAssignmentId: missionAssignmentId,
-                                                                            displayInTimeline: false,
-                                                                            users:user,
+                                                                            id: missionAssignmentId,
+                                                                            userId: user,
                                                                             missionId: updatedMissionAssignment.MissionId,
                                                                             priority: updatedMissionAssignment.Priority,
                                                                             startTime: startTime,
@@ -182,9 +180,9 @@ namespace Proxies.ProxyServices.WFM
                                                                                                                                .WithOrder()
                                                                                                                                .WithCreatedUser(new WfmUserTypeQueryBuilder().WithId().WithName()),
 
-                                                                 missionListId: input.Id,
+                                                                 id: input.Id,
                                                                  description: input.Description,
-                                                                missionListIds: IdIds,
+                                                                orderedMissionIds: IdIds,
                                                                  missionIds: missionIds,
                                                                  tags:tags,
                                                                  order: input.Order
@@ -203,7 +201,7 @@ namespace Proxies.ProxyServices.WFM
       public async Task<IMissionListAssignmentType> UpdateMissionListAssignment(IMissionListAssignmentType updatedMissionListAssignment)
       {
          // Users are sent as a [String] variable and registered with WithParameter below.
-         var users = new GraphQlQueryParameter<IEnumerable<string>>("users", "[String]", updatedMissionListAssignment.Users);
+         var users = new GraphQlQueryParameter<IEnumerable<string>>("users", "[String]", updatedMissionListAssignment.Users?.Select(u => u.UserId));
 
       
          string startTime = null;
@@ -233,15 +231,11 @@ namespace Proxies.ProxyServices.WFM
         
 
          var query = new MutationQueryBuilder().WithUpdateMissionListAssignment(new MissionListAssignmentTypeQueryBuilder().WithAllFields(),
-                                                                            MissionListAssignmentId: updatedMissionListAssignment.MissionListAssignmentId,
-                                                                            displayInTimeline: false,
-                                                                            users:users,
+                                                                            id: updatedMissionListAssignment.Id,
+                                                                            userId: users,
                                                                             missionListId: updatedMissionListAssignment.MissionListId,
                                                                             startTime: startTime,
-                                                                            endTime: endTime,
-                                                                            displayMissionList:  updatedMissionListAssignment.DisplayMissionList,
-                                                                            name:updatedMissionListAssignment.Name,
-                                                                            offset:updatedMissionListAssignment.Offset
+                                                                            endTime: endTime
                                                                          ).WithParameter(users);
 
          var result = await DoMutationAsync(query.Build(Formatting.Indented, 2));

@@ -64,7 +64,7 @@ namespace Proxies.ProxyServices.WFM
 
                 // Awaited inside the try so that a failure while opening the subscription is
                 // logged and turned into a null result instead of reaching the caller.
-                var disposable = await SubscribeByRequest<Subscription>(subscriptionRequest, eventHandler, errorHandler);
+                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
                 return disposable;
 
             }
@@ -117,7 +117,7 @@ namespace Proxies.ProxyServices.WFM
                 var subscriptionRequest = req;
 
 
-                var disposable = await SubscribeByRequest<Subscription>(subscriptionRequest, eventHandler, errorHandler);
+                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
                 return disposable;
 
             }
@@ -198,7 +198,7 @@ namespace Proxies.ProxyServices.WFM
                 var subscriptionRequest = req;
 
 
-                var disposable = await SubscribeByRequest<Subscription>(subscriptionRequest, eventHandler, errorHandler);
+                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
                 return disposable;
 
             }
@@ -274,7 +274,7 @@ namespace Proxies.ProxyServices.WFM
                 var subscriptionRequest = req;
 
 
-                var disposable = await SubscribeByRequest<Subscription>(subscriptionRequest, eventHandler, errorHandler);
+                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
                 return disposable;
 
             }
@@ -336,7 +336,7 @@ namespace Proxies.ProxyServices.WFM
 
                 // The caller owns the returned disposable. Leaving it undisposed keeps the
                 // subscription open and eventHandler being called.
-                var disposable = await SubscribeByRequest<Subscription>(subscriptionRequest, eventHandler, errorHandler);
+                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
                 return disposable;
 
             }

@@ -9,12 +9,14 @@ using System.Threading.Tasks;
 using System;
 using System.Collections.Generic;
 using System.Net.Http.Headers;
+using System.Linq;
 using System.Reactive.Linq;
 using System.Windows.Threading;
 using System.Composition;
 using GraphQL.Client.Serializer.Newtonsoft;
 using Newtonsoft.Json.Converters;
 using System.Threading;
+using Formatting = Infrastructure.Common.Interfaces.WFM.Formatting;
 
 namespace Proxies.ProxyServices.WFM
 {
@@ -381,7 +383,7 @@ namespace Proxies.ProxyServices.WFM
         /// </summary>
         public async Task<IEnumerable<EventType>> GetEventsAllFieldsFiltered(bool byTime, bool byRemarks, bool byUsers, DateTime startTime, DateTime endTime, List<EventRemarksType?> remarks, List<string> users, bool excludeRemarks, int limit)
         {
-            return await GetEventsFilteredGeneric(byTime, byRemarks, byUsers, startTime, endTime, remarks, users, excludeRemarks, limit, FieldsToRequest.AllFields);
+            return await GetEvents(byRemarks, remarks, byUsers, users, byTime, startTime, endTime, limit, excludeRemarks);
         }
 
         /// <summary>
@@ -390,7 +392,7 @@ namespace Proxies.ProxyServices.WFM
         /// </summary>
         public async Task<IEnumerable<EventType>> GetEventsLightFieldsFiltered(bool byTime, bool byRemarks, bool byUsers, DateTime startTime, DateTime endTime, List<EventRemarksType> remarks, List<string> users, bool excludeRemarks, int limit)
         {
-            return await GetEventsFilteredGeneric(byTime, byRemarks, byUsers, startTime, endTime, remarks, users, excludeRemarks, limit, FieldsToRequest.Light);
+            return await GetEvents(byRemarks, remarks?.Select(r => (EventRemarksType?)r).ToList(), byUsers, users, byTime, startTime, endTime, limit, excludeRemarks);
         }
 
         #endregion
@@ -402,14 +404,14 @@ namespace Proxies.ProxyServices.WFM
         /// </summary>
         public async Task<IDailyUserChecklistType> GetDailyUserChecklistTypeAllFields(object documentId)
         {
-            return await GetDailyUserChecklistTypeGeneric(documentId, fieldsToRequest: FieldsToRequest.AllFields);
+            return await GetDailyUserChecklist(documentId);
         }
         /// <summary>
         /// Lighter fetch of the same document; the token lets callers cancel the request.
         /// </summary>
         public async Task<IDailyUserChecklistType> GetDailyUserChecklistTypeLight(object documentId, CancellationToken cT = default)
         {
-            return await GetDailyUserChecklistTypeGeneric(documentId, cT, fieldsToRequest: FieldsToRequest.Light);
+            return await GetDailyUserChecklistDetails(documentId, cT);
         }
 
         #endregion

@@ -29,57 +29,49 @@ namespace Proxies.ProxyServices.WFM
 			{
 				// ToString throws on a null documentId. That happens before the try in
 				// DoQueryAsync, so it reaches the caller.
-				var queryParameter = new GraphQlQueryParameter<string>("documentId", documentId.ToString());
+				var queryParameter = new GraphQlQueryParameter<object>("documentId", (object)documentId.ToString(), true);
 				
 				var query = new WfmAppSchemaQueryBuilder()
-					.WithGetUserMissionList(
-						new QueryBuilderParameter<string>[]{queryParameter})
-					.WithUserMissionListType(u => u
-						.WithAllFields())
+					.WithUserMissionList(new UserMissionListTypeQueryBuilder()
+						.WithAllFields(), id: queryParameter)
 					.WithParameter(queryParameter)
 					.Build(Formatting.Indented);
 				
 				var result = await DoQueryAsync(query);
 				// Null when the request failed, was cancelled or returned no data.
-				return result?.GetUserMissionList;
+				return result?.UserMissionList?.FirstOrDefault();
 			}
 			
 			public async Task<IUserMissionListType> GetUserMissionListLight(object documentId, CancellationToken cT)
 			{
-				var queryParameter = new GraphQlQueryParameter<string>("documentId", documentId.ToString());
+				var queryParameter = new GraphQlQueryParameter<object>("documentId", (object)documentId.ToString(), true);
 				
 				var query = new WfmAppSchemaQueryBuilder()
-					.WithGetUserMissionList(
-						new QueryBuilderParameter<string>[]{queryParameter})
-					.WithUserMissionListType(u => u
-						.WithTitle()
-						.WithForce()
-						.WithResponsible()
-						.WithHighPriority())
+					.WithUserMissionList(new UserMissionListTypeQueryBuilder()
+						.WithId()
+						.WithUserId()
+						.WithProgressValue()
+						.WithStartTime(), id: queryParameter)
 					.WithParameter(queryParameter)
 					.Build(Formatting.Indented);
 				
 				var result = await DoQueryAsync(query, cT);
-				return result?.GetUserMissionList;
+				return result?.UserMissionList?.FirstOrDefault();
 			}
 			
 			public async Task<IReportType> GetReportAllFields(object documentId)
 			{
-				// The report is looked up through a parameter named "title" that carries the
-				// document id.
-				var queryParameter = new GraphQlQueryParameter<string>("title", documentId.ToString());
+				var queryParameter = new GraphQlQueryParameter<object>("documentId", (object)documentId.ToString(), true);
 				
 				var query = new WfmAppSchemaQueryBuilder()
-					.WithGetReport(
-						queryParameter)
-					.WithReport(new ReportQueryBuilder()
+					.WithReports(new ReportTypeQueryBuilder()
 						.WithAllFields()
-					)
+					, id: queryParameter)
 					.WithParameter(queryParameter)
 					.Build(Formatting.Indented);
 				
 				var result = await DoQueryAsync(query);
-				return result?.GetReport;
+				return result?.Reports?.FirstOrDefault();
 			}
 			
 			/// <summary>
@@ -89,25 +81,21 @@ namespace Proxies.ProxyServices.WFM
 			{
 				// Same lookup as GetReportAllFields, but it asks for fewer fields and passes the
 				// cancellation token.
-				var queryParameter = new GraphQlQueryParameter<string>("title", documentId.ToString());
+				var queryParameter = new GraphQlQueryParameter<object>("documentId", (object)documentId.ToString(), true);
 				
 				var query = new WfmAppSchemaQueryBuilder()
-					.WithGetReport(
-						queryParameter)
-					.WithReport(new ReportQueryBuilder()
-						.WithTitle()
+					.WithReports(new ReportTypeQueryBuilder()
 						.WithId()
-						.WithCreationDateSource()
-						.WithForce()
-						.WithReportType()
-						.WithResponsible()
-						.WithStatus()
-					)
+						.WithName()
+						.WithReportsType()
+						.WithReportTime()
+						.WithPriority()
+					, id: queryParameter)
 					.WithParameter(queryParameter)
 					.Build(Formatting.Indented);
 				
 				var result = await DoQueryAsync(query, cT);
-				return result?.GetReport;
+				return result?.Reports?.FirstOrDefault();
 			}
 			
 			public async Task<string> GetMedia(object documentId)
@@ -127,20 +115,13 @@ namespace Proxies.ProxyServices.WFM
 			public Task<IncidenceType> GetAllReportHeadersLight() 
 			{	
 				var query = new WfmAppSchemaQueryBuilder()
-					.WithGetIncidenceTypes(d => d
-						.WithDetails(
-							EventRemarksType.Sighting.ToString())
-						.WithDetails(
-							EventRemarksType.Form110.ToString())
-						.WithDetails(
-							EventRemarksType.Form106.ToString())
-						.WithAllFields())
+					.WithIncidences(new IncidenceTypeQueryBuilder().WithAllFields())
 				
 					.Build(Formatting.Indented);
 				
 				var result = DoQueryAsync(query);
 				// Unwraps the schema result into the incidence types without awaiting.
-				return result.ContinueWith(d => d.Result.GetIncidenceTypes);
+				return result.ContinueWith(d => d.Result?.Incidences?.FirstOrDefault());
 			}
 
 		
@@ -151,60 +132,37 @@ namespace Proxies.ProxyServices.WFM
 			public async Task<IIncidenceTypesOutputPair> AddSingleReportHeaderTypes(IIncidenceTypesOutputPair newReportHeader)
 			{
 				var query = new MutationQueryBuilder()
-					.WithAddIncidenceTypes(d => d
-						.WithDetails(
-							EventRemarksType.Form110.ToString())
-						.WithDetails(
-							EventRemarksType.Form106.ToString())
-						.WithDetails(
-							EventRemarksType.Sighting.ToString())
-						.WithIncidenceType(c => c.WithAllFields())
-						.WithId())
+					.WithAddSingleIncidence(new IncidenceTypesOutputPairQueryBuilder().WithAllFields(),
+						newReportHeader.Name, newReportHeader.IsDefault, checklistId: newReportHeader.ChecklistId)
 					
 					.Build(Formatting.Indented);
 				
 				var result = await DoMutationAsync(query);
-				return result?.AddIncidenceTypes;
+				return result?.AddSingleIncidence;
 			}
 		
 			public async Task<IIncidenceTypesOutputPair> UpdateSingleReportHeaderTypes(IIncidenceTypesOutputPair updatedReportHeader)
 			{
 				var query = new MutationQueryBuilder()
-					.WithUpdateIncidenceTypes(d => d
-						.WithId(
-							updatedReportHeader.Id)
-						.WithDetails(
-							EventRemarksType.Form106.ToString())
-						.WithDetails(
-							EventRemarksType.Form110.ToString())
-						.WithDetails(
-							EventRemarksType.Sighting.ToString())
-						.WithIncidenceType(c => c.WithAllFields())
-						.WithId())
+					.WithUpdateSingleIncidence(new IncidenceTypesOutputPairQueryBuilder().WithAllFields(),
+						updatedReportHeader.Id, updatedReportHeader.Name, updatedReportHeader.IsDefault, updatedReportHeader.ChecklistId)
 
 					.Build(Formatting.Indented);
 				
 				var result = await DoMutationAsync(query);
-				return result?.UpdateIncidenceTypes;
+				return result?.UpdateSingleIncidence;
 			}
 		
 			public async Task<IIncidenceTypesOutputPair> DeleteSingleReportHeaderTypes(IIncidenceTypesOutputPair deletedReportHeader)
 			{
 				var query = new MutationQueryBuilder()
-					.WithDeleteIncidenceTypes(
-						deletedReportHeader.Id,
-						new []
-						{
-							EventRemarksType.Sighting.ToString(),
-							EventRemarksType.Form110.ToString(),
-							EventRemarksType.Form106.ToString()
-						},
-						d => d.WithAllFields()
+					.WithDeleteSingleIncidence(new IncidenceTypesOutputPairQueryBuilder().WithAllFields(),
+						deletedReportHeader.Id
 					)
 					.Build(Formatting.Indented);
 
 				var result = await DoMutationAsync(query);
-				return result?.DeleteIncidenceTypes;
+				return result?.DeleteSingleIncidence;
 			}
 		
 			
@@ -497,7 +455,7 @@ namespace Proxies.ProxyServices.WFM
 			private async Task GetVersion()
 				{
 					var mutation = new WfmAppSchemaQueryBuilder()
-						.WithGetApiVersion(a => a.WithAllFields())
+						.WithGetApiVersion(new ApiVersionTypeQueryBuilder().WithAllFields())
 						.Build(Formatting.Indented);
 			
 					try

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Infrastructure.Common;
@@ -206,19 +207,13 @@ namespace Proxies.ProxyServices.WFM
 
 		public async Task<ILocationType> AddLocationAsync(ILocationType input)
 		{
-			var location = new LocationInputType
-			{
-				Name = input.Name,
-				Latitude = input.Latitude,
-				Longitude = input.Longitude
-			};
+			var location = input.Location?.Select(p => new LocationInputPair { Latitude = p.Latitude, Longitude = p.Longitude }).ToList();
 
 			var query = new MutationQueryBuilder().WithAddLocation(new LocationTypeQueryBuilder().WithId()
 						.WithName()
-						.WithLatitude()
-						.WithLongitude()
+						.WithLocation(new LocationOutputPairQueryBuilder().WithLatitude().WithLongitude())
 					,
-					location: location)
+					input.Name, input.Description, location: location, zoomLevel: input.ZoomLevel)
 				.Build();
 			var response = await DoMutationAsync(query);
 			return response?.AddLocation;

@@ -68,8 +68,8 @@ namespace Proxies.ProxyServices.WFM
 				.WithId()
 				.WithName()), 
 				name: input.Name, 
-				ids: idsArg, 
-				orderedIds: orderedIdsArg, 
+				missionIds: idsArg, 
+				orderedMissionIds: orderedIdsArg, 
 				order: input.Order, 
 				description: input.Description, 
 				orgId: input.OrgId, 
@@ -155,7 +155,6 @@ namespace Proxies.ProxyServices.WFM
 				, 
                 userId: userIdsArg, 
                 missionListId: newMissionListAssignment.MissionListId, 
-				missionListAssignmentIds: null,
                 isAllDay: newMissionListAssignment.IsAllDay,
                 startTime: parsedStartDate, 
 				endTime: parsedEndDate,

@@ -19,6 +19,7 @@ using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.WFM;
 using IprsHandler;
 using Newtonsoft.Json;
+using Formatting = Infrastructure.Common.Interfaces.WFM.Formatting;
 using Prism.Events;
 
 namespace Proxies.ProxyServices.WFM
@@ -299,7 +300,7 @@ namespace Proxies.ProxyServices.WFM
         {
             var query = new MutationQueryBuilder()
                 .WithAddMission(new MissionTypeQueryBuilder().WithAllFields(), input.Name, null, input.Description,
-                    input.ChecklistId, input.StartTime?.ToString(), input.Duration, null, input.PrQrCode, input.Nfc, input.Tags)
+                    input.ChecklistId, input.StartTime?.ToString(), input.Duration, null, input.PrQrCode, input.Nfc, input.Tags?.ToList())
                 .Build(Formatting.Indented);
             return (await DoMutationAsync(query))?.AddMission;
         }
@@ -308,7 +309,7 @@ namespace Proxies.ProxyServices.WFM
             var query = new MutationQueryBuilder()
                 .WithUpdateMission(new MissionTypeQueryBuilder().WithAllFields(), input.Id, input.Name, input.Description,
                     input.ChecklistId, input.StartTime?.ToString(), null, null, input.PrQrCode, input.Nfc, null, input.Duration,
-                    input.Activity, input.Tags)
+                    input.Activity, input.Tags?.ToList())
                 .Build(Formatting.Indented);
             return (await DoMutationAsync(query))?.UpdateMission;
         }
@@ -458,18 +459,17 @@ namespace Proxies.ProxyServices.WFM
             return (await GetQuestionByIds(new[] { documentId.ToString() }))?.FirstOrDefault();
         }
         /// <summary>
-        /// The input is copied into a new CheckListType so any ICheckListType implementation can be
-        /// sent. A null server result becomes an empty checklist, so callers never get null back.
+        /// A null server result becomes an empty checklist, so callers never get null back.
         /// </summary>
         public async Task<ICheckListType> AddChecklist(ICheckListType newChecklist)
         {
-            var input = new CheckListType(newChecklist);
+            var input = newChecklist;
             var result = await AddCheckListAsync(input);
             return result ?? new CheckListType();
         }
         public async Task<ICheckListType> UpdateChecklist(ICheckListType updatedChecklist)
         {
-            var input = new CheckListType(updatedChecklist);
+            var input = updatedChecklist;
            
             var result = await UpdateCheckList(input);
             return result ?? new CheckListType();

@@ -1,6 +1,7 @@
 // Stand-in for Telerik UI for WPF, written for this project: the plain input and layout controls
 // (each the nearest WPF control with the few Telerik members the parts set or read).
 using System;
+using System.Linq;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
@@ -310,7 +311,13 @@ namespace Telerik.Windows.Controls
         {
             popup = new Popup { PlacementTarget = this, Placement = PlacementMode.Bottom, StaysOpen = false };
             popup.Closed += (s, e) => IsOpen = false;
+            // The drop-down content belongs to the button's logical tree, so inherited values (such as a
+            // region manager) reach it.
+            AddLogicalChild(popup);
         }
+
+        protected override System.Collections.IEnumerator LogicalChildren =>
+            new[] { Content, popup }.Where(child => child != null).GetEnumerator();
 
         public object DropDownContent
         {

@@ -693,3 +693,15 @@ namespace Telerik.Windows.Controls.GridView.SearchPanel
         }
     }
 }
+
+namespace Telerik.Windows.Controls.GridView
+{
+    using System.Windows.Controls;
+
+    public static class GridViewColumnExtensions
+    {
+        /// <summary>A RadGridView's columns are GridViewColumns: clears the filter of one reached through the
+        /// grid's column list.</summary>
+        public static void ClearFilters(this DataGridColumn column) => (column as Telerik.Windows.Controls.GridViewColumn)?.ClearFilters();
+    }
+}

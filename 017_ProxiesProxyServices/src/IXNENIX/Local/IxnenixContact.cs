@@ -60,7 +60,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
             SecondarySiteId = ulong.TryParse(raw.SecondarySiteId, out ulong secondarySiteIdTemp) ? secondarySiteIdTemp : (ulong?)null;
 
             Remote.RuntimeResponse runtimeTemp = raw.Runtime;
-            // Without runtime data the contact keeps the defaults: ClientType INTERNETPHONE and
+            // Without runtime data the contact keeps the defaults: ClientType Client and
             // default State, OsType, version and registration time.
             if (runtimeTemp == null)
             {
@@ -70,9 +70,9 @@ namespace Proxies.ProxyServices.IXNENIX.Local
             ClientVersion = runtimeTemp.ClientVersion;
             State = runtimeTemp.State;
             LastRegistrationTime = runtimeTemp.LastRegistrationTime?.ToLocalTime();
-            // UNKNOWN is mapped to INTERNETPHONE, so ClientType is never UNKNOWN after
+            // Unknown is mapped to Client, so ClientType is never Unknown after
             // construction from a response with runtime data.
-            ClientType = runtimeTemp.ClientType == ClientType.UNKNOWN ? ClientType.INTERNETPHONE : runtimeTemp.ClientType;
+            ClientType = runtimeTemp.ClientType == ClientType.Unknown ? ClientType.Client : runtimeTemp.ClientType;
             OsType = runtimeTemp.OsType;
         }
 
@@ -322,7 +322,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
             }
         }
 
-        private ClientType _clientType = ClientType.INTERNETPHONE;
+        private ClientType _clientType = ClientType.Client;
         public ClientType ClientType
         {
             get => _clientType;
@@ -362,7 +362,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
         /// <summary>
         /// True if either the client type or the OS type reports Android.
         /// </summary>
-        public bool IsAndroid => ClientType == ClientType.ANDROID || OsType == OsType.ANDROID;
+        public bool IsAndroid => ClientType == ClientType.Android || OsType == OsType.Android;
 
         #endregion
 
@@ -382,155 +382,155 @@ namespace Proxies.ProxyServices.IXNENIX.Local
             // comparison even when the two types differ.
             if (ClientType != obj2.ClientType)
             {
-                if (ClientType == ClientType.WINDOWS)
+                if (ClientType == ClientType.PC)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.WINDOWS)
+                else if (obj2.ClientType == ClientType.PC)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.MAC)
+                else if (ClientType == ClientType.PCClient)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.MAC)
+                else if (obj2.ClientType == ClientType.PCClient)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.OPENSOURCE)
+                else if (ClientType == ClientType.LinuxSDK)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.OPENSOURCE)
+                else if (obj2.ClientType == ClientType.LinuxSDK)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.ANDROID)
+                else if (ClientType == ClientType.Android)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.ANDROID)
+                else if (obj2.ClientType == ClientType.Android)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.IPHONE)
+                else if (ClientType == ClientType.IOS)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IPHONE)
+                else if (obj2.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.IPHONEMINI)
+                else if (ClientType == ClientType.IOS)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IPHONEMINI)
+                else if (obj2.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.IPHONEPLUS)
+                else if (ClientType == ClientType.IOS)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IPHONEPLUS)
+                else if (obj2.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.IPONE)
+                else if (ClientType == ClientType.IOS)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IPONE)
+                else if (obj2.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.IPHONEX)
+                else if (ClientType == ClientType.IOS)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IPHONEX)
+                else if (obj2.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.DRYINGBUG)
+                else if (ClientType == ClientType.Dummy)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.DRYINGBUG)
+                else if (obj2.ClientType == ClientType.Dummy)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.PHONEX)
+                else if (ClientType == ClientType.Screenless)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.PHONEX)
+                else if (obj2.ClientType == ClientType.Screenless)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.ITOANDROIDTEV)
+                else if (ClientType == ClientType.NonGoogle)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.ITOANDROIDTEV)
+                else if (obj2.ClientType == ClientType.NonGoogle)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.ITOIPHONE)
+                else if (ClientType == ClientType.IOS)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.ITOIPHONE)
+                else if (obj2.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.ITOIPHONPLUS)
+                else if (ClientType == ClientType.IOS)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.ITOIPHONPLUS)
+                else if (obj2.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.ITOANDROID)
+                else if (ClientType == ClientType.Google)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.ITOANDROID)
+                else if (obj2.ClientType == ClientType.Google)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.ITOWINDOWS)
+                else if (ClientType == ClientType.WindowsSDK)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.ITOWINDOWS)
+                else if (obj2.ClientType == ClientType.WindowsSDK)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.ITOMAC)
+                else if (ClientType == ClientType.MDC1000)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.ITOMAC)
+                else if (obj2.ClientType == ClientType.MDC1000)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.WEB)
+                else if (ClientType == ClientType.LightDispatcher)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.WEB)
+                else if (obj2.ClientType == ClientType.LightDispatcher)
                 {
                     return 1;
                 }
-                else if (ClientType == ClientType.LINUX)
+                else if (ClientType == ClientType.LinuxSDK)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.LINUX)
+                else if (obj2.ClientType == ClientType.LinuxSDK)
                 {
                     return 1;
                 }

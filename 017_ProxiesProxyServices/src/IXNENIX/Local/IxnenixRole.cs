@@ -1354,31 +1354,31 @@ namespace Proxies.ProxyServices.IXNENIX.Local
             // Assigning null through the setter does nothing, because the field is already null.
             this.Name = null;
             this.SelectedUserPriority_Dispatcher = UserPriorityInSession.DisableInSession;
-            this.SelectedAudioCodec_Dispatcher = AudioCodecPrivilege.DisableAudioCodecEvent;
+            this.SelectedAudioCodec_Dispatcher = AudioCodecPrivilege.NarrowBw;
             // Same value as the fallback in GetSelectedRadioSessions and in the copy, so a new
             // role matches what an empty response would decode to.
             this.SelectedRadioSessions = Infrastructure.Common.Enums.RadioSessionsCount.Four;
             this.SelectedFencesLimit = FencesLimitCount.Twenty;
             this.SelectedRecordings = RecordingOptions.Disabled;
             this.SelectedUserPriority_Mobile = UserPriorityInSession.DisableInSession;
-            this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.DisableLogoffAndExit;
-            this.SelectedPresence = DevicePresencePrivilege.DisablePhoneCallPresenceEvent;
-            this.SelectedPttAndGsmPriority = DevicePttGsmPriorityPrivlege.DisablePttCallingAnyOne;
-            this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege.CommunicateToExistingPGroupsOnly;
-            this.SelectedImCapability = DeviceIMCapabilityPrivilege.Off;
-            this.SelectedHardPtt = DeviceHardPttButtonPrivilege.UnmapBoth;
+            this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.None;
+            this.SelectedPresence = DevicePresencePrivilege.CantChange;
+            this.SelectedPttAndGsmPriority = DevicePttGsmPriorityPrivlege.PttPriority;
+            this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege._5;
+            this.SelectedImCapability = DeviceIMCapabilityPrivilege.NoIm;
+            this.SelectedHardPtt = DeviceHardPttButtonPrivilege.None;
             this.SelectedSpeakerBoost = SpeakerBoostCount.Speaker_Boost_Disabled;
-            this.SelectedEmergencyToneDuration = DeviceEmergencyToneDurationPrivilege.LimitDurationOnInactivityFromEmergency;
-            this.SelectedSendEmergencyAlert = DeviceSendEmergencyAlertPrivilege.SALoudSpeakerOnInternalSiren;
-            this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.UseContactsRepeaterKey2;
-            this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.L_30_Seconds;
-            this.SelectedImBroadcast = DeviceImBroadcastPrivilege.DisableDeviceEvent;
-            this.SelectedFcm = DeviceFcmPrivilege.DSBuiltInNotification;
-            this.SelectedJitter = DeviceJitterPrivilege.DJStateAudioOutputJitterMinimumLevel;
-            this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.Sensitivity_Strong;
-            this.SelectedCarMode = DeviceCarModePrivilege.OfTenNotShown;
-            this.SelectedConnectionWithImsi = DeviceImsiPrivilege.AlwaysAllow;
-            this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.DisableAudioCodecEvent;
+            this.SelectedEmergencyToneDuration = DeviceEmergencyToneDurationPrivilege.TenSeconds;
+            this.SelectedSendEmergencyAlert = DeviceSendEmergencyAlertPrivilege.LongPress;
+            this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.LastDefaultChannel;
+            this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.Seconds15;
+            this.SelectedImBroadcast = DeviceImBroadcastPrivilege.None;
+            this.SelectedFcm = DeviceFcmPrivilege.Autodetection;
+            this.SelectedJitter = DeviceJitterPrivilege.Low;
+            this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.Default;
+            this.SelectedCarMode = DeviceCarModePrivilege.Auto;
+            this.SelectedConnectionWithImsi = DeviceImsiPrivilege.Autodetection;
+            this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.NarrowBw;
         }
 
         /// <summary>
@@ -1539,15 +1539,15 @@ namespace Proxies.ProxyServices.IXNENIX.Local
         private AudioCodecPrivilege GetSelectedAudioCodec(PermissionResponse permission)
         {
             if (permission.BitOptions.Bit0)
-                return AudioCodecPrivilege.DisableAudioCodecEvent;
+                return AudioCodecPrivilege.NarrowBw;
             else if (permission.BitOptions.Bit1)
-                return AudioCodecPrivilege.RfiRcc;
+                return AudioCodecPrivilege.WideBw;
             else if (permission.BitOptions.Bit2)
-                return AudioCodecPrivilege.Rtsp_Ogg;
+                return AudioCodecPrivilege.WideBw1;
             else if (permission.BitOptions.Bit3)
-                return AudioCodecPrivilege.Socket;
+                return AudioCodecPrivilege.WideBw2;
             else
-                return AudioCodecPrivilege.DisableAudioCodecEvent;
+                return AudioCodecPrivilege.NarrowBw;
         }
 
         /// <summary>
@@ -1653,327 +1653,327 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                             // wins, and no bits means the same as Bit0.
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.DisableLogoffAndExit;
+                                this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.None;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.PasswordMustBeEnteredOnLogoffAndExit;
+                                this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.LogOff;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.AdminPinMustBeEnteredOnLogoffAndExit;
+                                this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.LogOffAndExit;
                             }
                             else
                             {
-                                this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.DisableLogoffAndExit;
+                                this.SelectedLogOffAndExit = DeviceLogOffAndExitPrivilege.None;
                             }
                             break;
                         case "presence_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedPresence = DevicePresencePrivilege.DisablePhoneCallPresenceEvent;
+                                this.SelectedPresence = DevicePresencePrivilege.CantChange;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedPresence = DevicePresencePrivilege.ShowAllPhoneCallPresenceEvents;
+                                this.SelectedPresence = DevicePresencePrivilege.ChangeToPageMe;
                             }
                             else
                             {
-                                this.SelectedPresence = DevicePresencePrivilege.DisablePhoneCallPresenceEvent;
+                                this.SelectedPresence = DevicePresencePrivilege.CantChange;
                             }
                             break;
                         case "ptt_gsm_priority_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedPttAndGsmPriority = DevicePttGsmPriorityPrivlege.DisablePttCallingAnyOne;
+                                this.SelectedPttAndGsmPriority = DevicePttGsmPriorityPrivlege.PttPriority;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedPttAndGsmPriority = DevicePttGsmPriorityPrivlege.DisablePhoneCalls;
+                                this.SelectedPttAndGsmPriority = DevicePttGsmPriorityPrivlege.GsmPriority;
                             }
                             else
                             {
-                                this.SelectedPttAndGsmPriority = DevicePttGsmPriorityPrivlege.DisablePttCallingAnyOne;
+                                this.SelectedPttAndGsmPriority = DevicePttGsmPriorityPrivlege.PttPriority;
                             }
                             break;
                         case "im_capability_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.Off;
+                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.NoIm;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.BuiltinClientIm;
+                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.OneToOne;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.Rtmp;
+                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.Radio;
                             }
                             else if (permission.BitOptions.Bit3)
                             {
-                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.IMMenu;
+                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.RadioAndOneToOne;
                             }
                             else
                             {
-                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.Off;
+                                this.SelectedImCapability = DeviceIMCapabilityPrivilege.NoIm;
                             }
                             break;
                         case "max_group_size_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege.CommunicateToExistingPGroupsOnly;
+                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege._5;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege.LimitMaximumNumberOfMembersInAdhocGroups;
+                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege._10;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege.LimitMaximumNumberOfMembersInPGroups;
+                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege._20;
                             }
                             else if (permission.BitOptions.Bit3)
                             {
-                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege.LimitMaximumNumberOfMembersInAdhocGroupsToP1AndPGroupDefault;
+                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege._50;
                             }
                             else
                             {
-                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege.CommunicateToExistingPGroupsOnly;
+                                this.SelectedMaxGroupSize = DeviceMaxPrivateGroupSizePrivilege._5;
                             }
                             break;
                         case "hard_ptt_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.UnmapBoth;
+                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.None;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.MapUpKeyToPttKey;
+                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.VolumeUp;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.MapDownKeyToPttKey;
+                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.VolumeDown;
                             }
                             else if (permission.BitOptions.Bit3)
                             {
-                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.MapBothUpAndDownKeyToPttKey;
+                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.CameraKey;
                             }
                             else
                             {
-                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.UnmapBoth;
+                                this.SelectedHardPtt = DeviceHardPttButtonPrivilege.None;
                             }
                             break;
                         case "emergency_tone_duration_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedEmergencyToneDuration = DeviceEmergencyToneDurationPrivilege.LimitDurationOnInactivityFromEmergency;
+                                this.SelectedEmergencyToneDuration = DeviceEmergencyToneDurationPrivilege.TenSeconds;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedEmergencyToneDuration = DeviceEmergencyToneDurationPrivilege.NeverEnd;
+                                this.SelectedEmergencyToneDuration = DeviceEmergencyToneDurationPrivilege.ThreeSeconds;
                             }
                             else
                             {
-                                this.SelectedEmergencyToneDuration = DeviceEmergencyToneDurationPrivilege.LimitDurationOnInactivityFromEmergency;
+                                this.SelectedEmergencyToneDuration = DeviceEmergencyToneDurationPrivilege.TenSeconds;
                             }
                             break;
                         case "audio_codec":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.DisableAudioCodecEvent;
+                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.NarrowBw;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.RfiRcc;
+                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.WideBw;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.Rtsp_Ogg;
+                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.WideBw1;
                             }
                             else if (permission.BitOptions.Bit3)
                             {
-                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.Socket;
+                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.WideBw2;
                             }
                             else
                             {
-                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.DisableAudioCodecEvent;
+                                this.SelectedAudioCodec_Mobile = AudioCodecPrivilege.NarrowBw;
                             }
                             break;
                         case "send_emergency_alert_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedSendEmergencyAlert = DeviceSendEmergencyAlertPrivilege.SALoudSpeakerOnInternalSiren;
+                                this.SelectedSendEmergencyAlert = DeviceSendEmergencyAlertPrivilege.LongPress;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedSendEmergencyAlert = DeviceSendEmergencyAlertPrivilege.SAExternalSpeakerSiren;
+                                this.SelectedSendEmergencyAlert = DeviceSendEmergencyAlertPrivilege.ShortPress;
                             }
                             else
                             {
-                                this.SelectedSendEmergencyAlert = DeviceSendEmergencyAlertPrivilege.SALoudSpeakerOnInternalSiren;
+                                this.SelectedSendEmergencyAlert = DeviceSendEmergencyAlertPrivilege.LongPress;
                             }
                             break;
                         case "session_to_repeat_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.UseContactsRepeaterKey2;
+                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.LastDefaultChannel;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.SpareGroup1;
+                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.LastIncoming;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.SpareGroup2;
+                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.LastOutgoing;
                             }
                             else if (permission.BitOptions.Bit3)
                             {
-                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.SpareGroup3;
+                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.LastAnyCall;
                             }
                             else if (permission.BitOptions.Bit4)
                             {
-                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.SpareGroup4;
+                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.NoneOrUserDefined;
                             }
                             else
                             {
-                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.UseContactsRepeaterKey2;
+                                this.SelectedSessionToRepeat = DeviceSessionToRepeatPrivilege.LastDefaultChannel;
                             }
                             break;
                         case "man_down_grace_time_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.L_30_Seconds;
+                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.Seconds15;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.L_1_Minute;
+                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.Seconds30;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.L_3_Minutes;
+                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.Seconds45;
                             }
                             else if (permission.BitOptions.Bit3)
                             {
-                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.L_5_Minutes;
+                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.Seconds60;
                             }
                             else
                             {
-                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.L_30_Seconds;
+                                this.SelectedManDownGraceTime = DeviceManDownGraceTimePrivilege.Seconds15;
                             }
                             break;
                         case "im_broadcast_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.DisableDeviceEvent;
+                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.None;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.PermitTransferFrontend;
+                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.OwnOrganization;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.PermitTransferBackend;
+                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.AffiliatedOrganization;
                             }
                             else if (permission.BitOptions.Bit3)
                             {
-                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.PermitTransferFrontendAndBackend;
+                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.Total;
                             }
                             else
                             {
-                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.DisableDeviceEvent;
+                                this.SelectedImBroadcast = DeviceImBroadcastPrivilege.None;
                             }
                             break;
                         case "fcm_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedFcm = DeviceFcmPrivilege.DSBuiltInNotification;
+                                this.SelectedFcm = DeviceFcmPrivilege.Autodetection;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedFcm = DeviceFcmPrivilege.DSFcmNotification;
+                                this.SelectedFcm = DeviceFcmPrivilege.Fcm;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedFcm = DeviceFcmPrivilege.DSOffline;
+                                this.SelectedFcm = DeviceFcmPrivilege.MtWaker;
                             }
                             else
                             {
-                                this.SelectedFcm = DeviceFcmPrivilege.DSBuiltInNotification;
+                                this.SelectedFcm = DeviceFcmPrivilege.Autodetection;
                             }
                             break;
                         case "jitter_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedJitter = DeviceJitterPrivilege.DJStateAudioOutputJitterMinimumLevel;
+                                this.SelectedJitter = DeviceJitterPrivilege.Low;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedJitter = DeviceJitterPrivilege.DJStateAudioOutputJitterMaximumLevel;
+                                this.SelectedJitter = DeviceJitterPrivilege.Medium;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedJitter = DeviceJitterPrivilege.DJStateAudioOutputJitterOptimumLevel;
+                                this.SelectedJitter = DeviceJitterPrivilege.High;
                             }
                             else if (permission.BitOptions.Bit3)
                             {
-                                this.SelectedJitter = DeviceJitterPrivilege.DJStatePoorLanWan;
+                                this.SelectedJitter = DeviceJitterPrivilege.SuperHigh;
                             }
                             else
                             {
-                                this.SelectedJitter = DeviceJitterPrivilege.DJStateAudioOutputJitterMinimumLevel;
+                                this.SelectedJitter = DeviceJitterPrivilege.Low;
                             }
                             break;
                         case "man_down_sensitivity_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.Sensitivity_Strong;
+                                this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.Default;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.Sensitivity_Very_High;
+                                this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.Low;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.Sensitivity_Regular;
+                                this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.High;
                             }
                             else
                             {
-                                this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.Sensitivity_Strong;
+                                this.SelectedManDownSensitivity = DeviceManDownSensitivityPrivilege.Default;
                             }
                             break;
                         case "car_mode":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedCarMode = DeviceCarModePrivilege.OfTenNotShown;
+                                this.SelectedCarMode = DeviceCarModePrivilege.Auto;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedCarMode = DeviceCarModePrivilege.ToggleOption;
+                                this.SelectedCarMode = DeviceCarModePrivilege.Force;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedCarMode = DeviceCarModePrivilege.AlwaysDisable;
+                                this.SelectedCarMode = DeviceCarModePrivilege.None;
                             }
                             else
                             {
-                                this.SelectedCarMode = DeviceCarModePrivilege.OfTenNotShown;
+                                this.SelectedCarMode = DeviceCarModePrivilege.Auto;
                             }
                             break;
                         case "imsi_resource":
                             if (permission.BitOptions.Bit0)
                             {
-                                this.SelectedConnectionWithImsi = DeviceImsiPrivilege.AlwaysAllow;
+                                this.SelectedConnectionWithImsi = DeviceImsiPrivilege.Autodetection;
                             }
                             else if (permission.BitOptions.Bit1)
                             {
-                                this.SelectedConnectionWithImsi = DeviceImsiPrivilege.AllowedOnceAndMatchFromNowOn;
+                                this.SelectedConnectionWithImsi = DeviceImsiPrivilege.Imsi1;
                             }
                             else if (permission.BitOptions.Bit2)
                             {
-                                this.SelectedConnectionWithImsi = DeviceImsiPrivilege.MatchFromOnStart;
+                                this.SelectedConnectionWithImsi = DeviceImsiPrivilege.Imsi2;
                             }
                             else
                             {
-                                this.SelectedConnectionWithImsi = DeviceImsiPrivilege.AlwaysAllow;
+                                this.SelectedConnectionWithImsi = DeviceImsiPrivilege.Autodetection;
                             }
                             break;
                         case "soft_ptt_button_resource":
@@ -2140,7 +2140,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 source.SelectedRecordings == RecordingOptions.Null ? RecordingOptions.Disabled : source.SelectedRecordings;
             // Both branches give the source's own value, so the codec is copied unchanged.
             dest.SelectedAudioCodec_Dispatcher =
-                source.SelectedAudioCodec_Dispatcher == AudioCodecPrivilege.DisableAudioCodecEvent ? AudioCodecPrivilege.DisableAudioCodecEvent : source.SelectedAudioCodec_Dispatcher;
+                source.SelectedAudioCodec_Dispatcher == AudioCodecPrivilege.NarrowBw ? AudioCodecPrivilege.NarrowBw : source.SelectedAudioCodec_Dispatcher;
             // checkboxes
             dest.IsIsAdminCheckBoxChecked = source.IsIsAdminCheckBoxChecked;
             dest.IsBroadcastOrganizationCheckBoxChecked_Dispatcher = source.IsBroadcastOrganizationCheckBoxChecked_Dispatcher;

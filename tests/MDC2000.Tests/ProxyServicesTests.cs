@@ -1,0 +1,110 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Infrastructure.Authentication.Services;
+using Infrastructure.Common.Enums;
+using Infrastructure.Common.Events;
+using Infrastructure.Common.Interfaces.Chat;
+using Infrastructure.Common.Interfaces.Services;
+using Infrastructure.Persistence;
+using Infrastructure.Common.Storage;
+using IprsHandler;
+using Prism.Events;
+using Proxies.ProxyServices.Archive;
+using Proxies.ProxyServices.IXNENIX;
+using Proxies.ProxyServices.PTX;
+using Proxies.ProxyServices.WFM;
+using Xunit;
+
+namespace MDC2000.Tests
+{
+    public class ProxyServicesTests
+    {
+        static (EventAggregator, DispatcherInformationService) Setup()
+        {
+            var es = new EventAggregator();
+            var info = new DispatcherInformationService(es)
+            {
+                StoredDetails = new UserProfileStoredDetails { UserSipName = "disp", Password = "pw", Site = new Site() }
+            };
+            return (es, info);
+        }
+
+        [Fact]
+        public async Task Ixnenix_SignsInThenListsWithToken()
+        {
+            var (es, info) = Setup();
+            using var server = new TestHttpServer(r => r.Path switch
+            {
+                "/api/authenticate" => (200, "{\"Success\":true,\"Token\":\"tok\"}"),
+                "/api/subscriber/list" => r.ApiKey == "tok" ? (200, "[{\"_id\":\"7\"}]") : (401, "no"),
+                _ => (200, "{}")
+            });
+            var proxy = new IxnenixProxy(info, es);
+            es.GetEvent<SignedInCompleted>().Publish();
+            es.GetEvent<PtxIxnenixAddressArrived>().Publish(server.Url);
+            await TestHttpServer.Until(() => proxy.IsLoggedIn);
+
+            Assert.Single(await proxy.GetSubscribersAsync());
+            Assert.Contains("email=disp", server.Requests.First(r => r.Path == "/api/authenticate").Body);
+        }
+
+        [Fact]
+        public async Task Wfm_QueryAndMutationCarryToken_DataKeptDespiteError()
+        {
+            var (es, info) = Setup();
+            using var server = new TestHttpServer(r =>
+                r.Body.Contains("getApiVersion") ? (200, "{\"data\":{\"getApiVersion\":{\"apiVersion\":\"v2.1.4\"}}}")
+                : r.Body.Contains("wfmUserLogin") ? (200, "{\"data\":{\"wfmUserLogin\":{\"token\":\"wtok\"}}}")
+                : r.Body.Contains("softdeleteMission") ? (200, "{\"data\":{\"softdeleteMission\":{\"name\":\"m\"}}}")
+                : (200, "{\"data\":{\"question\":[{\"question\":\"q\"}]},\"errors\":[{\"message\":\"5|bad\"}]}"));
+            var proxy = new WfmProxyService(es, info);
+            es.GetEvent<PtxWfmAddressArrived>().Publish(server.Url);
+            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.WatchForMe);
+            await TestHttpServer.Until(() => proxy.IsLoggedIn);
+
+            Assert.Equal("q", (await proxy.GetAllQuestionsLight()).Single().Question);
+            Assert.Equal("m", (await proxy.DeleteMission(new Infrastructure.Common.Interfaces.WFM.MissionType { Id = "1" })).Name);
+            Assert.All(server.Requests.Skip(2), r => Assert.Equal("wtok", r.Authorization));
+        }
+
+        [Fact]
+        public async Task Archive_LogsInFromAddressEventThenListsMapLayers()
+        {
+            var (es, info) = Setup();
+            using var server = new TestHttpServer(r => r.Path switch
+            {
+                "/api/login" => (200, "{\"status\":\"ok\",\"token\":\"atok\",\"orgsList\":{\"1\":\"org\"}}"),
+                "/api/maplayers" => r.ApiKey == "atok" ? (200, "[{\"id\":\"a.kml\"}]") : (401, "no"),
+                _ => (200, "{}")
+            });
+            var proxy = new ArchiveProxyService(info, es);
+            es.GetEvent<PtxArchiverAddressArrived>().Publish(server.Url);
+
+            Assert.Equal(new[] { "a.kml" }, await proxy.GetMapLayers());
+            Assert.True(proxy.IsLoggedIn);
+        }
+
+        [Fact]
+        public async Task Ptx_SignsInThroughEngine_SendsTextAndSignsOut()
+        {
+            var (es, info) = Setup();
+            var im = new ImStorageService(es);
+            IPTXService ptx = new PtxProxyService(es, new IprsRemoteUi(es, info, im), info, im);
+            var states = new List<UIOverallState>();
+            ulong ownId = 0;
+            var sent = new List<uint>();
+            es.GetEvent<PTXStateArrived>().Subscribe(s => states.Add(s));
+            es.GetEvent<PTXDispatcherOwnIDArrived>().Subscribe(id => ownId = id);
+            es.GetEvent<TextChatMessageStateArrived>().Subscribe(m => { if (m.Item1 == PTXChatMessageState.Sent) sent.AddRange(m.Item2); });
+
+            Assert.True(ptx.SignInNoProfile("disp", "pw", "127.0.0.1"));
+            await TestHttpServer.Until(() => ownId != 0 && states.Count > 0);
+            ptx.SendTextMessage(new PTXChatId(TextDialogType.CONTACT, 77), "hi", 5);
+            await TestHttpServer.Until(() => sent.Contains(5));
+            var before = states.Count;
+            ptx.SignOut();
+            await TestHttpServer.Until(() => states.Count > before);
+        }
+    }
+}
