@@ -48,7 +48,7 @@ namespace BusinessModules.StorageUpgradeModule
             if (StorageServiceBase.CurrentVersion == 14) UpgradeV14();
             if (StorageServiceBase.CurrentVersion == 15) UpgradeV15();
             if (StorageServiceBase.CurrentVersion == 16) UpgradeV16();
-            // Step 17 makes no change and does not call SetVersion.
+            // Step 17 changes no profile; the IM databases get their own step 18 when they open.
             if (StorageServiceBase.CurrentVersion == 17) UpgradeV17();
             if (StorageServiceBase.CurrentVersion == 18) UpgradeV18();
             if (StorageServiceBase.CurrentVersion == 19) UpgradeV19();
@@ -103,6 +103,7 @@ namespace BusinessModules.StorageUpgradeModule
 
         private static void UpgradeV17()
         {
+            StorageServiceBase.SetVersion(18);
         }
 
         private static void UpgradeV16()

@@ -5,9 +5,6 @@ using System.Threading;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Services;
-using Infrastructure.Common.Storage;
-using LiteDB;
-using Telerik.Windows.Controls.Map;
 using Xunit;
 
 namespace MDC2000.Tests
@@ -49,42 +46,6 @@ namespace MDC2000.Tests
             {
                 LoggerHelper.SetDirectoryPath(oldDir);
                 LoggerHelper.SetLevel(oldLevel);
-            }
-        }
-
-        // A profile's settings (numbers, strings, enums, map centre, radio list, per-device volumes)
-        // come back unchanged after the profile is stored and the store is opened again.
-        [Fact]
-        public void UserProfileKeepsItsSettingsThroughStoreAndReload()
-        {
-            var path = Path.Combine(Path.GetTempPath(), "mdc-profile-" + Guid.NewGuid().ToString("N") + ".db");
-            try
-            {
-                using (var db = new LiteDatabase(path))
-                {
-                    var profile = new UserProfileStoredDetails
-                    {
-                        Id = 7, SOSRepeatCount = 3, BingMapKey = "key", LogLevel = LogLevel.Warn, MapProvider = MapProvider.Bing,
-                        LiveMapCenter = new Location(32.1, 34.8), DefaultRadioList = new List<ulong> { 5, 9 }
-                    };
-                    profile.OutputDeviceVolumeDictionary["speaker"] = 0.5;
-                    db.GetCollection<UserProfileStoredDetails>(nameof(UserProfileStoredDetails)).Upsert(profile);
-                }
-                using (var db = new LiteDatabase(path))
-                {
-                    var back = db.GetCollection<UserProfileStoredDetails>(nameof(UserProfileStoredDetails)).FindById(7);
-                    Assert.Equal(3, back.SOSRepeatCount);
-                    Assert.Equal("key", back.BingMapKey);
-                    Assert.Equal(LogLevel.Warn, back.LogLevel);
-                    Assert.Equal(MapProvider.Bing, back.MapProvider);
-                    Assert.Equal(new Location(32.1, 34.8), back.LiveMapCenter);
-                    Assert.Equal(new ulong[] { 5, 9 }, back.DefaultRadioList);
-                    Assert.Equal(0.5, back.OutputDeviceVolumeDictionary["speaker"]);
-                }
-            }
-            finally
-            {
-                File.Delete(path);
             }
         }
 

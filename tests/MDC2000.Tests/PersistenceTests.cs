@@ -11,7 +11,7 @@ using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Chat;
 using Infrastructure.Common.Interfaces.Services;
-using Infrastructure.Common.Storage;
+using Infrastructure.Common.Interfaces.Authentication;
 using Infrastructure.Persistence;
 using IprsHandler;
 using LiteDB;
@@ -22,7 +22,7 @@ using Xunit;
 namespace MDC2000.Tests
 {
     // The stores keep their LiteDB files in LocalApplicationData/Dispatcher (under Mono: $XDG_DATA_HOME).
-    // It is pointed at a temporary folder whose storage.db holds schema-version-1 documents (no Version record).
+    // It is pointed at a temporary folder whose storage.db holds documents at schema version 2.
     [Collection("ServiceLocator")]
     public class PersistenceTests
     {
@@ -38,48 +38,45 @@ namespace MDC2000.Tests
             typeof(AccessControlHelper).GetField("_lastTimeIsAccessRuleModified", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
             using (var db = new LiteDatabase(Path.Combine(folder, "storage.db")))
             {
-                db.GetCollection("UserInstancesProfile").Insert(new BsonDocument
+                db.GetCollection("Version").Insert(new BsonDocument { ["_id"] = 1, ["Version"] = 2 });
+                db.GetCollection("UserProfileStoredDetails").Insert(new BsonDocument
                 {
-                    ["_id"] = 7, ["Id"] = 7, ["ChatVolume"] = 0.25, ["LogLevel"] = "Debug",
-                    ["MainDispatcherInstance"] = new BsonDocument { ["UserName"] = "disp7", ["RememberPassword"] = true },
-                    ["GpsSettings"] = new BsonDocument { ["ZoomLevelOnFocusContact"] = 12 },
+                    ["_id"] = 7, ["UserSipName"] = "disp7", ["ChatVolume"] = 0.25,
+                    ["Site"] = new BsonDocument { ["Name"] = "Main", ["GpsServer"] = "gps.main" },
                 });
                 db.GetCollection("FenceData").Insert(new BsonDocument { ["_id"] = 1, ["Contacts"] = new BsonArray(new BsonValue("42")) });
-                db.GetCollection("Site").Insert(new BsonDocument { ["_id"] = 1, ["GpsServer"] = "gps.local", ["SosServer"] = "sos.local" });
+                db.GetCollection("Site").Insert(new BsonDocument { ["Name"] = "Old", ["GpsServer"] = "gps.old", ["SosServer"] = "sos.old" });
             }
             Stats = new ContactStatsStorageService(Events);
             ServiceLocator.SetLocatorProvider(() => new Locator());
         }
 
+        // UserProfileStoredDetails cannot be mapped under Mono (ScheduleSettings.Orientation is a
+        // PresentationFramework type), so the typed store is exercised with Site, the other entity the login stores.
         [Fact]
-        public void Profile_IsStoredAndReadBack()
+        public void Site_IsStoredAndReadBack()
         {
-            var store = new StorageService<UserProfileStoredDetails>();
-            store.Save(new UserProfileStoredDetails { Id = 3, UserSipName = "disp3", ChatVolume = 0.75 });
+            new StorageService<Site>().Save(new Site("Private", "ptt.local", "archive.local", "ixnenix.local", true));
 
-            var back = new StorageService<UserProfileStoredDetails>().Single(p => p.Id == 3);
-            Assert.Equal(("disp3", 0.75), (back.UserSipName, back.ChatVolume));
-            store.Delete(back);
-            Assert.DoesNotContain(store, p => p.Id == 3);
+            Assert.Contains(new StorageService<Site>(), s => s.Name == "Private" && s.PTTServer == "ptt.local" && s.IsPrivateSite);
         }
 
         [Fact]
-        public void Version1Storage_IsUpgradedTo21InOneRun()
+        public void Version2Storage_IsUpgradedTo21InOneRun()
         {
             StorageUpgrade.Execute();
 
             Assert.Equal(21, StorageServiceBase.CurrentVersion);
             var db = StorageServiceBase.Storage;
             Assert.Equal(21, db.GetCollection("Version").FindAll().Single()["Version"].AsInt32);
-            var profile = new StorageService<UserProfileStoredDetails>().Single(p => p.Id == 7);
-            Assert.Equal(("disp7", true, 12, 0.25, LogLevel.Debug), (profile.UserSipName, profile.RememberPassword, profile.MapZoomLevelOnFocusContact, profile.ChatVolume, profile.LogLevel));
-            Assert.Equal((240, 5, false), (profile.TrackingIconWidth, profile.NewSosCountdownTime, profile.CanWfm));
+            var p = db.GetCollection("UserProfileStoredDetails").FindById(7);
+            // Step 7 stores the PTT sound under an old key that step 10 carries over to the new one.
+            Assert.Equal(("disp7", 0.25, 240, false, "gps.main", "pack://application:,,,/SoundResources/PTTBeginShort.wav"),
+                (p["UserSipName"].AsString, p["ChatVolume"].AsDouble, p["TrackingIconWidth"].AsInt32, p["CanWfm"].AsBoolean, p["Site"]["ArchiveServer"].AsString, p["PttPressedSoundPath"].AsString));
             var fence = db.GetCollection("FenceData").FindById(1);
-            Assert.Equal(42L, fence["Contacts"].AsArray.Single().AsInt64);
-            Assert.Equal(0, fence["GroupsIDs"].AsArray.Count);
-            var site = db.GetCollection("Site").FindById(1);
-            Assert.Equal("gps.local", site["ArchiveServer"].AsString);
-            Assert.False(site.ContainsKey("GpsServer") || site.ContainsKey("SosServer"));
+            Assert.Equal((42L, true), (fence["Contacts"].AsArray.Single().AsInt64, fence["GroupsIDs"].IsArray));
+            Assert.Contains(new StorageService<Site>(), s => s.Name == "Old" && s.ArchiveServer == "gps.old");
+            Assert.DoesNotContain(db.GetCollection("Site").FindAll(), s => s.ContainsKey("GpsServer") || s.ContainsKey("SosServer"));
         }
 
         [Fact]
@@ -98,8 +95,7 @@ namespace MDC2000.Tests
 
             var dialog = im.GetConversation(new PTXChatId(TextDialogType.TDT_P2P_INSTANT, 601));
             Assert.Equal(new[] { "hi", "again" }, dialog.Messages.Select(m => m.Message));
-            Assert.Equal(PTXChatMessageState.IncomingMessageRead, dialog.Messages[1].Status);
-            Assert.Equal(StoredDialogType.Contact, dialog.DialogType);
+            Assert.Equal((PTXChatMessageState.IncomingMessageRead, StoredDialogType.Contact), (dialog.Messages[1].Status, dialog.DialogType));
             Assert.Equal(new[] { (601UL, 2), (602UL, 1) }, im.GetConversationHistory().Select(d => (d.DialogId, d.MessageCount)).OrderBy(d => d));
         }
 

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Infrastructure.Authentication.Services;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
+using Infrastructure.Common.Interfaces.Authentication;
 using Infrastructure.Common.Interfaces.Chat;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Persistence;
@@ -22,6 +23,9 @@ namespace MDC2000.Tests
     {
         static (EventAggregator, DispatcherInformationService) Setup()
         {
+            // ACLs are Windows-only: the data folder exists and its access rule counts as set.
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "Dispatcher"));
+            typeof(Infrastructure.Common.Helpers.AccessControlHelper).GetField("_lastTimeIsAccessRuleModified", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
             var es = new EventAggregator();
             var info = new DispatcherInformationService(es)
             {
@@ -98,7 +102,8 @@ namespace MDC2000.Tests
             es.GetEvent<PTXDispatcherOwnIDArrived>().Subscribe(id => ownId = id);
             es.GetEvent<TextChatMessageStateArrived>().Subscribe(m => { if (m.Item1 == PTXChatMessageState.Sent) sent.AddRange(m.Item2); });
 
-            Assert.True(ptx.SignInNoProfile("disp", "pw", "127.0.0.1"));
+            info.StoredDetails.Site.PTTServer = "127.0.0.1";
+            Assert.True(ptx.SignIn(info.StoredDetails));
             await TestHttpServer.Until(() => ownId != 0 && states.Count > 0);
             ptx.SendTextMessage(new PTXChatId(TextDialogType.CONTACT, 77), "hi", 5);
             await TestHttpServer.Until(() => sent.Contains(5));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading.Tasks;
+using BusinessModules.SessionModule.Services;
 using BusinessModules.SessionModule.ViewModels;
 using CommonServiceLocator;
 using Infrastructure.Common.Enums;
@@ -11,6 +12,7 @@ using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.Session;
 using IprsHandler;
 using Prism.Events;
+using Proxies.ProxyServices.PTX;
 using Xunit;
 
 namespace MDC2000.Tests
@@ -24,6 +26,32 @@ namespace MDC2000.Tests
             var events = await Task.Run(() => new EventAggregator());
             ServiceLocator.SetLocatorProvider(() => new Locator(events));
             return events;
+        }
+
+        [Fact]
+        public async Task PtxCallEvents_OpenAndCloseSessions()
+        {
+            var events = await Events();
+            var sessions = new SessionManagerPrismService(events, null, null, null, new RequestToTalkViewModel(null));
+            var arrived = new List<ISessionData>();
+            var closed = new List<ISessionData>();
+            events.GetEvent<SessionArrived>().Subscribe(arrived.Add);
+            events.GetEvent<SessionClosed>().Subscribe(closed.Add);
+            Call group = new(7, PTXCallType.eTypeConference), radio = new(8, PTXCallType.eTypeBroadCastGroup);
+
+            events.GetEvent<PTXNewCallArrived>().Publish((group, PTXCallStatus.Connected)); // opens nothing
+            events.GetEvent<PTXNewCallArrived>().Publish((group, PTXCallStatus.eIncoming));
+            events.GetEvent<PTXNewCallArrived>().Publish((radio, PTXCallStatus.eIsDialing));
+
+            Assert.Equal(new[] { group, radio }, arrived.ConvertAll(d => (Call)d.Call));
+            var count = sessions.GetOpenCount();
+            Assert.Equal((1, 1, 0), (count.Other, count.Radio, count.SOS));
+
+            events.GetEvent<PTXCallEnded>().Publish((PTXCallStatus.SessionEnded, CallEndReason.Normal, 7UL));
+            Assert.True(closed[0].Ended);
+            Assert.Same(group, closed[0].Call);
+            Assert.Null(sessions.GetSessionData(7));
+            Assert.NotNull(sessions.GetSessionData(8));
         }
 
         [Fact]
@@ -43,6 +71,27 @@ namespace MDC2000.Tests
             Assert.Equal("37", rtt.Requests[1].ExtraData);
         }
 
+        private class Call : ICall
+        {
+            public Call(ulong id, PTXCallType type) => Identifier = new PTXCallIdentifier { SessionID = id, PhonNumber = id, Type = type };
+            public ICallIdentifier Identifier { get; }
+            public IContact CurrentTalker { get; set; }
+            public bool PTTEnabled { get; set; }
+            public bool EndEnabled { get; set; }
+            public bool IsRecording { get; set; }
+            public bool IsRemoteRecording => false;
+            public bool IsInitiator => false;
+            public bool IsMicMuted { get; set; }
+            public PTXCallStatus CurrentCallStatus { get; set; }
+            public PTXTalkerStatus CurrentTalkerStatus { get; set; }
+            public string BroadcastStatus => null;
+            public bool IsEqueal(ICall call) => call == this;
+            public void PTTPressDown() { }
+            public void PTTLeaveUp() { }
+            public void RemoteRecord(bool open) { }
+            public event PropertyChangedEventHandler PropertyChanged;
+        }
+
         private class Callable(ulong id) : ICallable
         {
             public ulong CallID() => id;
@@ -53,8 +102,9 @@ namespace MDC2000.Tests
 
         private class Locator(IEventAggregator events) : ServiceLocatorImplBase
         {
-            protected override object DoGetInstance(Type serviceType, string key) => events;
-            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => [events];
+            protected override object DoGetInstance(Type serviceType, string key) =>
+                serviceType == typeof(IEventAggregator) ? events : throw new InvalidOperationException(serviceType.Name);
+            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => [DoGetInstance(serviceType, null)];
         }
     }
 }

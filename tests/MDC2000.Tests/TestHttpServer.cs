@@ -12,7 +12,7 @@ namespace MDC2000.Tests
 {
     sealed class TestHttpServer : IDisposable
     {
-        public record Request(string Method, string Path, string ApiKey, string Authorization, string Body);
+        public sealed class Request { public string Method, Path, ApiKey, Authorization, Body; }
 
         readonly HttpListener _listener = new HttpListener();
         public ConcurrentQueue<Request> Requests { get; } = new ConcurrentQueue<Request>();
@@ -31,8 +31,8 @@ namespace MDC2000.Tests
                 while (_listener.IsListening)
                 {
                     var c = await _listener.GetContextAsync();
-                    var r = new Request(c.Request.HttpMethod, c.Request.Url.AbsolutePath, c.Request.QueryString["api_key"],
-                        c.Request.Headers["Authorization"], new StreamReader(c.Request.InputStream).ReadToEnd());
+                    var r = new Request { Method = c.Request.HttpMethod, Path = c.Request.Url.AbsolutePath, ApiKey = c.Request.QueryString["api_key"],
+                        Authorization = c.Request.Headers["Authorization"], Body = new StreamReader(c.Request.InputStream).ReadToEnd() };
                     Requests.Enqueue(r);
                     var (status, body) = handler(r);
                     var bytes = Encoding.UTF8.GetBytes(body);

@@ -18,6 +18,7 @@ using CommonServiceLocator;
 using Prism.Regions;
 using Proxies.ProxyServices;
 using Infrastructure.Common.Helpers;
+using IprsHandler;
 using Infrastructure.Common;
 using BusinessModules.SosModule.Objects;
 using BusinessModules.SosModule.Views;

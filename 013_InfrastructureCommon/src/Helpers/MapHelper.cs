@@ -17,6 +17,7 @@ using Newtonsoft.Json;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
 using Infrastructure.Common.Interfaces.Services;
+using BusinessModules.MapModule.Providers;
 
 namespace Infrastructure.Common.Helpers
 {

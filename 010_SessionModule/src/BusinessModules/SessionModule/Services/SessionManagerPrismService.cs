@@ -382,7 +382,7 @@ namespace BusinessModules.SessionModule.Services
             {
                 // Only one pending ad hoc invitation is tracked; a previous handler is detached so
                 // an older call cannot claim the newly added group.
-                _collectionToListen = _contactsService.GetPersonalAndAdHocGroups();
+                _collectionToListen = (ObservableCollection<IContactGroup>)_contactsService.GetPersonalAndAdHocGroups();
                 if (_pgAddedHandler != null)
                 {
                     _collectionToListen.CollectionChanged -= _pgAddedHandler;

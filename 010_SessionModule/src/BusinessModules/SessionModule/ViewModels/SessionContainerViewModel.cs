@@ -176,7 +176,7 @@ namespace BusinessModules.SessionModule.ViewModels
 						// Each device keeps its own stored volume; a device never seen before
 						// starts at 50.
 						this.SessionVolume = DispatcherInfo.StoredDetails.OutputDeviceVolumeDictionary.GetOrAdd(
-							value, defaultParameterToAdd: 50);
+							value, 50);
 					}
 				}
 			}
@@ -285,7 +285,7 @@ namespace BusinessModules.SessionModule.ViewModels
 				this.RaisePropertyChanged(nameof(SelectedOutputDevice));
 
 				this.SessionVolume = DispatcherInfo.StoredDetails.OutputDeviceVolumeDictionary.GetOrAdd(
-					this._selectedOutputDevice, defaultParameterToAdd: 50);
+					this._selectedOutputDevice, 50);
 			}
 		}
 
@@ -609,8 +609,7 @@ namespace BusinessModules.SessionModule.ViewModels
 			switch (o.status)
 			{
 				//publish that he has finished speaking;
-				case PTXTalkerStatus.ListenFinished:
-				case PTXTalkerStatus.Finished:
+				case PTXTalkerStatus.Finished: // ListenFinished has the same value
 					if (this.CurrentCall.CurrentTalker != null && o.currentTalker == null)
 					{
 						EventService.GetEvent<CurrentTalkerFinishedSpeaking>()

@@ -330,11 +330,11 @@ namespace BusinessModules.SessionModule.ViewModels
                     // allows it regardless of priority, and only when the mic is not muted.
                     // Otherwise the down goes to the PTT-disabled command.
                     if (DispatcherInfo.StoredDetails.AllowTalkerRejectionRegardlessPriority &&
-                        SelectedSession?.SessionPTTDataContext?.CurrentCall?.Identifier?.Type == PTXCallType.Private &&
-                        SelectedSession.SessionPTTDataContext.CurrentCall.CurrentTalkerStatus == PTXTalkerStatus.Granted &&
-                        !SelectedSession.SessionPTTDataContext.CurrentCall.IsMicMuted)
+                        SelectedSession?.SessionPTTDataContext?.ContainerVM.CurrentCall?.Identifier?.Type == PTXCallType.Private &&
+                        SelectedSession.SessionPTTDataContext.ContainerVM.CurrentCall.CurrentTalkerStatus == PTXTalkerStatus.Granted &&
+                        !SelectedSession.SessionPTTDataContext.ContainerVM.CurrentCall.IsMicMuted)
                     {
-                        _talkerToReject = SelectedSession.SessionPTTDataContext.CurrentCall.CurrentTalker;
+                        _talkerToReject = SelectedSession.SessionPTTDataContext.ContainerVM.CurrentCall.CurrentTalker;
 
                         // Removing the handler before adding it keeps exactly one subscription
                         // when the button is pressed again before the rejection finishes. A second
