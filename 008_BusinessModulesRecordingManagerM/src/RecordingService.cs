@@ -27,6 +27,7 @@ namespace BusinessModules.RecordingManagerModule
         public void Activate()
         {
             _eventService.GetEvent<IsRecordingChanged>().Subscribe(OnIsRecordingChanged);
+            _eventService.GetEvent<RecordingCommentChanged>().Subscribe(_storage.UpdateRecord);
         }
 
         private void OnIsRecordingChanged((bool, ulong, string) obj)

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
+using Infrastructure.Common.Events;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Services;
@@ -65,6 +67,35 @@ namespace MDC2000.Tests
             flags.Simplex = !flags.Simplex;
             Assert.Equal(2, seen.Count);
             Assert.NotEqual(seen[0], seen[1]);
+        }
+
+        // On Shutdown the PTX service takes a deferral: WaitAsync holds until its sign-out of the
+        // engine has come back and the deferral is released.
+        [Fact]
+        public async Task ShutdownWaitsForPtxSignOut()
+        {
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Dispatcher"));
+            typeof(AccessControlHelper).GetField("_lastTimeIsAccessRuleModified", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
+            var es = new Prism.Events.EventAggregator();
+            var info = new Infrastructure.Authentication.Services.DispatcherInformationService(es)
+            {
+                StoredDetails = new Infrastructure.Common.Storage.UserProfileStoredDetails { UserSipName = "disp", Password = "pw", Site = new Infrastructure.Common.Interfaces.Authentication.Site { PTTServer = "127.0.0.1" } }
+            };
+            var im = new Infrastructure.Persistence.ImStorageService(es);
+            var ptx = new Proxies.ProxyServices.PTX.PtxProxyService(es, new Proxies.ProxyServices.PTX.IprsRemoteUi(es, info, im), info, im);
+            var states = 0;
+            ulong ownId = 0;
+            es.GetEvent<PTXStateArrived>().Subscribe(_ => states++);
+            es.GetEvent<PTXDispatcherOwnIDArrived>().Subscribe(id => ownId = id);
+            Assert.True(ptx.SignIn(info.StoredDetails));
+            await TestHttpServer.Until(() => ownId != 0 && states > 0);
+
+            var before = states;
+            var shutdown = new DeferralSource();
+            es.GetEvent<Shutdown>().Publish(shutdown);
+            await shutdown.WaitAsync(TimeSpan.FromSeconds(10));
+            Assert.False(shutdown.IsDeferred());
+            Assert.True(states > before);
         }
     }
 }

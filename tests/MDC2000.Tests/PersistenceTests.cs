@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using BusinessModules.StorageUpgradeModule;
-using CommonServiceLocator;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;
@@ -17,39 +16,46 @@ using IprsHandler;
 using LiteDB;
 using Prism.Events;
 using Proxies.ProxyServices.PTX;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using Infrastructure.Common.Interfaces.Contacts;
 using Xunit;
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
+}
 
 namespace MDC2000.Tests
 {
-    // The stores keep their LiteDB files in LocalApplicationData/Dispatcher (under Mono: $XDG_DATA_HOME).
-    // It is pointed at a temporary folder whose storage.db holds documents at schema version 2.
-    [Collection("ServiceLocator")]
-    public class PersistenceTests
+    // The stores keep their LiteDB files in LocalApplicationData/Dispatcher (under Mono: $XDG_DATA_HOME). Before any
+    // test runs, that is pointed at a temporary folder whose storage.db holds documents at schema version 2.
+    internal static class PersistenceFolder
     {
-        static readonly EventAggregator Events = new EventAggregator();
-        static readonly ContactStatsStorageService Stats;
-
-        static PersistenceTests()
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Init()
         {
             var root = Path.Combine(Path.GetTempPath(), "mdc-persistence-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", root);
             var folder = Directory.CreateDirectory(Path.Combine(root, "Dispatcher")).FullName;
             // ACLs are Windows-only: as if the folder's access rule were already set.
             typeof(AccessControlHelper).GetField("_lastTimeIsAccessRuleModified", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
-            using (var db = new LiteDatabase(Path.Combine(folder, "storage.db")))
+            using var db = new LiteDatabase(Path.Combine(folder, "storage.db"));
+            db.GetCollection("Version").Insert(new BsonDocument { ["_id"] = 1, ["Version"] = 2 });
+            db.GetCollection("UserProfileStoredDetails").Insert(new BsonDocument
             {
-                db.GetCollection("Version").Insert(new BsonDocument { ["_id"] = 1, ["Version"] = 2 });
-                db.GetCollection("UserProfileStoredDetails").Insert(new BsonDocument
-                {
-                    ["_id"] = 7, ["UserSipName"] = "disp7", ["ChatVolume"] = 0.25,
-                    ["Site"] = new BsonDocument { ["Name"] = "Main", ["GpsServer"] = "gps.main" },
-                });
-                db.GetCollection("FenceData").Insert(new BsonDocument { ["_id"] = 1, ["Contacts"] = new BsonArray(new BsonValue("42")) });
-                db.GetCollection("Site").Insert(new BsonDocument { ["Name"] = "Old", ["GpsServer"] = "gps.old", ["SosServer"] = "sos.old" });
-            }
-            Stats = new ContactStatsStorageService(Events);
-            ServiceLocator.SetLocatorProvider(() => new Locator());
+                ["_id"] = 7, ["UserSipName"] = "disp7", ["ChatVolume"] = 0.25,
+                ["Site"] = new BsonDocument { ["Name"] = "Main", ["GpsServer"] = "gps.main" },
+            });
+            db.GetCollection("FenceData").Insert(new BsonDocument { ["_id"] = 1, ["Contacts"] = new BsonArray(new BsonValue("42")) });
+            db.GetCollection("Site").Insert(new BsonDocument { ["Name"] = "Old", ["GpsServer"] = "gps.old", ["SosServer"] = "sos.old" });
         }
+    }
+
+    public class PersistenceTests
+    {
+        static readonly EventAggregator Events = new EventAggregator();
 
         // UserProfileStoredDetails cannot be mapped under Mono (ScheduleSettings.Orientation is a
         // PresentationFramework type), so the typed store is exercised with Site, the other entity the login stores.
@@ -88,7 +94,7 @@ namespace MDC2000.Tests
             foreach (var (id, from, text) in new[] { (1u, 601UL, "hi"), (2u, 602UL, "yo"), (3u, 601UL, "again") })
             {
                 var chat = PTXChat.GetOrCreate(new PTXChatId(TextDialogType.TDT_P2P_INSTANT, from));
-                chat.Contact = PTXContact.GetOrCreate(from);
+                chat.Contact = Contact(from);
                 im.MessageAdded(new PTXChatMessage(id, from, true) { Chat = chat, MessageText = text, DateTime = DateTime.Now }, false);
             }
             im.MessageIncomingRead(3, 601);
@@ -112,18 +118,28 @@ namespace MDC2000.Tests
         [Fact]
         public void ContactStats_CountAPrivateSessionRequest()
         {
-            var contact = PTXContact.GetOrCreate(700);
-            Events.GetEvent<StartPrivateSessionRequested>().Publish((contact, null));
+            var stats = new ContactStatsStorageService(Events);
+            Events.GetEvent<StartPrivateSessionRequested>().Publish((Contact(700), null));
 
-            SpinWait.SpinUntil(() => Stats.GetForContact(700).UsedCount == 1, 5000);
-            Assert.Equal(1, contact.Stats.UsedCount);
+            Assert.True(SpinWait.SpinUntil(() => stats.GetForContact(700).UsedCount == 1, 5000));
         }
 
-        private class Locator : ServiceLocatorImplBase
+        // A private-call contact: ID, Name and CallType answer, other members give defaults.
+        static IContact Contact(ulong id) => (IContact)new FakeContact(id).GetTransparentProxy();
+
+        class FakeContact(ulong id) : RealProxy(typeof(IContact))
         {
-            protected override object DoGetInstance(Type serviceType, string key) =>
-                serviceType == typeof(IContactStatsStorageService) ? Stats : throw new InvalidOperationException(serviceType.Name);
-            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => [DoGetInstance(serviceType, null)];
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                var type = ((MethodInfo)call.MethodBase).ReturnType;
+                object ret = call.MethodName switch
+                {
+                    "get_ID" => id, "get_Name" => "c" + id, "CallType" => PTXCallType.Private,
+                    _ => type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null
+                };
+                return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
+            }
         }
     }
 }

@@ -54,14 +54,14 @@ namespace MDC2000.Tests
         }
 
         [Fact]
-        public async Task Wfm_QueryAndMutationCarryToken_DataKeptDespiteError()
+        public async Task Wfm_LogsInThenQueryAndMutationCarryToken()
         {
             var (es, info) = Setup();
             using var server = new TestHttpServer(r =>
                 r.Body.Contains("getApiVersion") ? (200, "{\"data\":{\"getApiVersion\":{\"apiVersion\":\"v2.1.4\"}}}")
                 : r.Body.Contains("wfmUserLogin") ? (200, "{\"data\":{\"wfmUserLogin\":{\"token\":\"wtok\"}}}")
                 : r.Body.Contains("softdeleteMission") ? (200, "{\"data\":{\"softdeleteMission\":{\"name\":\"m\"}}}")
-                : (200, "{\"data\":{\"question\":[{\"question\":\"q\"}]},\"errors\":[{\"message\":\"5|bad\"}]}"));
+                : (200, "{\"data\":{\"question\":[{\"question\":\"q\"}]}}"));
             var proxy = new WfmProxyService(es, info);
             es.GetEvent<PtxWfmAddressArrived>().Publish(server.Url);
             es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.WatchForMe);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading.Tasks;
 using BusinessModules.SessionModule.Services;
 using BusinessModules.SessionModule.ViewModels;
@@ -66,7 +67,7 @@ namespace MDC2000.Tests
             arrived.Publish((b, CallLogRecordType.InstallationLogSuccess, 2, "1.2.37"));
             arrived.Publish((a, CallLogRecordType.BusyCallEvent, 1, null)); // replaces a's missed call, goes on top
 
-            Assert.Equal(new ICallable[] { a, b }, new[] { rtt.Requests[0].CallTarget, rtt.Requests[1].CallTarget });
+            Assert.Equal(new ICallable[] { a, b }, rtt.Requests.Select(r => r.CallTarget));
             Assert.Equal(CallLogRecordType.BusyCallEvent, rtt.Requests[0].Type);
             Assert.Equal("37", rtt.Requests[1].ExtraData);
         }

@@ -438,7 +438,7 @@ namespace BusinessModules.ContactsModule.ViewModels
             // only shows a success notification.
             if (hasFailures)
             {
-                _ = UserInteractionHelper.ShowInfoMessageAsync(
+                UserInteractionHelper.ShowInfoMessageAsync(
                     resultMessage,
                     title,
                     UserMessageOption.Ok

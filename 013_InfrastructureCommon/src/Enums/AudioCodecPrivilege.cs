@@ -8,5 +8,7 @@ public enum AudioCodecPrivilege
 	NarrowBw,
 	WideBw,
 	WideBw1,
-	WideBw2
+	WideBw2,
+	// names the contacts module uses (its role reset) for the members above
+	Ambe = NarrowBw
 }

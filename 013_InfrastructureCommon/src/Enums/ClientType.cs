@@ -37,5 +37,10 @@ public enum ClientType
 	MonitorTool,
 	Google,
 	Kiosk,
-	Unknown
+	Unknown,
+	// names the contacts module uses for the members above; ClientType is only read from JSON (RuntimeResponse),
+	// where the first names still parse
+	None = All,
+	AirADM = Android,
+	AirLAN = PC
 }

@@ -12,5 +12,7 @@ public enum DeviceEmergencyToneDurationPrivilege
 	[Browsable(false)]
 	ResarvedA,
 	[Browsable(false)]
-	ResarvedB
+	ResarvedB,
+	// names the contacts module uses (its role reset) for the members above
+	Utmost10 = TenSeconds
 }

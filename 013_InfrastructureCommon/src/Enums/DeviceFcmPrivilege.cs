@@ -11,5 +11,7 @@ public enum DeviceFcmPrivilege
 	Fcm,
 	MtWaker,
 	[Browsable(false)]
-	ResarvedA
+	ResarvedA,
+	// names the contacts module uses (its role reset) for the members above
+	OnCurrentGroup = Autodetection
 }

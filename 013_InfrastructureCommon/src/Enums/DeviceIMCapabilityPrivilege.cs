@@ -18,5 +18,7 @@ public enum DeviceIMCapabilityPrivilege
 	[Browsable(false)]
 	ResarvedC,
 	[Browsable(false)]
-	ResarvedD
+	ResarvedD,
+	// names the contacts module uses (its role reset) for the members above
+	LastLocation = NoIm
 }

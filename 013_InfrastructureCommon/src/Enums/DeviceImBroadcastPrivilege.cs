@@ -8,5 +8,7 @@ public enum DeviceImBroadcastPrivilege
 	None,
 	OwnOrganization,
 	AffiliatedOrganization,
-	Total
+	Total,
+	// names the contacts module uses (its role reset) for the members above
+	AllChannels = Total
 }

@@ -8,5 +8,7 @@ public enum DeviceJitterPrivilege
 	Low,
 	Medium,
 	High,
-	SuperHigh
+	SuperHigh,
+	// names the contacts module uses (its role reset) for the members above
+	NoCompansation = Low
 }

@@ -8,5 +8,7 @@ public enum DeviceManDownGraceTimePrivilege
 	Seconds15,
 	Seconds30,
 	Seconds45,
-	Seconds60
+	Seconds60,
+	// names the contacts module uses (its role reset) for the members above
+	None = Seconds15
 }

@@ -8,5 +8,7 @@ public enum DeviceMaxPrivateGroupSizePrivilege
 	_5,
 	_10,
 	_20,
-	_50
+	_50,
+	// names the contacts module uses (its role reset) for the members above
+	NoLimit = _50
 }

@@ -12,5 +12,9 @@ public enum DeviceSendEmergencyAlertPrivilege
 	[Browsable(false)]
 	ResarvedA,
 	[Browsable(false)]
-	ResarvedB
+	ResarvedB,
+	// names the contacts module uses (its role reset) for the members above
+	LeaveGroup = LongPress,
+	Optional = LongPress,
+	Mandatory = ShortPress
 }

@@ -17,5 +17,7 @@ public enum DeviceSessionToRepeatPrivilege
 	[Browsable(false)]
 	ResarvedB,
 	[Browsable(false)]
-	ResarvedC
+	ResarvedC,
+	// names the contacts module uses (its role reset) for the members above
+	GroupOnly = LastDefaultChannel
 }

@@ -14,5 +14,6 @@ public enum DroppedUserControlName
 	Wfm,
 	WfmAdministrationView = Wfm,
 	IndividualAdHocView,
-	OngoingAdHocSessionsView
+	OngoingAdHocSessionsView,
+	ColumnURL
 }

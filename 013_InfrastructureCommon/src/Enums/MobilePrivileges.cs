@@ -95,6 +95,13 @@ namespace Infrastructure.Common.Enums
         /// member negative.
         /// </summary>
         EmergencyToneDuration = 1UL << 63,
+
+        // names the contacts module uses for the members above
+        IPDispatch = RadioChannel,
+        GSM = OneToOneCall,
+        EmergencyAlert = EnableSOS,
+        Vibrate = VibrateOnCall,
+        MultiChannel = MultiChannal,
     }
 
     /// <summary>
@@ -176,5 +183,10 @@ namespace Infrastructure.Common.Enums
         ReserveTopic82BitC = 1UL << 61,
         ReserveTopic82BitD = 1UL << 62,
         ReserveTopic82BitE = 1UL << 63,
+
+        // names the contacts module uses for the members above
+        IsAgc = Agc,
+        IsNoiseSuppression = NoiseSuppression,
+        CodecAuto = IsCodecAuto,
     }
 }

@@ -25,6 +25,8 @@ namespace Infrastructure.Common.Enums
         [EnumMember(Value = "Linux")]
         Linux = 4,
         [EnumMember(Value = "Mac")]
-        Mac = 5
+        Mac = 5,
+        // the name the contacts module uses; it still serializes as "IOS"
+        Ios = IOS
     }
 }

@@ -18,6 +18,7 @@ namespace Infrastructure.Common.Enums
         Error,
         Question,
         YesNo = Question,
+        YesOrNo = Question,
         QuestionWithCancel,
         YesNoCancle = QuestionWithCancel,
         Information,

@@ -10,6 +10,7 @@ namespace Infrastructure.Common.Enums
         Info = Information,
         Error,
         Success,
-        Warning
+        Warning,
+        Warn = Warning
     }
 }

@@ -33,6 +33,21 @@ namespace Infrastructure.Common.Interfaces.Chat
         /// </summary>
         IsFile = IncomingFileExists | IncomingFileNotExists | IncomingFileDeleted | IncomingFileDownloading | SentFileExists |
                  SentFileNotExists | SentFileDeleted,
+        // names the chat module uses for the members above (its thumbnail is LowQuality, its low quality HighQuality)
+        ImageThumbnailError = NoImage,
+        ThumbnailReady = LowQuality,
+        LowQualityReady = HighQuality,
+        StartLoadingThumbnail = IncomingDownloadingLowQuality,
+        LoadLowQuality = IncomingDownloadingHighQuality,
+        StartLowQualityDownload = IncomingDownloadingHighQuality,
+        InitUpload = SentUploadingHigh,
+        ImageInitThumbnailUpload = SentCompressingFile,
+        FileReady = IncomingFileExists,
+        FileDownloadError = IncomingFileNotExists,
+        StartFileDownload = IncomingFileNotExists,
+        StopFileDownload = IncomingFileNotExists,
+        LoadFileThumbnail = IncomingFileDownloading,
+        InitFileUpload = SentFileExists,
     }
     /// <summary>
     /// Status may combine several ImFileStatus bits at once.
