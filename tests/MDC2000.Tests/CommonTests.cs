@@ -93,6 +93,7 @@ namespace MDC2000.Tests
             var before = states;
             var shutdown = new DeferralSource();
             es.GetEvent<Shutdown>().Publish(shutdown);
+            Assert.True(shutdown.IsDeferred());
             await shutdown.WaitAsync(TimeSpan.FromSeconds(10));
             Assert.False(shutdown.IsDeferred());
             Assert.True(states > before);

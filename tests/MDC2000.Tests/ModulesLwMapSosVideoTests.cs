@@ -1,12 +1,85 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using BusinessModules.LoneWorker.Service;
+using BusinessModules.MapModule.Services;
+using BusinessModules.SosModule.Helpers;
 using BusinessModules.VideoModule;
+using CommonServiceLocator;
+using Infrastructure.Authentication.Services;
+using Infrastructure.Common.Enums;
+using Infrastructure.Common.Events;
+using Infrastructure.Common.Interfaces.LW;
+using Infrastructure.Common.Interfaces.Services;
+using Infrastructure.Common.Storage;
+using IprsHandler;
 using Newtonsoft.Json;
+using Prism.Events;
+using Proxies.ProxyServices.LW;
+using Proxies.ProxyServices.PTX;
 using Xunit;
 
 namespace MDC2000.Tests
 {
+    [Collection("ServiceLocator")]
     public class ModulesLwMapSosVideoTests
     {
+        static (EventAggregator, DispatcherInformationService) Setup()
+        {
+            var es = new EventAggregator();
+            var info = new DispatcherInformationService(es) { StoredDetails = new UserProfileStoredDetails { UserSipName = "disp", Password = "pw", Site = new Site() } };
+            ServiceLocator.SetLocatorProvider(() => new Locator(es, info));
+            return (es, info);
+        }
+
+        // The shared LW cache loads the lone-worker users through the program's proxy, once the proxy has
+        // checked the server version and logged in (address and LW right arrive from PTX).
+        [Fact]
+        public async Task LwCache_LoadsUsersThroughProxyAfterLogin()
+        {
+            var (es, info) = Setup();
+            using var server = new TestHttpServer(r =>
+                r.Body.Contains("serverVersions") ? (200, "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}")
+                : r.Body.Contains("lwUserLogin") ? (200, "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}")
+                : (200, "{\"data\":{\"loneWorkerUsers\":[{\"id\":\"1\",\"name\":\"Ann\",\"userId\":\"42\"}]}}"));
+            var proxy = new LwProxyService(es, info);
+            es.GetEvent<PtxLwAddressArrived>().Publish(server.Url);
+            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.LoneWorker);
+            await TestHttpServer.Until(() => proxy.IsLoggedIn);
+
+            var user = Assert.Single(await new LwDataProviderService(proxy).GetAllLoneWorkerUsers());
+            Assert.Equal(("Ann", "42"), (user.Name, user.UserId));
+            Assert.Equal("ltok", server.Requests.Last().Authorization);
+        }
+
+        // An LW event action becomes an SOS action: its type number is the SOS action type, "By" the contact id.
+        [Fact]
+        public void LwActionMapsToSosAction()
+        {
+            var a = new ActionsType { TypeNum = (int)SosActionType.Approve, Time = "2024-01-02T03:04:05Z", By = "42" }.ActionsTypeToSosAction("x");
+            Assert.Equal((SosActionType.Approve, 42ul, "x"), (a.Type, a.By.ID, a.ExtraData));
+            Assert.Equal(new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc).ToLocalTime(), a.Timestamp);
+        }
+
+        // A fix less accurate than the radius is kept off the live map; the user's next, accurate fix shows them.
+        [Fact]
+        public async Task LiveMap_HidesLowAccuracyFixUntilAnAccurateOne()
+        {
+            var (es, info) = Setup();
+            info.StoredDetails.IgnoreLowAccuracy = true;
+            info.StoredDetails.MaxAccuracyRadius = 20;
+            info.StoredDetails.LiveMapShowOfflineUsers = true;
+            var map = MapModuleDataProvider.Instance;
+            var contact = PTXContact.GetOrCreate(9001);
+            es.GetEvent<GpsPositionArrived>().Publish((contact, new GpsPosition { Latitude = 1, Longitude = 2, Accuracy = 50, NetOn = true }));
+            await TestHttpServer.Until(() => map.GetUserPositionViewModel(9001) != null);
+            Assert.DoesNotContain(map.GetUserPositionViewModel(9001), map.UserPositions);
+
+            es.GetEvent<GpsPositionArrived>().Publish((contact, new GpsPosition { Latitude = 1, Longitude = 2, Accuracy = 5, NetOn = true }));
+            await TestHttpServer.Until(() => map.UserPositions.Any(u => u.TargetContact == contact));
+        }
+
         // The camera panel lists the cameras the camera service returns: each JSON entry becomes a
         // GlassCamViewModel whose stream address comes from "out_url" and is what the combo shows.
         [Fact]
@@ -18,6 +91,14 @@ namespace MDC2000.Tests
             Assert.Equal("Gate", cam.Name);
             Assert.Equal("available", cam.Status);
             Assert.Equal("rtsp://127.0.0.1/cam7", cam.ToString());
+        }
+
+        private class Locator : ServiceLocatorImplBase
+        {
+            private readonly object[] _services;
+            public Locator(params object[] services) => _services = services;
+            protected override object DoGetInstance(Type serviceType, string key) => _services.FirstOrDefault(serviceType.IsInstanceOfType);
+            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => _services.Where(serviceType.IsInstanceOfType);
         }
     }
 }
