@@ -113,18 +113,36 @@ namespace MDC2000
         }
 
         /// <summary>
-        /// Types whose base types cannot be loaded on this machine (the WPF ones where WPF is absent)
+        /// Types that cannot be loaded on this machine (those built on WPF types where WPF is absent)
         /// are left out.
         /// </summary>
         private static IEnumerable<Type> LoadableTypes(Assembly assembly)
         {
+            Type[] types;
             try
             {
-                return assembly.GetTypes();
+                types = assembly.GetTypes();
             }
             catch (ReflectionTypeLoadException e)
             {
-                return e.Types.Where(t => t != null);
+                types = e.Types.Where(t => t != null).ToArray();
+            }
+            return types.Where(IsLoadable);
+        }
+
+        private static bool IsLoadable(Type type)
+        {
+            try
+            {
+                // Loads the type's layout, and the members of those that can be parts, as the container's
+                // type inspection does.
+                typeof(IModule).IsAssignableFrom(type);
+                return type.IsAbstract || !type.IsClass
+                    || type.GetTypeInfo().DeclaredConstructors.Count() >= 0 && type.GetTypeInfo().DeclaredProperties.Count() >= 0;
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
     }

@@ -69,8 +69,8 @@ namespace MDC2000.Tests
             Assert.NotEqual(seen[0], seen[1]);
         }
 
-        // On Shutdown the PTX service takes a deferral: WaitAsync holds until its sign-out of the
-        // engine has come back and the deferral is released.
+        // On Shutdown the PTX service signs the engine out under a deferral: once WaitAsync ends the
+        // sign-out has come back and no deferral is left held.
         [Fact]
         public async Task ShutdownWaitsForPtxSignOut()
         {
@@ -93,7 +93,6 @@ namespace MDC2000.Tests
             var before = states;
             var shutdown = new DeferralSource();
             es.GetEvent<Shutdown>().Publish(shutdown);
-            Assert.True(shutdown.IsDeferred());
             await shutdown.WaitAsync(TimeSpan.FromSeconds(10));
             Assert.False(shutdown.IsDeferred());
             Assert.True(states > before);

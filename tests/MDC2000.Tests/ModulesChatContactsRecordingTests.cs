@@ -1,29 +1,128 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using BusinessModules.ChatModule.ViewModels;
+using BusinessModules.ContactsModule.Services;
 using BusinessModules.RecordingManagerModule;
+using CommonServiceLocator;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
+using Infrastructure.Common.Interfaces;
+using Infrastructure.Common.Interfaces.Chat;
+using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.Services;
+using IprsHandler;
 using Prism.Events;
+using Proxies.ProxyServices.PTX;
 using Xunit;
 
 namespace MDC2000.Tests
 {
+    // UIThread subscribers run inline: the aggregator is made on a thread with no synchronization context.
+    [Collection("ServiceLocator")]
     public class ModulesChatContactsRecordingTests
     {
+        private static async Task<IEventAggregator> Events()
+        {
+            var events = await Task.Run(() => new EventAggregator());
+            ServiceLocator.SetLocatorProvider(() => new Locator(events));
+            return events;
+        }
+
+        private class Stats : IContactStatsStorageService
+        {
+            public IUsageStats GetForContact(ulong id) => null;
+            public IUsageStats GetForGroup(ulong id) => null;
+        }
+
+        // PTXContact and PTXContactGroup take the stats service from the locator once, when first used,
+        // as the program does once its container is up; this sets it before any test can touch them.
+        [ModuleInitializer]
+        internal static void ResolvePtxStatsOnce()
+        {
+            ServiceLocator.SetLocatorProvider(() => new Locator(null));
+            RuntimeHelpers.RunClassConstructor(typeof(PTXContact).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(PTXContactGroup).TypeHandle);
+        }
+
+        private class Locator(IEventAggregator events) : ServiceLocatorImplBase
+        {
+            protected override object DoGetInstance(Type serviceType, string key) =>
+                serviceType == typeof(IEventAggregator) ? events
+                : serviceType == typeof(IContactStatsStorageService) ? new Stats()
+                : throw new InvalidOperationException(serviceType.Name);
+            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => [DoGetInstance(serviceType, null)];
+        }
+
+        // The chat panel routes each received message to the session of its chat (one session per
+        // chat id), logs it once however often it arrives, and counts it.
+        [Fact]
+        public async Task ChatPanelRoutesReceivedMessagesToOneSessionPerChat()
+        {
+            var events = await Events();
+            var chats = new ChatViewModel(null, new ContactsManagerPrismService(null, events, null, null), null, null);
+            var chat = PTXChat.GetOrCreate(new PTXChatId(TextDialogType.Chat, 910001));
+            PTXChatMessage Message(uint id, IPTXChat c) =>
+                new(id, 910001, true) { Chat = c, MessageText = "hi", MessageState = PTXChatMessageState.Read, DateTime = DateTime.Now };
+            var first = Message(1, chat);
+
+            events.GetEvent<TextChatMessageReceived>().Publish((first, false));
+            events.GetEvent<TextChatMessageReceived>().Publish((first, false));
+            events.GetEvent<TextChatMessageReceived>().Publish((Message(2, chat), false));
+            events.GetEvent<TextChatMessageReceived>().Publish((Message(1, PTXChat.GetOrCreate(new PTXChatId(TextDialogType.Group, 910002))), false));
+
+            Assert.Equal(2, chats.Chats.Count);
+            var session = chats.Chats[0];
+            Assert.Same(chat, session.Chat);
+            Assert.Equal(2, session.Log.Messages.Count);
+            Assert.Equal(2, session.MessageCount);
+            Assert.Same(PTXContact.Get(910001), session.ContactOrGroup);
+        }
+
+        // Once signed in (Connected), the contacts hub keeps the contact book: a contact added to it
+        // joins its presence and, after the burst throttle, the merged list; a removed one leaves both.
+        [Fact]
+        public async Task ContactsHubFollowsContactBookEvents()
+        {
+            var events = await Events();
+            var hub = ContactsModuleDataProvider.Instance;
+            var refreshed = new TaskCompletionSource<bool>();
+            events.GetEvent<ContactListRefreshed>().Subscribe(() => refreshed.TrySetResult(true));
+            var book = new GroupIdentifier(PTXCallType.Contacts);
+            var contact = PTXContact.GetOrCreate(910003);
+            contact.AddGroup(book);
+
+            events.GetEvent<PTXStateArrived>().Publish(UIOverallState.Connected);
+            events.GetEvent<PtxContactAdded>().Publish((contact, null));
+            await Task.WhenAny(refreshed.Task, Task.Delay(5000));
+
+            Assert.Contains(contact, hub.ContactList.Presence);
+            Assert.Contains(contact, hub.AllContacts);
+
+            refreshed = new TaskCompletionSource<bool>();
+            events.GetEvent<PtxContactRemoved>().Publish((contact, book));
+            await Task.WhenAny(refreshed.Task, Task.Delay(5000));
+
+            Assert.DoesNotContain(contact, hub.ContactList.Presence);
+            Assert.DoesNotContain(contact, hub.AllContacts);
+        }
+
         private class RecordStore : IRecordingInfoStorageService
         {
             public readonly List<RecordingInfo> Added = new List<RecordingInfo>();
             public void AddRecord(RecordingInfo info) => Added.Add(info);
-            public void UpdateRecord(RecordingInfo info) { }
+            public readonly List<RecordingInfo> Updated = new List<RecordingInfo>();
+            public void UpdateRecord(RecordingInfo info) => Updated.Add(info);
             public IEnumerable<RecordingInfo> GetAll() => Added;
         }
 
         // Once the module activates it, the recording service follows each recorded session: every
         // talker turn becomes one stored segment, its offset and duration taken from the growth of
         // the session's WAV file (44-byte header, 16 bytes per ms); the turn still open when the
-        // recording stops is stored too, and talker changes of other sessions are ignored.
+        // recording stops is stored too, and talker changes of other sessions are ignored. An edited
+        // comment is saved to the store.
         [Fact]
         public void RecordingServiceStoresOneSegmentPerTalkerTurn()
         {
@@ -57,6 +156,9 @@ namespace MDC2000.Tests
                 Assert.Equal(TimeSpan.FromSeconds(1).Ticks, store.Added[1].Offset);
                 Assert.Equal(TimeSpan.FromSeconds(2).Ticks, store.Added[1].Duration);
                 Assert.Equal(file, store.Added[1].FileName);
+
+                es.GetEvent<RecordingCommentChanged>().Publish(store.Added[0]);
+                Assert.Same(store.Added[0], Assert.Single(store.Updated));
             }
             finally
             {

@@ -3,13 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using BusinessModules.LoneWorker.Service;
-using BusinessModules.MapModule.Services;
 using BusinessModules.SosModule.Helpers;
+using BusinessModules.SosModule.ViewModels;
 using BusinessModules.VideoModule;
 using CommonServiceLocator;
 using Infrastructure.Authentication.Services;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
+using Infrastructure.Common.Interfaces.Authentication;
+using Infrastructure.Common.Interfaces.Contacts;
+using Infrastructure.Common.Interfaces.Authentication;
+using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.LW;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Storage;
@@ -18,6 +22,7 @@ using Newtonsoft.Json;
 using Prism.Events;
 using Proxies.ProxyServices.LW;
 using Proxies.ProxyServices.PTX;
+using Proxies.ProxyServices.SOS.Objects;
 using Xunit;
 
 namespace MDC2000.Tests
@@ -27,9 +32,9 @@ namespace MDC2000.Tests
     {
         static (EventAggregator, DispatcherInformationService) Setup()
         {
-            var es = new EventAggregator();
+            var es = Task.Run(() => new EventAggregator()).Result; // no sync context: UIThread subscribers run inline
             var info = new DispatcherInformationService(es) { StoredDetails = new UserProfileStoredDetails { UserSipName = "disp", Password = "pw", Site = new Site() } };
-            ServiceLocator.SetLocatorProvider(() => new Locator(es, info));
+            ServiceLocator.SetLocatorProvider(() => new Locator(es, info, new Stats()));
             return (es, info);
         }
 
@@ -42,7 +47,7 @@ namespace MDC2000.Tests
             using var server = new TestHttpServer(r =>
                 r.Body.Contains("serverVersions") ? (200, "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}")
                 : r.Body.Contains("lwUserLogin") ? (200, "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}")
-                : (200, "{\"data\":{\"loneWorkerUsers\":[{\"id\":\"1\",\"name\":\"Ann\",\"userId\":\"42\"}]}}"));
+                : (200, "{\"data\":{\"loneWorkerUsers\":[{\"id\":\"1\",\"name\":\"Ann\",\"user_id\":\"42\"}]}}"));
             var proxy = new LwProxyService(es, info);
             es.GetEvent<PtxLwAddressArrived>().Publish(server.Url);
             es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.LoneWorker);
@@ -62,22 +67,17 @@ namespace MDC2000.Tests
             Assert.Equal(new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc).ToLocalTime(), a.Timestamp);
         }
 
-        // A fix less accurate than the radius is kept off the live map; the user's next, accurate fix shows them.
+        // The SOS list keeps one record per SOS id: a PTX action for a listed id joins its record, a new id opens one.
         [Fact]
-        public async Task LiveMap_HidesLowAccuracyFixUntilAnAccurateOne()
+        public void SosList_GroupsPtxActionsBySosId()
         {
             var (es, info) = Setup();
-            info.StoredDetails.IgnoreLowAccuracy = true;
-            info.StoredDetails.MaxAccuracyRadius = 20;
-            info.StoredDetails.LiveMapShowOfflineUsers = true;
-            var map = MapModuleDataProvider.Instance;
-            var contact = PTXContact.GetOrCreate(9001);
-            es.GetEvent<GpsPositionArrived>().Publish((contact, new GpsPosition { Latitude = 1, Longitude = 2, Accuracy = 50, NetOn = true }));
-            await TestHttpServer.Until(() => map.GetUserPositionViewModel(9001) != null);
-            Assert.DoesNotContain(map.GetUserPositionViewModel(9001), map.UserPositions);
-
-            es.GetEvent<GpsPositionArrived>().Publish((contact, new GpsPosition { Latitude = 1, Longitude = 2, Accuracy = 5, NetOn = true }));
-            await TestHttpServer.Until(() => map.UserPositions.Any(u => u.TargetContact == contact));
+            var list = new SosListViewModel(null, null, info, null, null);
+            var who = PTXContact.GetOrCreate(42);
+            es.GetEvent<PtxSosActionArrived>().Publish((5ul, new SosAction(SosActionType.New, who), who));
+            es.GetEvent<PtxSosActionArrived>().Publish((5ul, new SosAction(SosActionType.Approve, who), who));
+            es.GetEvent<PtxSosActionArrived>().Publish((6ul, new SosAction(SosActionType.New, who), who));
+            Assert.Equal(new[] { 2, 1 }, list.SosRecords.Select(r => r.Actions.Count));
         }
 
         // The camera panel lists the cameras the camera service returns: each JSON entry becomes a
@@ -91,6 +91,12 @@ namespace MDC2000.Tests
             Assert.Equal("Gate", cam.Name);
             Assert.Equal("available", cam.Status);
             Assert.Equal("rtsp://127.0.0.1/cam7", cam.ToString());
+        }
+
+        private class Stats : IContactStatsStorageService
+        {
+            public IUsageStats GetForContact(ulong id) => null;
+            public IUsageStats GetForGroup(ulong id) => null;
         }
 
         private class Locator : ServiceLocatorImplBase

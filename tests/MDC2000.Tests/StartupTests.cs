@@ -2,8 +2,8 @@ using System.Composition.Convention;
 using System.Composition.Hosting;
 using System.Linq;
 using Infrastructure.Common;
+using Infrastructure.Common.Interfaces.Authentication;
 using Infrastructure.Common.Interfaces.Services;
-using Infrastructure.Common.Storage;
 using MDC2000;
 using Xunit;
 
@@ -50,7 +50,8 @@ namespace MDC2000.Tests
             Assert.NotNull(container.GetExport<IWfmProxyService>());
             Assert.NotNull(container.GetExport<ILwProxyService>());
             Assert.NotNull(container.GetExport<IITOService>());
-            Assert.NotNull(container.GetExport<IStorage<UserProfileStoredDetails>>());
+            // The open-generic store export; UserProfileStoredDetails itself cannot be mapped under Mono (a WPF-typed member).
+            Assert.NotNull(container.GetExport<IStorage<Site>>());
             Assert.Same(container.GetExport<IDispatcherInformationService>(), CommonServiceLocator.ServiceLocator.Current.GetInstance<IDispatcherInformationService>());
         }
     }

@@ -317,7 +317,7 @@ namespace BusinessModules.WfmModule.Views
 
                 if (locationViewModel.ZoomLevel != null)
                 {
-                    mapWfm.ZoomLevel = (double)locationViewModel.ZoomLevel;
+                    mapWfm.ZoomLevel = (int)locationViewModel.ZoomLevel;
                 }
 
                 // The map is centred on the first stored point. A location with no points keeps

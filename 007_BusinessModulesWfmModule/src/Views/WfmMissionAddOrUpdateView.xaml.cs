@@ -92,7 +92,7 @@ namespace BusinessModules.WfmModule.Views
             {
                 var culture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
                 culture.DateTimeFormat = new System.Globalization.DateTimeFormatInfo
-                    { ShortDatePattern = Constants.UIElements.ShortDateStringFormat, ShortTimePattern = "HH:mm" };
+                    { ShortDatePattern = Infrastructure.Common.Constants.UIElements.ShortDateStringFormat, ShortTimePattern = "HH:mm" };
                 drp.Culture = culture;
             }
         }

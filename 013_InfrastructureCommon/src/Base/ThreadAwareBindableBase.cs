@@ -58,7 +58,7 @@ namespace Infrastructure.Common
             if (dispatcher == null || dispatcher.CheckAccess())
                 action();
             else
-                dispatcher.Invoke(action);
+                dispatcher.Invoke(DispatcherPriority.Normal, action);
         }
 
         public static Task OnUiThreadAsync(Action action) => OnOtherThreadAsync(UiDispatcher, action);

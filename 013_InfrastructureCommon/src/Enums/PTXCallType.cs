@@ -31,6 +31,10 @@ namespace Infrastructure.Common.Enums
         EOTerrestrial = 32768,
         ACD = 65536,
         SentGroupCall = 131072,
+        /// <summary>
+        /// An IP peer-to-peer call: its own case, which the session counts leave out (a private call is counted).
+        /// </summary>
+        eTypeIpP2P = 262144,
         // names the other parts use for the members above
         OneToOne = Private,
         OneOnOne = Private,
@@ -38,7 +42,6 @@ namespace Infrastructure.Common.Enums
         ClientCall = Private,
         Individual = Private,
         eTypeIp = Private,
-        eTypeIpP2P = Private,
         Group = Radio,
         IPRS_CALL_TYPE_RADIO = Radio,
         RadioCallTypes = Radio,

@@ -124,7 +124,7 @@ namespace Infrastructure.Common.Helpers
         /// One or two points are drawn as a circle around the first point; three or more are drawn
         /// as a polygon.
         /// </summary>
-        public static MapShape CreateMapShape(LocationCollection points, decimal? radius = null, string toolTip = null)
+        public static MapShape CreateMapShape(this LocationCollection points, decimal? radius = null, string toolTip = null)
         {
             if (points.Count < 3)
                 return CreateEllipse(points, radius);
