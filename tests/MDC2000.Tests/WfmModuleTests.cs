@@ -36,7 +36,7 @@ namespace MDC2000.Tests
             using var server = new TestHttpServer(r =>
                 r.Body.Contains("getApiVersion") ? (200, "{\"data\":{\"getApiVersion\":{\"apiVersion\":\"v2.1.4\"}}}")
                 : r.Body.Contains("wfmUserLogin") ? (200, "{\"data\":{\"wfmUserLogin\":{\"token\":\"wtok\"}}}")
-                : r.Body.Contains("wfmUsers") ? (200, "{\"data\":{\"wfmUsers\":[{\"_id\":\"U1\",\"user_id\":\"41\",\"name\":\"Bob\"},{\"_id\":\"U2\",\"user_id\":\"42\",\"name\":\"Ann\"}]}}")
+                : r.Body.Contains("WfmUsers") ? (200, "{\"data\":{\"wfmUsers\":[{\"_id\":\"U1\",\"user_id\":\"41\",\"name\":\"Bob\"},{\"_id\":\"U2\",\"user_id\":\"42\",\"name\":\"Ann\"}]}}")
                 : (200, "{\"data\":{}}"));
             es.GetEvent<PtxWfmAddressArrived>().Publish(server.Url);
             es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.WatchForMe);
@@ -46,7 +46,7 @@ namespace MDC2000.Tests
             await WfmHelper.SetEventCreatorUser(vm);
 
             Assert.Equal("Ann", vm.CreatedByUser?.Name);
-            var query = server.Requests.First(r => r.Body.Contains("wfmUsers"));
+            var query = server.Requests.First(r => r.Body.Contains("WfmUsers"));
             Assert.Equal("wtok", query.Authorization);
         }
 

@@ -197,6 +197,11 @@ namespace BusinessModules.WfmModule.ViewModels
         #region Public Properties
 
         /// <summary>
+        /// The model's all-day flag is the appointment's own IsAllDayEvent.
+        /// </summary>
+        public bool? IsAllDay { get => this.IsAllDayEvent; set => this.IsAllDayEvent = value ?? false; }
+
+        /// <summary>
         /// Gets or sets state, при котором идентификатор заем.
         /// </summary>
         public object Id
