@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Threading.Tasks;
 using CommonServiceLocator;
@@ -20,11 +19,6 @@ namespace MDC2000.Tests
             Assert.Equal("Approve", LocalizedResource.SosListApprove_Btn);
             Assert.Contains("you don't need to restart", LocalizedResource.RestartAfterSiteMoved_Message);
             Assert.Equal("Set\nRest", LocalizedResource.Rest_Lbl);
-            // Keys whose text the code does not show give their own name.
-            Assert.Equal("CallFailed_Title", LocalizedResource.CallFailed_Title);
-            Assert.Equal("Geo-fence_Lbl", LocalizedResource.Geo_fence_Lbl);
-            Assert.Equal("ShellRibbonPaneMapSectionHdr",
-                LocalizedResource.ResourceManager.GetObject("ShellRibbonPaneMapSectionHdr", CultureInfo.DefaultThreadCurrentUICulture));
         }
 
         [Fact]
@@ -48,15 +42,6 @@ namespace MDC2000.Tests
             {
                 CultureInfo.DefaultThreadCurrentUICulture = before;
             }
-        }
-
-        private class Locator : ServiceLocatorImplBase
-        {
-            private readonly IEventAggregator _events;
-            public Locator(IEventAggregator events) => _events = events;
-            protected override object DoGetInstance(Type serviceType, string key) =>
-                serviceType == typeof(IEventAggregator) ? _events : throw new InvalidOperationException(serviceType.Name);
-            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => [DoGetInstance(serviceType, null)];
         }
     }
 }

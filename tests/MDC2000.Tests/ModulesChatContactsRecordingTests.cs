@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using BusinessModules.ChatModule.ViewModels;
 using BusinessModules.ContactsModule.Services;
 using BusinessModules.RecordingManagerModule;
-using CommonServiceLocator;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Interfaces;
@@ -20,48 +18,15 @@ using Xunit;
 
 namespace MDC2000.Tests
 {
-    // UIThread subscribers run inline: the aggregator is made on a thread with no synchronization context.
     [Collection("ServiceLocator")]
     public class ModulesChatContactsRecordingTests
     {
-        private static async Task<IEventAggregator> Events()
-        {
-            var events = await Task.Run(() => new EventAggregator());
-            ServiceLocator.SetLocatorProvider(() => new Locator(events));
-            return events;
-        }
-
-        private class Stats : IContactStatsStorageService
-        {
-            public IUsageStats GetForContact(ulong id) => null;
-            public IUsageStats GetForGroup(ulong id) => null;
-        }
-
-        // PTXContact and PTXContactGroup take the stats service from the locator once, when first used,
-        // as the program does once its container is up; this sets it before any test can touch them.
-        [ModuleInitializer]
-        internal static void ResolvePtxStatsOnce()
-        {
-            ServiceLocator.SetLocatorProvider(() => new Locator(null));
-            RuntimeHelpers.RunClassConstructor(typeof(PTXContact).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(PTXContactGroup).TypeHandle);
-        }
-
-        private class Locator(IEventAggregator events) : ServiceLocatorImplBase
-        {
-            protected override object DoGetInstance(Type serviceType, string key) =>
-                serviceType == typeof(IEventAggregator) ? events
-                : serviceType == typeof(IContactStatsStorageService) ? new Stats()
-                : throw new InvalidOperationException(serviceType.Name);
-            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => [DoGetInstance(serviceType, null)];
-        }
-
         // The chat panel routes each received message to the session of its chat (one session per
         // chat id), logs it once however often it arrives, and counts it.
         [Fact]
-        public async Task ChatPanelRoutesReceivedMessagesToOneSessionPerChat()
+        public void ChatPanelRoutesReceivedMessagesToOneSessionPerChat()
         {
-            var events = await Events();
+            var events = TestSupport.Events(new NoStats());
             var chats = new ChatViewModel(null, new ContactsManagerPrismService(null, events, null, null), null, null);
             var chat = PTXChat.GetOrCreate(new PTXChatId(TextDialogType.Chat, 910001));
             PTXChatMessage Message(uint id, IPTXChat c) =>
@@ -86,7 +51,7 @@ namespace MDC2000.Tests
         [Fact]
         public async Task ContactsHubFollowsContactBookEvents()
         {
-            var events = await Events();
+            var events = TestSupport.Events(new NoStats());
             var hub = ContactsModuleDataProvider.Instance;
             var refreshed = new TaskCompletionSource<bool>();
             events.GetEvent<ContactListRefreshed>().Subscribe(() => refreshed.TrySetResult(true));

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Threading.Tasks;
 using BusinessModules.SessionModule.Services;
 using BusinessModules.SessionModule.ViewModels;
-using CommonServiceLocator;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Interfaces.Contacts;
@@ -18,21 +16,13 @@ using Xunit;
 
 namespace MDC2000.Tests
 {
-    // UIThread subscribers run inline: the aggregator is made on a thread with no synchronization context.
     [Collection("ServiceLocator")]
     public class SessionModuleTests
     {
-        private static async Task<IEventAggregator> Events()
-        {
-            var events = await Task.Run(() => new EventAggregator());
-            ServiceLocator.SetLocatorProvider(() => new Locator(events));
-            return events;
-        }
-
         [Fact]
-        public async Task PtxCallEvents_OpenAndCloseSessions()
+        public void PtxCallEvents_OpenAndCloseSessions()
         {
-            var events = await Events();
+            var events = TestSupport.Events();
             var sessions = new SessionManagerPrismService(events, null, null, null, new RequestToTalkViewModel(null));
             var arrived = new List<ISessionData>();
             var closed = new List<ISessionData>();
@@ -56,9 +46,9 @@ namespace MDC2000.Tests
         }
 
         [Fact]
-        public async Task RequestsToTalk_OneRowPerTargetAndFamily_NewestFirst()
+        public void RequestsToTalk_OneRowPerTargetAndFamily_NewestFirst()
         {
-            var events = await Events();
+            var events = TestSupport.Events();
             var rtt = new RequestToTalkViewModel(null);
             Callable a = new(1), b = new(2);
             var arrived = events.GetEvent<PtxRequestToTalkArrived>();
@@ -99,13 +89,6 @@ namespace MDC2000.Tests
             public string Name { get; set; }
             public PTXCallType CallType() => PTXCallType.eTypeIp;
             public event PropertyChangedEventHandler PropertyChanged;
-        }
-
-        private class Locator(IEventAggregator events) : ServiceLocatorImplBase
-        {
-            protected override object DoGetInstance(Type serviceType, string key) =>
-                serviceType == typeof(IEventAggregator) ? events : throw new InvalidOperationException(serviceType.Name);
-            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => [DoGetInstance(serviceType, null)];
         }
     }
 }

@@ -1,9 +1,12 @@
+using System;
+using System.Composition;
 using System.Composition.Convention;
 using System.Composition.Hosting;
+using System.IO;
 using System.Linq;
 using Infrastructure.Common;
-using Infrastructure.Common.Interfaces.Authentication;
 using Infrastructure.Common.Interfaces.Services;
+using Infrastructure.Common.Storage;
 using MDC2000;
 using Xunit;
 
@@ -39,8 +42,24 @@ namespace MDC2000.Tests
             }
         }
 
+        // Under Mono, inspecting the WPF-bound types (UserInteractionHelper among them) leaves their methods unusable
+        // for the rest of the domain, so the container is built in a domain of its own.
         [Fact]
         public void Container_gives_one_shared_instance_of_each_service_the_shell_and_login_import()
+        {
+            var bin = Path.GetDirectoryName(typeof(StartupTests).Assembly.Location);
+            var domain = AppDomain.CreateDomain(nameof(StartupTests), null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = typeof(StartupTests).Assembly.Location + ".config" });
+            try
+            {
+                domain.DoCallBack(BuildAndResolve);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void BuildAndResolve()
         {
             var container = new ContainerOnly().Build();
 
@@ -50,8 +69,8 @@ namespace MDC2000.Tests
             Assert.NotNull(container.GetExport<IWfmProxyService>());
             Assert.NotNull(container.GetExport<ILwProxyService>());
             Assert.NotNull(container.GetExport<IITOService>());
-            // The open-generic store export; UserProfileStoredDetails itself cannot be mapped under Mono (a WPF-typed member).
-            Assert.NotNull(container.GetExport<IStorage<Site>>());
+            // A factory only: the store itself cannot be made under Mono (UserProfileStoredDetails has a WPF-typed member).
+            Assert.NotNull(container.GetExport<ExportFactory<IStorage<UserProfileStoredDetails>>>());
             Assert.Same(container.GetExport<IDispatcherInformationService>(), CommonServiceLocator.ServiceLocator.Current.GetInstance<IDispatcherInformationService>());
         }
     }

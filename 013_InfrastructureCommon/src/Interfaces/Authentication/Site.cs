@@ -21,6 +21,10 @@ namespace Infrastructure.Common.Interfaces.Authentication
             IsPrivateSite = isPrivateSite;
         }
 
+        /// <summary>
+        /// The store's key (_id) of a private site; LiteDB fills it on the first save.
+        /// </summary>
+        public LiteDB.ObjectId Id { get; set; }
         public string Name { get; set; }
         public string PTTServer { get; set; }
         public string ArchiveServer { get; set; }
