@@ -74,13 +74,10 @@ namespace MDC2000.Tests
         [Fact]
         public async Task ShutdownWaitsForPtxSignOut()
         {
-            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Dispatcher"));
-            typeof(AccessControlHelper).GetField("_lastTimeIsAccessRuleModified", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
             var es = new Prism.Events.EventAggregator();
-            var info = new Infrastructure.Authentication.Services.DispatcherInformationService(es)
-            {
-                StoredDetails = new Infrastructure.Common.Storage.UserProfileStoredDetails { UserSipName = "disp", Password = "pw", Site = new Infrastructure.Common.Interfaces.Authentication.Site { PTTServer = "127.0.0.1" } }
-            };
+            var info = TestSupport.Dispatcher(es);
+            info.StoredDetails.Site.PTTServer = "127.0.0.1";
+            info.StoredDetails.UserSipName = "4712";
             var im = new Infrastructure.Persistence.ImStorageService(es);
             var ptx = new Proxies.ProxyServices.PTX.PtxProxyService(es, new Proxies.ProxyServices.PTX.IprsRemoteUi(es, info, im), info, im);
             var states = 0;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Threading.Tasks;
 using IprsHandler;
 using Xunit;
@@ -15,50 +13,17 @@ namespace MDC2000.Tests
     public class IprsHandlerTests
     {
         // Records every IRemoteUi call; bool callbacks answer true.
-        class Recorder : RealProxy
+        class Recorder
         {
             public readonly List<(string Name, object[] Args)> Calls = new List<(string, object[])>();
-            public Recorder() : base(typeof(IRemoteUi)) { }
-            public IRemoteUi Ui => (IRemoteUi)GetTransparentProxy();
-            public object[] Last(string name) => Calls.Last(c => c.Name == name).Args;
-
-            public override IMessage Invoke(IMessage msg)
+            public Recorder() => Ui = TestSupport.Fake<IRemoteUi>(call =>
             {
-                var call = (IMethodCallMessage)msg;
                 Calls.Add((call.MethodName, call.Args));
                 var type = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
-                object ret = type == typeof(bool) ? true
-                    : type == typeof(Task<bool>) ? Task.FromResult(true)
-                    : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-                return new ReturnMessage(ret, null, 0, null, call);
-            }
-        }
-
-        [Fact]
-        public void Engine_SignsIn_ReportsStateOwnIdAndAddresses_SendsAndSignsOut()
-        {
-            Environment.SetEnvironmentVariable("IPRS_IXNENIX_ADDRESS", "127.0.0.1");
-            var rec = new Recorder();
-            using (var handler = new NewIprsDllHandler(rec.Ui))
-            {
-                var core = handler.GetCore();
-                Assert.Same(core, rec.Last("Init")[0]);
-                core.SetUserName("4711");
-                core.SetUserPassword("secret");
-                core.SetInitialUserState(UserState.Online);
-
-                Assert.True(core.SignIn(out var error));
-                Assert.Equal(CoreInitError.OK, error);
-                Assert.Equal(UIOverallState.ConnectedOnline, rec.Last("StateChanged")[0]);
-                Assert.Equal(4711UL, rec.Last("SetMyId")[0]);
-                Assert.Equal("4711", rec.Last("SetMyName")[0]);
-                Assert.Equal("127.0.0.1", rec.Last("AddressesReceived")[1]);
-
-                Assert.True(core.SendTextMessage(new TextDialogId { m_ID = 77, m_Type = TextDialogType.CONTACT }, "hi", 5, false));
-                Assert.Equal(5u, rec.Last("TextMessageSent")[0]);
-                Assert.True(core.SignOut());
-                Assert.Equal(UIOverallState.Offline, rec.Last("StateChanged")[0]);
-            }
+                return type == typeof(bool) ? true : type == typeof(Task<bool>) ? Task.FromResult(true) : null;
+            });
+            public IRemoteUi Ui { get; }
+            public object[] Last(string name) => Calls.Last(c => c.Name == name).Args;
         }
 
         [Fact]

@@ -10,13 +10,8 @@ using CommonServiceLocator;
 using Infrastructure.Authentication.Services;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
-using Infrastructure.Common.Interfaces.Authentication;
-using Infrastructure.Common.Interfaces.Contacts;
-using Infrastructure.Common.Interfaces.Authentication;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.LW;
-using Infrastructure.Common.Interfaces.Services;
-using Infrastructure.Common.Storage;
 using IprsHandler;
 using Newtonsoft.Json;
 using Prism.Events;
@@ -32,9 +27,9 @@ namespace MDC2000.Tests
     {
         static (EventAggregator, DispatcherInformationService) Setup()
         {
-            var es = Task.Run(() => new EventAggregator()).Result; // no sync context: UIThread subscribers run inline
-            var info = new DispatcherInformationService(es) { StoredDetails = new UserProfileStoredDetails { UserSipName = "disp", Password = "pw", Site = new Site() } };
-            ServiceLocator.SetLocatorProvider(() => new Locator(es, info, new Stats()));
+            var es = TestSupport.Events();
+            var info = TestSupport.Dispatcher(es);
+            ServiceLocator.SetLocatorProvider(() => new Locator(es, info, new NoStats()));
             return (es, info);
         }
 
@@ -91,20 +86,6 @@ namespace MDC2000.Tests
             Assert.Equal("Gate", cam.Name);
             Assert.Equal("available", cam.Status);
             Assert.Equal("rtsp://127.0.0.1/cam7", cam.ToString());
-        }
-
-        private class Stats : IContactStatsStorageService
-        {
-            public IUsageStats GetForContact(ulong id) => null;
-            public IUsageStats GetForGroup(ulong id) => null;
-        }
-
-        private class Locator : ServiceLocatorImplBase
-        {
-            private readonly object[] _services;
-            public Locator(params object[] services) => _services = services;
-            protected override object DoGetInstance(Type serviceType, string key) => _services.FirstOrDefault(serviceType.IsInstanceOfType);
-            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => _services.Where(serviceType.IsInstanceOfType);
         }
     }
 }

@@ -15,16 +15,8 @@ using IprsHandler;
 using LiteDB;
 using Prism.Events;
 using Proxies.ProxyServices.PTX;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using Infrastructure.Common.Interfaces.Contacts;
 using Xunit;
-
-namespace System.Runtime.CompilerServices
-{
-    [AttributeUsage(AttributeTargets.Method)]
-    internal sealed class ModuleInitializerAttribute : Attribute { }
-}
 
 namespace MDC2000.Tests
 {
@@ -124,21 +116,9 @@ namespace MDC2000.Tests
         }
 
         // A private-call contact: ID, Name and CallType answer, other members give defaults.
-        static IContact Contact(ulong id) => (IContact)new FakeContact(id).GetTransparentProxy();
-
-        class FakeContact(ulong id) : RealProxy(typeof(IContact))
+        static IContact Contact(ulong id) => TestSupport.Fake<IContact>(call => call.MethodName switch
         {
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                var type = ((MethodInfo)call.MethodBase).ReturnType;
-                object ret = call.MethodName switch
-                {
-                    "get_ID" => id, "get_Name" => "c" + id, "CallType" => PTXCallType.Private,
-                    _ => type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null
-                };
-                return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
-            }
-        }
+            "get_ID" => id, "get_Name" => "c" + id, "CallType" => PTXCallType.Private, _ => null
+        });
     }
 }

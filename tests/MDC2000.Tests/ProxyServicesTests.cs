@@ -23,15 +23,8 @@ namespace MDC2000.Tests
     {
         static (EventAggregator, DispatcherInformationService) Setup()
         {
-            // ACLs are Windows-only: the data folder exists and its access rule counts as set.
-            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "Dispatcher"));
-            typeof(Infrastructure.Common.Helpers.AccessControlHelper).GetField("_lastTimeIsAccessRuleModified", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
             var es = new EventAggregator();
-            var info = new DispatcherInformationService(es)
-            {
-                StoredDetails = new UserProfileStoredDetails { UserSipName = "disp", Password = "pw", Site = new Site() }
-            };
-            return (es, info);
+            return (es, TestSupport.Dispatcher(es));
         }
 
         [Fact]
@@ -101,10 +94,14 @@ namespace MDC2000.Tests
             es.GetEvent<PTXStateArrived>().Subscribe(s => states.Add(s));
             es.GetEvent<PTXDispatcherOwnIDArrived>().Subscribe(id => ownId = id);
             es.GetEvent<TextChatMessageStateArrived>().Subscribe(m => { if (m.Item1 == PTXChatMessageState.Sent) sent.AddRange(m.Item2); });
+            string ixnenix = null;
+            es.GetEvent<PtxIxnenixAddressArrived>().Subscribe(a => ixnenix = a);
+            System.Environment.SetEnvironmentVariable("IPRS_IXNENIX_ADDRESS", "127.0.0.1");
 
             info.StoredDetails.Site.PTTServer = "127.0.0.1";
+            info.StoredDetails.UserSipName = "4711";
             Assert.True(ptx.SignIn(info.StoredDetails));
-            await TestHttpServer.Until(() => ownId != 0 && states.Count > 0);
+            await TestHttpServer.Until(() => ownId == 4711 && states.Count > 0 && ixnenix == "127.0.0.1");
             ptx.SendTextMessage(new PTXChatId(TextDialogType.CONTACT, 77), "hi", 5);
             await TestHttpServer.Until(() => sent.Contains(5));
             var before = states.Count;

@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using CommonServiceLocator;
 using Infrastructure.Authentication.Services;
 using Infrastructure.Common.Interfaces.Authentication;
+using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Storage;
 using Prism.Events;

@@ -91,90 +91,27 @@ namespace BusinessModules.WfmModule.Services
 
 		public Task<bool> IsUsersDataReadyTask => _lazyUsers.Value;
 
-		public async Task<ObservableCollection<WfmUserViewModel>> GetAllWfmUser()
-		{
-			await _lazyUsers.Value.ConfigureAwait( false );
-			return _users;
-		}
-
-		public async Task<ObservableCollection<MissionViewModel>> GetAllWfmMissions()
-		{
-			await _lazyMissions.Value.ConfigureAwait( false );
-			return _missions;
-		}
-
-		public async Task<ObservableCollection<MissionListViewModel>> GetAllWfmMissionLists()
-		{
-			await _lazyMissionLists.Value.ConfigureAwait( false );
-			return _missionLists;
-		}
-
-		public async Task<ObservableCollection<ChecklistViewModel>> GetAllWfmCheckList()
-		{
-			await _lazyChecklists.Value.ConfigureAwait( false );
-			return _checklists;
-		}
-
-		public async Task<ObservableCollection<QuestionViewModel>> GetAllWfmQuestion()
-		{
-			await _lazyQuestions.Value.ConfigureAwait( false );
-			return _questions;
-		}
-
-		public async Task<ObservableCollection<LocationViewModel>> GetAllWfmLocations()
-		{
-			await _lazyLocations.Value.ConfigureAwait( false );
-			return _locations;
-		}
-
-		public async Task<TrulyObservableCollection<ReportHeaderViewModel>> GetAllWfmReportHeaders()
-		{
-			await _lazyReportHeaders.Value.ConfigureAwait( false );
-			return _reportHeaders;
-		}
-
-		public async Task<ObservableCollection<AssignmentViewModel>> GetAllWfmAssignments()
-		{
-			await _lazyAssignments.Value.ConfigureAwait( false );
-			return _assignments;
-		}
-
-		public async Task<TrulyObservableCollection<TagViewModel>> GetAllOrganizationTagSuggestions()
-		{
-			await _lazyTags.Value.ConfigureAwait( false );
-			return _tags;
-		}
+		public Task<ObservableCollection<WfmUserViewModel>> GetAllWfmUser() => Loaded( _lazyUsers,_users );
+		public Task<ObservableCollection<MissionViewModel>> GetAllWfmMissions() => Loaded( _lazyMissions,_missions );
+		public Task<ObservableCollection<MissionListViewModel>> GetAllWfmMissionLists() => Loaded( _lazyMissionLists,_missionLists );
+		public Task<ObservableCollection<ChecklistViewModel>> GetAllWfmCheckList() => Loaded( _lazyChecklists,_checklists );
+		public Task<ObservableCollection<QuestionViewModel>> GetAllWfmQuestion() => Loaded( _lazyQuestions,_questions );
+		public Task<ObservableCollection<LocationViewModel>> GetAllWfmLocations() => Loaded( _lazyLocations,_locations );
+		public Task<TrulyObservableCollection<ReportHeaderViewModel>> GetAllWfmReportHeaders() => Loaded( _lazyReportHeaders,_reportHeaders );
+		public Task<ObservableCollection<AssignmentViewModel>> GetAllWfmAssignments() => Loaded( _lazyAssignments,_assignments );
+		public Task<TrulyObservableCollection<TagViewModel>> GetAllOrganizationTagSuggestions() => Loaded( _lazyTags,_tags );
 
 		/// <summary>
-		/// From the cache when the mission is there, else from the server.
+		/// From the cache when the item is there, else from the server.
 		/// </summary>
-		public async Task<MissionViewModel> GetMissionByDocumentId( object id,CancellationToken ct )
-		{
-			await _lazyMissions.Value.ConfigureAwait( false );
-			return _missions.FirstOrDefault( m => Equals( m.Id,id ) )
-				   ?? new MissionViewModel( await _wfmProxy.GetMissionLight( id,ct ).ConfigureAwait( false ) );
-		}
-
-		public async Task<QuestionViewModel> GetQuestionByDocumentId( object id,CancellationToken ct )
-		{
-			await _lazyQuestions.Value.ConfigureAwait( false );
-			return _questions.FirstOrDefault( q => Equals( q.Id,id ) )
-				   ?? new QuestionViewModel( await _wfmProxy.GetQuestionTypeLight( id,ct ).ConfigureAwait( false ) );
-		}
-
-		public async Task<ChecklistViewModel> GetCheckListByDocumentId( object id )
-		{
-			await _lazyChecklists.Value.ConfigureAwait( false );
-			return _checklists.FirstOrDefault( c => Equals( c.Id,id ) )
-				   ?? new ChecklistViewModel( await _wfmProxy.GetCheckListTypeLight( id,CancellationToken.None ).ConfigureAwait( false ) );
-		}
-
-		public async Task<LocationViewModel> GetLocationByDocumentId( object id )
-		{
-			await _lazyLocations.Value.ConfigureAwait( false );
-			return _locations.FirstOrDefault( l => Equals( l.Id,id ) )
-				   ?? new LocationViewModel( await _wfmProxy.GetLocationLight( id,CancellationToken.None ).ConfigureAwait( false ) );
-		}
+		public Task<MissionViewModel> GetMissionByDocumentId( object id,CancellationToken ct ) =>
+			Find( _lazyMissions,_missions,id,async () => new MissionViewModel( await _wfmProxy.GetMissionLight( id,ct ).ConfigureAwait( false ) ) );
+		public Task<QuestionViewModel> GetQuestionByDocumentId( object id,CancellationToken ct ) =>
+			Find( _lazyQuestions,_questions,id,async () => new QuestionViewModel( await _wfmProxy.GetQuestionTypeLight( id,ct ).ConfigureAwait( false ) ) );
+		public Task<ChecklistViewModel> GetCheckListByDocumentId( object id ) =>
+			Find( _lazyChecklists,_checklists,id,async () => new ChecklistViewModel( await _wfmProxy.GetCheckListTypeLight( id,CancellationToken.None ).ConfigureAwait( false ) ) );
+		public Task<LocationViewModel> GetLocationByDocumentId( object id ) =>
+			Find( _lazyLocations,_locations,id,async () => new LocationViewModel( await _wfmProxy.GetLocationLight( id,CancellationToken.None ).ConfigureAwait( false ) ) );
 
 		public void OnProxyWfmNewMissionAssignmentAdded( IMissionAssignmentType missionAssignment )
 		{
@@ -187,6 +124,18 @@ namespace BusinessModules.WfmModule.Services
 			var vm = new AssignmentViewModel( new MissionListAssignmentViewModel( missionListAssignment ) );
 			OnUiThread( () => _assignments.Add( vm ) );
 		}
+
+		/// <summary>
+		/// The collection once its first load has finished.
+		/// </summary>
+		private static async Task<T> Loaded<T>( Lazy<Task<bool>> load,T collection )
+		{
+			await load.Value.ConfigureAwait( false );
+			return collection;
+		}
+
+		private static async Task<T> Find<T>( Lazy<Task<bool>> load,IEnumerable<T> collection,object id,Func<Task<T>> fetch ) where T : class =>
+			( await Loaded( load,collection ).ConfigureAwait( false ) ).FirstOrDefault( c => Equals( IdOf( c ),id ) ) ?? await fetch().ConfigureAwait( false );
 
 		/// <summary>
 		/// Fills the collection once and then subscribes to its server feeds; true when the load

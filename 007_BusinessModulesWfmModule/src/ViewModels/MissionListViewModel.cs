@@ -1,8 +1,6 @@
 using CommonServiceLocator;
-using Infrastructure.Common;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.WFM;
-using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -11,7 +9,7 @@ namespace BusinessModules.WfmModule.ViewModels
     /// <summary>
     /// View model of a mission list (an ordered set of missions given to users together).
     /// </summary>
-    public class MissionListViewModel : BaseViewModel, IMissionListType
+    public class MissionListViewModel : WfmOrderedListViewModel, IMissionListType
     {
         public MissionListViewModel()
         {
@@ -66,18 +64,7 @@ namespace BusinessModules.WfmModule.ViewModels
             Description = null;
             Order = OrderTypeEnum.Free;
             Acknowledge = null;
-            CreatedAt = null;
-            UpdatedAt = null;
-            DeletedAt = null;
-            OrgId = null;
-            CreatedBy = null;
-            CreatedUser = null;
-            UpdatedBy = null;
-            UpdatedUser = null;
-            DeletedBy = null;
-            DeletedUser = null;
-            IsDeleted = false;
-            Tags = new List<string>();
+            ResetAudit();
         }
 
         /// <summary>
@@ -91,18 +78,6 @@ namespace BusinessModules.WfmModule.ViewModels
             orderedMission.Id = added.Id;
             OrderedMissionIds.Add(added.Id);
             if (!MissionIds.Contains(orderedMission.MissionId)) MissionIds.Add(orderedMission.MissionId);
-        }
-
-        private object _id;
-        public object Id
-        {
-            get => _id;
-            set
-            {
-                if (Equals(_id, value)) return;
-                _id = value;
-                OnPropertyChanged(() => Id);
-            }
         }
 
         private ICollection<object> _missionIds;
@@ -153,18 +128,6 @@ namespace BusinessModules.WfmModule.ViewModels
             }
         }
 
-        private string _name;
-        public string Name
-        {
-            get => _name;
-            set
-            {
-                if (Equals(_name, value)) return;
-                _name = value;
-                OnPropertyChanged(() => Name);
-            }
-        }
-
         private string _description;
         public string Description
         {
@@ -177,18 +140,6 @@ namespace BusinessModules.WfmModule.ViewModels
             }
         }
 
-        private OrderTypeEnum? _order;
-        public OrderTypeEnum? Order
-        {
-            get => _order;
-            set
-            {
-                if (Equals(_order, value)) return;
-                _order = value;
-                OnPropertyChanged(() => Order);
-            }
-        }
-
         private bool? _acknowledge;
         public bool? Acknowledge
         {
@@ -198,150 +149,6 @@ namespace BusinessModules.WfmModule.ViewModels
                 if (Equals(_acknowledge, value)) return;
                 _acknowledge = value;
                 OnPropertyChanged(() => Acknowledge);
-            }
-        }
-
-        private DateTimeOffset? _createdAt;
-        public DateTimeOffset? CreatedAt
-        {
-            get => _createdAt;
-            set
-            {
-                if (Equals(_createdAt, value)) return;
-                _createdAt = value;
-                OnPropertyChanged(() => CreatedAt);
-            }
-        }
-
-        private DateTimeOffset? _updatedAt;
-        public DateTimeOffset? UpdatedAt
-        {
-            get => _updatedAt;
-            set
-            {
-                if (Equals(_updatedAt, value)) return;
-                _updatedAt = value;
-                OnPropertyChanged(() => UpdatedAt);
-            }
-        }
-
-        private DateTimeOffset? _deletedAt;
-        public DateTimeOffset? DeletedAt
-        {
-            get => _deletedAt;
-            set
-            {
-                if (Equals(_deletedAt, value)) return;
-                _deletedAt = value;
-                OnPropertyChanged(() => DeletedAt);
-            }
-        }
-
-        private int? _orgId;
-        public int? OrgId
-        {
-            get => _orgId;
-            set
-            {
-                if (Equals(_orgId, value)) return;
-                _orgId = value;
-                OnPropertyChanged(() => OrgId);
-            }
-        }
-
-        private string _createdBy;
-        public string CreatedBy
-        {
-            get => _createdBy;
-            set
-            {
-                if (Equals(_createdBy, value)) return;
-                _createdBy = value;
-                OnPropertyChanged(() => CreatedBy);
-            }
-        }
-
-        private WfmUserType _createdUser;
-        public WfmUserType CreatedUser
-        {
-            get => _createdUser;
-            set
-            {
-                if (Equals(_createdUser, value)) return;
-                _createdUser = value;
-                OnPropertyChanged(() => CreatedUser);
-            }
-        }
-
-        private string _updatedBy;
-        public string UpdatedBy
-        {
-            get => _updatedBy;
-            set
-            {
-                if (Equals(_updatedBy, value)) return;
-                _updatedBy = value;
-                OnPropertyChanged(() => UpdatedBy);
-            }
-        }
-
-        private WfmUserType _updatedUser;
-        public WfmUserType UpdatedUser
-        {
-            get => _updatedUser;
-            set
-            {
-                if (Equals(_updatedUser, value)) return;
-                _updatedUser = value;
-                OnPropertyChanged(() => UpdatedUser);
-            }
-        }
-
-        private string _deletedBy;
-        public string DeletedBy
-        {
-            get => _deletedBy;
-            set
-            {
-                if (Equals(_deletedBy, value)) return;
-                _deletedBy = value;
-                OnPropertyChanged(() => DeletedBy);
-            }
-        }
-
-        private WfmUserType _deletedUser;
-        public WfmUserType DeletedUser
-        {
-            get => _deletedUser;
-            set
-            {
-                if (Equals(_deletedUser, value)) return;
-                _deletedUser = value;
-                OnPropertyChanged(() => DeletedUser);
-            }
-        }
-
-        private bool? _isDeleted;
-        public bool? IsDeleted
-        {
-            get => _isDeleted;
-            set
-            {
-                if (Equals(_isDeleted, value)) return;
-                _isDeleted = value;
-                OnPropertyChanged(() => IsDeleted);
-            }
-        }
-
-        private ICollection<string> _tags;
-        public ICollection<string> Tags
-        {
-            get => _tags;
-            set
-            {
-                if (Equals(_tags, value)) return;
-                _tags = value;
-                OnPropertyChanged(() => Tags);
             }
         }
     }

@@ -1,6 +1,4 @@
-using Infrastructure.Common;
 using Infrastructure.Common.Interfaces.WFM;
-using System;
 using System.Collections.Generic;
 
 namespace BusinessModules.WfmModule.ViewModels
@@ -9,7 +7,7 @@ namespace BusinessModules.WfmModule.ViewModels
     /// View model of a WFM user (a field worker), as listed, dragged onto the schedule and shown
     /// as the creator of events.
     /// </summary>
-    public class WfmUserViewModel : BaseViewModel, IWfmUserType
+    public class WfmUserViewModel : WfmRecordViewModel, IWfmUserType
     {
         public WfmUserViewModel()
         {
@@ -43,18 +41,6 @@ namespace BusinessModules.WfmModule.ViewModels
             HardDeletedAt = source.HardDeletedAt;
         }
 
-        private object _id;
-        public object Id
-        {
-            get => _id;
-            set
-            {
-                if (Equals(_id, value)) return;
-                _id = value;
-                OnPropertyChanged(() => Id);
-            }
-        }
-
         private string _userId;
         public string UserId
         {
@@ -64,18 +50,6 @@ namespace BusinessModules.WfmModule.ViewModels
                 if (Equals(_userId, value)) return;
                 _userId = value;
                 OnPropertyChanged(() => UserId);
-            }
-        }
-
-        private int? _orgId;
-        public int? OrgId
-        {
-            get => _orgId;
-            set
-            {
-                if (Equals(_orgId, value)) return;
-                _orgId = value;
-                OnPropertyChanged(() => OrgId);
             }
         }
 
@@ -175,18 +149,6 @@ namespace BusinessModules.WfmModule.ViewModels
             }
         }
 
-        private string _name;
-        public string Name
-        {
-            get => _name;
-            set
-            {
-                if (Equals(_name, value)) return;
-                _name = value;
-                OnPropertyChanged(() => Name);
-            }
-        }
-
         private string _phoneNumber;
         public string PhoneNumber
         {
@@ -223,78 +185,6 @@ namespace BusinessModules.WfmModule.ViewModels
             }
         }
 
-        private DateTimeOffset? _createdAt;
-        public DateTimeOffset? CreatedAt
-        {
-            get => _createdAt;
-            set
-            {
-                if (Equals(_createdAt, value)) return;
-                _createdAt = value;
-                OnPropertyChanged(() => CreatedAt);
-            }
-        }
-
-        private DateTimeOffset? _updatedAt;
-        public DateTimeOffset? UpdatedAt
-        {
-            get => _updatedAt;
-            set
-            {
-                if (Equals(_updatedAt, value)) return;
-                _updatedAt = value;
-                OnPropertyChanged(() => UpdatedAt);
-            }
-        }
-
-        private DateTimeOffset? _deletedAt;
-        public DateTimeOffset? DeletedAt
-        {
-            get => _deletedAt;
-            set
-            {
-                if (Equals(_deletedAt, value)) return;
-                _deletedAt = value;
-                OnPropertyChanged(() => DeletedAt);
-            }
-        }
-
-        private string _updatedBy;
-        public string UpdatedBy
-        {
-            get => _updatedBy;
-            set
-            {
-                if (Equals(_updatedBy, value)) return;
-                _updatedBy = value;
-                OnPropertyChanged(() => UpdatedBy);
-            }
-        }
-
-        private string _deletedBy;
-        public string DeletedBy
-        {
-            get => _deletedBy;
-            set
-            {
-                if (Equals(_deletedBy, value)) return;
-                _deletedBy = value;
-                OnPropertyChanged(() => DeletedBy);
-            }
-        }
-
-        private bool? _isDeleted;
-        public bool? IsDeleted
-        {
-            get => _isDeleted;
-            set
-            {
-                if (Equals(_isDeleted, value)) return;
-                _isDeleted = value;
-                OnPropertyChanged(() => IsDeleted);
-            }
-        }
-
         private string _deviceFullName;
         public string DeviceFullName
         {
@@ -318,6 +208,5 @@ namespace BusinessModules.WfmModule.ViewModels
                 OnPropertyChanged(() => HardDeletedAt);
             }
         }
-
     }
 }
