@@ -363,12 +363,12 @@ namespace BusinessModules.ContactsModule.Objects
             MultimediaMessaging = ((MobilePrivileges2)(long)bitMask).HasFlag(MobilePrivileges2.MultimediaMessaging);
             ForegroundOnAnyCall = ((MobilePrivileges2)(long)bitMask).HasFlag(MobilePrivileges2.ForegroundOnAnyCall);
             DisableAdhocEmergency = ((MobilePrivileges2)(long)bitMask).HasFlag(MobilePrivileges2.DisableAdhocEmergency);
-            ManDownGraceTime = (DeviceManDownGraceTimePrivilege)((bitMask & 0x0000000000180000u) >> 21);
-            ImBroadcast = (DeviceImBroadcastPrivilege)((bitMask & 0x0000000000600000u) >> 23);
-            Fcm = (DeviceFcmPrivilege)((bitMask & 0x0000000001800000u) >> 25);
-            Jitter = (DeviceJitterPrivilege)((bitMask & 0x0000000006000000u) >> 27);
-            ManDownSensitivity = (DeviceManDownSensitivityPrivilege)((bitMask & 0x0000000018000000u) >> 29);
-            CarMode = (DeviceCarModePrivilege)((bitMask & 0x0000000060000000u) >> 31);
+            ManDownGraceTime = (DeviceManDownGraceTimePrivilege)((bitMask & 0x0000000000180000u) >> 19);
+            ImBroadcast = (DeviceImBroadcastPrivilege)((bitMask & 0x0000000000600000u) >> 21);
+            Fcm = (DeviceFcmPrivilege)((bitMask & 0x0000000001800000u) >> 23);
+            Jitter = (DeviceJitterPrivilege)((bitMask & 0x0000000006000000u) >> 25);
+            ManDownSensitivity = (DeviceManDownSensitivityPrivilege)((bitMask & 0x0000000018000000u) >> 27);
+            CarMode = (DeviceCarModePrivilege)((bitMask & 0x0000000060000000u) >> 29);
             // Bits 35 and 36 give a value from 0 to 3. For example, 0x0000001000000000 gives 2.
             SpeakerBoost = (SpeakerBoostCount)((bitMask & 0x0000001800000000) >> 35);
             // Bits 38 to 40 give a value from 0 to 7. For example, 0x0000014000000000 gives 5.
