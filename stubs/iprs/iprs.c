@@ -378,17 +378,16 @@ static const char *setting(const char *name)
     return v ? v : "";
 }
 
-/* The own id: the user name when it is a number, else a hash of it. */
+/* The own id: the user name when it is a number, else 0 (no id is known without the server). */
 static uint64_t own_id(const char16 *name)
 {
-    uint64_t id = 0, hash = 1469598103934665603ULL;
-    int numeric = name && name[0];
+    uint64_t id = 0;
     const char16 *p;
     for (p = name; p && *p; p++) {
-        if (*p < '0' || *p > '9') numeric = 0; else id = id * 10 + (*p - '0');
-        hash = (hash ^ *p) * 1099511628211ULL;
+        if (*p < '0' || *p > '9') return 0;
+        id = id * 10 + (*p - '0');
     }
-    return numeric ? id : (hash & 0x7FFFFFFFFFFFULL);
+    return id;
 }
 
 static BOOL32 sign_in(Engine *e, int32_t *error)

@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
-using System.Threading.Tasks;
+using System.Threading;
 using CommonServiceLocator;
 using Infrastructure.Authentication.Services;
 using Infrastructure.Common.Interfaces.Authentication;
@@ -37,11 +37,14 @@ namespace MDC2000.Tests
             RuntimeHelpers.RunClassConstructor(typeof(PTXContactGroup).TypeHandle);
         }
 
-        // Made on a thread with no synchronization context, so UIThread subscribers run inline; the
+        // Made with no synchronization context current, so UIThread subscribers run inline; the
         // locator then serves it and the given services.
         public static EventAggregator Events(params object[] services)
         {
-            var events = Task.Run(() => new EventAggregator()).Result;
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            var events = new EventAggregator();
+            SynchronizationContext.SetSynchronizationContext(context);
             ServiceLocator.SetLocatorProvider(() => new Locator([events, .. services]));
             return events;
         }
