@@ -15,9 +15,9 @@
  * Settings (environment variables, read at sign-in):
  *   IPRS_ARCHIVER_ADDRESS, IPRS_IXNENIX_ADDRESS, IPRS_WFM_ADDRESS, IPRS_LW_ADDRESS
  *       the four server addresses reported through AddressesReceived after sign-in (empty
- *       when unset), so runs point at this machine;
- *   IPRS_PRIVILEGES  the dispatcher privilege mask reported through SetPrivileges (decimal or
- *       0x-hex; 0 when unset).
+ *       when unset), so runs point at this machine.
+ * The stand-in grants no privileges: SetPrivileges reports an empty mask (privileges and licences
+ * are the server's to give).
  *
  * Strings: the program's strings are UTF-16 (uint16_t here; wchar_t is 32-bit on Linux), the
  * version buffers and server host names are 8-bit, the addresses are length-counted bytes.
@@ -407,7 +407,7 @@ static BOOL32 sign_in(Engine *e, int32_t *error)
     report_state(e, UIOS_SYNC);
     ((SetMyIdFn)e->ui.SetMyID)(own_id(e->user_name));
     ((SetMyNameFn)e->ui.SetMyName)(e->user_name);
-    ((SetPrivilegesFn)e->ui.SetPrivileges)(strtoull(setting("IPRS_PRIVILEGES"), NULL, 0));
+    ((SetPrivilegesFn)e->ui.SetPrivileges)(0);
     online = e->initial_state == US_PAGEME ? UIOS_PAGEME : e->initial_state == US_DND ? UIOS_DND : UIOS_ONLINE;
     e->signed_in = 1;
     report_state(e, online);
