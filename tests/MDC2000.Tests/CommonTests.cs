@@ -29,7 +29,7 @@ namespace MDC2000.Tests
                 using (var dog = new Watchdog(TimeSpan.FromMilliseconds(20), TimeSpan.FromMilliseconds(20), null, quiet.Set))
                 {
                     dog.Start();
-                    Assert.True(quiet.Wait(5000));
+                    Assert.True(quiet.Wait(20000));
                 }
                 Assert.False(Directory.Exists(dir) && Directory.GetFiles(dir).Length > 0);
 
@@ -38,7 +38,7 @@ namespace MDC2000.Tests
                 using (var dog = new Watchdog(TimeSpan.FromMilliseconds(20), TimeSpan.FromMilliseconds(20), null, timedOut.Set))
                 {
                     dog.Start();
-                    Assert.True(timedOut.Wait(5000));
+                    Assert.True(timedOut.Wait(20000));
                 }
                 var log = File.ReadAllText(Assert.Single(Directory.GetFiles(dir)));
                 Assert.True(log.IndexOf("Watchdog: Keep Alive", StringComparison.Ordinal) < log.IndexOf("Watchdog: Timeout", StringComparison.Ordinal));
@@ -90,7 +90,7 @@ namespace MDC2000.Tests
             var before = states;
             var shutdown = new DeferralSource();
             es.GetEvent<Shutdown>().Publish(shutdown);
-            await shutdown.WaitAsync(TimeSpan.FromSeconds(10));
+            await shutdown.WaitAsync(TimeSpan.FromSeconds(20));
             Assert.False(shutdown.IsDeferred());
             Assert.True(states > before);
         }

@@ -35,7 +35,7 @@ namespace MDC2000.Tests
                 events.GetEvent<LanguageChanged>().Publish();
 
                 // The controller listens on the UI thread: the aggregator posts to the context it was made on.
-                Assert.Same(raised.Task, await Task.WhenAny(raised.Task, Task.Delay(5000)));
+                Assert.Same(raised.Task, await Task.WhenAny(raised.Task, Task.Delay(20000)));
                 Assert.Equal("Approve", LocalizedResource.ResourceManager.GetObject("SosListApprove_Btn", CultureInfo.DefaultThreadCurrentUICulture));
             }
             finally

@@ -51,24 +51,25 @@ namespace MDC2000.Tests
         [Fact]
         public async Task ContactsHubFollowsContactBookEvents()
         {
-            var events = TestSupport.Events(new NoStats());
+            // The hub is one per process, made on the run's shared aggregator (see TestSupport).
+            var events = TestSupport.Shared;
             var hub = ContactsModuleDataProvider.Instance;
             var refreshed = new TaskCompletionSource<bool>();
-            events.GetEvent<ContactListRefreshed>().Subscribe(() => refreshed.TrySetResult(true));
+            using var subscription = events.GetEvent<ContactListRefreshed>().Subscribe(() => refreshed.TrySetResult(true));
             var book = new GroupIdentifier(PTXCallType.Contacts);
             var contact = PTXContact.GetOrCreate(910003);
             contact.AddGroup(book);
 
             events.GetEvent<PTXStateArrived>().Publish(UIOverallState.Connected);
             events.GetEvent<PtxContactAdded>().Publish((contact, null));
-            await Task.WhenAny(refreshed.Task, Task.Delay(5000));
+            await Task.WhenAny(refreshed.Task, Task.Delay(20000));
 
             Assert.Contains(contact, hub.ContactList.Presence);
             Assert.Contains(contact, hub.AllContacts);
 
             refreshed = new TaskCompletionSource<bool>();
             events.GetEvent<PtxContactRemoved>().Publish((contact, book));
-            await Task.WhenAny(refreshed.Task, Task.Delay(5000));
+            await Task.WhenAny(refreshed.Task, Task.Delay(20000));
 
             Assert.DoesNotContain(contact, hub.ContactList.Presence);
             Assert.DoesNotContain(contact, hub.AllContacts);

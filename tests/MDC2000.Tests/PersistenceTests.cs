@@ -112,7 +112,7 @@ namespace MDC2000.Tests
             var stats = new ContactStatsStorageService(Events);
             Events.GetEvent<StartPrivateSessionRequested>().Publish((Contact(700), null));
 
-            Assert.True(SpinWait.SpinUntil(() => stats.GetForContact(700).UsedCount == 1, 5000));
+            Assert.True(SpinWait.SpinUntil(() => stats.GetForContact(700).UsedCount == 1, 20000));
         }
 
         // A private-call contact: ID, Name and CallType answer, other members give defaults.

@@ -43,12 +43,16 @@ namespace MDC2000.Tests
         }
 
         // Under Mono, inspecting the WPF-bound types (UserInteractionHelper among them) leaves their methods unusable
-        // for the rest of the domain, so the container is built in a domain of its own.
+        // for the rest of the process: Mono shares an assembly's types between domains that load it from the same
+        // file. So the container is built in a domain of its own over a copy of the output folder.
         [Fact]
         public void Container_gives_one_shared_instance_of_each_service_the_shell_and_login_import()
         {
             var bin = Path.GetDirectoryName(typeof(StartupTests).Assembly.Location);
-            var domain = AppDomain.CreateDomain(nameof(StartupTests), null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = typeof(StartupTests).Assembly.Location + ".config" });
+            var copy = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mdc-startup-" + Guid.NewGuid().ToString("N"))).FullName;
+            foreach (var file in Directory.GetFiles(bin))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            var domain = AppDomain.CreateDomain(nameof(StartupTests), null, new AppDomainSetup { ApplicationBase = copy, ConfigurationFile = Path.Combine(copy, Path.GetFileName(typeof(StartupTests).Assembly.Location) + ".config") });
             try
             {
                 domain.DoCallBack(BuildAndResolve);
@@ -56,6 +60,7 @@ namespace MDC2000.Tests
             finally
             {
                 AppDomain.Unload(domain);
+                try { Directory.Delete(copy, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
             }
         }
 

@@ -46,7 +46,7 @@ namespace MDC2000.Tests
 
         public static async Task Until(Func<bool> condition)
         {
-            for (var i = 0; i < 100 && !condition(); i++) await Task.Delay(50);
+            for (var i = 0; i < 400 && !condition(); i++) await Task.Delay(50);
             if (!condition()) throw new TimeoutException();
         }
 

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
+using BusinessModules.ContactsModule.Services;
 using CommonServiceLocator;
 using Infrastructure.Authentication.Services;
 using Infrastructure.Common.Interfaces.Authentication;
@@ -27,25 +28,37 @@ namespace MDC2000.Tests
 {
     internal static class TestSupport
     {
+        // The aggregator of the whole run: the process-wide singletons made below keep it, so tests of
+        // them publish and subscribe on it (and unsubscribe when done).
+        public static readonly EventAggregator Shared = NewEvents();
+
         // PTXContact and PTXContactGroup take the stats service from the locator once, when first used,
-        // as the program does once its container is up; this sets it before any test can touch them.
+        // and the contacts hub its services, as the program does once its container is up; this makes
+        // them before any test can touch them, whatever the order.
         [ModuleInitializer]
-        internal static void ResolvePtxStatsOnce()
+        internal static void ResolveSingletonsOnce()
         {
-            ServiceLocator.SetLocatorProvider(() => new Locator(new NoStats()));
+            ServiceLocator.SetLocatorProvider(() => new Locator(Shared, new NoStats()));
             RuntimeHelpers.RunClassConstructor(typeof(PTXContact).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(PTXContactGroup).TypeHandle);
+            _ = ContactsModuleDataProvider.Instance;
         }
 
         // Made with no synchronization context current, so UIThread subscribers run inline; the
         // locator then serves it and the given services.
         public static EventAggregator Events(params object[] services)
         {
+            var events = NewEvents();
+            ServiceLocator.SetLocatorProvider(() => new Locator([events, .. services]));
+            return events;
+        }
+
+        private static EventAggregator NewEvents()
+        {
             var context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
             var events = new EventAggregator();
             SynchronizationContext.SetSynchronizationContext(context);
-            ServiceLocator.SetLocatorProvider(() => new Locator([events, .. services]));
             return events;
         }
 
