@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using BusinessModules.ChatModule.ViewModels;
+using BusinessModules.ContactsModule.Objects;
 using BusinessModules.ContactsModule.Services;
 using BusinessModules.RecordingManagerModule;
 using Infrastructure.Common.Enums;
@@ -44,6 +45,18 @@ namespace MDC2000.Tests
             Assert.Equal(2, session.Log.Messages.Count);
             Assert.Equal(2, session.MessageCount);
             Assert.Same(PTXContact.Get(910001), session.ContactOrGroup);
+        }
+
+        // A role's device privileges read each multi-bit field from the bits its mask selects.
+        [Fact]
+        public void DevicePrivilegeFieldsReadTheirOwnBits()
+        {
+            TestSupport.Events(new NoStats());
+            var info = new MobilePrivilegeInfo2((2UL << 19) | (1UL << 21) | (3UL << 25));
+
+            Assert.Equal(DeviceManDownGraceTimePrivilege.Seconds45, info.ManDownGraceTime);
+            Assert.Equal(DeviceImBroadcastPrivilege.OwnOrganization, info.ImBroadcast);
+            Assert.Equal(DeviceJitterPrivilege.SuperHigh, info.Jitter);
         }
 
         // Once signed in (Connected), the contacts hub keeps the contact book: a contact added to it

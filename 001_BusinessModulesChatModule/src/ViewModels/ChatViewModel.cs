@@ -32,9 +32,24 @@ namespace BusinessModules.ChatModule.ViewModels
 
             EventService.GetEvent<ProcessContactChatRequested>().Subscribe(c => _ptxService.StartChat(PTXChat.GetChatId(c)), ThreadOption.UIThread);
             EventService.GetEvent<ProcessGroupChatRequested>().Subscribe(g => _ptxService.StartChat(g.Identifier), ThreadOption.UIThread);
+            EventService.GetEvent<StartChatRequested>().Subscribe(StartSelectedChat, ThreadOption.UIThread);
             EventService.GetEvent<TextChatCreated>().Subscribe(chat => SelectedChat = GetOrAddSession(chat), ThreadOption.UIThread);
             EventService.GetEvent<TextChatHistoryConversationReceived>().Subscribe(data => GetOrAddSession(data.chat), ThreadOption.UIThread);
             EventService.GetEvent<TextChatMessageReceived>().Subscribe(OnMessageReceived, ThreadOption.UIThread);
+        }
+
+        /// <summary>
+        /// The chat command's request: a chat with the one selected contact, else with the selected
+        /// group or the current one.
+        /// </summary>
+        private void StartSelectedChat()
+        {
+            var contacts = _contactsManager.GetSelectedContacts().ToList();
+            var group = _contactsManager.GetSelectedGroups().FirstOrDefault() ?? _contactsManager.GetCurrentGroup();
+            if (contacts.Count == 1)
+                _ptxService.StartChat(PTXChat.GetChatId(contacts[0]));
+            else if (group != null)
+                _ptxService.StartChat(group.Identifier);
         }
 
         public ObservableCollection<ChatSessionViewModel> Chats { get; } = new ObservableCollection<ChatSessionViewModel>();
