@@ -5,12 +5,12 @@ using System;
 
 namespace FastReport
 {
-    using FastReport.Export;
+    using FastReport.Export.Pdf;
 
     public class Report
     {
         /// <summary>Renders the report into the named file through the given export.</summary>
-        public void Export(ExportBase export, string fileName)
+        public void Export(PDFExport export, string fileName)
         {
             if (export == null) throw new ArgumentNullException(nameof(export));
             if (fileName == null) throw new ArgumentNullException(nameof(fileName));
@@ -19,18 +19,9 @@ namespace FastReport
     }
 }
 
-namespace FastReport.Export
-{
-    public abstract class ExportBase
-    {
-    }
-}
-
 namespace FastReport.Export.Pdf
 {
-    using FastReport.Export;
-
-    public class PDFExport : ExportBase
+    public class PDFExport
     {
     }
 }

@@ -152,7 +152,7 @@ namespace BusinessModules.WfmModule.ViewModels
             UpdatedAt = null;
             Location = new ObservableCollection<LocationOutputPair>();
             OrgId = null;
-            // One is the default duration for a new mission, and Break is the default break
+            // One is the default duration for a new mission, and None is the default break
             // category.
             Duration = 1;
             CreatedBy = null;

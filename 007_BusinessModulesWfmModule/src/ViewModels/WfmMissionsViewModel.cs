@@ -1,15 +1,18 @@
+using System;
 using System.Collections.ObjectModel;
 using BusinessModules.WfmModule.Helpers;
 using BusinessModules.WfmModule.Services;
 using CommonServiceLocator;
 using Infrastructure.Common;
+using Infrastructure.Common.Helpers;
+using Infrastructure.Common.Interfaces.Services;
 using Prism.Commands;
 
 namespace BusinessModules.WfmModule.ViewModels
 {
     /// <summary>
     /// The Missions tab: the missions known to the WFM data provider, with their Excel export and
-    /// import. The add form shows while IsAddMissionShown is set.
+    /// import. The add form edits NewMission and shows while IsAddMissionShown is set.
     /// </summary>
     public class WfmMissionsViewModel : BaseViewModel
     {
@@ -20,12 +23,30 @@ namespace BusinessModules.WfmModule.ViewModels
         {
             ExportTasksCommand = new DelegateCommand(() => WfmExportHelper.ExportTasksToExcel(Missions));
             ImportTasksCommand = new DelegateCommand(WfmImportHelper.ImportTasksFromExcel);
+            AddMissionCommand = new DelegateCommand(OnAddMissionCommandExe);
             Init();
         }
 
         private async void Init()
         {
             Missions = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmMissions();
+        }
+
+        /// <summary>
+        /// The data provider adds the new mission to Missions when the server reports it. The form
+        /// is cleared only when the server returns a result.
+        /// </summary>
+        private async void OnAddMissionCommandExe()
+        {
+            try
+            {
+                if (await ServiceLocator.Current.GetInstance<IWfmProxyService>().AddMission(NewMission) != null)
+                    NewMission.Reset();
+            }
+            catch (Exception ex)
+            {
+                LoggerHelper.Error(ex, nameof(OnAddMissionCommandExe));
+            }
         }
 
         public ObservableCollection<MissionViewModel> Missions
@@ -49,6 +70,10 @@ namespace BusinessModules.WfmModule.ViewModels
                 OnPropertyChanged(nameof(IsAddMissionShown));
             }
         }
+
+        public MissionViewModel NewMission { get; } = new MissionViewModel();
+
+        public DelegateCommand AddMissionCommand { get; }
 
         public DelegateCommand ExportTasksCommand { get; }
 

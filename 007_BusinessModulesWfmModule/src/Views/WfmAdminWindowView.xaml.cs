@@ -19,7 +19,7 @@ namespace BusinessModules.WfmModule.Views
 		/// </summary>
 		private void WfmAdminTabControlView_OnPreviewDragEnter(object sender, DragEventArgs e)
 		{
-			DragDropHelper.CurrentDroppedUserControl = DroppedUserControlName.Wfm;
+			DragDropHelper.CurrentDroppedUserControl = DroppedUserControlName.WfmAdministrationView;
 		}
 
 		private void WfmAdminTabControlView_OnPreviewDragLeave(object sender, DragEventArgs e)

@@ -11,12 +11,6 @@ namespace Infrastructure.Common.Helpers
     /// </summary>
     public class GeoResponse
     {
-        [JsonProperty("osm_id")]
-        public object OsmId { get; set; }
-
-        [JsonProperty("display_name")]
-        public string DisplayName { get; set; }
-
         [JsonProperty("lat")]
         public double Latitude { get; set; }
 
@@ -37,15 +31,6 @@ namespace Infrastructure.Common.Helpers
     {
         [JsonProperty("display_name")]
         public string DisplayName { get; set; }
-
-        [JsonProperty("lat")]
-        public double Latitude { get; set; }
-
-        [JsonProperty("lon")]
-        public double Longitude { get; set; }
-
-        [JsonProperty("address")]
-        public Dictionary<string, string> Address { get; set; }
     }
 
     /// <summary>

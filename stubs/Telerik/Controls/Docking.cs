@@ -277,8 +277,6 @@ namespace Telerik.Windows.Controls
 
         public bool IsFloating { get; internal set; }
 
-        public RadPaneGroup PaneGroup => Parent as RadPaneGroup ?? ItemsControl.ItemsControlFromItemContainer(this) as RadPaneGroup;
-
         /// <summary>Takes the pane out of the group that holds it.</summary>
         public void RemoveFromParent()
         {

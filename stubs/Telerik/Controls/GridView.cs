@@ -215,8 +215,6 @@ namespace Telerik.Windows.Controls
         }
 
         public GridViewRow Row { get; }
-
-        public object DataElement => Row?.Item;
     }
 
     public class GridViewPreparingCellForEditEventArgs : RoutedEventArgs

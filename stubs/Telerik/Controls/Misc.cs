@@ -55,8 +55,6 @@ namespace Telerik.Windows.Controls
     {
         private readonly List<RadDesktopAlert> alerts = new List<RadDesktopAlert>();
 
-        public IEnumerable<RadDesktopAlert> GetAllAlerts() => alerts.ToList();
-
         public void ShowAlert(DesktopAlertParameters parameters, bool useAnimation = true)
         {
             var alert = new RadDesktopAlert { Header = parameters.Header, Content = parameters.Content, Icon = parameters.Icon };
@@ -179,24 +177,13 @@ namespace Telerik.Windows.Controls
         public bool CanExecute(object parameter) => canExecute?.Invoke(parameter) ?? true;
 
         public void Execute(object parameter) => execute(parameter);
-
-        public void InvalidateCanExecute() => CommandManager.InvalidateRequerySuggested();
     }
 }
 
 namespace Telerik.Windows.Controls.Animation
 {
-    /// <summary>Animation switches for the controls; animations are not played by the stand-in.</summary>
+    /// <summary>The animation namespace the interaction helper imports; animations are not played by the stand-in.</summary>
     public static class AnimationManager
-    {
-        public static bool IsGlobalAnimationEnabled { get; set; } = true;
-    }
-}
-
-namespace Telerik.Windows.Controls.Carousel
-{
-    /// <summary>Scrolling settings of the carousel panel, kept only.</summary>
-    public static class CarouselScrollSettings
     {
     }
 }

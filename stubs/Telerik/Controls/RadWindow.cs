@@ -11,8 +11,6 @@ namespace Telerik.Windows.Controls
     public class WindowClosedEventArgs : RoutedEventArgs
     {
         public bool? DialogResult { get; set; }
-
-        public string PromptResult { get; set; }
     }
 
     public class WindowPreviewClosedEventArgs : RoutedEventArgs
@@ -199,39 +197,6 @@ namespace Telerik.Windows.Controls
             OnClosed();
             Closed?.Invoke(this, new WindowClosedEventArgs { DialogResult = DialogResult });
         }
-
-        /// <summary>Message box forms of RadWindow: the text is shown and the answer handed to Closed.</summary>
-        public static void Alert(object content) => Alert(new DialogParameters { Content = content });
-
-        public static void Alert(DialogParameters parameters)
-        {
-            MessageBox.Show(parameters.Content?.ToString() ?? string.Empty, parameters.Header?.ToString() ?? string.Empty, MessageBoxButton.OK);
-            parameters.Closed?.Invoke(null, new WindowClosedEventArgs { DialogResult = true });
-        }
-
-        public static void Confirm(object content, EventHandler<WindowClosedEventArgs> closed) =>
-            Confirm(new DialogParameters { Content = content, Closed = closed });
-
-        public static void Confirm(DialogParameters parameters)
-        {
-            var answer = MessageBox.Show(parameters.Content?.ToString() ?? string.Empty, parameters.Header?.ToString() ?? string.Empty, MessageBoxButton.OKCancel);
-            parameters.Closed?.Invoke(null, new WindowClosedEventArgs { DialogResult = answer == MessageBoxResult.OK });
-        }
-    }
-
-    public class DialogParameters
-    {
-        public object Content { get; set; }
-
-        public object Header { get; set; }
-
-        public object OkButtonContent { get; set; }
-
-        public object CancelButtonContent { get; set; }
-
-        public ContentControl Owner { get; set; }
-
-        public EventHandler<WindowClosedEventArgs> Closed { get; set; }
     }
 }
 

@@ -22,8 +22,6 @@ namespace Telerik.Windows.DragDrop
 
         public DragDropEffects AllowedEffects { get; set; } = DragDropEffects.All;
 
-        public object DragVisual { get; set; }
-
         public bool Cancel { get; set; }
     }
 
@@ -101,8 +99,6 @@ namespace Telerik.Windows.DragDrop
             }
         }
 
-        public static void RemoveDragInitializeHandler(DependencyObject element, DragInitializeEventHandler handler) => (element as UIElement)?.RemoveHandler(DragInitializeEvent, handler);
-
         public static void AddDragOverHandler(DependencyObject element, DragEventHandler handler)
         {
             if (element is UIElement ui)
@@ -111,8 +107,6 @@ namespace Telerik.Windows.DragDrop
                 HookTarget(ui);
             }
         }
-
-        public static void RemoveDragOverHandler(DependencyObject element, DragEventHandler handler) => (element as UIElement)?.RemoveHandler(DragOverEvent, handler);
 
         public static void AddDropHandler(DependencyObject element, DragEventHandler handler)
         {
@@ -123,11 +117,7 @@ namespace Telerik.Windows.DragDrop
             }
         }
 
-        public static void RemoveDropHandler(DependencyObject element, DragEventHandler handler) => (element as UIElement)?.RemoveHandler(DropEvent, handler);
-
         public static void AddDragDropCompletedHandler(DependencyObject element, DragDropCompletedEventHandler handler) => (element as UIElement)?.AddHandler(DragDropCompletedEvent, handler);
-
-        public static void RemoveDragDropCompletedHandler(DependencyObject element, DragDropCompletedEventHandler handler) => (element as UIElement)?.RemoveHandler(DragDropCompletedEvent, handler);
 
         private static void Hook(UIElement element)
         {
@@ -392,10 +382,6 @@ namespace Telerik.Windows.DragDrop.Behaviors
                     source.Remove(item);
                 }
             }
-        }
-
-        public virtual void DragDropCanceled(DragDropState state)
-        {
         }
     }
 }

@@ -102,8 +102,6 @@ namespace Telerik.Windows.Controls
             MoveTo(SelectedPageIndex + 1);
         }
 
-        public void MovePrevious() => MoveTo(Math.Max(0, SelectedPageIndex - 1));
-
         private void MoveTo(int index)
         {
             var args = new SelectedPageChangingEventArgs(SelectionChangingEvent, SelectedPageIndex, index);

@@ -73,11 +73,6 @@ namespace Telerik.Windows.Controls.Map
                 Add(location);
             }
         }
-
-        /// <summary>The smallest rectangle holding every location.</summary>
-        public LocationRect GetBoundingRectangle() => Count == 0
-            ? new LocationRect()
-            : new LocationRect(new Location(this.Max(l => l.Latitude), this.Min(l => l.Longitude)), new Location(this.Min(l => l.Latitude), this.Max(l => l.Longitude)));
     }
 
     public struct LocationRect

@@ -231,8 +231,6 @@ namespace Telerik.Windows.Controls.ScheduleView
         public DateTime Start { get; set; }
 
         public DateTime End { get; set; }
-
-        public DateTime OriginalStart => Start;
     }
 
     public class Slot : IOccurrence

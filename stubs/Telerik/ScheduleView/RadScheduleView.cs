@@ -265,8 +265,6 @@ namespace Telerik.Windows.Controls
 
         public ReadOnlyBehavior ReadOnlyBehavior { get; set; } = new ReadOnlyBehavior();
 
-        public ScheduleViewDragDropBehavior DragDropBehavior { get; set; } = new ScheduleViewDragDropBehavior();
-
         public event EventHandler<AppointmentEditingEventArgs> AppointmentEditing
         {
             add => AddHandler(AppointmentEditingEvent, value);
@@ -362,8 +360,6 @@ namespace Telerik.Windows.Controls
         public IEnumerable SourceAppointmentsSource { get; set; }
 
         public IEnumerable DestinationAppointmentsSource { get; set; }
-
-        public IEnumerable<Slot> DestinationSlots { get; set; }
 
         public IServiceProvider ServiceProvider { get; set; }
 

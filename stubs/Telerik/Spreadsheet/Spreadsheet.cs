@@ -36,8 +36,6 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         internal XLWorkbook Inner { get; }
 
         public WorksheetCollection Worksheets { get; }
-
-        public Worksheet ActiveWorksheet => Worksheets.FirstOrDefault();
     }
 
     public class WorksheetCollection : IEnumerable<Worksheet>
@@ -116,10 +114,6 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public CellIndex FromIndex { get; }
 
         public CellIndex ToIndex { get; }
-
-        public int RowCount => ToIndex.RowIndex - FromIndex.RowIndex + 1;
-
-        public int ColumnCount => ToIndex.ColumnIndex - FromIndex.ColumnIndex + 1;
     }
 
     public class CellIndex
@@ -214,8 +208,6 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
             _ => XLFontUnderlineValues.None,
         };
 
-        public void SetFormat(string numberFormat) => range.Style.NumberFormat.Format = numberFormat;
-
         public void SetStyle(CellSelectionStyle style)
         {
             if (style.FontSize.HasValue)
@@ -309,8 +301,6 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public void Insert() => worksheet.Inner.Column(fromIndex + 1).InsertColumnsBefore(toIndex - fromIndex + 1);
 
         public void Remove() => worksheet.Inner.Columns(fromIndex + 1, toIndex + 1).Delete();
-
-        public void AutoFitWidth() => worksheet.Inner.Columns(fromIndex + 1, toIndex + 1).AdjustToContents();
     }
 }
 

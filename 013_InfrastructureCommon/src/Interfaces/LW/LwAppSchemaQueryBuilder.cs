@@ -26,19 +26,9 @@ namespace Infrastructure.Common.Interfaces.LW
         {
         }
 
-        public LwAppSchemaQueryBuilder WithParameter<T>(GraphQlQueryParameter<T> parameter)
-        {
-            return WithParameterInternal(parameter);
-        }
-
         public LwAppSchemaQueryBuilder WithProfileAssignments(ProfileAssignmentTypeQueryBuilder profileAssignmentTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
             return WithObjectField("profileAssignments", alias, profileAssignmentTypeQueryBuilder, new GraphQlDirective[] { include, skip });
-        }
-
-        public LwAppSchemaQueryBuilder ExceptProfileAssignments()
-        {
-            return ExceptField("profileAssignments");
         }
 
         /// <summary>
@@ -81,19 +71,9 @@ namespace Infrastructure.Common.Interfaces.LW
             return WithObjectField("events", alias, eventTypeQueryBuilder, new GraphQlDirective[] { include, skip }, argumentInfos);
         }
 
-        public LwAppSchemaQueryBuilder ExceptEvents()
-        {
-            return ExceptField("events");
-        }
-
         public LwAppSchemaQueryBuilder WithProfiles(ProfileTypeQueryBuilder profileTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
             return WithObjectField("profiles", alias, profileTypeQueryBuilder, new GraphQlDirective[] { include, skip });
-        }
-
-        public LwAppSchemaQueryBuilder ExceptProfiles()
-        {
-            return ExceptField("profiles");
         }
 
         public LwAppSchemaQueryBuilder WithLoneWorkerUsers(LoneWorkerUserTypeQueryBuilder loneWorkerUserTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
@@ -101,19 +81,9 @@ namespace Infrastructure.Common.Interfaces.LW
             return WithObjectField("loneWorkerUsers", alias, loneWorkerUserTypeQueryBuilder, new GraphQlDirective[] { include, skip });
         }
 
-        public LwAppSchemaQueryBuilder ExceptLoneWorkerUsers()
-        {
-            return ExceptField("loneWorkerUsers");
-        }
-
         public LwAppSchemaQueryBuilder WithServerVersions(ApiVersionTypeQueryBuilder apiVersionTypeQueryBuilder, string alias = null, IncludeDirective include = null, SkipDirective skip = null)
         {
             return WithObjectField("serverVersions", alias, apiVersionTypeQueryBuilder, new GraphQlDirective[] { include, skip });
-        }
-
-        public LwAppSchemaQueryBuilder ExceptServerVersions()
-        {
-            return ExceptField("serverVersions");
         }
     }
 }

@@ -1,22 +1,8 @@
 namespace Infrastructure.Common.Interfaces.ModuleAdminSettings;
 
 /// <summary>
-/// A report's video file on disk; IsFileExists turns true once the file is written.
+/// A report's video file on disk: the same path and IsFileExists as <see cref="Audio"/>.
 /// </summary>
-public class Video : BaseViewModel
+public class Video : Audio
 {
-	private string _path;
-	private bool _isFileExists;
-
-	public string Path
-	{
-		get => _path;
-		set { _path = value; OnPropertyChanged(); }
-	}
-
-	public bool IsFileExists
-	{
-		get => _isFileExists;
-		set { _isFileExists = value; OnPropertyChanged(); }
-	}
 }

@@ -73,11 +73,6 @@ namespace Infrastructure.Common.Interfaces.WFM
             return Build((Formatting)formatting, indentationSize);
         }
 
-        protected void IncludeScalarFields()
-        {
-            IncludeFields(AllFields.Where(f => f.QueryBuilderType == null), null);
-        }
-
         protected void IncludeObjectField(string fieldName, string alias, GraphQlQueryBuilder queryBuilder, GraphQlDirective[] directives, IEnumerable<QueryBuilderArgumentInfo> arguments)
         {
             _fields[alias ?? fieldName] = new FieldSelection(fieldName, alias, queryBuilder, directives, arguments);
@@ -232,12 +227,6 @@ namespace Infrastructure.Common.Interfaces.WFM
         public TQueryBuilder WithAllFields()
         {
             IncludeAllFields();
-            return (TQueryBuilder)this;
-        }
-
-        public TQueryBuilder WithAllScalarFields()
-        {
-            IncludeScalarFields();
             return (TQueryBuilder)this;
         }
 
