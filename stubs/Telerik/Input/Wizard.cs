@@ -1,5 +1,5 @@
 // Stand-in for Telerik UI for WPF, written for this project: RadWizard (pages shown one at a time with
-// Back/Next/Finish) and the time bar's selection thumb.
+// a Next button) and the time bar's selection thumb.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -60,6 +60,15 @@ namespace Telerik.Windows.Controls
         public RadWizard()
         {
             ItemsPanel = new ItemsPanelTemplate(new FrameworkElementFactory(typeof(Grid)));
+            // The pages above a Next button, which completes the wizard on the last page.
+            var root = new FrameworkElementFactory(typeof(DockPanel));
+            var next = new FrameworkElementFactory(typeof(Button));
+            next.SetValue(DockPanel.DockProperty, Dock.Bottom);
+            next.SetValue(ContentControl.ContentProperty, "Next");
+            next.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler((s, e) => ((RadWizard)((FrameworkElement)s).TemplatedParent).MoveNext()));
+            root.AppendChild(next);
+            root.AppendChild(new FrameworkElementFactory(typeof(ItemsPresenter)));
+            Template = new ControlTemplate(typeof(RadWizard)) { VisualTree = root };
         }
 
         protected override DependencyObject GetContainerForItemOverride() => new WizardPage();
