@@ -76,10 +76,12 @@ namespace MDC2000.Tests
                 _ => (200, "{}")
             });
             var proxy = new ArchiveProxyService(info, es);
+            bool? led = null;
+            es.GetEvent<ArchiveLoggedInChanged>().Subscribe(b => led = b);
             es.GetEvent<PtxArchiverAddressArrived>().Publish(server.Url);
 
             Assert.Equal(new[] { "a.kml" }, await proxy.GetMapLayers());
-            Assert.True(proxy.IsLoggedIn);
+            Assert.True(proxy.IsLoggedIn && led == true);
         }
 
         [Fact]

@@ -74,7 +74,9 @@ namespace Proxies.ProxyServices.Archive
             {
                 _loginTcs = new TaskCompletionSource<bool>();
             }
-            _loginTcs.TrySetResult(await LoginAsync());
+            var loggedIn = await LoginAsync();
+            _es.GetEvent<ArchiveLoggedInChanged>().Publish(loggedIn);
+            _loginTcs.TrySetResult(loggedIn);
         }
 
         private async Task<bool> LoginAsync()
