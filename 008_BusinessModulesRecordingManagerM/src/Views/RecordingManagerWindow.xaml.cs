@@ -344,6 +344,16 @@ namespace BusinessModules.RecordingManagerModule.Views
             }
         }
 
+        private void TrackSlider_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            ViewModel?.TrackControlMouseDownCommand.Execute(null);
+        }
+
+        private void TrackSlider_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            ViewModel?.TrackControlMouseUpCommand.Execute(null);
+        }
+
         private void RadWindow_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
         {
             // The 550 cap from the XAML is lifted only while maximized and put back on any other
