@@ -137,8 +137,12 @@ namespace MDC2000
                 // Loads the type's layout, and the members of those that can be parts, as the container's
                 // type inspection does.
                 typeof(IModule).IsAssignableFrom(type);
-                return type.IsAbstract || !type.IsClass
-                    || type.GetTypeInfo().DeclaredConstructors.Count() >= 0 && type.GetTypeInfo().DeclaredProperties.Count() >= 0;
+                if (type.IsClass && !type.IsAbstract)
+                {
+                    _ = type.GetTypeInfo().DeclaredConstructors.ToList();
+                    _ = type.GetTypeInfo().DeclaredProperties.ToList();
+                }
+                return true;
             }
             catch (Exception)
             {
