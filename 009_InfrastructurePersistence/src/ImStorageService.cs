@@ -46,6 +46,9 @@ namespace Infrastructure.Persistence
         private void OnOwnId(ulong obj)
         {
             _ownId = obj;
+            // A second sign-in in the same run closes the database the first one opened.
+            bool firstOpen = _db == null;
+            _db?.Dispose();
             // One database file per own ID, so each account keeps its own history.
             string dbPath = Path.Combine(AccessControlHelper.GetProductAppDataFolder(), $"{obj}-messages.db");
             _db = new LiteDatabase($"Filename={dbPath};Upgrade=true");
@@ -63,7 +66,18 @@ namespace Infrastructure.Persistence
             _maxIndexFromSender = ownMessages.Any() ? ownMessages.Max(m => m.IndexFromSender) : 0;
             // Subscribed here rather than in the constructor because only now is there a database
             // to close.
-            _es.GetEvent<Shutdown>().Subscribe(OnShutdown, ThreadOption.PublisherThread);
+            if (firstOpen)
+                _es.GetEvent<Shutdown>().Subscribe(OnShutdown, ThreadOption.PublisherThread);
+        }
+
+        /// <summary>
+        /// The messages database keeps its own schema version; a missing record reads as version 1,
+        /// as in storage.db.
+        /// </summary>
+        private int ImVersion
+        {
+            get => _db.GetCollection<DbVersion>("Version").FindAll().SingleOrDefault()?.Version ?? 1;
+            set => _db.GetCollection<DbVersion>("Version").Upsert(new DbVersion { Id = 1, Version = value });
         }
 
         private void UpgradeDb()
@@ -73,7 +87,7 @@ namespace Infrastructure.Persistence
                 // Upgrade to version 18
                 // Update old Radio / Conference channels, because conferences aren't supported
                 // anymore
-                if (StorageServiceBase.StartVersion < 18)
+                if (ImVersion < 18)
                 {
                     // Works on untyped documents so that enum values the current model no longer
                     // knows can still be read and rewritten.
@@ -87,13 +101,15 @@ namespace Infrastructure.Persistence
                             oldDialogCollection.Update(dialog);
                         }
                     }
+
+                    ImVersion = 18;
                 }
 
                 // Upgrade to version 20
                 // Old messages used old database ID (that was not guaranteed to be unique)
                 // To migrate, recreate each message with IndexFromSender = old Id
                 // Update relations accordingly
-                if (StorageServiceBase.StartVersion < 20)
+                if (ImVersion < 20)
                 {
                     var oldDialogCollection = _db.GetCollection("dialogs");
                     var oldMessageCollection = _db.GetCollection("messages");
@@ -108,6 +124,7 @@ namespace Infrastructure.Persistence
                             ["SenderID"] = oldMessage["SenderID"],
                             ["SenderName"] = oldMessage["SenderName"],
                             ["Message"] = oldMessage["Message"],
+                            ["MessageTimeStamp"] = oldMessage["MessageTimeStamp"],
                             ["IsIncoming"] = oldMessage["IsIncoming"],
                             ["NumDeliveredAcks"] = oldMessage["NumDelieveredAcks"],
                             ["NumReadAcks"] = oldMessage["NumReadAcks"],
@@ -144,6 +161,7 @@ namespace Infrastructure.Persistence
                         }
                         oldDialogCollection.Update(dialog);
                     }
+                    ImVersion = 20;
                 }
             }
             catch (Exception ex)

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using CommonServiceLocator;
+using Infrastructure.Common;
 using Prism.Events;
 using Prism.Modularity;
 using Prism.Regions;
@@ -64,7 +65,8 @@ namespace MDC2000
 
         /// <summary>
         /// The modules carry no export attributes: each is exported as IModule and as itself, one
-        /// shared instance for both. The Prism services are shared parts too.
+        /// shared instance for both; so is every view model, with its first constructor. The Prism
+        /// services are shared parts too.
         /// </summary>
         protected virtual void ConfigureConventions()
         {
@@ -73,6 +75,12 @@ namespace MDC2000
             Builder.ForType<RegionManager>().Export<IRegionManager>().Shared();
             Builder.ForType<RegionBehaviorFactory>().Export<IRegionBehaviorFactory>().Shared();
             Builder.ForType<RegionAdapterMappings>().Export().Shared();
+
+            ((PartConventionBuilder)Builder.ForTypesDerivedFrom<BaseViewModel>()).SelectConstructor(c => c.FirstOrDefault())
+                .Export()
+                .Export<BaseViewModel>()
+                .ExportInterfaces()
+                .Shared();
         }
 
         /// <summary>

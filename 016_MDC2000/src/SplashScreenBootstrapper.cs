@@ -42,17 +42,6 @@ namespace MDC2000
             return Container.GetExport<Shell>();
         }
 
-        protected override void ConfigureConventions()
-        {
-            base.ConfigureConventions();
-
-            ((PartConventionBuilder)Builder.ForTypesDerivedFrom<BaseViewModel>()).SelectConstructor(c => c.FirstOrDefault())
-                .Export()
-                .Export<BaseViewModel>()
-                .ExportInterfaces()
-                .Shared();
-        }
-
         public override async void Run(bool runWithDefaultConfiguration)
         {
             // Closing the splash or login window must not end the app before the shell becomes the

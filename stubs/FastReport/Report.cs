@@ -1,7 +1,10 @@
 // Stand-in for FastReport (a report renderer), written for this project: the report and PDF export types the
-// export helper names. There is no renderer here (and the .frx templates are absent), so exporting fails
-// with NotSupportedException, which the export helper logs.
+// export helper names. The report keeps the template it loads, the data sets and the parameter values it is
+// given; there is no renderer here, so exporting fails with NotSupportedException, which the export helper logs.
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
 
 namespace FastReport
 {
@@ -9,6 +12,18 @@ namespace FastReport
 
     public class Report
     {
+        private string _template;
+        private readonly Dictionary<string, IEnumerable> _data = new Dictionary<string, IEnumerable>();
+        private readonly Dictionary<string, object> _parameters = new Dictionary<string, object>();
+
+        /// <summary>Loads the report template (.frx) from the stream.</summary>
+        public void Load(Stream stream) => _template = new StreamReader(stream).ReadToEnd();
+
+        /// <summary>Registers a data set under the name the template's data bands use.</summary>
+        public void RegisterData(IEnumerable data, string name) => _data[name] = data;
+
+        public void SetParameterValue(string name, object value) => _parameters[name] = value;
+
         /// <summary>Renders the report into the named file through the given export.</summary>
         public void Export(PDFExport export, string fileName)
         {

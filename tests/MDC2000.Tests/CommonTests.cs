@@ -68,31 +68,5 @@ namespace MDC2000.Tests
             Assert.Equal(2, seen.Count);
             Assert.NotEqual(seen[0], seen[1]);
         }
-
-        // On Shutdown the PTX service signs the engine out under a deferral: once WaitAsync ends the
-        // sign-out has come back and no deferral is left held.
-        [Fact]
-        public async Task ShutdownWaitsForPtxSignOut()
-        {
-            var es = new Prism.Events.EventAggregator();
-            var info = TestSupport.Dispatcher(es);
-            info.StoredDetails.Site.PTTServer = "127.0.0.1";
-            info.StoredDetails.UserSipName = "4712";
-            var im = new Infrastructure.Persistence.ImStorageService(es);
-            var ptx = new Proxies.ProxyServices.PTX.PtxProxyService(es, new Proxies.ProxyServices.PTX.IprsRemoteUi(es, info, im), info, im);
-            var states = 0;
-            ulong ownId = 0;
-            es.GetEvent<PTXStateArrived>().Subscribe(_ => states++);
-            es.GetEvent<PTXDispatcherOwnIDArrived>().Subscribe(id => ownId = id);
-            Assert.True(ptx.SignIn(info.StoredDetails));
-            await TestHttpServer.Until(() => ownId != 0 && states > 0);
-
-            var before = states;
-            var shutdown = new DeferralSource();
-            es.GetEvent<Shutdown>().Publish(shutdown);
-            await shutdown.WaitAsync(TimeSpan.FromSeconds(20));
-            Assert.False(shutdown.IsDeferred());
-            Assert.True(states > before);
-        }
     }
 }

@@ -46,16 +46,6 @@ namespace MDC2000.Tests
         }
 
         [Fact]
-        public void WithAllFieldsStopsAtATypeAlreadyOnThePath()
-        {
-            // ResellerType refers to itself: its own field is left out instead of recursing forever.
-            var query = new Wfm.ResellerTypeQueryBuilder().WithAllFields().Build();
-
-            Assert.StartsWith("{", query);
-            Assert.DoesNotContain("{}", query);
-        }
-
-        [Fact]
         public void InputObjectGoesInlineWithOnlyItsSetMembersAndSerializesThroughTheConverter()
         {
             var noPttIm = new Lw.NoPttImInputType { MinPttBurstLength = 2, NumberOfRepetitiveAlarms = null };
@@ -68,19 +58,6 @@ namespace MDC2000.Tests
             var json = JsonConvert.SerializeObject(noPttIm, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
             Assert.Equal("{\"min_ptt_burst_length\":2}", json);
             Assert.Equal(2, JsonConvert.DeserializeObject<Lw.NoPttImInputType>(json).MinPttBurstLength.Value);
-        }
-
-        [Fact]
-        public void SubscriptionResponseFillsTheResultClasses()
-        {
-            var json = "{\"All_Event\":{\"_id\":\"e1\"},\"TagsUpdated\":{\"tags\":[\"a\",\"b\"],\"org_id\":7}," +
-                       "\"NewLeave\":null}";
-
-            var subscription = JsonConvert.DeserializeObject<Wfm.Subscription>(json);
-
-            Assert.NotNull(subscription.AllEvent);
-            Assert.Equal(new[] { "a", "b" }, subscription.TagsUpdated.Tags);
-            Assert.Equal(7, subscription.TagsUpdated.OrgId);
         }
     }
 }

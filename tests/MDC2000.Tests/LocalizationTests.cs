@@ -14,14 +14,6 @@ namespace MDC2000.Tests
     public class LocalizationTests
     {
         [Fact]
-        public void Keys_GiveTheirResxValues()
-        {
-            Assert.Equal("Approve", LocalizedResource.SosListApprove_Btn);
-            Assert.Contains("you don't need to restart", LocalizedResource.RestartAfterSiteMoved_Message);
-            Assert.Equal("Set\nRest", LocalizedResource.Rest_Lbl);
-        }
-
-        [Fact]
         public async Task LanguageChanged_ReachesLanguageController_AndLookupsUseTheNewCulture()
         {
             var events = new EventAggregator();

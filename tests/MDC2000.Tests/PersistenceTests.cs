@@ -96,6 +96,53 @@ namespace MDC2000.Tests
             Assert.Equal(new[] { (601UL, 2), (602UL, 1) }, im.GetConversationHistory().Select(d => (d.DialogId, d.MessageCount)).OrderBy(d => d));
         }
 
+        // Every sign-in publishes the own id again: the database the first one opened is closed, so the history stays
+        // usable instead of failing on the locked file.
+        [Fact]
+        public void ImHistory_StaysUsableWhenTheOwnIdArrivesTwice()
+        {
+            var es = new EventAggregator();
+            var im = new ImStorageService(es);
+            es.GetEvent<PTXDispatcherOwnIDArrived>().Publish(510UL);
+            es.GetEvent<PTXDispatcherOwnIDArrived>().Publish(510UL);
+
+            var chat = PTXChat.GetOrCreate(new PTXChatId(TextDialogType.TDT_P2P_INSTANT, 611));
+            chat.Contact = Contact(611);
+            im.MessageAdded(new PTXChatMessage(1, 611, true) { Chat = chat, MessageText = "hi", DateTime = DateTime.Now }, false);
+            Assert.Equal("hi", im.GetConversation(new PTXChatId(TextDialogType.TDT_P2P_INSTANT, 611)).Messages.Single().Message);
+        }
+
+        // A messages database in the v17 shape (numeric ids, the old ack field name) is brought to the current shape
+        // once: its timestamps survive, and the next sign-in opens it as it is.
+        [Fact]
+        public void ImHistory_FromTheV17ShapeKeepsItsTimestampsAndIsMigratedOnce()
+        {
+            var sentAt = new DateTime(2020, 5, 1, 10, 30, 0);
+            using (var db = new LiteDatabase(Path.Combine(AccessControlHelper.GetProductAppDataFolder(), "520-messages.db")))
+            {
+                db.GetCollection("messages").Insert(new BsonDocument
+                {
+                    ["_id"] = 3L, ["DialogID"] = 621L, ["SenderID"] = 621L, ["Message"] = "old", ["MessageTimeStamp"] = sentAt,
+                    ["SenderName"] = "c621", ["IsIncoming"] = true, ["NumDelieveredAcks"] = 1, ["NumReadAcks"] = 1, ["NumReceivers"] = 1,
+                    ["Status"] = "Read", ["HasImage"] = false,
+                });
+                db.GetCollection("dialogs").Insert(new BsonDocument
+                {
+                    ["_id"] = 621L, ["DialogType"] = "Radio", ["Messages"] = new BsonArray(new BsonDocument { ["$id"] = 3L, ["$ref"] = "messages" }),
+                });
+            }
+            var es = new EventAggregator();
+            var im = new ImStorageService(es);
+            for (var signIn = 0; signIn < 2; signIn++)
+            {
+                es.GetEvent<PTXDispatcherOwnIDArrived>().Publish(520UL);
+
+                var message = im.GetConversation(new PTXChatId(TextDialogType.TDT_P2P_INSTANT, 621)).Messages.Single();
+                Assert.Equal((3L, sentAt, 1, "old"), (message.IndexFromSender, message.MessageTimeStamp, message.NumDeliveredAcks, message.Message));
+                Assert.Equal((sentAt, StoredDialogType.Group), (im.GetConversationHistory().Single().LastMessage, im.GetConversationHistory().Single().DialogType));
+            }
+        }
+
         [Fact]
         public void RecordingIndex_ListsAProfilesRecords()
         {
@@ -112,7 +159,9 @@ namespace MDC2000.Tests
             var stats = new ContactStatsStorageService(Events);
             Events.GetEvent<StartPrivateSessionRequested>().Publish((Contact(700), null));
 
-            Assert.True(SpinWait.SpinUntil(() => stats.GetForContact(700).UsedCount == 1, 20000));
+            // Read from stats.db itself, not from the service's in-memory cache.
+            var db = (LiteDatabase)typeof(ContactStatsStorageService).GetField("_db", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(stats);
+            Assert.True(SpinWait.SpinUntil(() => db.GetCollection("contacts").FindById("700")?["UsedCount"] == 1, 20000));
         }
 
         // A private-call contact: ID, Name and CallType answer, other members give defaults.

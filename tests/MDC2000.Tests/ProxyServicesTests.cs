@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Infrastructure.Authentication.Services;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
+using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Authentication;
 using Infrastructure.Common.Interfaces.Chat;
 using Infrastructure.Common.Interfaces.Services;
@@ -85,7 +86,7 @@ namespace MDC2000.Tests
         }
 
         [Fact]
-        public async Task Ptx_SignsInThroughEngine_SendsTextAndSignsOut()
+        public async Task Ptx_SignsInThroughEngine_SendsTextAndSignsOutOnShutdown()
         {
             var (es, info) = Setup();
             var im = new ImStorageService(es);
@@ -106,9 +107,14 @@ namespace MDC2000.Tests
             await TestHttpServer.Until(() => ownId == 4711 && states.Count > 0 && ixnenix == "127.0.0.1");
             ptx.SendTextMessage(new PTXChatId(TextDialogType.CONTACT, 77), "hi", 5);
             await TestHttpServer.Until(() => sent.Contains(5));
+            // On Shutdown the service signs the engine out under a deferral: once WaitAsync ends the sign-out has come
+            // back and no deferral is left held.
             var before = states.Count;
-            ptx.SignOut();
-            await TestHttpServer.Until(() => states.Count > before);
+            var shutdown = new DeferralSource();
+            es.GetEvent<Shutdown>().Publish(shutdown);
+            await shutdown.WaitAsync(System.TimeSpan.FromSeconds(20));
+            Assert.False(shutdown.IsDeferred());
+            Assert.True(states.Count > before);
         }
     }
 }

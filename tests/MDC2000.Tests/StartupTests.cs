@@ -13,8 +13,8 @@ using Xunit;
 namespace MDC2000.Tests
 {
     /// <summary>
-    /// The program's container, built as Mef2Bootstrapper builds it (its conventions, TornadoBootstrapper's view
-    /// model convention, every part assembly), without the WPF half of InitAsync.
+    /// The program's container, built by Mef2Bootstrapper's own conventions over every part assembly, without the WPF
+    /// half of InitAsync (TornadoBootstrapper holds a WPF window, so it cannot load here).
     /// </summary>
     public class StartupTests
     {
@@ -28,17 +28,6 @@ namespace MDC2000.Tests
             {
                 ConfigureConventions();
                 return CreateContainer(Builder);
-            }
-
-            // The same convention TornadoBootstrapper adds (that class holds a WPF window, so it cannot load here).
-            protected override void ConfigureConventions()
-            {
-                base.ConfigureConventions();
-                ((PartConventionBuilder)Builder.ForTypesDerivedFrom<BaseViewModel>()).SelectConstructor(c => c.FirstOrDefault())
-                    .Export()
-                    .Export<BaseViewModel>()
-                    .ExportInterfaces()
-                    .Shared();
             }
         }
 

@@ -9,7 +9,8 @@ namespace Infrastructure.Common.Export
 	public static partial class ExportHelper
 	{
 		/// <summary>
-		/// The report of the given type, from its template for the current culture (see GetFrx).
+		/// The report of the given type, from its template for the current culture (see GetFrx), with the
+		/// data sets registered under their names and the header values as report parameters.
 		/// Throws FileNotFoundException when that template is missing.
 		/// </summary>
 		private static Report GetReport(string timeZone, string reportStart, string reportEnd, ReportType type, string organizationName, params NamedData[] data)
@@ -18,10 +19,21 @@ namespace Infrastructure.Common.Export
 			{
 				if (frx == null)
 				{
-					throw new FileNotFoundException($"No report template for {type} ({timeZone} {reportStart} - {reportEnd}, {organizationName}, {data?.Length ?? 0} data sets)");
+					throw new FileNotFoundException($"No report template for {type}");
 				}
 
-				return new Report();
+				var report = new Report();
+				report.Load(frx);
+				foreach (var namedData in data)
+				{
+					report.RegisterData(namedData.Records, namedData.Name);
+				}
+
+				report.SetParameterValue(nameof(timeZone), timeZone);
+				report.SetParameterValue(nameof(reportStart), reportStart);
+				report.SetParameterValue(nameof(reportEnd), reportEnd);
+				report.SetParameterValue(nameof(organizationName), organizationName);
+				return report;
 			}
 		}
 
