@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Helpers;
+using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Services;
 using Xunit;
 
@@ -67,6 +70,36 @@ namespace MDC2000.Tests
             flags.Simplex = !flags.Simplex;
             Assert.Equal(2, seen.Count);
             Assert.NotEqual(seen[0], seen[1]);
+        }
+
+        // A restart writes its reason (and, where it signs in again, the user's credentials) into the new
+        // process's command line, which RestartHelper.Init reads back for the login window: after Log out
+        // the reason is not the plain start whose stay-signed-in profile signs in by itself, and no
+        // credentials go along; a crash restart carries the signed-in user's. (LoginViewModel.IsAutoLogin,
+        // which acts on them, needs WPF and can't load under Mono.)
+        [Fact]
+        public void RestartForLogOutDoesNotSignInAgainAndACrashRestartCarriesTheCredentials()
+        {
+            RestartHelper.InfoService = TestSupport.Dispatcher(TestSupport.Events());
+            var prepareArgs = typeof(RestartHelper).GetMethod("PrepareArgs", BindingFlags.NonPublic | BindingFlags.Static);
+            RestartReason Relaunch(RestartReason reason)
+            {
+                var words = ((string)prepareArgs.Invoke(null, [reason])).Split(' ');
+                var args = Enumerable.Range(0, words.Length / 2).ToDictionary(i => words[2 * i], i => words[2 * i + 1]);
+                RestartHelper.Init(TestSupport.Fake<ICommandLineService>(call => call.MethodName switch
+                {
+                    "TryConsume" => args.TryGetValue((string)call.Args[0], out var value) && args.Remove((string)call.Args[0]) ? value : null,
+                    "get_Values" => args,
+                    _ => null,
+                }));
+                return RestartHelper.Reason;
+            }
+
+            Assert.NotEqual(RestartReason.Manual, Relaunch(RestartReason.SIGN_OUT));
+            Assert.Null(RestartHelper.UserName);
+            Assert.Equal(RestartReason.HasCrash, Relaunch(RestartReason.OnCrash));
+            Assert.Equal(("disp", "pw"), (RestartHelper.UserName, RestartHelper.Password));
+            RestartHelper.InfoService = null;
         }
 
         // On Shutdown the PTX service signs the engine out under a deferral: once WaitAsync ends the

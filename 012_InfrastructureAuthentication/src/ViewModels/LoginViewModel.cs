@@ -340,11 +340,11 @@ namespace Infrastructure.Authentication.ViewModels
         {
             switch (RestartHelper.Reason)
             {
-                case RestartReason.Cred:
-                case RestartReason.Brand:
-                case RestartReason.CredFile:
-                case RestartReason.Dispatchers:
-                case RestartReason.AutoLogin:
+                case RestartReason.HasCrash:
+                case RestartReason.UpgradeVersion:
+                case RestartReason.MultiSessionChanged:
+                case RestartReason.SiteMoved:
+                case RestartReason.CannotGetOutputDevice:
                     var p = Profiles?.FirstOrDefault(n => n.UserSipName == RestartHelper.UserName);
                     if (p != null)
                     {
@@ -466,11 +466,13 @@ namespace Infrastructure.Authentication.ViewModels
                 if (replaceExisting)
                 {
                     ExecuteBackToRegularLoginWindowCommand();
+                    // Site.Equals compares the addresses, so the site's profiles are found before they change.
+                    var siteProfiles = Profiles?.Where(p => p.Site.Equals(existingSite)).ToList();
                     existingSite.PTTServer = PrivateSitePTT;
                     existingSite.ArchiveServer = PrivateSiteArchive;
                     existingSite.IXNENIXRestAPI = PrivateSiteIXNENIX;
                     _privateSitesStorage.Update(existingSite);
-                    Profiles?.Where(p => p.Site.Equals(existingSite)).ForEach(p =>
+                    siteProfiles?.ForEach(p =>
                     {
                         p.Site.PTTServer = existingSite.PTTServer;
                         p.Site.ArchiveServer = existingSite.ArchiveServer;

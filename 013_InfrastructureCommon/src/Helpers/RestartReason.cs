@@ -6,11 +6,11 @@ namespace Infrastructure.Common.Helpers
     public enum RestartReason
     {
         None,
+        Manual = None,
         HasCrash,
         OnCrash = HasCrash,
         UserRequest,
         SIGN_OUT = UserRequest,
-        Manual = UserRequest,
         UpgradeVersion,
         MultiSessionChanged,
         MultiSession = MultiSessionChanged,
@@ -18,11 +18,6 @@ namespace Infrastructure.Common.Helpers
         SiteMigration = SiteMoved,
         CannotGetOutputDevice,
         IdleTimeExceeded,
-        mtidletime = IdleTimeExceeded,
-        AutoLogin,
-        Brand,
-        Cred,
-        CredFile,
-        Dispatchers
+        mtidletime = IdleTimeExceeded
     }
 }
