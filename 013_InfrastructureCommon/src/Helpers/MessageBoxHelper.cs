@@ -12,9 +12,14 @@ namespace Infrastructure.Common.Helpers
         public static async Task<MessageBoxResult> ShowAsync(string message, string title, MessageBoxButton button, MessageBoxImage image)
         {
             var result = MessageBoxResult.None;
+            Window owner = null;
             await ThreadAwareBindableBase.OnUiThreadAsync(() =>
             {
-                var owner = Application.Current?.Windows.OfType<Window>().FirstOrDefault(w => w.IsActive) ?? Application.Current?.MainWindow;
+                owner = Application.Current?.Windows.OfType<Window>().FirstOrDefault(w => w.IsActive) ?? Application.Current?.MainWindow;
+            }).ConfigureAwait(false);
+            // The owner may belong to another thread (the login window has its own): the box is shown on that thread.
+            await ThreadAwareBindableBase.OnOtherThreadAsync(owner?.Dispatcher ?? Application.Current?.Dispatcher, () =>
+            {
                 result = ShowSync(owner, message, title, button, image);
             }).ConfigureAwait(false);
             return result;
