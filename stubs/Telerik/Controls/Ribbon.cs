@@ -12,13 +12,55 @@ namespace Telerik.Windows.Controls
         public static bool IsWindowsThemeEnabled { get; set; } = true;
     }
 
+    /// <summary>
+    /// Drawn as one row with the quick access toolbar and the application name above the tabs; the
+    /// application name is also the title of the ribbon window that holds it.
+    /// </summary>
     public class RadRibbonView : ItemsControl
     {
         public static readonly DependencyProperty ApplicationNameProperty = DependencyProperty.Register(
-            nameof(ApplicationName), typeof(string), typeof(RadRibbonView));
+            nameof(ApplicationName), typeof(string), typeof(RadRibbonView), new PropertyMetadata(null, (d, e) => ((RadRibbonView)d).ShowTitle()));
 
         public static readonly DependencyProperty QuickAccessToolBarProperty = DependencyProperty.Register(
-            nameof(QuickAccessToolBar), typeof(QuickAccessToolBar), typeof(RadRibbonView));
+            nameof(QuickAccessToolBar), typeof(QuickAccessToolBar), typeof(RadRibbonView), new PropertyMetadata(null, (d, e) =>
+            {
+                ((RadRibbonView)d).RemoveLogicalChild(e.OldValue);
+                ((RadRibbonView)d).AddLogicalChild(e.NewValue);
+            }));
+
+        private static readonly ControlTemplate ViewTemplate = CreateTemplate();
+
+        public RadRibbonView()
+        {
+            Template = ViewTemplate;
+            Loaded += (s, e) => ShowTitle();
+        }
+
+        private static ControlTemplate CreateTemplate()
+        {
+            var toolBar = new FrameworkElementFactory(typeof(ContentPresenter));
+            toolBar.SetValue(ContentPresenter.ContentProperty, new TemplateBindingExtension(QuickAccessToolBarProperty));
+            var name = new FrameworkElementFactory(typeof(TextBlock));
+            name.SetValue(TextBlock.TextProperty, new TemplateBindingExtension(ApplicationNameProperty));
+            name.SetValue(FrameworkElement.MarginProperty, new Thickness(8, 0, 0, 0));
+            var top = new FrameworkElementFactory(typeof(StackPanel));
+            top.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
+            top.SetValue(DockPanel.DockProperty, Dock.Top);
+            top.AppendChild(toolBar);
+            top.AppendChild(name);
+            var root = new FrameworkElementFactory(typeof(DockPanel));
+            root.AppendChild(top);
+            root.AppendChild(new FrameworkElementFactory(typeof(ItemsPresenter)));
+            return new ControlTemplate(typeof(RadRibbonView)) { VisualTree = root };
+        }
+
+        private void ShowTitle()
+        {
+            if (Window.GetWindow(this) is RadRibbonWindow window)
+            {
+                window.Title = ApplicationName ?? string.Empty;
+            }
+        }
 
         public string ApplicationName
         {
