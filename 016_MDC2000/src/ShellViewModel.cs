@@ -707,6 +707,8 @@ namespace MDC2000
             EventService.GetEvent<PrivilegesUpdated>().Subscribe(OnPrivilegesUpdated);
             EventService.GetEvent<IconChanged>().Subscribe(OnIconChanged);
             EventService.GetEvent<CompanyNameChanged>().Subscribe(OnCompanyNameChanged);
+            // The Shell is built behind the login window, where the language may still be changed.
+            EventService.GetEvent<LanguageChanged>().Subscribe(UpdateLocalizedHeaders, ThreadOption.UIThread);
 
             // Every later change of ShowSelectedTalkerName is forwarded to
             // TalkerPanelIsHiddenChanged.

@@ -5,6 +5,7 @@ namespace Infrastructure.Authentication.Views
     using System.Windows.Controls;
     using System.Windows.Data;
     using Infrastructure.Authentication.ViewModels;
+    using Infrastructure.Common;
     using Localization;
     using Telerik.Windows.Controls;
 
@@ -13,6 +14,22 @@ namespace Infrastructure.Authentication.Views
         public LoginView()
         {
             this.InitializeComponent();
+
+            // The password box shows the selected profile's password, so another profile does not keep the last one's.
+            this.DataContextChanged += (s, e) =>
+            {
+                if (e.NewValue is LoginViewModel model)
+                {
+                    this.PasswordBox.Password = model.SelectedProfile?.Password ?? string.Empty;
+                    model.PropertyChanged += (o, a) =>
+                    {
+                        if (a.PropertyName == nameof(LoginViewModel.SelectedProfile))
+                        {
+                            ThreadAwareBindableBase.OnOtherThreadAsync(this.Dispatcher, () => this.PasswordBox.Password = model.SelectedProfile?.Password ?? string.Empty);
+                        }
+                    };
+                }
+            };
         }
 
         protected override void OnActivated(EventArgs e)

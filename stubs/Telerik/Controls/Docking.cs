@@ -55,6 +55,8 @@ namespace Telerik.Windows.Controls
 
         private readonly List<ToolWindow> toolWindows = new List<ToolWindow>();
 
+        private readonly Dictionary<RadPane, RadPaneGroup> floatedFrom = new Dictionary<RadPane, RadPaneGroup>();
+
         public event EventHandler<RadRoutedEventArgs> PaneStateChange
         {
             add => AddHandler(PaneStateChangeEvent, value);
@@ -113,6 +115,10 @@ namespace Telerik.Windows.Controls
                 {
                     pane.MakeFloatingDockable();
                 }
+                else if ((bool?)element.Attribute("IsFloating") != true && pane.IsFloating)
+                {
+                    DockBack(pane);
+                }
 
                 if ((bool?)element.Attribute("IsSelected") == true)
                 {
@@ -121,6 +127,32 @@ namespace Telerik.Windows.Controls
 
                 OnElementLoaded(new LayoutSerializationEventArgs(pane, tag));
             }
+        }
+
+        /// <summary>
+        /// Takes a floating pane out of its tool window back into the group it floated from (or the
+        /// first group), and closes the tool window once it is empty.
+        /// </summary>
+        private void DockBack(RadPane pane)
+        {
+            var window = toolWindows.FirstOrDefault(w => w.Content is RadSplitContainer c && c.EnumeratePanes().Contains(pane));
+            pane.RemoveFromParent();
+            pane.IsFloating = false;
+            if (floatedFrom.TryGetValue(pane, out var group) && group.ParentOfType<RadDocking>() == this)
+            {
+                group.Items.Add(pane);
+            }
+            else
+            {
+                Dock(pane);
+            }
+
+            if (window != null && !((RadSplitContainer)window.Content).EnumeratePanes().Any())
+            {
+                window.Close();
+            }
+
+            pane.RaiseEvent(new RadRoutedEventArgs(PaneStateChangeEvent, pane));
         }
 
         protected virtual void OnElementLoaded(LayoutSerializationEventArgs args)
@@ -188,6 +220,7 @@ namespace Telerik.Windows.Controls
 
         internal void Float(RadPane pane)
         {
+            floatedFrom[pane] = pane.Parent as RadPaneGroup;
             pane.IsFloating = true;
             OpenInToolWindow(pane, true);
             pane.RaiseEvent(new RadRoutedEventArgs(PaneStateChangeEvent, pane));
