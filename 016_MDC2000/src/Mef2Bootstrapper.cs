@@ -103,51 +103,13 @@ namespace MDC2000
         {
             var prismParts = new[] { typeof(EventAggregator), typeof(RegionManager), typeof(RegionBehaviorFactory), typeof(RegionAdapterMappings) };
             var container = new ContainerConfiguration()
-                .WithParts(PartAssemblyNames.Select(Assembly.Load).SelectMany(LoadableTypes), conventions)
+                .WithAssemblies(PartAssemblyNames.Select(Assembly.Load), conventions)
                 .WithParts(prismParts, conventions)
                 .CreateContainer();
 
             Mef2ServiceLocator.Host = container;
             ServiceLocator.SetLocatorProvider(() => new Mef2ServiceLocator());
             return container;
-        }
-
-        /// <summary>
-        /// Types that cannot be loaded on this machine (those built on WPF types where WPF is absent)
-        /// are left out.
-        /// </summary>
-        private static IEnumerable<Type> LoadableTypes(Assembly assembly)
-        {
-            Type[] types;
-            try
-            {
-                types = assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException e)
-            {
-                types = e.Types.Where(t => t != null).ToArray();
-            }
-            return types.Where(IsLoadable);
-        }
-
-        private static bool IsLoadable(Type type)
-        {
-            try
-            {
-                // Loads the type's layout, and the members of those that can be parts, as the container's
-                // type inspection does.
-                typeof(IModule).IsAssignableFrom(type);
-                if (type.IsClass && !type.IsAbstract)
-                {
-                    _ = type.GetTypeInfo().DeclaredConstructors.ToList();
-                    _ = type.GetTypeInfo().DeclaredProperties.ToList();
-                }
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
         }
     }
 }

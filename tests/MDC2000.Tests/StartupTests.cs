@@ -4,10 +4,13 @@ using System.Composition.Convention;
 using System.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Infrastructure.Common;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Storage;
 using MDC2000;
+using Prism.Events;
+using Prism.Regions;
 using Xunit;
 
 namespace MDC2000.Tests
@@ -24,10 +27,49 @@ namespace MDC2000.Tests
             {
             }
 
+            // CreateContainer's configuration over the types Mono can load: the part assemblies' types built on
+            // PresentationCore/PresentationFramework (absent here) would fail the container's type inspection.
             public CompositionHost Build()
             {
                 ConfigureConventions();
-                return CreateContainer(Builder);
+                var names = (string[])typeof(Mef2Bootstrapper).GetField("PartAssemblyNames", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                var container = new ContainerConfiguration()
+                    .WithParts(names.Select(Assembly.Load).SelectMany(TypesHere).Where(LoadsHere), Builder)
+                    .WithParts([typeof(EventAggregator), typeof(RegionManager), typeof(RegionBehaviorFactory), typeof(RegionAdapterMappings)], Builder)
+                    .CreateContainer();
+                Mef2ServiceLocator.Host = container;
+                CommonServiceLocator.ServiceLocator.SetLocatorProvider(() => new Mef2ServiceLocator());
+                return container;
+            }
+
+            private static Type[] TypesHere(Assembly assembly)
+            {
+                try
+                {
+                    return assembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException e)
+                {
+                    return e.Types.Where(t => t != null).ToArray();
+                }
+            }
+
+            private static bool LoadsHere(Type type)
+            {
+                try
+                {
+                    typeof(Prism.Modularity.IModule).IsAssignableFrom(type);
+                    if (type.IsClass && !type.IsAbstract)
+                    {
+                        _ = type.GetTypeInfo().DeclaredConstructors.ToList();
+                        _ = type.GetTypeInfo().DeclaredProperties.ToList();
+                    }
+                    return true;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
             }
 
             // The same convention TornadoBootstrapper adds (that class holds a WPF window, so it cannot load here).
