@@ -22,11 +22,7 @@ namespace Telerik.Windows.Controls
             nameof(ApplicationName), typeof(string), typeof(RadRibbonView), new PropertyMetadata(null, (d, e) => ((RadRibbonView)d).ShowTitle()));
 
         public static readonly DependencyProperty QuickAccessToolBarProperty = DependencyProperty.Register(
-            nameof(QuickAccessToolBar), typeof(QuickAccessToolBar), typeof(RadRibbonView), new PropertyMetadata(null, (d, e) =>
-            {
-                ((RadRibbonView)d).RemoveLogicalChild(e.OldValue);
-                ((RadRibbonView)d).AddLogicalChild(e.NewValue);
-            }));
+            nameof(QuickAccessToolBar), typeof(QuickAccessToolBar), typeof(RadRibbonView));
 
         private static readonly ControlTemplate ViewTemplate = CreateTemplate();
 
