@@ -14,7 +14,6 @@ using Prism.Events;
 using Proxies.ProxyServices.Archive;
 using Proxies.ProxyServices.IXNENIX;
 using Proxies.ProxyServices.PTX;
-using Proxies.ProxyServices.WFM;
 using Xunit;
 
 namespace MDC2000.Tests
@@ -44,25 +43,6 @@ namespace MDC2000.Tests
 
             Assert.Single(await proxy.GetSubscribersAsync());
             Assert.Contains("email=disp", server.Requests.First(r => r.Path == "/api/authenticate").Body);
-        }
-
-        [Fact]
-        public async Task Wfm_LogsInThenQueryAndMutationCarryToken()
-        {
-            var (es, info) = Setup();
-            using var server = new TestHttpServer(r =>
-                r.Body.Contains("getApiVersion") ? (200, "{\"data\":{\"getApiVersion\":{\"apiVersion\":\"v2.1.4\"}}}")
-                : r.Body.Contains("wfmUserLogin") ? (200, "{\"data\":{\"wfmUserLogin\":{\"token\":\"wtok\"}}}")
-                : r.Body.Contains("softdeleteMission") ? (200, "{\"data\":{\"softdeleteMission\":{\"name\":\"m\"}}}")
-                : (200, "{\"data\":{\"question\":[{\"question\":\"q\"}]}}"));
-            var proxy = new WfmProxyService(es, info);
-            es.GetEvent<PtxWfmAddressArrived>().Publish(server.Url);
-            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.WatchForMe);
-            await TestHttpServer.Until(() => proxy.IsLoggedIn);
-
-            Assert.Equal("q", (await proxy.GetAllQuestionsLight()).Single().Question);
-            Assert.Equal("m", (await proxy.DeleteMission(new Infrastructure.Common.Interfaces.WFM.MissionType { Id = "1" })).Name);
-            Assert.All(server.Requests.Skip(2), r => Assert.Equal("wtok", r.Authorization));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
-using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using BusinessModules.WfmModule.Helpers;
 using BusinessModules.WfmModule.Services;
@@ -8,11 +9,9 @@ using BusinessModules.WfmModule.ViewModels;
 using CommonServiceLocator;
 using Infrastructure.Authentication.Services;
 using Infrastructure.Common.Enums;
-using Infrastructure.Common.Interfaces.Authentication;
 using IprsHandler;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Interfaces.WFM;
-using Infrastructure.Common.Storage;
 using Prism.Events;
 using Proxies.ProxyServices.WFM;
 using Xunit;
@@ -22,40 +21,86 @@ namespace MDC2000.Tests
     [Collection("ServiceLocator")]
     public class WfmModuleTests
     {
-        // The dispatch window's event details: once the WFM proxy has logged in (address and WFM right
-        // from PTX), an event's creator is taken by user id from the WFM users the shared cache loads.
-        [Fact]
-        public async Task EventCreator_IsTakenFromWfmUsersLoadedThroughProxy()
+        // A local WFM server: it answers the version and login, then the test's own answer.
+        private static TestHttpServer Server(Func<TestHttpServer.Request, string> answer) => new TestHttpServer(r =>
+            r.Body.Contains("getApiVersion") ? (200, "{\"data\":{\"getApiVersion\":{\"apiVersion\":\"v2.1.4\"}}}")
+            : r.Body.Contains("wfmUserLogin") ? (200, "{\"data\":{\"wfmUserLogin\":{\"token\":\"wtok\"}}}")
+            : (200, answer(r) ?? "{\"data\":{}}"));
+
+        // The WFM proxy logs in once its address and the WFM right arrive from PTX, as after sign-in;
+        // the locator serves it and the shared WFM cache, as the container does.
+        private static async Task<WfmProxyService> LoggedIn(TestHttpServer server)
         {
             var es = new EventAggregator();
-            var info = new DispatcherInformationService(es) { StoredDetails = new UserProfileStoredDetails { UserSipName = "disp", Password = "pw", Site = new Site() } };
+            var info = TestSupport.Dispatcher(es);
             var proxy = new WfmProxyService(es, info);
             WfmDataProviderService data = null;
             ServiceLocator.SetLocatorProvider(() => new Locator(es, info, proxy, data));
             data = new WfmDataProviderService(proxy);
-            using var server = new TestHttpServer(r =>
-                r.Body.Contains("getApiVersion") ? (200, "{\"data\":{\"getApiVersion\":{\"apiVersion\":\"v2.1.4\"}}}")
-                : r.Body.Contains("wfmUserLogin") ? (200, "{\"data\":{\"wfmUserLogin\":{\"token\":\"wtok\"}}}")
-                : r.Body.Contains("WfmUsers") ? (200, "{\"data\":{\"wfmUsers\":[{\"_id\":\"U1\",\"user_id\":\"41\",\"name\":\"Bob\"},{\"_id\":\"U2\",\"user_id\":\"42\",\"name\":\"Ann\"}]}}")
-                : (200, "{\"data\":{}}"));
             es.GetEvent<PtxWfmAddressArrived>().Publish(server.Url);
             es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.WatchForMe);
             await TestHttpServer.Until(() => proxy.IsLoggedIn);
+            return proxy;
+        }
 
+        // After the login, queries and mutations carry its token; the dispatch window's event details
+        // take an event's creator by user id from the WFM users the shared cache loads.
+        [Fact]
+        public async Task Wfm_LogsInThenQueryAndMutationCarryToken_EventCreatorFromUsers()
+        {
+            using var server = Server(r =>
+                r.Body.Contains("softdeleteMission") ? "{\"data\":{\"softdeleteMission\":{\"name\":\"m\"}}}"
+                : r.Body.Contains("WfmUsers") ? "{\"data\":{\"wfmUsers\":[{\"_id\":\"U1\",\"user_id\":\"41\",\"name\":\"Bob\"},{\"_id\":\"U2\",\"user_id\":\"42\",\"name\":\"Ann\"}]}}"
+                : r.Body.Contains("question") ? "{\"data\":{\"question\":[{\"question\":\"q\"}]}}" : null);
+            var proxy = await LoggedIn(server);
+
+            Assert.Equal("q", (await proxy.GetAllQuestionsLight()).Single().Question);
+            Assert.Equal("m", (await proxy.DeleteMission(new MissionType { Id = "1" })).Name);
             var vm = new WfmEventViewModel { CreatedBy = "42" };
             await WfmHelper.SetEventCreatorUser(vm);
 
             Assert.Equal("Ann", vm.CreatedByUser?.Name);
-            var query = server.Requests.First(r => r.Body.Contains("WfmUsers"));
-            Assert.Equal("wtok", query.Authorization);
+            Assert.All(server.Requests.Skip(2).Where(r => r.Method == "POST"), r => Assert.Equal("wtok", r.Authorization));
         }
 
-        private class Locator : ServiceLocatorImplBase
+        // The missions tab and the tasks import hand AddMission a whole mission: every field goes out,
+        // and the start time as round-trip text whatever the culture.
+        [Fact]
+        public async Task AddMission_SendsTheCallersFieldsAndAnInvariantStartTime()
         {
-            private readonly object[] _services;
-            public Locator(params object[] services) => _services = services;
-            protected override object DoGetInstance(Type serviceType, string key) => _services.FirstOrDefault(serviceType.IsInstanceOfType);
-            protected override IEnumerable<object> DoGetAllInstances(Type serviceType) => _services.Where(serviceType.IsInstanceOfType);
+            using var server = Server(r => r.Body.Contains("addMissionWithoutTemplate") ? "{\"data\":{\"addMissionWithoutTemplate\":{\"name\":\"m\"}}}" : null);
+            var proxy = await LoggedIn(server);
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+            try
+            {
+                var added = await proxy.AddMission(new MissionType
+                {
+                    Name = "m", StartTime = new DateTime(2024, 12, 13, 14, 30, 0), Activity = Activity.TakePicture, BreakCategory = TaskCategoryEnum.Rest,
+                    SupervisorId = "41", PrQrCodeCollection = ["qr1", "qr2"], NfcCollection = ["nfc1"],
+                    LocationCollection = [new LocationType { Id = "L1", Location = [new LocationOutputPair { Latitude = 32.5m, Longitude = 34.75m }] }]
+                });
+                Assert.Equal("m", added.Name);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+
+            var body = server.Requests.Single(r => r.Body.Contains("addMissionWithoutTemplate")).Body;
+            Assert.All(new[] { "2024-12-13T14:30:00.0000000", "TAKE_PICTURE", "REST", "SupervisorID", "qr2", "NFCCollection", "nfc1", "L1", "32.5", "34.75" },
+                part => Assert.Contains(part, body));
+        }
+
+        // The event details of a mission-list event (WfmHelper.SetEventObject, which needs WPF types)
+        // ask for the user mission list by its id, the id variable typed as the schema types it (a
+        // server rejects a type it lacks).
+        [Fact]
+        public async Task EventDetails_UserMissionListQueryDeclaresTheSchemasIdType()
+        {
+            using var server = Server(r => !r.Body.Contains("userMissionList") ? null
+                : r.Body.Contains("$documentId: ID") ? "{\"data\":{\"userMissionList\":[{\"_id\":\"D1\",\"user_id\":\"41\"}]}}"
+                : "{\"errors\":[{\"message\":\"Unknown type in variable documentId\"}]}");
+            var proxy = await LoggedIn(server);
+
+            Assert.Equal("41", (await proxy.GetUserMissionListLight("D1", CancellationToken.None))?.UserId);
         }
     }
 }

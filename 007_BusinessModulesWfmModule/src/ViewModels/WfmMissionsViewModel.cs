@@ -1,11 +1,13 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using BusinessModules.WfmModule.Helpers;
 using BusinessModules.WfmModule.Services;
 using CommonServiceLocator;
 using Infrastructure.Common;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Services;
+using Infrastructure.Common.Interfaces.WFM;
 using Prism.Commands;
 
 namespace BusinessModules.WfmModule.ViewModels
@@ -40,6 +42,8 @@ namespace BusinessModules.WfmModule.ViewModels
         {
             try
             {
+                // The editor keeps the chosen and drawn areas as view models; the mission sends them.
+                NewMission.LocationCollection = NewMission.LocationCollectionVm.Select(l => ApiObjectsTranslation.ToLocation(l)).ToList();
                 if (await ServiceLocator.Current.GetInstance<IWfmProxyService>().AddMission(NewMission) != null)
                     NewMission.Reset();
             }

@@ -117,8 +117,10 @@ namespace Proxies.ProxyServices.WFM
          }
         
 
+         // mission_update is always sent as false from this method.
          var query = new MutationQueryBuilder().WithUpdateMissionAssignment(new MissionAssignmentTypeQueryBuilder().WithAllFields(),
                                                                             id: missionAssignmentId,
+                                                                            missionUpdate: false,
                                                                             userId: user,
                                                                             missionId: updatedMissionAssignment.MissionId,
                                                                             priority: updatedMissionAssignment.Priority,
@@ -194,6 +196,7 @@ namespace Proxies.ProxyServices.WFM
          // Returns null when the mutation yields no result.
          return result?.UpdateMissionList;
       }
+#if false // other version: its displayInTimeline, displayMissionList, name and offset arguments and members are in neither the schema nor IMissionListAssignmentType; the one in WfmProxyService.22.cs is built
       /// <summary>
       /// Sends an updateMissionListAssignment mutation with the users, the time window, the display
       /// settings, the name and the offset, and returns the server's copy.
@@ -201,7 +204,7 @@ namespace Proxies.ProxyServices.WFM
       public async Task<IMissionListAssignmentType> UpdateMissionListAssignment(IMissionListAssignmentType updatedMissionListAssignment)
       {
          // Users are sent as a [String] variable and registered with WithParameter below.
-         var users = new GraphQlQueryParameter<IEnumerable<string>>("users", "[String]", updatedMissionListAssignment.Users?.Select(u => u.UserId));
+         var users = new GraphQlQueryParameter<IEnumerable<string>>("users", "[String]", updatedMissionListAssignment.Users);
 
       
          string startTime = null;
@@ -231,17 +234,22 @@ namespace Proxies.ProxyServices.WFM
         
 
          var query = new MutationQueryBuilder().WithUpdateMissionListAssignment(new MissionListAssignmentTypeQueryBuilder().WithAllFields(),
-                                                                            id: updatedMissionListAssignment.Id,
-                                                                            userId: users,
+                                                                            MissionListAssignmentId: updatedMissionListAssignment.MissionListAssignmentId,
+                                                                            displayInTimeline: false,
+                                                                            users:users,
                                                                             missionListId: updatedMissionListAssignment.MissionListId,
                                                                             startTime: startTime,
-                                                                            endTime: endTime
+                                                                            endTime: endTime,
+                                                                            displayMissionList:  updatedMissionListAssignment.DisplayMissionList,
+                                                                            name:updatedMissionListAssignment.Name,
+                                                                            offset:updatedMissionListAssignment.Offset
                                                                          ).WithParameter(users);
 
          var result = await DoMutationAsync(query.Build(Formatting.Indented, 2));
          // Returns null when the mutation yields no result.
          return result?.UpdateMissionListAssignment;
       }
+#endif
 
 
 

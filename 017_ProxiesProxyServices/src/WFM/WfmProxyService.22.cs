@@ -11,7 +11,6 @@ namespace Proxies.ProxyServices.WFM
 {
     public partial class WfmProxyService : ThreadAwareBindableBase, IWfmProxyService
     {
-#if false // second copy; the one in WfmProxyService.21.cs is built
         public async Task<IMissionListAssignmentType> UpdateMissionListAssignment(IMissionListAssignmentType updatedMissionListAssignment)
         {
             var userRef = new GraphQlQueryParameter<IEnumerable<string>>("users", "[String]",updatedMissionListAssignment.UserId );
@@ -109,7 +108,6 @@ namespace Proxies.ProxyServices.WFM
 
             return task.Result?.UpdateMissionListAssignment;
         }
-#endif
 
         public async Task<IOrderedQuestionType> UpdateQuestionOrderType(IOrderedQuestionType input)
         {

@@ -29,7 +29,7 @@ namespace Proxies.ProxyServices.WFM
 			{
 				// ToString throws on a null documentId. That happens before the try in
 				// DoQueryAsync, so it reaches the caller.
-				var queryParameter = new GraphQlQueryParameter<object>("documentId", (object)documentId.ToString(), true);
+				var queryParameter = new GraphQlQueryParameter<object>("documentId", GraphQlTypes.Id, documentId.ToString());
 				
 				var query = new WfmAppSchemaQueryBuilder()
 					.WithUserMissionList(new UserMissionListTypeQueryBuilder()
@@ -44,7 +44,7 @@ namespace Proxies.ProxyServices.WFM
 			
 			public async Task<IUserMissionListType> GetUserMissionListLight(object documentId, CancellationToken cT)
 			{
-				var queryParameter = new GraphQlQueryParameter<object>("documentId", (object)documentId.ToString(), true);
+				var queryParameter = new GraphQlQueryParameter<object>("documentId", GraphQlTypes.Id, documentId.ToString());
 				
 				var query = new WfmAppSchemaQueryBuilder()
 					.WithUserMissionList(new UserMissionListTypeQueryBuilder()
@@ -61,7 +61,7 @@ namespace Proxies.ProxyServices.WFM
 			
 			public async Task<IReportType> GetReportAllFields(object documentId)
 			{
-				var queryParameter = new GraphQlQueryParameter<object>("documentId", (object)documentId.ToString(), true);
+				var queryParameter = new GraphQlQueryParameter<object>("documentId", GraphQlTypes.Id, documentId.ToString());
 				
 				var query = new WfmAppSchemaQueryBuilder()
 					.WithReports(new ReportTypeQueryBuilder()
@@ -81,7 +81,7 @@ namespace Proxies.ProxyServices.WFM
 			{
 				// Same lookup as GetReportAllFields, but it asks for fewer fields and passes the
 				// cancellation token.
-				var queryParameter = new GraphQlQueryParameter<object>("documentId", (object)documentId.ToString(), true);
+				var queryParameter = new GraphQlQueryParameter<object>("documentId", GraphQlTypes.Id, documentId.ToString());
 				
 				var query = new WfmAppSchemaQueryBuilder()
 					.WithReports(new ReportTypeQueryBuilder()
@@ -100,7 +100,7 @@ namespace Proxies.ProxyServices.WFM
 			
 			public async Task<string> GetMedia(object documentId)
 			{
-				var queryParameter = new GraphQlQueryParameter<string>("documentId", documentId.ToString());
+				var queryParameter = new GraphQlQueryParameter<string>("documentId", GraphQlTypes.String, documentId.ToString());
 				
 				var query = new WfmAppSchemaQueryBuilder()
 					.WithGetMedia(

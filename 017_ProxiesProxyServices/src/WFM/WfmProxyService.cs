@@ -299,20 +299,45 @@ namespace Proxies.ProxyServices.WFM
         public async Task<IMissionType> AddMission(IMissionType input)
         {
             var query = new MutationQueryBuilder()
-                .WithAddMission(new MissionTypeQueryBuilder().WithAllFields(), input.Name, null, input.Description,
-                    input.ChecklistId, input.StartTime?.ToString(), input.Duration, null, input.PrQrCode, input.Nfc, input.Tags?.ToList())
+                .WithAddMissionWithoutTemplate(new MissionTypeQueryBuilder().WithAllFields(), input.Name, input.Description,
+                    input.ChecklistId, MissionTime(input.StartTime), input.Duration, MissionPoints(input.Location), input.PrQrCode, input.Nfc,
+                    input.Activity, input.Tags?.ToList(), input.OrgId, MissionLocations(input.LocationCollection),
+                    input.PrQrCodeCollection?.ToList(), input.NfcCollection?.ToList(), input.SupervisorId, breakCategory: input.BreakCategory)
                 .Build(Formatting.Indented);
-            return (await DoMutationAsync(query))?.AddMission;
+            return (await DoMutationAsync(query))?.AddMissionWithoutTemplate;
         }
         public async Task<IMissionType> UpdateMission(IMissionType input)
         {
             var query = new MutationQueryBuilder()
                 .WithUpdateMission(new MissionTypeQueryBuilder().WithAllFields(), input.Id, input.Name, input.Description,
-                    input.ChecklistId, input.StartTime?.ToString(), null, null, input.PrQrCode, input.Nfc, null, input.Duration,
-                    input.Activity, input.Tags?.ToList())
+                    input.ChecklistId, MissionTime(input.StartTime), null, MissionPoints(input.Location), input.PrQrCode, input.Nfc, null, input.Duration,
+                    input.Activity, input.Tags?.ToList(), MissionLocations(input.LocationCollection), prQrCodeCollection: input.PrQrCodeCollection?.ToList(),
+                    nfcCollection: input.NfcCollection?.ToList(), breakCategory: input.BreakCategory, supervisorId: input.SupervisorId)
                 .Build(Formatting.Indented);
             return (await DoMutationAsync(query))?.UpdateMission;
         }
+
+        /// <summary>
+        ///     A mission's start time as the proxy sends every time: round-trip ("O") text, whatever
+        ///     the culture.
+        /// </summary>
+        private static string MissionTime(object time)
+        {
+            if (string.IsNullOrEmpty(time?.ToString())) return null;
+            DateTime.TryParse(time.ToString(), out var dateTime);
+            return dateTime.ToString("O");
+        }
+
+        private static List<LocationInputPair> MissionPoints(IEnumerable<LocationOutputPair> points) =>
+            points?.Select(p => new LocationInputPair { Latitude = p.Latitude, Longitude = p.Longitude }).ToList();
+
+        private static List<LocationInputType> MissionLocations(IEnumerable<LocationType> locations) =>
+            locations?.Select(l => new LocationInputType
+            {
+                Id = new QueryBuilderParameter<object>(l.Id), Name = l.Name, Description = l.Description, Location = MissionPoints(l.Location),
+                ZoomLevel = l.ZoomLevel, Radius = l.Radius,
+                MapCenter = l.MapCenter == null ? null : new LocationInputPair { Latitude = l.MapCenter.Latitude, Longitude = l.MapCenter.Longitude }
+            }).ToList();
         public async Task<IMissionType> DeleteMission(IMissionType input)
         {
             return await DeleteMissionType(input);
