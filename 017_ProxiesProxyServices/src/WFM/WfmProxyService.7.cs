@@ -213,7 +213,9 @@ namespace Proxies.ProxyServices.WFM
 						.WithName()
 						.WithLocation(new LocationOutputPairQueryBuilder().WithLatitude().WithLongitude())
 					,
-					input.Name, input.Description, location: location, zoomLevel: input.ZoomLevel)
+					input.Name, input.Description, location: location, zoomLevel: input.ZoomLevel, orgId: input.OrgId,
+					mapCenter: input.MapCenter == null ? null : new LocationInputPair { Latitude = input.MapCenter.Latitude, Longitude = input.MapCenter.Longitude },
+					radius: input.Radius)
 				.Build();
 			var response = await DoMutationAsync(query);
 			return response?.AddLocation;
