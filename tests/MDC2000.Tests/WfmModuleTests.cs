@@ -85,7 +85,7 @@ namespace MDC2000.Tests
             finally { Thread.CurrentThread.CurrentCulture = culture; }
 
             var body = server.Requests.Single(r => r.Body.Contains("addMissionWithoutTemplate")).Body;
-            Assert.All(new[] { "2024-12-13T14:30:00.0000000", "TAKE_PICTURE", "REST", "SupervisorID", "qr2", "NFCCollection", "nfc1", "L1", "32.5", "34.75" },
+            Assert.All(new[] { "startTime: \\\"2024-12-13T14:30:00.0000000", "activity: TAKE_PICTURE", "break_category: REST", "SupervisorID", "qr2", "NFCCollection", "nfc1", "L1", "32.5", "34.75" },
                 part => Assert.Contains(part, body));
         }
 
