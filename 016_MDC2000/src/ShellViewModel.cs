@@ -510,6 +510,7 @@ namespace MDC2000
             SelectedIndex = DispatcherInfoService.StoredDetails.LastTabIndex;
             // Display to user.
             OnLoadLayoutSourceCommandExecuted(radDocking);
+            UpdateVideoPanel();
         }
 
         /// <summary>
@@ -714,7 +715,6 @@ namespace MDC2000
                 .Subscribe(v => { UpdateShowTalkerPanel(); });
 
             UpdateShowTalkerPanel();
-            UpdateVideoPanel();
         }
 
         #endregion Subscriptions to events

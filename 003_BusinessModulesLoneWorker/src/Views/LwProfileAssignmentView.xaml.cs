@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using CommonServiceLocator;
 using Telerik.Windows.Controls;
 using BusinessModules.LoneWorker.Service;
+using BusinessModules.LoneWorker.ViewModels;
 
 
 namespace BusinessModules.LoneWorker.Views
@@ -51,6 +52,29 @@ namespace BusinessModules.LoneWorker.Views
                 });
                 ProfilesRadCarousel.SelectedItem = e.AddedItems[0];
             }
+        }
+
+        /// <summary>
+        /// Moves the row's user from the available users into the selected profile's users; Save
+        /// sends the change to the server.
+        /// </summary>
+        private void AddUserButton_Click(object sender, RoutedEventArgs e)
+        {
+            var viewModel = (LwProfileAssignmentsViewModel)DataContext;
+            var user = (string)((FrameworkElement)sender).DataContext;
+            viewModel.FilteredAvailableUsers.Remove(user);
+            viewModel.SelectedUsers.Add(user);
+        }
+
+        /// <summary>
+        /// Moves the row's user from the selected profile's users back to the available users.
+        /// </summary>
+        private void RemoveUserButton_Click(object sender, RoutedEventArgs e)
+        {
+            var viewModel = (LwProfileAssignmentsViewModel)DataContext;
+            var user = (string)((FrameworkElement)sender).DataContext;
+            viewModel.SelectedUsers.Remove(user);
+            viewModel.FilteredAvailableUsers.Add(user);
         }
     }
 }

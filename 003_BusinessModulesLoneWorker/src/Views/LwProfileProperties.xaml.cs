@@ -6,7 +6,8 @@ namespace BusinessModules.LoneWorker.Views
     public partial class LwProfileProperties
     {
         /// <summary>
-        /// Code-behind for a resource dictionary that is declared empty in XAML.
+        /// Code-behind for the profile editor's templates; LwProfilesView merges the dictionary by
+        /// its Source, which loads the markup.
         /// </summary>
         public LwProfileProperties()
         {
