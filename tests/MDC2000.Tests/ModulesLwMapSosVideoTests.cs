@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using BusinessModules.LoneWorker.Service;
+using BusinessModules.LoneWorker.ViewModels;
 using BusinessModules.SosModule.Helpers;
 using BusinessModules.SosModule.ViewModels;
 using BusinessModules.VideoModule;
@@ -51,6 +52,36 @@ namespace MDC2000.Tests
             var user = Assert.Single(await new LwDataProviderService(proxy).GetAllLoneWorkerUsers());
             Assert.Equal(("Ann", "42"), (user.Name, user.UserId));
             Assert.Equal("ltok", server.Requests.Last().Authorization);
+        }
+
+        // Saving a profile assignment: the user moved into the selected profile's list is sent to the LW
+        // server as the addProfileAssignment mutation with the user's id and the profile's id.
+        [Fact]
+        public async Task LwProfileAssignment_SaveSendsAddMutation()
+        {
+            var (es, info) = Setup();
+            using var server = new TestHttpServer(r =>
+                r.Body.Contains("serverVersions") ? (200, "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}")
+                : r.Body.Contains("lwUserLogin") ? (200, "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}")
+                : r.Body.Contains("addProfileAssignment") ? (200, "{\"data\":{\"addProfileAssignment\":{\"_id\":\"a1\",\"user_id\":\"42\",\"profile_id\":\"p1\",\"profile\":{\"_id\":\"p1\",\"name\":\"Night\"}}}}")
+                : r.Body.Contains("profileAssignments") ? (200, "{\"data\":{\"profileAssignments\":[]}}")
+                : r.Body.Contains("profiles") ? (200, "{\"data\":{\"profiles\":[{\"_id\":\"p1\",\"name\":\"Night\"}]}}")
+                : (200, "{\"data\":{\"loneWorkerUsers\":[{\"id\":\"1\",\"name\":\"Ann\",\"user_id\":\"42\"}]}}"));
+            var proxy = new LwProxyService(es, info);
+            LwDataProviderService data = null;
+            ServiceLocator.SetLocatorProvider(() => new Locator(es, info, new NoStats(), proxy, data));
+            data = new LwDataProviderService(proxy);
+            es.GetEvent<PtxLwAddressArrived>().Publish(server.Url);
+            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.LoneWorker);
+            await TestHttpServer.Until(() => proxy.IsLoggedIn);
+
+            var vm = new LwProfileAssignmentsViewModel();
+            await TestHttpServer.Until(() => vm.FilteredAvailableUsers.Contains("Ann"));
+            vm.FilteredAvailableUsers.Remove("Ann");
+            vm.SelectedUsers.Add("Ann");
+            vm.SaveProfileAssignmentCommand.Execute();
+
+            await TestHttpServer.Until(() => server.Requests.Any(r => r.Body.Contains("addProfileAssignment(user_id: \\\"42\\\", profile_id: \\\"p1\\\")")));
         }
 
         // An LW event action becomes an SOS action: its type number is the SOS action type, "By" the contact id.
