@@ -99,7 +99,7 @@ public class LwEventsWindowViewModel : BaseViewModel
                     {
                         // User ids are matched as text, so the ids must format identically on both
                         // sides or no name is found.
-                        var name = _users?.FirstOrDefault(u => u.Id.ToString().Equals(e?.UserId))?.Name;
+                        var name = _users?.FirstOrDefault(u => u.UserId.Equals(e?.UserId))?.Name;
                         if (name is not null && e != null)
                             e.Name = name;
                         ThreadAwareBindableBase.OnUiThread(() => Events.Add(e));
@@ -138,7 +138,7 @@ public class LwEventsWindowViewModel : BaseViewModel
         // Only an EventType payload is shown; any other kind of data is ignored.
         if (response.Data.NewEvent is EventType se)
         {
-            var name = _users?.FirstOrDefault(u => u.Id.ToString().Equals(se.UserId))?.Name;
+            var name = _users?.FirstOrDefault(u => u.UserId.Equals(se.UserId))?.Name;
             if (name is not null)
                 se.Name = name;
             // The collection is bound to the view, so it is changed only on the UI thread.
