@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
+using BusinessModules.ChatModule.Objects;
 using BusinessModules.ChatModule.ViewModels;
 using BusinessModules.ContactsModule.Objects;
 using BusinessModules.ContactsModule.Services;
@@ -45,6 +46,34 @@ namespace MDC2000.Tests
             Assert.Equal(2, session.Log.Messages.Count);
             Assert.Equal(2, session.MessageCount);
             Assert.Same(PTXContact.Get(910001), session.ContactOrGroup);
+        }
+
+        // A received message flagged as carrying a file gets its file info (archiver key and file
+        // name) and its file is loaded from the archiver into the incoming files.
+        [Fact]
+        public void ReceivedFileMessageGetsItsFileInfoAndIsLoaded()
+        {
+            var events = TestSupport.Events(new NoStats());
+            var loaded = new List<IImFileInfo>();
+            var archiver = TestSupport.Fake<IArchiveService>(c =>
+            {
+                loaded.Add((IImFileInfo)c.Args[0]);
+                return Task.FromResult(true);
+            });
+            _ = new ChatViewModel(null, new ContactsManagerPrismService(null, events, null, null), archiver, null);
+            var message = new PTXChatMessage(3, 910004, true)
+            {
+                Chat = PTXChat.GetOrCreate(new PTXChatId(TextDialogType.Chat, 910004)),
+                MessageText = "k7_1700000000000_report.pdf", MessageState = PTXChatMessageState.Read, DateTime = DateTime.Now
+            };
+
+            events.GetEvent<TextChatMessageReceived>().Publish((message, true));
+
+            var info = Assert.IsType<ImFileInfo>(message.FileInfo);
+            Assert.Equal("k7", info.ArchiverKey);
+            Assert.Equal("1700000000000_report.pdf", info.FileName);
+            Assert.Same(info, Assert.Single(loaded));
+            Assert.Equal(ImFileStatus.FileReady, info.Status);
         }
 
         // A role's device privileges read each multi-bit field from the bits its mask selects.

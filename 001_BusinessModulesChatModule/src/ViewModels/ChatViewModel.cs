@@ -1,7 +1,9 @@
 namespace BusinessModules.ChatModule.ViewModels
 {
+    using BusinessModules.ChatModule.Objects;
     using Infrastructure.Common;
     using Infrastructure.Common.Events;
+    using Infrastructure.Common.Helpers;
     using Infrastructure.Common.Interfaces.Chat;
     using Infrastructure.Common.Interfaces.Contacts;
     using Infrastructure.Common.Interfaces.Services;
@@ -86,9 +88,22 @@ namespace BusinessModules.ChatModule.ViewModels
             return session;
         }
 
-        private void OnMessageReceived((IPTXChatMessage message, bool sosSubscribed) data)
+        /// <summary>
+        /// A message carrying a file gets its file info, as a sent one does in AddFileExe (a
+        /// picture by its name's ending), and its file is loaded from the archiver.
+        /// </summary>
+        private void OnMessageReceived((IPTXChatMessage message, bool hasImage) data)
         {
-            GetOrAddSession(data.message.Chat).ProcessIncomingMessage(data.message, true);
+            var session = GetOrAddSession(data.message.Chat);
+            if (data.hasImage)
+            {
+                data.message.FileInfo = data.message.MessageText.IsImageFile()
+                    ? new ImImageInfo(data.message) { Status = ImFileStatus.StartLoadingThumbnail }
+                    : (IImFileInfo)new ImFileInfo(data.message) { Status = ImFileStatus.StartFileDownload };
+                session.LoadImageAsync(data.message);
+            }
+
+            session.ProcessIncomingMessage(data.message, true);
         }
     }
 }

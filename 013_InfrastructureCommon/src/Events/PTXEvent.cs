@@ -68,9 +68,10 @@ namespace Infrastructure.Common.Events
     public class TextChatRemoved : PubSubEvent<IPTXChat> { }
     public class TextChatStateChanged : PubSubEvent<(IPTXChat chat, Enums.PTXChatState state)> { }
     /// <summary>
-    /// The second field reports whether SOS is subscribed when the message arrives.
+    /// The second field tells that the message carries a file: its text is the archiver key and
+    /// the file name.
     /// </summary>
-    public class TextChatMessageReceived : PubSubEvent<(IPTXChatMessage message, bool sosSubscribed)> { }
+    public class TextChatMessageReceived : PubSubEvent<(IPTXChatMessage message, bool hasImage)> { }
     public class ChatRequestFailed : PubSubEvent { }
 
     /// <summary>
