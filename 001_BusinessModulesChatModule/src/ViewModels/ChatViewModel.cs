@@ -1,16 +1,19 @@
 namespace BusinessModules.ChatModule.ViewModels
 {
     using BusinessModules.ChatModule.Objects;
+    using BusinessModules.ChatModule.Views;
     using Infrastructure.Common;
     using Infrastructure.Common.Events;
     using Infrastructure.Common.Helpers;
     using Infrastructure.Common.Interfaces.Chat;
     using Infrastructure.Common.Interfaces.Contacts;
     using Infrastructure.Common.Interfaces.Services;
+    using Prism.Commands;
     using Prism.Events;
     using Proxies.ProxyServices.PTX;
     using System.Collections.ObjectModel;
     using System.Linq;
+    using System.Windows.Input;
 
     /// <summary>
     /// The chat panel: one ChatSessionViewModel per conversation, and the one shown. Requests to
@@ -38,7 +41,13 @@ namespace BusinessModules.ChatModule.ViewModels
             EventService.GetEvent<TextChatCreated>().Subscribe(chat => SelectedChat = GetOrAddSession(chat), ThreadOption.UIThread);
             EventService.GetEvent<TextChatHistoryConversationReceived>().Subscribe(data => GetOrAddSession(data.chat), ThreadOption.UIThread);
             EventService.GetEvent<TextChatMessageReceived>().Subscribe(OnMessageReceived, ThreadOption.UIThread);
+            ShowHistoryCommand = new DelegateCommand(() => UserInteractionHelper.ShowModelWindow<IMHistoryWindow, IMHistoryViewModel>(_archiver));
         }
+
+        /// <summary>
+        /// Opens the IM history window (the archived messages of a picked range, with export).
+        /// </summary>
+        public ICommand ShowHistoryCommand { get; }
 
         /// <summary>
         /// The chat command's request: a chat with the one selected contact, else with the selected
