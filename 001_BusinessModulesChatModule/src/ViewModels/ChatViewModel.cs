@@ -1,14 +1,19 @@
 namespace BusinessModules.ChatModule.ViewModels
 {
+    using BusinessModules.ChatModule.Objects;
+    using BusinessModules.ChatModule.Views;
     using Infrastructure.Common;
     using Infrastructure.Common.Events;
+    using Infrastructure.Common.Helpers;
     using Infrastructure.Common.Interfaces.Chat;
     using Infrastructure.Common.Interfaces.Contacts;
     using Infrastructure.Common.Interfaces.Services;
+    using Prism.Commands;
     using Prism.Events;
     using Proxies.ProxyServices.PTX;
     using System.Collections.ObjectModel;
     using System.Linq;
+    using System.Windows.Input;
 
     /// <summary>
     /// The chat panel: one ChatSessionViewModel per conversation, and the one shown. Requests to
@@ -36,7 +41,13 @@ namespace BusinessModules.ChatModule.ViewModels
             EventService.GetEvent<TextChatCreated>().Subscribe(chat => SelectedChat = GetOrAddSession(chat), ThreadOption.UIThread);
             EventService.GetEvent<TextChatHistoryConversationReceived>().Subscribe(data => GetOrAddSession(data.chat), ThreadOption.UIThread);
             EventService.GetEvent<TextChatMessageReceived>().Subscribe(OnMessageReceived, ThreadOption.UIThread);
+            ShowHistoryCommand = new DelegateCommand(() => UserInteractionHelper.ShowModelWindow<IMHistoryWindow, IMHistoryViewModel>(_archiver));
         }
+
+        /// <summary>
+        /// Opens the IM history window (the archived messages of a picked range, with export).
+        /// </summary>
+        public ICommand ShowHistoryCommand { get; }
 
         /// <summary>
         /// The chat command's request: a chat with the one selected contact, else with the selected
@@ -86,9 +97,22 @@ namespace BusinessModules.ChatModule.ViewModels
             return session;
         }
 
-        private void OnMessageReceived((IPTXChatMessage message, bool sosSubscribed) data)
+        /// <summary>
+        /// A message carrying a file gets its file info, as a sent one does in AddFileExe (a
+        /// picture by its name's ending), and its file is loaded from the archiver.
+        /// </summary>
+        private void OnMessageReceived((IPTXChatMessage message, bool hasImage) data)
         {
-            GetOrAddSession(data.message.Chat).ProcessIncomingMessage(data.message, true);
+            var session = GetOrAddSession(data.message.Chat);
+            if (data.hasImage)
+            {
+                data.message.FileInfo = data.message.MessageText.IsImageFile()
+                    ? new ImImageInfo(data.message) { Status = ImFileStatus.StartLoadingThumbnail }
+                    : (IImFileInfo)new ImFileInfo(data.message) { Status = ImFileStatus.StartFileDownload };
+                session.LoadImageAsync(data.message);
+            }
+
+            session.ProcessIncomingMessage(data.message, true);
         }
     }
 }
