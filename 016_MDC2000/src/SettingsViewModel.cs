@@ -441,7 +441,7 @@ namespace MDC2000
                 // OpenStreets and the stored provider is left unchanged.
                 if (string.IsNullOrEmpty(DispatcherInfo.StoredDetails.BingMapKey))
                 {
-                    cb.SelectedItem = MapProvider.OpenStreets;
+                    cb.SelectedItem = MapProvider.OpenStreetMap;
                     return;
                 }
             }
@@ -467,7 +467,7 @@ namespace MDC2000
             // left on Bing without a key.
             if (string.IsNullOrEmpty(bingMapKeyWindow.Key) && DispatcherInfo.StoredDetails.MapProvider == MapProvider.Bing)
             {
-                DispatcherInfo.StoredDetails.MapProvider = MapProvider.OpenStreets;
+                DispatcherInfo.StoredDetails.MapProvider = MapProvider.OpenStreetMap;
                 EventService.GetEvent<MapProviderChanged>().Publish();
             }
         }

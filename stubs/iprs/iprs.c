@@ -9,6 +9,10 @@
  * table: the instance handle first, then one function pointer per entry of IIprsCoreRaw
  * (015 IprsWrapper.cs), none null. Functions the program does not use return 0/false.
  *
+ * Calls: the stand-in places none (it has no server), but the call indexes it gives out work as an
+ * engine's do: PTT down and up on a call give the floor to the dispatcher and free it
+ * (SetCurrentTalker), and leaving a call ends it (CallEnded).
+ *
  * Threads: the stand-in has no thread of its own. Every callback runs synchronously on the
  * thread that called into the engine (SignIn's callbacks run inside SignIn, and so on).
  *
@@ -254,6 +258,7 @@ enum { UIOS_OFFLINE = 0, UIOS_DISCONNECTING = 1, UIOS_ACQUIRING = 3, UIOS_CONNEC
 enum { US_ONLINE = 1, US_PAGEME = 2, US_DND = 3 };
 enum { CAB_NORMAL = 1, GRT_PERSONAL = 3, GRT_CONTACTLIST = 4, GS_AVAILABLE = 2 };
 enum { UIE_ADD_NEW_CONTACT = 12, UIE_REMOVE_CONTACT = 15, UIE_ADD_PGROUP = 16, UIE_REMOVE_PGROUP = 18 };
+enum { UIE_PTT_DOWN = 4, UIE_PTT_UP = 5, UIE_KEY_LEAVE_DOWN = 6, CER_ENDED_NORMALLY = 1 };
 
 #define MAX_SERVERS 10
 #define MAX_CALLS 16
@@ -433,11 +438,12 @@ static BOOL32 on_ui_event(Engine *e, int32_t evt, int32_t param1, void *param2)
 {
     typedef BOOL32 (CALLBACK *GroupAddedFn)(const Group *);
     typedef BOOL32 (CALLBACK *GroupRemovedFn)(const GroupId *);
+    typedef BOOL32 (CALLBACK *SetCurrentTalkerFn)(BOOL32, const char16 *, uint64_t, uint64_t);
+    typedef BOOL32 (CALLBACK *CallEndedFn)(int32_t, uint64_t);
     EngineGroup *g;
     Group group;
     GroupId gid;
     uint64_t id;
-    (void)param1;
     switch (evt) {
     case UIE_ADD_PGROUP:
         g = add_group(e, e->next_group_id++, (const char16 *)param2, GRT_PERSONAL);
@@ -456,6 +462,18 @@ static BOOL32 on_ui_event(Engine *e, int32_t evt, int32_t param1, void *param2)
         free(g->name);
         *g = e->groups[--e->group_count];
         return ((GroupRemovedFn)e->ui.GroupRemoved)(&gid);
+    case UIE_PTT_DOWN:
+    case UIE_PTT_UP:
+        /* The floor goes to the dispatcher at once and is free again on release. */
+        if (param1 < 0 || param1 >= MAX_CALLS || !e->call_ids[param1]) return 0;
+        return ((SetCurrentTalkerFn)e->ui.SetCurrentTalker)(evt == UIE_PTT_DOWN, NULL,
+                                                            evt == UIE_PTT_DOWN ? own_id(e->user_name) : 0,
+                                                            e->call_ids[param1]);
+    case UIE_KEY_LEAVE_DOWN:
+        if (param1 < 0 || param1 >= MAX_CALLS || !e->call_ids[param1]) return 0;
+        id = e->call_ids[param1];
+        e->call_ids[param1] = 0;
+        return ((CallEndedFn)e->ui.CallEnded)(CER_ENDED_NORMALLY, id);
     case UIE_ADD_NEW_CONTACT:
         add_member(e, find_group(e, 0), ((const Contact *)param2)->id, ((const Contact *)param2)->name);
         return 1;
@@ -632,6 +650,14 @@ static BOOL32 get_index_from_display_callid(Engine *e, uint32_t *index, uint64_t
     return 0;
 }
 
+static BOOL32 get_idle_call_index(Engine *e, uint32_t *index)
+{
+    uint32_t i;
+    for (i = 0; i < MAX_CALLS; i++)
+        if (e->call_ids[i] == 0) { *index = i; return 1; }
+    return 0;
+}
+
 static BOOL32 set_audio_volume(Engine *e, int32_t volume, uint32_t index)
 {
     if (index >= MAX_CALLS) return 0;
@@ -720,6 +746,7 @@ EXPORT int32_t DllStartup(const RemoteUiRaw *ui, intptr_t ui_size, intptr_t *cli
     e->core.finish_reject_talker = (void *)accepted;
     e->core.get_audio_volume = (void *)get_audio_volume;
     e->core.get_index_from_display_callid = (void *)get_index_from_display_callid;
+    e->core.get_idle_call_index = (void *)get_idle_call_index;
     e->core.set_app_version = (void *)set_app_version;
     e->core.send_upgrade_version = (void *)accepted;
     e->core.send_thirdparty_request = (void *)accepted;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using BusinessModules.ChatModule.ViewModels;
 using BusinessModules.ContactsModule.Objects;
@@ -88,6 +89,24 @@ namespace MDC2000.Tests
             Assert.DoesNotContain(contact, hub.AllContacts);
         }
 
+        // A contact the dispatcher adds goes to the engine, which reports it in its contact list;
+        // the contacts hub then shows it in the contact list's presence.
+        [Fact]
+        public async Task ContactAddedThroughEngineReachesContactList()
+        {
+            var events = TestSupport.Shared;
+            var hub = ContactsModuleDataProvider.Instance;
+            var info = TestSupport.Dispatcher(events);
+            var im = TestSupport.Fake<IImStorage>(_ => null);
+            IPTXService ptx = new PtxProxyService(events, new IprsRemoteUi(events, info, im), info, im);
+            events.GetEvent<PTXStateArrived>().Publish(UIOverallState.Connected);
+
+            ptx.AddNewContact(910012, "Dana");
+            await TestHttpServer.Until(() => hub.ContactList?.Presence.Any(c => c.ID == 910012) == true);
+
+            Assert.Equal("Dana", PTXContact.Get(910012).Name);
+        }
+
         private class RecordStore : IRecordingInfoStorageService
         {
             public readonly List<RecordingInfo> Added = new List<RecordingInfo>();
@@ -110,7 +129,7 @@ namespace MDC2000.Tests
             {
                 var es = new EventAggregator();
                 var store = new RecordStore();
-                var service = new RecordingService(es, store, null);
+                var service = new RecordingService(es, store, TestSupport.Dispatcher(es));
                 service.Activate();
                 var talker = es.GetEvent<PTXTalkerNameArrived>();
                 var start = new DateTime(2024, 1, 1, 12, 0, 0);
@@ -138,6 +157,43 @@ namespace MDC2000.Tests
 
                 es.GetEvent<RecordingCommentChanged>().Publish(store.Added[0]);
                 Assert.Same(store.Added[0], Assert.Single(store.Updated));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        // The dispatcher's own turn on a recorded call, as the engine reports it (floor given on PTT
+        // down, freed on PTT up), is stored as an outgoing segment under the dispatcher's name.
+        [Fact]
+        public async Task OwnTurnFromEngineIsStoredAsOwnTurn()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                var es = new EventAggregator();
+                var info = TestSupport.Dispatcher(es);
+                var im = TestSupport.Fake<IImStorage>(_ => null);
+                IPTXService ptx = new PtxProxyService(es, new IprsRemoteUi(es, info, im), info, im);
+                var store = new RecordStore();
+                var service = new RecordingService(es, store, info);
+                service.Activate();
+                info.StoredDetails.Site.PTTServer = "127.0.0.1";
+                info.StoredDetails.UserSipName = "4712";
+                Assert.True(ptx.SignIn(info.StoredDetails));
+                await TestHttpServer.Until(() => info.DispatcherUserDisplayName == "4712");
+
+                es.GetEvent<IsRecordingChanged>().Publish((true, 910013UL, file));
+                ptx.PTTDown(910013);
+                File.WriteAllBytes(file, new byte[44 + 16 * 1000]);
+                ptx.PTTUp(910013);
+                GC.KeepAlive(service);
+
+                var turn = Assert.Single(store.Added);
+                Assert.Equal("4712", turn.Talker);
+                Assert.False(turn.Incoming);
+                ptx.SignOut();
             }
             finally
             {

@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading.Tasks;
 using BusinessModules.SessionModule.Services;
 using BusinessModules.SessionModule.ViewModels;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
+using Infrastructure.Common.Interfaces.Chat;
 using Infrastructure.Common.Interfaces.Contacts;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.Session;
@@ -43,6 +45,34 @@ namespace MDC2000.Tests
             Assert.Same(group, closed[0].Call);
             Assert.Null(sessions.GetSessionData(7));
             Assert.NotNull(sessions.GetSessionData(8));
+        }
+
+        // A call the dispatcher placed (still Originating) is left in the engine when its session is
+        // ended; the engine ends it and the session closes. (The engine's own PTXCall needs WPF.)
+        [Fact]
+        public async Task EndOnOutgoingCall_LeavesItInEngine()
+        {
+            var events = TestSupport.Events();
+            var info = TestSupport.Dispatcher(events);
+            var im = TestSupport.Fake<IImStorage>(_ => null);
+            IPTXService ptx = new PtxProxyService(events, new IprsRemoteUi(events, info, im), info, im);
+            _ = new SessionManagerPrismService(events, ptx, null, null, new RequestToTalkViewModel(null));
+            ISessionData closed = null;
+            events.GetEvent<SessionClosed>().Subscribe(d => closed = d);
+            var call = new Call(910014, PTXCallType.Private) { CurrentCallStatus = PTXCallStatus.Originating };
+
+            events.GetEvent<PTXNewCallArrived>().Publish((call, PTXCallStatus.Originating));
+            var session = TestSupport.Fake<ISessionContainerVM>(c => c.MethodName switch
+            {
+                "get_SessionID" => 910014UL,
+                "get_CurrentCall" => call,
+                _ => null
+            });
+            events.GetEvent<EndSessionRequested>().Publish(session);
+            await TestHttpServer.Until(() => closed != null);
+
+            Assert.Same(call, closed.Call);
+            Assert.Equal(CallEndReason.EndedNormally, closed.EndReason);
         }
 
         [Fact]

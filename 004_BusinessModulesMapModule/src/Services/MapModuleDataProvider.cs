@@ -257,6 +257,8 @@ namespace BusinessModules.MapModule.Services
 
             LoggerHelper.Trace($"Add new icon user {obj.Contact.Name}", "CreateOrUpdateUserPosition");
             _userPositionsById[obj.Contact.ID] = newVm;
+            // a fix taken while the device's network was closed reaches us late: old data
+            obj.Contact.GpsState = obj.Position.NetOn ? GpsDataState.LiveData : GpsDataState.OldData;
 
             // Same rules as UpdateIgnoredUsers, in the order offline, accuracy, satellite method;
             // the first match decides, so only one reason is logged.

@@ -6,9 +6,6 @@ namespace Infrastructure.Common.Enums;
 public enum MapProvider
 {
 	OpenStreetMap,
-	OpenStreets = OpenStreetMap,
-	OpenStreet = OpenStreetMap,
 	Bing,
-	ArcGis,
-	EsriArcGIS = ArcGis
+	ArcGis
 }

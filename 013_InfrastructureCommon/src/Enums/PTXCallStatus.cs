@@ -19,9 +19,9 @@ namespace Infrastructure.Common.Enums
         Disconnecting = 256,
         Ended = 512,
         eOngoingBreak = 1024,
+        eAwaitingAnswer = 2048,
         // names the other parts use for the members above
         eIsDialing = Originating,
-        eAwaitingAnswer = Originating,
         Calling = Originating,
         eIncoming = Accepted,
         eIsRinging = Query,

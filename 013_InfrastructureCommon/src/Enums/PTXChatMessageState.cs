@@ -8,16 +8,18 @@ namespace Infrastructure.Common.Enums
     {
         Read,
         Waiting,
+        // an outgoing message not yet sent
         InitSending = Waiting,
+        New = Waiting,
         Delivered,
-        DeliveredToDispatcher = Delivered,
-        Arrived = Delivered,
         Sent,
         Failed,
         Error,
         IncomingUnread,
+        // an incoming message the dispatcher has not read yet
         Received = IncomingUnread,
-        New = IncomingUnread,
+        Arrived = IncomingUnread,
+        DeliveredToDispatcher = IncomingUnread,
         IncomingRead,
         IncomingMessageRead = IncomingRead,
         None

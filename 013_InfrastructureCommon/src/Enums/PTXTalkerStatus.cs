@@ -12,14 +12,16 @@ namespace Infrastructure.Common.Enums
         NoTalker = None,
         Zero,
         You,
-        Speaking = You,
-        Granted = You,
+        // the dispatcher holds the floor
+        PendingInviterAsk = You,
         OurTurn = You,
+        Recording = You,
+        NotSupported = You,
         Other,
-        OtherSide = Other,
-        Recording,
-        NotSupported,
-        PendingForOtherAsk,
-        PendingInviterAsk
+        // another talker holds the floor
+        PendingForOtherAsk = Other,
+        Speaking = Other,
+        Granted = Other,
+        OtherSide = Other
     }
 }

@@ -59,7 +59,7 @@ namespace BusinessModules.MapModule.Providers
                     {
                         // Bing without a key is rewritten to OpenStreet on the stored details, so
                         // the change outlasts this call.
-                        storedDetails.MapProvider = MapProvider.OpenStreet;
+                        storedDetails.MapProvider = MapProvider.OpenStreetMap;
                     }
                     else
                     {
@@ -82,7 +82,7 @@ namespace BusinessModules.MapModule.Providers
                 }
             }
 
-            if (storedDetails != null && storedDetails.MapProvider == MapProvider.EsriArcGIS)
+            if (storedDetails != null && storedDetails.MapProvider == MapProvider.ArcGis)
             {
                 var arcGisProvider = new ArcGisMapProvider { Mode = ArcGisMapMode.Map };
 

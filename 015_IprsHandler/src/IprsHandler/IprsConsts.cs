@@ -19,7 +19,6 @@ namespace IprsHandler
     Chatroom,
     GROUP_CALL_TYPE_LISTENING = Chatroom,
     Adhoc, // private call
-    ST_P2P = Adhoc,
     Pgroup, // private group
     ST_DIV = Pgroup,
     /// <summary>
@@ -28,6 +27,7 @@ namespace IprsHandler
     PrivateServer = 6,  //  private call to the dispatcher
     ST_ASCS_P2P = PrivateServer,
     PrivateDirect, // not supported
+    ST_P2P = PrivateDirect,
     Any,
     TotalBroadcast = 9,
     ST_BCONTACT = TotalBroadcast,

@@ -556,13 +556,9 @@ namespace IprsHandler {
         SndFloorReleasedByMe,
         SND_PTT_RELEASE = SndFloorReleasedByMe,
         SndFloorRevoked,
-        SND_ERROR = SndFloorRevoked,
         SndFloorRevokedForOther,
-        SND_CONNECT = SndFloorRevokedForOther,
         SndFloorGrantedToOther,
-        SND_BUSY = SndFloorGrantedToOther,
         SndFloorReleasedByOther,
-        SND_DISCONNECT = SndFloorReleasedByOther,
         SndFloorNotGranted,
         SND_PTT_DENIED = SndFloorNotGranted,
         SndIncomingAlert,
@@ -574,9 +570,13 @@ namespace IprsHandler {
         SndIncomingTextMessage,
         SND_NEW_MSG = SndIncomingTextMessage,
         SndNumSounds,
-        // Sounds the console plays that the engine has no number for.
+        // Names the console's PlaySound lists that the engine has no sound for (it never sends them).
         SND_NEW_SOS = 14,
-        SND_NEW_IMAGE = 15
+        SND_NEW_IMAGE = 15,
+        SND_ERROR = 16,
+        SND_CONNECT = 17,
+        SND_BUSY = 18,
+        SND_DISCONNECT = 19
     }
 
     /// <summary>

@@ -25,6 +25,10 @@ namespace Proxies.ProxyServices.PTX
                     return PTXCallType.Private;
                 case IprsHandler.SessionType.ST_CONF:
                     return PTXCallType.Conference;
+                case IprsHandler.SessionType.GROUP_CALL_TYPE_LISTENING:
+                    return PTXCallType.Radio;
+                case IprsHandler.SessionType.Adhoc:
+                    return PTXCallType.AdHoc;
                 case IprsHandler.SessionType.ST_DIV:
                     return PTXCallType.PersonalGroup;
                 case IprsHandler.SessionType.ST_SPY:
@@ -60,14 +64,18 @@ namespace Proxies.ProxyServices.PTX
                     return PTXCallType.Radio;
                 case IprsHandler.GroupType.GRT_BCALL:
                     return PTXCallType.GroupBroadcast;
+                case IprsHandler.GroupType.Contactlist:
+                    return PTXCallType.ContactList;
+                case IprsHandler.GroupType.BroadcastOrg:
+                    return PTXCallType.OrganizationBroadcast;
                 default:
                     throw new ArgumentException("Bad enum value", nameof(self));
             }
         }
 
         /// <summary>
-        /// Inverse of the GroupType mapping, covering only Conference, PersonalGroup, Radio and
-        /// GroupBroadcast; any other call type, such as TotalBroadcast, throws.
+        /// Inverse of the GroupType mapping, covering Conference, PersonalGroup, Radio, GroupBroadcast,
+        /// ContactList and OrganizationBroadcast; any other call type, such as TotalBroadcast, throws.
         /// </summary>
         public static IprsHandler.GroupType ToGroupType(this PTXCallType self)
         {
@@ -81,8 +89,40 @@ namespace Proxies.ProxyServices.PTX
                     return IprsHandler.GroupType.GRT_FUNCTIONAL_GROUP;
                 case PTXCallType.GroupBroadcast:
                     return IprsHandler.GroupType.GRT_BCALL;
+                case PTXCallType.ContactList:
+                    return IprsHandler.GroupType.Contactlist;
+                case PTXCallType.OrganizationBroadcast:
+                    return IprsHandler.GroupType.BroadcastOrg;
                 default:
                     throw new ArgumentException("Bad enum value", nameof(self));
+            }
+        }
+
+        /// <summary>
+        /// The call type as the first part of a recording's file name, in the names 008's
+        /// RecordingViewModel reads back (ToString() may give any alias of a value).
+        /// </summary>
+        public static string ToRecordingName(this PTXCallType self)
+        {
+            switch (self)
+            {
+                case PTXCallType.Private:
+                    return nameof(PTXCallType.Private);
+                case PTXCallType.Radio:
+                    return nameof(PTXCallType.Radio);
+                case PTXCallType.Conference:
+                    return nameof(PTXCallType.Conference);
+                case PTXCallType.PersonalGroup:
+                    return nameof(PTXCallType.PersonalGroup);
+                case PTXCallType.AdHoc:
+                    return nameof(PTXCallType.AdHoc);
+                case PTXCallType.TotalBroadcast:
+                case PTXCallType.OrganizationBroadcast:
+                    return nameof(PTXCallType.OrganizationBroadcast);
+                case PTXCallType.GroupBroadcast:
+                    return "GroupsBroadcast";
+                default:
+                    return self.ToString();
             }
         }
 

@@ -702,7 +702,8 @@ namespace Proxies.ProxyServices.PTX
         public void CallBroadcastOrganization()
         {
             LoggerHelper.Debug("PtxProxyService: CallBroadcastOrganization");
-            _core.OriginateGroupCall(GroupType.BroadcastOrg, 0, false, 0, new CallParameters());
+            _core.GetIdleCallIndex(out uint id);
+            _core.OriginateGroupCall(GroupType.BroadcastOrg, 0, false, id, new CallParameters());
         }
 
         /// <summary>
@@ -711,7 +712,8 @@ namespace Proxies.ProxyServices.PTX
         public void CallBroadcastGroups()
         {
             LoggerHelper.Debug("PtxProxyService: CallBroadcastGroups");
-            _core.OriginateGroupCall(GroupType.BroadcastGroups, 0, false, 0, new CallParameters());
+            _core.GetIdleCallIndex(out uint id);
+            _core.OriginateGroupCall(GroupType.BroadcastGroups, 0, false, id, new CallParameters());
         }
 
         /// <summary>
@@ -721,23 +723,34 @@ namespace Proxies.ProxyServices.PTX
         {
             LoggerHelper.Debug($"PtxProxyService: Call contacts={string.Join(",", contact)}");
             var param = new CallParameters { m_priority = callFlags?.Priority ?? default(SessionPriority) };
+            _core.GetIdleCallIndex(out uint id);
             if (contact.Count == 1)
             {
-                _core.OriginatePrivateCall(contact[0].ID, false, 0, param);
+                _core.OriginatePrivateCall(contact[0].ID, false, id, param);
             }
             else
             {
-                _core.OriginateAdHocCall(contact.Select(c => c.ID).ToArray(), false, 0, param);
+                // the engine names the new ad-hoc group after this timestamp (see IprsRemoteUi)
+                _ui.LastOutgoingAdHocTimestamp = callFlags?.AdHocTimestamp;
+                _core.OriginateAdHocCall(contact.Select(c => c.ID).ToArray(), false, id, param);
             }
         }
 
         /// <summary>
-        /// <see cref="IPTXService.Call(IContactGroup)"/>
+        /// <see cref="IPTXService.Call(IContactGroup)"/>: an ad-hoc group is called again with its members.
         /// </summary>
         public void Call(IContactGroup group)
         {
             LoggerHelper.Debug($"PtxProxyService: Call group={group.Identifier}");
-            _core.OriginateGroupCall(group.Identifier.Type.ToGroupType(), group.Identifier.ID, false, 0, new CallParameters());
+            _core.GetIdleCallIndex(out uint id);
+            if (group.IsAdHoc)
+            {
+                _core.OriginateAdHocCall(group.Presence.Select(c => c.ID).ToArray(), false, id, new CallParameters());
+            }
+            else
+            {
+                _core.OriginateGroupCall(group.Identifier.Type.ToGroupType(), group.Identifier.ID, false, id, new CallParameters());
+            }
         }
 
         /// <summary>
@@ -1054,8 +1067,8 @@ namespace Proxies.ProxyServices.PTX
         {
             string folder = _di.StoredDetails.RecordedDirectoryPath;
             // Spaces and colons are removed from the call name, and a timestamp with hundredths of
-            // a second keeps names distinct, e.g. Group_Ops1_42_2401011230455.wav.
-            string filename = $"{sessionId.Type}_" +
+            // a second keeps names distinct, e.g. Radio_Ops1_42_2401011230455.wav.
+            string filename = $"{sessionId.Type.ToRecordingName()}_" +
                               $"{sessionId.Name.Replace(" ", "").Replace(":", "")}_" +
                               $"{sessionId.SessionID}_{DateTime.Now:yyyyMMddHHmmssff}.wav";
             // The directory is created from the configured path as given, while the file path is

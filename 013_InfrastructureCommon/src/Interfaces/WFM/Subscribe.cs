@@ -220,10 +220,6 @@ namespace Infrastructure.Common.Interfaces.WFM
         User_Mission_Not_Started,
         User_Mission_delayed,
         User_Performed_More_Than_Max_times,
-        // remarks of the free-text events (the proxy's check-out comment query)
-        TEXT,
-        CHECKOUT_TEXT,
-        LOCATION_EVENT_TEXT,
     }
 
     /// <summary>

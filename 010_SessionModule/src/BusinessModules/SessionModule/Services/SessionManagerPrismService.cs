@@ -84,6 +84,7 @@ namespace BusinessModules.SessionModule.Services
             if (_sessionState.TryGetValue(obj.sessionId, out var data))
             {
                 data.CallStatus = obj.status;
+                data.Call.CurrentCallStatus = obj.status;
             }
         }
 
@@ -437,7 +438,7 @@ namespace BusinessModules.SessionModule.Services
             if (obj.CurrentCall != null)
             {
                 // Calls still awaiting answer or ringing are not left through LeaveCurrentCall;
-                // only established calls are.
+                // dialing and established calls are.
                 if (!obj.CurrentCall.CurrentCallStatus.Equals(PTXCallStatus.eAwaitingAnswer) &&
                     !obj.CurrentCall.CurrentCallStatus.Equals(PTXCallStatus.eIsRinging))
                 {
