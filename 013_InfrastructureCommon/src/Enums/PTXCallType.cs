@@ -24,11 +24,6 @@ namespace Infrastructure.Common.Enums
         /// true for it.
         /// </summary>
         EmergencyGroup = 1040,
-        Div = 2048,
-        Spy = 4096,
-        Force = 8192,
-        Ghost = 16384,
-        EOTerrestrial = 32768,
         ACD = 65536,
         SentGroupCall = 131072,
         /// <summary>
@@ -36,33 +31,20 @@ namespace Infrastructure.Common.Enums
         /// </summary>
         eTypeIpP2P = 262144,
         // names the other parts use for the members above
-        OneToOne = Private,
-        OneOnOne = Private,
-        P2P = Private,
-        ClientCall = Private,
         Individual = Private,
         eTypeIp = Private,
         Group = Radio,
-        IPRS_CALL_TYPE_RADIO = Radio,
         RadioCallTypes = Radio,
         eTypeBroadCastGroup = Radio,
-        Conf = Conference,
         Ptx = Conference,
         eTypeConference = Conference,
         PG_TALKGROUP = PersonalGroup,
         eTypePrivateGroup = PersonalGroup,
-        AdHocGroup = AdHoc,
         AdHocGroupCall = AdHoc,
         eTypeAdHoc = AdHoc,
         Contacts = ContactList,
         Subscribe = ContactList,
         Sos = SOS,
-        eTypeEmergency = SOS,
-        AnnounceAll = TotalBroadcast,
-        AnnounceGroup = GroupBroadcast,
-        Broadcast = GroupBroadcast,
-        BCall = GroupBroadcast,
-        PublicBroadcast = OrganizationBroadcast,
-        EOAdhoc = EmergencyGroup
+        eTypeEmergency = SOS
     }
 }
