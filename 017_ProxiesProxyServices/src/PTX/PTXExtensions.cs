@@ -8,8 +8,9 @@ namespace Proxies.ProxyServices.PTX
 
     /// <summary>
     /// Conversions between the voice engine's IprsHandler types and the client's PTXCallType,
-    /// GroupIdentifier and chat ids. Every switch throws ArgumentException on a value it does not
-    /// list, so a new engine enum member must be added here before it can reach these calls.
+    /// GroupIdentifier and chat ids. Every conversion to or from an engine type throws
+    /// ArgumentException on a value it does not list, so a new engine enum member must be added
+    /// here before it can reach these calls.
     /// </summary>
     internal static class PTXExtensions
     {
@@ -121,6 +122,8 @@ namespace Proxies.ProxyServices.PTX
                     return nameof(PTXCallType.OrganizationBroadcast);
                 case PTXCallType.GroupBroadcast:
                     return "GroupsBroadcast";
+                case PTXCallType.SOS:
+                    return nameof(PTXCallType.SOS);
                 default:
                     return self.ToString();
             }
