@@ -30,6 +30,7 @@ namespace BusinessModules.MapModule.Services
         private static readonly Lazy<MapModuleDataProvider> instance = new Lazy<MapModuleDataProvider>(() => new MapModuleDataProvider());
         private readonly IEventAggregator _eventService;
         private readonly IDispatcherInformationService _dispatcherInfo;
+        private readonly IArchiveService _archive;
         public static MapModuleDataProvider Instance => instance.Value;
 
         public ObservableCollection<UserIconOnMapViewModel> UserPositions { get; } = new ObservableCollection<UserIconOnMapViewModel>();
@@ -41,6 +42,7 @@ namespace BusinessModules.MapModule.Services
             // these without checks.
             _dispatcherInfo = ServiceLocator.Current.TryResolve<IDispatcherInformationService>();
             _eventService = ServiceLocator.Current.TryResolve<IEventAggregator>();
+            _archive = ServiceLocator.Current.TryResolve<IArchiveService>();
 
             RegisterToEvents();
         }
@@ -145,7 +147,8 @@ namespace BusinessModules.MapModule.Services
         public double ZoomLevelForContactPosition => (CommonServiceLocator.ServiceLocator.Current.TryResolve<IDispatcherInformationService>()?.StoredDetails?.MapZoomLevelOnFocusContact ?? 80) / 5d;
 
         /// <summary>
-        /// Replaces the previous selection rather than merging with it.
+        /// Replaces the previous selection rather than merging with it. The archive is asked for the
+        /// last position of each selected contact; it answers through GpsPositionArrived.
         /// </summary>
         private void OnContactsOrGroupsSelected((IList<IContact> SelectedContacts, IList<IContactGroup> SelectedGroups) eventArgs)
         {
@@ -153,6 +156,7 @@ namespace BusinessModules.MapModule.Services
             _selectedGroups.Clear();
             _selectedContacts.AddRange(eventArgs.SelectedContacts);
             _selectedGroups.AddRange(eventArgs.SelectedGroups);
+            eventArgs.SelectedContacts.ToList().ForEach(_archive.GetImmediateGpsData);
         }
 
         private void OnCurrentTalkerStartedSpeaking((IContact Contact, ulong GroupId, DateTime Time) obj)
