@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using BusinessModules.MapModule.Providers;
+using BusinessModules.MapModule.ViewModels;
 using CommonServiceLocator;
 using Infrastructure.Common.Events;
 using Prism.Events;
@@ -18,6 +19,25 @@ namespace BusinessModules.MapModule.Views
             HistoryMap.Provider = MapProviderFactory.Create();
             IsVisibleChanged += (s, e) => ServiceLocator.Current.GetInstance<IEventAggregator>()
                 .GetEvent<MapIndexTabChanged>().Publish((bool)e.NewValue ? 1 : 0);
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<MapProviderChanged>().Subscribe(OnMapProviderChanged, ThreadOption.UIThread);
+        }
+
+        private void OnMapProviderChanged()
+        {
+            HistoryMap.Provider = MapProviderFactory.Create();
+        }
+
+        /// <summary>
+        /// The one-day filter takes the picked date; its button stays disabled until a date is picked.
+        /// </summary>
+        private void OneDayPicker_OnSelectedDateChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (DataContext is MapHistoryViewModel vm && OneDayPicker.SelectedDate is System.DateTime day)
+            {
+                vm.FixedDayYear = day.Year;
+                vm.FixedDayMonth = day.Month;
+                vm.FixedDayDay = day.Day;
+            }
         }
     }
 }

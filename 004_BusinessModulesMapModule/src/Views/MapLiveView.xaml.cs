@@ -1,5 +1,8 @@
 using System.Windows.Controls;
 using BusinessModules.MapModule.Providers;
+using CommonServiceLocator;
+using Infrastructure.Common.Events;
+using Prism.Events;
 
 namespace BusinessModules.MapModule.Views
 {
@@ -12,6 +15,12 @@ namespace BusinessModules.MapModule.Views
         public MapLiveView()
         {
             InitializeComponent();
+            LiveMap.Provider = MapProviderFactory.Create();
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<MapProviderChanged>().Subscribe(OnMapProviderChanged, ThreadOption.UIThread);
+        }
+
+        private void OnMapProviderChanged()
+        {
             LiveMap.Provider = MapProviderFactory.Create();
         }
     }
