@@ -6,6 +6,7 @@ using BusinessModules.MapModule.ViewModels;
 using CommonServiceLocator;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;
+using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.Session;
 using Infrastructure.Localization;
 using Prism.Events;
@@ -21,6 +22,7 @@ namespace BusinessModules.MapModule.Views
     public partial class MapLiveView : UserControl
     {
         private readonly LocationCollection _fencePoints = new LocationCollection();
+        private readonly LocationCollection _routePoints = new LocationCollection();
 
         public MapLiveView()
         {
@@ -28,11 +30,46 @@ namespace BusinessModules.MapModule.Views
             LiveMap.Provider = MapProviderFactory.Create();
             ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<MapProviderChanged>().Subscribe(OnMapProviderChanged, ThreadOption.UIThread);
             DraftFence.Points = _fencePoints;
+            RouteLine.Points = _routePoints;
         }
 
         private void OnMapProviderChanged()
         {
             LiveMap.Provider = MapProviderFactory.Create();
+        }
+
+        private void RouteButton_OnClick(object sender, RoutedEventArgs e)
+        {
+            var window = new RoutingWindow { Owner = Application.Current.MainWindow, DataContext = new RoutePlannerViewModel() };
+            window.OnGetDirections += () => ShowRoute(window.ViewModel);
+            window.Show();
+        }
+
+        /// <summary>
+        /// Each waypoint's address (the chosen suggestion, else the typed text) is geocoded; the
+        /// route is drawn through the places found, in order, and they are listed as its steps.
+        /// </summary>
+        private async void ShowRoute(RoutePlannerViewModel route)
+        {
+            var geocoder = ServiceLocator.Current.GetInstance<INominatimProxyService>();
+            _routePoints.Clear();
+            route.Steps.Clear();
+            foreach (var waypoint in route.Waypoints.ToList())
+            {
+                var address = waypoint.SelectedPrediction?.Description ?? waypoint.SearchText;
+                var place = string.IsNullOrWhiteSpace(address) ? null : await geocoder.GetGeocoding(address);
+                if (place != null)
+                {
+                    _routePoints.Add(new Location(place.Latitude, place.Longitude));
+                    route.Steps.Add(new NavigationStepViewModel { Description = address });
+                }
+            }
+
+            if (_routePoints.Any())
+            {
+                LiveMap.SetView(new LocationRect(new Location(_routePoints.Max(p => p.Latitude), _routePoints.Min(p => p.Longitude)),
+                                                 new Location(_routePoints.Min(p => p.Latitude), _routePoints.Max(p => p.Longitude))));
+            }
         }
 
         private void LiveMap_OnMapMouseClick(object sender, MapMouseRoutedEventArgs e)
