@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using BusinessModules.MapModule.Providers;
 using BusinessModules.MapModule.ViewModels;
 using CommonServiceLocator;
@@ -8,6 +9,7 @@ using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.Session;
+using Infrastructure.Common.Services;
 using Infrastructure.Localization;
 using Prism.Events;
 using Telerik.Windows.Controls.Map;
@@ -70,6 +72,38 @@ namespace BusinessModules.MapModule.Views
                 LiveMap.SetView(new LocationRect(new Location(_routePoints.Max(p => p.Latitude), _routePoints.Min(p => p.Longitude)),
                                                  new Location(_routePoints.Min(p => p.Latitude), _routePoints.Max(p => p.Longitude))));
             }
+        }
+
+        private async void AddressSearchBox_OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Return)
+            {
+                await ShowAddress();
+            }
+        }
+
+        private async void AddressSearchBox_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (AddressSearchBox.SelectedItem is PhotonAutocompletePrediction)
+            {
+                await ShowAddress();
+            }
+        }
+
+        /// <summary>
+        /// The chosen suggestion is looked up by its OSM object, typed text by the text; the place
+        /// found is drawn and the map shows it.
+        /// </summary>
+        private async System.Threading.Tasks.Task ShowAddress()
+        {
+            var osmId = AddressSearchBox.SelectedItem is PhotonAutocompletePrediction pac ? $"{pac.OsmType}{pac.OsmId}" : string.Empty;
+            var polygonDetails = await MapHelper.GetPolygonDetails(AddressSearchBox.SearchText, osmId);
+            if (polygonDetails == null) return;
+
+            SearchLayer.Items.Clear();
+            polygonDetails.ShapeObject.ForEach(shape => SearchLayer.Items.Add(shape));
+            LiveMap.SetView(polygonDetails.GeoBounds);
+            AddressSearchBox.IsDropDownOpen = false;
         }
 
         private void LiveMap_OnMapMouseClick(object sender, MapMouseRoutedEventArgs e)
