@@ -1,8 +1,10 @@
+using System.Windows;
 using System.Windows.Controls;
 using BusinessModules.MapModule.Providers;
 using BusinessModules.MapModule.ViewModels;
 using CommonServiceLocator;
 using Infrastructure.Common.Events;
+using Infrastructure.Common.UIControls.MapLayers;
 using Prism.Events;
 
 namespace BusinessModules.MapModule.Views
@@ -38,6 +40,22 @@ namespace BusinessModules.MapModule.Views
                 vm.FixedDayMonth = day.Month;
                 vm.FixedDayDay = day.Day;
             }
+        }
+
+        /// <summary>
+        /// A checked KML folder's shapes (read from its KML on first use) are drawn on the map;
+        /// unchecked, they are taken off.
+        /// </summary>
+        private void LayerFolder_OnChecked(object sender, RoutedEventArgs e)
+        {
+            var folder = (Folder)((FrameworkElement)sender).DataContext;
+            folder.ExpandedCommand.Execute();
+            folder.MapShapesList?.ForEach(shape => KmlLayer.Items.Add(shape));
+        }
+
+        private void LayerFolder_OnUnchecked(object sender, RoutedEventArgs e)
+        {
+            ((Folder)((FrameworkElement)sender).DataContext).MapShapesList?.ForEach(shape => KmlLayer.Items.Remove(shape));
         }
     }
 }
