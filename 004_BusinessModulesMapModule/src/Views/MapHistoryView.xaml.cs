@@ -1,7 +1,10 @@
+using System.Windows;
 using System.Windows.Controls;
 using BusinessModules.MapModule.Providers;
+using BusinessModules.MapModule.ViewModels;
 using CommonServiceLocator;
 using Infrastructure.Common.Events;
+using Infrastructure.Common.UIControls.MapLayers;
 using Prism.Events;
 
 namespace BusinessModules.MapModule.Views
@@ -18,6 +21,41 @@ namespace BusinessModules.MapModule.Views
             HistoryMap.Provider = MapProviderFactory.Create();
             IsVisibleChanged += (s, e) => ServiceLocator.Current.GetInstance<IEventAggregator>()
                 .GetEvent<MapIndexTabChanged>().Publish((bool)e.NewValue ? 1 : 0);
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<MapProviderChanged>().Subscribe(OnMapProviderChanged, ThreadOption.UIThread);
+        }
+
+        private void OnMapProviderChanged()
+        {
+            HistoryMap.Provider = MapProviderFactory.Create();
+        }
+
+        /// <summary>
+        /// The one-day filter takes the picked date; its button stays disabled until a date is picked.
+        /// </summary>
+        private void OneDayPicker_OnSelectedDateChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (DataContext is MapHistoryViewModel vm && OneDayPicker.SelectedDate is System.DateTime day)
+            {
+                vm.FixedDayYear = day.Year;
+                vm.FixedDayMonth = day.Month;
+                vm.FixedDayDay = day.Day;
+            }
+        }
+
+        /// <summary>
+        /// A checked KML folder's shapes (read from its KML on first use) are drawn on the map;
+        /// unchecked, they are taken off.
+        /// </summary>
+        private void LayerFolder_OnChecked(object sender, RoutedEventArgs e)
+        {
+            var folder = (Folder)((FrameworkElement)sender).DataContext;
+            folder.ExpandedCommand.Execute();
+            folder.MapShapesList?.ForEach(shape => KmlLayer.Items.Add(shape));
+        }
+
+        private void LayerFolder_OnUnchecked(object sender, RoutedEventArgs e)
+        {
+            ((Folder)((FrameworkElement)sender).DataContext).MapShapesList?.ForEach(shape => KmlLayer.Items.Remove(shape));
         }
     }
 }
