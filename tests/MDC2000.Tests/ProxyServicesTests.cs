@@ -65,26 +65,6 @@ namespace MDC2000.Tests
             Assert.True(proxy.IsLoggedIn && led == true);
         }
 
-        // Once signed in, the archive's IM history for a range comes back as its records.
-        [Fact(Skip = "IMArchiveRecordResponse holds an ImageSource (PresentationCore), which Mono cannot load")]
-        public async Task Archive_ReturnsImHistoryOfRange()
-        {
-            var (es, info) = Setup();
-            using var server = new TestHttpServer(r => r.Path switch
-            {
-                "/api/login" => (200, "{\"status\":\"ok\",\"token\":\"atok\"}"),
-                "/api/im/history" => r.ApiKey == "atok" ? (200, "[{\"sentAt\":\"2024-01-02T10:00:00Z\",\"text\":\"hi\",\"sender_id\":7,\"sender_name\":\"a\",\"recipient_id\":8,\"message_type\":1}]") : (401, "no"),
-                _ => (200, "{}")
-            });
-            var proxy = new ArchiveProxyService(info, es);
-            es.GetEvent<PtxArchiverAddressArrived>().Publish(server.Url);
-
-            var records = await proxy.GetIMHistoryAsync(new System.DateTime(2024, 1, 1, 0, 0, 0, System.DateTimeKind.Utc), new System.DateTime(2024, 1, 3, 0, 0, 0, System.DateTimeKind.Utc));
-
-            var record = Assert.Single(records);
-            Assert.Equal(("hi", 7UL, "a", 8UL), (record.Text, record.SenderID, record.SenderName, record.RecipientID));
-        }
-
         [Fact]
         public async Task Ptx_SignsInThroughEngine_SendsTextAndSignsOutOnShutdown()
         {
