@@ -26,11 +26,11 @@ namespace BusinessModules.ContactsModule.Views
         }
 
         /// <summary>
-        /// A double click on a group opens it.
+        /// A double click on a group opens it (the row clicked: its second click unselects it).
         /// </summary>
         private void ContactsList_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            if (ContactsList.SelectedItem is GroupViewModel group)
+            if ((e.OriginalSource as System.Windows.FrameworkElement)?.DataContext is GroupViewModel group)
             {
                 (DataContext as ContactsViewModel)?.OpenGroupCommand.Execute(group);
             }

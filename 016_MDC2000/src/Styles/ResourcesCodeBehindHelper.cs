@@ -48,10 +48,9 @@ namespace MDC2000.Styles
 
         public static ContactsViewModel GetParentDataContext(PersonalGroupContextMenuView ctrl)
         {
-            // Climbs from the menu's logical parent through its TemplatedParent and that element's
-            // Parent before walking up; if any hop is missing the chain yields null and no view
-            // model is found.
-            FrameworkElement el = ((LogicalTreeHelper.GetParent(ctrl) as FrameworkElement)?.TemplatedParent as FrameworkElement)?.Parent as FrameworkElement;
+            // Climbs from the menu through its drop-down and the list row around it (visual parents,
+            // and the popup's owner) up to the list's container.
+            FrameworkElement el = ctrl.ParentOfType<FrameworkElement>();
             while (el != null)
             {
                 var transitionCtrl = el as RadTransitionControl;
@@ -61,7 +60,7 @@ namespace MDC2000.Styles
                     // not a ContactsViewModel, in which case null is returned.
                     return transitionCtrl.Tag as ContactsViewModel;
                 }
-                el = el.Parent as FrameworkElement;
+                el = el.ParentOfType<FrameworkElement>();
             }
             return null;
         }

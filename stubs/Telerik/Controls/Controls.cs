@@ -23,7 +23,7 @@ namespace Telerik.Windows.Controls
     {
     }
 
-    public class RadListBox : ListBox
+    public partial class RadListBox : ListBox
     {
         protected override DependencyObject GetContainerForItemOverride() => new RadListBoxItem();
 
