@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using BusinessModules.ChatModule.ViewModels;
 using BusinessModules.ContactsModule.Objects;
 using BusinessModules.ContactsModule.Services;
 using BusinessModules.RecordingManagerModule;
+using CommonServiceLocator;
+using Infrastructure.Common.UIControls.PersonalGroupContextMenu;
+using Infrastructure.Persistence;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Interfaces;
@@ -86,6 +90,51 @@ namespace MDC2000.Tests
 
             Assert.DoesNotContain(contact, hub.ContactList.Presence);
             Assert.DoesNotContain(contact, hub.AllContacts);
+        }
+
+        // Work posted to the UI thread, run when the test says (the dispatcher's turn after a command).
+        private sealed class UiQueue : System.Threading.SynchronizationContext
+        {
+            public readonly Queue<(System.Threading.SendOrPostCallback, object)> Posts = new();
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => Posts.Enqueue((d, state));
+            public void Run() { while (Posts.Count > 0) { var (d, s) = Posts.Dequeue(); d(s); } }
+        }
+
+        // The personal-group menu's "new group" asks the engine for the group and, once the engine
+        // reports it (with the typed name) into the contacts hub, adds the menu's contact to it.
+        [Fact]
+        public async Task NewPersonalGroupFromTheMenuGetsItsContact()
+        {
+            // The hub the menu reads is the run's one, on the shared aggregator (see TestSupport). The
+            // stand-in engine answers inside the call; the hub takes a new group on the UI thread, after
+            // the command (as the program's dispatcher runs it).
+            var events = TestSupport.Shared;
+            ServiceLocator.SetLocatorProvider(() => new Locator(events, new NoStats()));
+            var ui = new UiQueue();
+            events.GetEvent<PtxGroupAdded>().SynchronizationContext = ui;
+            try
+            {
+                var info = TestSupport.Dispatcher(events);
+                var im = new ImStorageService(events);
+                IPTXService engine = new PtxProxyService(events, new IprsRemoteUi(events, info, im), info, im);
+                var contact = PTXContact.GetOrCreate(910011);
+                var menu = new PersonalGroupContextMenuViewModel(new ContactsManagerPrismService(null, events, null, null), engine)
+                {
+                    TargetContact = contact,
+                    NewPGName = "team 910011"
+                };
+
+                menu.AddToNewGroup.Execute();
+                ui.Run();
+                IContactGroup Group() => ContactsModuleDataProvider.Instance.PersonalAndAdHocGroups.FirstOrDefault(g => g.Name == "team 910011");
+                await TestHttpServer.Until(() => Group()?.Presence.Contains(contact) == true);
+
+                Assert.True(Group().IsPersonal);
+            }
+            finally
+            {
+                events.GetEvent<PtxGroupAdded>().SynchronizationContext = null;
+            }
         }
 
         private class RecordStore : IRecordingInfoStorageService
