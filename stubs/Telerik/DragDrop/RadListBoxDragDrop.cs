@@ -1,6 +1,7 @@
 // Stand-in for Telerik UI for WPF, written for this project: RadListBox.DragDropBehavior. A drag from the list
-// carries its selected items (when the behavior lets it start); when it ends, the behavior hears what was
-// dragged and the effect.
+// carries its selected items (when the behavior lets it start); a list with a behavior takes a drop from
+// another list when its behavior allows it (moving the items); when the drag ends, the source's behavior
+// hears what was dragged and the effect.
 using System.Collections;
 using System.Linq;
 using System.Windows;
@@ -24,6 +25,17 @@ namespace Telerik.Windows.Controls
             set => SetValue(DragDropBehaviorProperty, value);
         }
 
+        /// <summary>The drop of a list's dragged items here, when this list's behavior accepts it; else null.</summary>
+        private Telerik.Windows.DragDrop.Behaviors.DragDropState DropState(object data)
+        {
+            var items = (data as IDataObject)?.GetData("DraggedData") as IList;
+            var state = new Telerik.Windows.DragDrop.Behaviors.DragDropState
+            {
+                DraggedItems = items, TargetItemsSource = ItemsSource, IsSameControl = items != null && ReferenceEquals(items, draggedItems)
+            };
+            return items != null && DragDropBehavior != null && DragDropBehavior.CanDrop(state) ? state : null;
+        }
+
         private void HookDragDrop()
         {
             if (dragDropHooked)
@@ -45,7 +57,18 @@ namespace Telerik.Windows.Controls
                 var data = new DataObject();
                 data.SetData("DraggedData", draggedItems);
                 e.Data = data;
-                e.AllowedEffects = DragDropEffects.Copy;
+                e.AllowedEffects = DragDropEffects.Move | DragDropEffects.Copy;
+            });
+            DragDropManager.AddDragOverHandler(this, (s, e) => e.Effects = DropState(e.Data) != null ? DragDropEffects.Move : DragDropEffects.None);
+            DragDropManager.AddDropHandler(this, (s, e) =>
+            {
+                var state = DropState(e.Data);
+                if (state != null)
+                {
+                    DragDropBehavior.Drop(state);
+                }
+
+                e.Effects = state != null ? DragDropEffects.Move : DragDropEffects.None;
             });
             DragDropManager.AddDragDropCompletedHandler(this, (s, e) =>
             {

@@ -150,6 +150,27 @@ namespace Telerik.Windows.Controls
             set => SetValue(WatermarkContentProperty, value);
         }
 
+        /// <summary>A picked item joins SelectedItems (the multi-select box's picks) before SelectionChanged is raised.</summary>
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            if (SelectedItem != null && !populating)
+            {
+                if (SelectedItems is IList picked)
+                {
+                    if (!picked.Contains(SelectedItem))
+                    {
+                        picked.Add(SelectedItem);
+                    }
+                }
+                else
+                {
+                    SelectedItems = new System.Collections.Generic.List<object> { SelectedItem };
+                }
+            }
+
+            base.OnSelectionChanged(e);
+        }
+
         /// <summary>Searches the items for the text and opens the drop-down on the matches.</summary>
         public void Populate(string searchText)
         {
