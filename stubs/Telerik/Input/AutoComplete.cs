@@ -178,13 +178,6 @@ namespace Telerik.Windows.Controls
             OnSearchTextChanged();
         }
 
-        /// <summary>The picked item is the chosen one that SelectedItems holds when SelectionChanged is raised.</summary>
-        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
-        {
-            SelectedItems = SelectedItem == null ? new object[0] : new[] { SelectedItem };
-            base.OnSelectionChanged(e);
-        }
-
         private void OnSearchTextChanged()
         {
             if (populating)
