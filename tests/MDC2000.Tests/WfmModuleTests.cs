@@ -50,6 +50,43 @@ namespace MDC2000.Tests
             Assert.Equal("wtok", query.Authorization);
         }
 
+        // Checklists tab: a question taken into a new checklist (as the view's drop adds it to the
+        // ordered list) is saved as an ordered question first, and the checklist goes out with its ids.
+        [Fact]
+        public async Task NewChecklist_IsSavedWithItsOrderedQuestions()
+        {
+            var es = new EventAggregator();
+            var info = new DispatcherInformationService(es) { StoredDetails = new UserProfileStoredDetails { UserSipName = "disp", Password = "pw", Site = new Site() } };
+            var proxy = new WfmProxyService(es, info);
+            WfmDataProviderService data = null;
+            ServiceLocator.SetLocatorProvider(() => new Locator(es, info, proxy, data));
+            data = new WfmDataProviderService(proxy);
+            using var server = new TestHttpServer(r =>
+                r.Body.Contains("getApiVersion") ? (200, "{\"data\":{\"getApiVersion\":{\"apiVersion\":\"v2.1.4\"}}}")
+                : r.Body.Contains("wfmUserLogin") ? (200, "{\"data\":{\"wfmUserLogin\":{\"token\":\"wtok\"}}}")
+                : r.Body.Contains("addQuestionOrderType") ? (200, "{\"data\":{\"addQuestionOrderType\":{\"_id\":\"OQ1\"}}}")
+                : r.Body.Contains("addCheckList") ? (200, "{\"data\":{\"addCheckList\":{\"_id\":\"C1\",\"name\":\"Gate round\"}}}")
+                : r.Body.Contains("checklist") ? (200, "{\"data\":{\"checklist\":[]}}")
+                : r.Body.Contains("question") ? (200, "{\"data\":{\"question\":[{\"_id\":\"Q1\",\"question\":\"Gate closed?\"}]}}")
+                : (200, "{\"data\":{}}"));
+            es.GetEvent<PtxWfmAddressArrived>().Publish(server.Url);
+            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.WatchForMe);
+            await TestHttpServer.Until(() => proxy.IsLoggedIn);
+
+            var vm = new WfmCheckListsViewModel();
+            await TestHttpServer.Until(() => vm.Questions?.Count == 1);
+            vm.ShowOrHideAddChecklistCommand.Execute(null);
+            vm.NewChecklist.Name = "Gate round";
+            var question = vm.NewChecklistAvailableQuestions.Single();
+            vm.NewOrderedQuestion.Add(new OrderedQuestionViewModel { SerialNumber = 1, QuestionId = question.Id, QuestionVM = question });
+            vm.SaveNewChecklistCommand.Execute();
+
+            await TestHttpServer.Until(() => server.Requests.Any(r => r.Body.Contains("addCheckList")));
+            var saved = server.Requests.First(r => r.Body.Contains("addCheckList")).Body;
+            Assert.Contains("OQ1", saved);
+            Assert.Contains("Q1", saved);
+        }
+
         private class Locator : ServiceLocatorImplBase
         {
             private readonly object[] _services;

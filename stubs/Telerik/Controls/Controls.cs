@@ -25,6 +25,8 @@ namespace Telerik.Windows.Controls
 
     public class RadListBox : ListBox
     {
+        public Telerik.Windows.DragDrop.Behaviors.ListBoxDragDropBehavior DragDropBehavior { get; set; }
+
         protected override DependencyObject GetContainerForItemOverride() => new RadListBoxItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadListBoxItem;
