@@ -17,6 +17,7 @@ namespace BusinessModules.WfmModule.ViewModels
     public class WfmMissionsViewModel : BaseViewModel
     {
         private ObservableCollection<MissionViewModel> _missions = new ObservableCollection<MissionViewModel>();
+        private ObservableCollection<LocationViewModel> _locations = new ObservableCollection<LocationViewModel>();
         private bool _isAddMissionShown;
 
         public WfmMissionsViewModel()
@@ -30,6 +31,7 @@ namespace BusinessModules.WfmModule.ViewModels
         private async void Init()
         {
             Missions = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmMissions();
+            Locations = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmLocations();
         }
 
         /// <summary>
@@ -57,6 +59,20 @@ namespace BusinessModules.WfmModule.ViewModels
                 if (Equals(_missions, value)) return;
                 _missions = value;
                 OnPropertyChanged(nameof(Missions));
+            }
+        }
+
+        /// <summary>
+        /// The saved locations the mission editor offers for a mission.
+        /// </summary>
+        public ObservableCollection<LocationViewModel> Locations
+        {
+            get => _locations;
+            set
+            {
+                if (Equals(_locations, value)) return;
+                _locations = value;
+                OnPropertyChanged(nameof(Locations));
             }
         }
 
