@@ -265,6 +265,8 @@ namespace Telerik.Windows.Controls
 
         public ReadOnlyBehavior ReadOnlyBehavior { get; set; } = new ReadOnlyBehavior();
 
+        public ScheduleViewDragDropBehavior DragDropBehavior { get; set; } = new ScheduleViewDragDropBehavior();
+
         public event EventHandler<AppointmentEditingEventArgs> AppointmentEditing
         {
             add => AddHandler(AppointmentEditingEvent, value);
