@@ -236,6 +236,11 @@ namespace BusinessModules.WfmModule.Views
             MapHelper.DrawLocation(radMap, location);
         }
 
+        /// <summary>
+        /// The layer's DataContext follows the selected mission, so each selection is drawn too.
+        /// </summary>
+        private void TaskLayer_OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e) => TaskLayer_OnLoaded(sender, null);
+
         private void TaskLayer_OnLoaded(object sender, RoutedEventArgs e)
         {
             if (sender is not InformationLayer informationLayer) return;
