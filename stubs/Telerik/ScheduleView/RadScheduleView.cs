@@ -334,12 +334,12 @@ namespace Telerik.Windows.Controls
             editing = null;
         }
 
-        /// <summary>Removes an appointment from AppointmentsSource unless an AppointmentDeleting handler cancels it.</summary>
+        /// <summary>Removes an appointment from AppointmentsSource (or the collection under its view) unless an AppointmentDeleting handler cancels it.</summary>
         public bool Remove(IAppointment appointment)
         {
             var args = new AppointmentDeletingEventArgs(AppointmentDeletingEvent, appointment);
             RaiseEvent(args);
-            if (args.Cancel || !(AppointmentsSource is IList list))
+            if (args.Cancel || !(((AppointmentsSource as System.ComponentModel.ICollectionView)?.SourceCollection ?? AppointmentsSource) is IList list))
             {
                 return false;
             }
