@@ -19,8 +19,11 @@ namespace Telerik.Windows.Controls.ScheduleView
         WholeArea,
     }
 
-    public abstract class ViewDefinitionBase
+    /// <summary>A view definition; a Freezable so its tick lengths can be bound from the window.</summary>
+    public abstract class ViewDefinitionBase : Freezable
     {
+        protected override Freezable CreateInstanceCore() => (Freezable)Activator.CreateInstance(GetType());
+
         public double MinTimeRulerExtent { get; set; } = 1000;
 
         public DayOfWeek? FirstDayOfWeek { get; set; }
@@ -38,9 +41,23 @@ namespace Telerik.Windows.Controls.ScheduleView
     {
         public Orientation Orientation { get; set; } = Orientation.Vertical;
 
-        public ITickProvider MinorTickLength { get; set; } = AutomaticTickLengthProvider.MinorProvider;
+        public static readonly DependencyProperty MinorTickLengthProperty = DependencyProperty.Register(
+            nameof(MinorTickLength), typeof(ITickProvider), typeof(MultidayViewDefinition), new PropertyMetadata(AutomaticTickLengthProvider.MinorProvider));
 
-        public ITickProvider MajorTickLength { get; set; } = AutomaticTickLengthProvider.MajorProvider;
+        public static readonly DependencyProperty MajorTickLengthProperty = DependencyProperty.Register(
+            nameof(MajorTickLength), typeof(ITickProvider), typeof(MultidayViewDefinition), new PropertyMetadata(AutomaticTickLengthProvider.MajorProvider));
+
+        public ITickProvider MinorTickLength
+        {
+            get => (ITickProvider)GetValue(MinorTickLengthProperty);
+            set => SetValue(MinorTickLengthProperty, value);
+        }
+
+        public ITickProvider MajorTickLength
+        {
+            get => (ITickProvider)GetValue(MajorTickLengthProperty);
+            set => SetValue(MajorTickLengthProperty, value);
+        }
 
         public bool ShowWeekGroupHeaders { get; set; }
 
@@ -65,7 +82,7 @@ namespace Telerik.Windows.Controls.ScheduleView
     {
     }
 
-    public class ViewDefinitionCollection : ObservableCollection<ViewDefinitionBase>
+    public class ViewDefinitionCollection : FreezableCollection<ViewDefinitionBase>
     {
     }
 
@@ -210,7 +227,16 @@ namespace Telerik.Windows.Controls
             set => SetValue(AppointmentsSourceProperty, value);
         }
 
-        public ViewDefinitionCollection ViewDefinitions { get; } = new ViewDefinitionCollection();
+        public static readonly DependencyProperty ViewDefinitionsProperty = DependencyProperty.Register(
+            nameof(ViewDefinitions), typeof(ViewDefinitionCollection), typeof(RadScheduleView));
+
+        public RadScheduleView()
+        {
+            // A collection of its own, held in a dependency property so bindings in the definitions reach the window.
+            SetValue(ViewDefinitionsProperty, new ViewDefinitionCollection());
+        }
+
+        public ViewDefinitionCollection ViewDefinitions => (ViewDefinitionCollection)GetValue(ViewDefinitionsProperty);
 
         public int ActiveViewDefinitionIndex
         {
