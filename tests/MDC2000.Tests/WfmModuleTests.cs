@@ -63,6 +63,32 @@ namespace MDC2000.Tests
             Assert.All(server.Requests.Skip(2).Where(r => r.Method == "POST"), r => Assert.Equal("wtok", r.Authorization));
         }
 
+        // Checklists tab: a question taken into a new checklist (as the view's drop adds it to the
+        // ordered list) is saved as an ordered question first, and the checklist goes out with its ids.
+        [Fact]
+        public async Task NewChecklist_IsSavedWithItsOrderedQuestions()
+        {
+            using var server = Server(r =>
+                r.Body.Contains("addQuestionOrderType") ? "{\"data\":{\"addQuestionOrderType\":{\"_id\":\"OQ1\"}}}"
+                : r.Body.Contains("addCheckList") ? "{\"data\":{\"addCheckList\":{\"_id\":\"C1\",\"name\":\"Gate round\"}}}"
+                : r.Body.Contains("checklist") ? "{\"data\":{\"checklist\":[]}}"
+                : r.Body.Contains("question") ? "{\"data\":{\"question\":[{\"_id\":\"Q1\",\"question\":\"Gate closed?\"}]}}" : null);
+            await LoggedIn(server);
+
+            var vm = new WfmCheckListsViewModel();
+            await TestHttpServer.Until(() => vm.Questions?.Count == 1);
+            vm.ShowOrHideAddChecklistCommand.Execute(null);
+            vm.NewChecklist.Name = "Gate round";
+            var question = vm.NewChecklistAvailableQuestions.Single();
+            vm.NewOrderedQuestion.Add(new OrderedQuestionViewModel { SerialNumber = 1, QuestionId = question.Id, QuestionVM = question });
+            vm.SaveNewChecklistCommand.Execute();
+
+            await TestHttpServer.Until(() => server.Requests.Any(r => r.Body.Contains("addCheckList")));
+            var saved = server.Requests.First(r => r.Body.Contains("addCheckList")).Body;
+            Assert.Contains("OQ1", saved);
+            Assert.Contains("Q1", saved);
+        }
+
         // The missions tab and the tasks import hand AddMission a whole mission: every field goes out,
         // and the start time as round-trip text whatever the culture.
         [Fact]
