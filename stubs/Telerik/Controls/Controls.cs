@@ -25,8 +25,6 @@ namespace Telerik.Windows.Controls
 
     public partial class RadListBox : ListBox
     {
-        public Telerik.Windows.DragDrop.Behaviors.ListBoxDragDropBehavior DragDropBehavior { get; set; }
-
         protected override DependencyObject GetContainerForItemOverride() => new RadListBoxItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadListBoxItem;
