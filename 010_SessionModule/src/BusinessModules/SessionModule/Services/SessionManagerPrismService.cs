@@ -84,7 +84,10 @@ namespace BusinessModules.SessionModule.Services
             if (_sessionState.TryGetValue(obj.sessionId, out var data))
             {
                 data.CallStatus = obj.status;
-                data.Call.CurrentCallStatus = obj.status;
+                // End reads the call's own status; session data made by a recording or PTT event may
+                // have no call yet.
+                if (data.Call != null)
+                    data.Call.CurrentCallStatus = obj.status;
             }
         }
 
