@@ -208,5 +208,15 @@ namespace BusinessModules.WfmModule.ViewModels
                 OnPropertyChanged(() => HardDeletedAt);
             }
         }
+
+        /// <summary>
+        /// Two views of the same worker are equal, so the schedule's user filter and drops of
+        /// users onto an assignment find the worker among its attendees. Without a UserId only
+        /// the same instance is equal.
+        /// </summary>
+        public override bool Equals(object obj) =>
+            obj is WfmUserViewModel value && (UserId == null ? ReferenceEquals(this, value) : UserId.Equals(value.UserId));
+
+        public override int GetHashCode() => UserId != null ? UserId.GetHashCode() : base.GetHashCode();
     }
 }
