@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections;
 using System.ComponentModel;
 using System.Reflection;
@@ -12,7 +13,7 @@ namespace Infrastructure.Common.Enums
     public class EnumerationManager
     {
         /// <summary>
-        /// Returns one entry per named member of the enum, in the order Enum.GetValues gives them.
+        /// Returns one entry per value of the enum, in the order Enum.GetValues gives them.
         /// That order is sorted by underlying value, not by declaration. An entry is the first
         /// DescriptionAttribute text if the member has one, or else the boxed enum value itself, so
         /// the array can mix strings and enum values. A type that is not an enum makes
@@ -22,10 +23,10 @@ namespace Infrastructure.Common.Enums
         {
             var enumValues = Enum.GetValues(enumeration);
             var descriptions = new ArrayList();
-            foreach (Enum enumValue in enumValues)
+            // Two names that share one value map back to the same name through ToString, so each
+            // value is taken once.
+            foreach (Enum enumValue in enumValues.Cast<Enum>().Distinct())
             {
-                // Two names that share one value each map back to the same name through ToString.
-                // That value therefore yields the same entry more than once.
                 var memInfo = enumeration.GetField(enumValue.ToString());
                 // A null field means no matching public static field was found, and that member is
                 // left out of the result.
