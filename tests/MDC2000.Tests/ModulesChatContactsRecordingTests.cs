@@ -277,5 +277,29 @@ namespace MDC2000.Tests
                 File.Delete(file);
             }
         }
+
+        // A chat with a personal group the engine reports inactive opens read-only: a message typed
+        // into it asks the engine to open the chat again and, the group still inactive, is not sent.
+        [Fact]
+        public void ChatWithInactiveGroupSendsNothing()
+        {
+            var events = TestSupport.Events(new NoStats());
+            var info = TestSupport.Dispatcher(events);
+            var im = TestSupport.Fake<IImStorage>(_ => null);
+            var ui = new IprsRemoteUi(events, info, im);
+            var engine = new PtxProxyService(events, ui, info, im);
+            var calls = new List<string>();
+            var ptx = TestSupport.Fake<IPTXService>(c => { calls.Add(c.MethodName); return c.MethodBase.Invoke(engine, c.Args); });
+            var chats = new ChatViewModel(ptx, new ContactsManagerPrismService(null, events, null, null), null, null);
+            ui.GroupStateChanged(new GroupId { m_id_num = 910020, m_type = new GroupIdType { m_cab_type = CABGroupType.GROUP, m_group_type = GroupType.Personal } },
+                GroupState.DYNAMIC_GROUP_NOT_ACTIVE);
+
+            events.GetEvent<ProcessGroupChatRequested>().Publish(PTXContactGroup.Get(910020));
+            chats.SelectedChat.MessageInput = "hi";
+            chats.SelectedChat.SendMessageCommand.Execute(null);
+
+            Assert.Equal(2, calls.Count(n => n == "StartChat"));
+            Assert.DoesNotContain("SendTextMessage", calls);
+        }
     }
 }

@@ -14,6 +14,7 @@ namespace Infrastructure.Common.Enums
         Inactive = Unavailable,
         Ready = 4,
         Failed = 8,
-        ReadOnly = 16
+        // StartChat's name for a chat that cannot be written to (contact offline, group inactive).
+        ReadOnly = Failed
     };
 }
