@@ -524,10 +524,13 @@ namespace MDC2000
                 _eventService.GetEvent<UnselectAllContactList>().Publish();
                 return;
             }
+            else if (e.Key != Key.Space)
+            {
+                return;
+            }
 
-            // Every key press that reaches this point is marked handled, including keys with no
-            // mapping here, so controls below the window never see them. Escape returns early and
-            // keeps routing, and typing mode does the same.
+            // Only Space (its auto-repeats too), Tab and Ctrl+A are marked handled here. Escape and
+            // every key with no mapping keep routing to the controls below, as in typing mode.
             e.Handled = true;
         }
 
