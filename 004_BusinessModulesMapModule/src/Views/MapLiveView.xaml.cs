@@ -7,6 +7,7 @@ using BusinessModules.MapModule.Providers;
 using BusinessModules.MapModule.Services;
 using BusinessModules.MapModule.ViewModels;
 using CommonServiceLocator;
+using Infrastructure.Common.Constants;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.UIControls.MapLayers;
 using Infrastructure.Common.Helpers;
@@ -85,6 +86,20 @@ namespace BusinessModules.MapModule.Views
             {
                 await ShowAddress();
             }
+        }
+
+        /// <summary>
+        /// The centre-name and address boxes are in typing mode while they hold keyboard focus, so
+        /// the Shell leaves their keys (Space, Tab, Ctrl+A) to them.
+        /// </summary>
+        private void UIElement_OnGotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+        {
+            UIElements.IsInTypingMode = true;
+        }
+
+        private void UIElement_OnLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+        {
+            UIElements.IsInTypingMode = false;
         }
 
         private async void AddressSearchBox_OnSelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -24,6 +24,17 @@ namespace MDC2000.Styles
             (sender as TextBox)?.SelectAll();
         }
 
+        public static void GroupRenameTextBox_GotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+        {
+            // Typing mode while the rename box holds keyboard focus, so the Shell leaves Space to it.
+            Infrastructure.Common.Constants.UIElements.IsInTypingMode = true;
+        }
+
+        public static void GroupRenameTextBox_LostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+        {
+            Infrastructure.Common.Constants.UIElements.IsInTypingMode = false;
+        }
+
         public static void PersonalGroupContextMenuViewKey_OnLoaded(object sender, RoutedEventArgs e)
         {
             PersonalGroupContextMenuView pgContextMenuView = sender as PersonalGroupContextMenuView;

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Input;
 using Telerik.Windows.Controls;
 using Infrastructure.Common.Constants;
 
@@ -46,14 +47,14 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
     }
 
     /// <summary>
-    /// The shared typing flag stays true until the add-group field loses focus.
+    /// The shared typing flag stays true while the add-group field holds keyboard focus.
     /// </summary>
-    private void UIElement_OnGotFocus(object sender, RoutedEventArgs e)
+    private void UIElement_OnGotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
     {
       UIElements.IsInTypingMode = true;
     }
 
-    private void UIElement_OnLostFocus(object sender, RoutedEventArgs e)
+    private void UIElement_OnLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
     {
       UIElements.IsInTypingMode = false;
     }

@@ -24,6 +24,16 @@ namespace MDC2000.Styles.StylesPerTheme
             ResourcesCodeBehindHelper.GroupRenameTextBox_DoubleClickPreview(s, e);
         }
 
+        void GroupRenameTextBox_GotKeyboardFocus(object s, KeyboardFocusChangedEventArgs e)
+        {
+            ResourcesCodeBehindHelper.GroupRenameTextBox_GotKeyboardFocus(s, e);
+        }
+
+        void GroupRenameTextBox_LostKeyboardFocus(object s, KeyboardFocusChangedEventArgs e)
+        {
+            ResourcesCodeBehindHelper.GroupRenameTextBox_LostKeyboardFocus(s, e);
+        }
+
         void PersonalGroupContextMenuViewKey_OnLoaded(object s, RoutedEventArgs e)
         {
             ResourcesCodeBehindHelper.PersonalGroupContextMenuViewKey_OnLoaded(s, e);
