@@ -700,11 +700,11 @@ namespace MDC2000
             // availability are refreshed by the groups subscription above.
             SubscribeToSelectedContactsChange(args => StartChatCommand.RaiseCanExecuteChanged());
 
-            // PublisherThread runs ShowChats on the thread that publishes the event, and setting
-            // IsHidden on a RadPane needs the UI thread. Passing false holds the subscription
-            // weakly, so it does not keep this view model alive.
-            EventService.GetEvent<NewIncomingChatMessageArrived>().Subscribe(args => ShowChats(), ThreadOption.PublisherThread, false);
-            EventService.GetEvent<TextChatMessageReceived>().Subscribe(args => ShowChats(), ThreadOption.PublisherThread, false);
+            // The engine raises these on its callback thread; ShowChats reads and sets IsHidden on a
+            // RadPane, which needs the UI thread. Passing false holds the subscription weakly, so it
+            // does not keep this view model alive.
+            EventService.GetEvent<NewIncomingChatMessageArrived>().Subscribe(args => ShowChats(), ThreadOption.UIThread, false);
+            EventService.GetEvent<TextChatMessageReceived>().Subscribe(args => ShowChats(), ThreadOption.UIThread, false);
             EventService.GetEvent<PrivilegesUpdated>().Subscribe(OnPrivilegesUpdated);
             EventService.GetEvent<IconChanged>().Subscribe(OnIconChanged);
             EventService.GetEvent<CompanyNameChanged>().Subscribe(OnCompanyNameChanged);
