@@ -273,10 +273,9 @@ namespace BusinessModules.WfmModule.ViewModels
 
             EventService.GetEvent<WfmMissionArrived>().Subscribe(AddNewSubject);
             EventService.GetEvent<WfmMissionDeleted>().Subscribe(DeleteSubject);
-            // Handlers subscribed with BackgroundThread run off the UI thread, yet they change
-            // SelectableWfmUsers.
-            EventService.GetEvent<WfmUserArrived>().Subscribe(OnWfmUserArrived, ThreadOption.BackgroundThread);
-            EventService.GetEvent<WfmUserDeleted>().Subscribe(OnWfmUserRemoved, ThreadOption.BackgroundThread);
+            // These handlers change SelectableWfmUsers, which backs a view, so they run on the UI thread.
+            EventService.GetEvent<WfmUserArrived>().Subscribe(OnWfmUserArrived, ThreadOption.UIThread);
+            EventService.GetEvent<WfmUserDeleted>().Subscribe(OnWfmUserRemoved, ThreadOption.UIThread);
 
             Infrastructure.Common.Extensions.TaskExtensions.RunInBackground(Init());
         }
