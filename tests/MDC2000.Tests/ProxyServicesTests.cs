@@ -66,6 +66,20 @@ namespace MDC2000.Tests
         }
 
         [Fact]
+        public async Task Archive_NoAddressFromEngineNorSite_LogsInToNothing()
+        {
+            // The engine sends an empty address and the site (new Site()) has no ArchiveServer.
+            var (es, info) = Setup();
+            var proxy = new ArchiveProxyService(info, es);
+            bool? led = null;
+            es.GetEvent<ArchiveLoggedInChanged>().Subscribe(b => led = b);
+            es.GetEvent<PtxArchiverAddressArrived>().Publish(string.Empty);
+
+            await TestHttpServer.Until(() => led == false);
+            Assert.False(proxy.IsLoggedIn);
+        }
+
+        [Fact]
         public async Task Ptx_SignsInThroughEngine_SendsTextAndSignsOutOnShutdown()
         {
             var (es, info) = Setup();

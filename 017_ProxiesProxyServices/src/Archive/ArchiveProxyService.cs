@@ -67,7 +67,7 @@ namespace Proxies.ProxyServices.Archive
 
         private async void InitProxyAsync(string uriFromIprs)
         {
-            var address = string.IsNullOrEmpty(uriFromIprs) ? _infoService.StoredDetails.Site.ArchiveServer : uriFromIprs;
+            var address = (string.IsNullOrEmpty(uriFromIprs) ? _infoService.StoredDetails.Site.ArchiveServer : uriFromIprs) ?? string.Empty;
             BaseAddress = address.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? address : "http://" + address;
             LoggerHelper.Trace("archive address: " + BaseAddress);
             if (_loginTcs.Task.IsCompleted)
