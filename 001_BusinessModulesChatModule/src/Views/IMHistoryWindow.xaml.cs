@@ -93,15 +93,15 @@ namespace BusinessModules.ChatModule.Views
                         {
                             // If the PDF template is not supported, nothing is written and no
                             // message is shown.
-                            if (ExportHelper.IsPDFSupported(ReportType.IMTemplate))
+                            if (ExportHelper.IsPDFSupported(ReportType.Messages))
                             {
                                 await Task.Run(() =>
                                 {
                                     // Rows must be IIMArchiveRecord, or Cast throws inside the
                                     // task; the await then rethrows it here and it is logged.
                                     var items = IMListGrid.Items.Cast<IIMArchiveRecord>().Select(ToExport).ToList();
-                                    ExportHelper.ReportToPdf(ReportType.IMTemplate, timeFrameStart, timeFrameEnd,
-                                        finalPath, organizationName, new NamedData(items, ReportType.IMTemplate.ToString()));
+                                    ExportHelper.ReportToPdf(ReportType.Messages, timeFrameStart, timeFrameEnd,
+                                        finalPath, organizationName, new NamedData(items, ReportType.Messages.ToString()));
                                 });
                             }
                         }

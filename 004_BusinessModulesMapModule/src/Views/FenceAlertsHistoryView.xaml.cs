@@ -63,7 +63,7 @@ namespace BusinessModules.MapModule.Views
                             {
                                 // When PDF is not supported for this report type, nothing is
                                 // written and nothing is logged.
-                                if (ExportHelper.IsPDFSupported(ReportType.FenceAlertReport))
+                                if (ExportHelper.IsPDFSupported(ReportType.FenceAlerts))
                                 {
                                     await System.Threading.Tasks.Task.Run(() =>
                                     {
@@ -71,7 +71,7 @@ namespace BusinessModules.MapModule.Views
                                         // turns each row into a report record.
                                         var data = this.AlertHistoryTableListGrid.Items.Cast<FenceAlertData>().Select(ToExport).ToList();
 
-                                        ExportHelper.ReportToPdf(ReportType.FenceAlertReport, start, end, finalPath, organizationName, new NamedData(data, ReportType.FenceAlertReport.ToString()));
+                                        ExportHelper.ReportToPdf(ReportType.FenceAlerts, start, end, finalPath, organizationName, new NamedData(data, ReportType.FenceAlerts.ToString()));
                                     });
                                 }
                             }

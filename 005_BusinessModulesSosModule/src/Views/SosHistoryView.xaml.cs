@@ -83,7 +83,7 @@ namespace BusinessModules.SosModule.Views
 					// counts.
 					if (finalPath.EndsWith("pdf"))
 					{
-						if (ExportHelper.IsPDFSupported(ReportType.SosList))
+						if (ExportHelper.IsPDFSupported(ReportType.Sos))
 						{
 							await Task.Run(() =>
 							{
@@ -93,12 +93,12 @@ namespace BusinessModules.SosModule.Views
 									.Select(ToExportSos).ToList();
 
 								ExportHelper.ReportToPdf(
-									ReportType.SosList,
+									ReportType.Sos,
 									start,
 									end,
 									finalPath,
 									organizationName,
-									new NamedData(records, $"{ReportType.SosList}"));
+									new NamedData(records, $"{ReportType.Sos}"));
 							});
 							// When PDF is not supported for this report type the handler returns
 							// without telling the user; the busy indicator is still cleared in
@@ -273,7 +273,7 @@ namespace BusinessModules.SosModule.Views
 
 						if (finalPath.EndsWith("pdf"))
 						{
-							if (ExportHelper.IsPDFSupported(ReportType.SosLog))
+							if (ExportHelper.IsPDFSupported(ReportType.SosActionLog))
 							{
 								await Task.Run(() =>
 								{
@@ -309,12 +309,12 @@ namespace BusinessModules.SosModule.Views
 										record.SecondSubHeader = secondSubHeader;
 									});
 									ExportHelper.ReportToPdf(
-										ReportType.SosLog,
+										ReportType.SosActionLog,
 										start,
 										end,
 										finalPath,
 										organizationName,
-										new NamedData(records, $"{ReportType.SosLog}"));
+										new NamedData(records, $"{ReportType.SosActionLog}"));
 								});
 								return;
 							}

@@ -1207,7 +1207,7 @@ namespace BusinessModules.WfmModule.ViewModels
             {
                 testName = LocalizeMarkupExtension.Localize<string>("NotAvailable_Lbl");
             }
-            ExportHelper.QrDataToPdf(Infrastructure.Common.Export.ReportType.WfmQrData, filePath, testName, SelectQrData().ToList());
+            ExportHelper.QrDataToPdf(Infrastructure.Common.Export.ReportType.QrData, filePath, testName, SelectQrData().ToList());
         }
         /// <summary>
         /// Produced lazily, with one record per QR code of each task in each selected list. A task

@@ -226,15 +226,15 @@ namespace BusinessModules.RecordingManagerModule.Views
                 // falls through to the unsupported branch.
                 if (finalPath.EndsWith("pdf"))
                 {
-                    var isSupported = ExportHelper.IsPDFSupported(ReportType.RECORDING);
+                    var isSupported = ExportHelper.IsPDFSupported(ReportType.Recording);
                     // When PDF is not supported for this report, nothing is written and no message
                     // is shown.
                     if (isSupported)
                         await Task.Run(() =>
                         {
                             var recordingRecords = GridView.Items.Cast<RecordingViewModel>().Select(ToExport).ToList();
-                            ExportHelper.ReportToPdf(ReportType.RECORDING, start, end, finalPath, organizationName,
-                                new NamedData(recordingRecords, ReportType.RECORDING.ToString()));
+                            ExportHelper.ReportToPdf(ReportType.Recording, start, end, finalPath, organizationName,
+                                new NamedData(recordingRecords, ReportType.Recording.ToString()));
                         });
                 }
                 else if (finalPath.EndsWith("csv"))

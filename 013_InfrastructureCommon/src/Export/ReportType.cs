@@ -6,18 +6,12 @@ namespace Infrastructure.Common.Export
     public enum ReportType
     {
         Messages,
-        IMTemplate = Messages,
         Sos,
-        SosList = Sos,
         SosActionLog,
-        SosLog = SosActionLog,
         Recording,
-        RECORDING = Recording,
         FenceAlerts,
-        FenceAlertReport = FenceAlerts,
         UserLocation,
         Events,
-        QrData,
-        WfmQrData = QrData
+        QrData
     }
 }
