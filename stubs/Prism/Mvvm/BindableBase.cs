@@ -1,6 +1,5 @@
 // Stand-in for Prism (Prism.Mvvm), written for this project: INotifyPropertyChanged base for models.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -11,15 +10,6 @@ namespace Prism.Mvvm
     public abstract class BindableBase : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
-
-        /// <summary>Stores the value and raises PropertyChanged, only when it differs from what is stored.</summary>
-        protected virtual bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
-        {
-            if (EqualityComparer<T>.Default.Equals(storage, value)) return false;
-            storage = value;
-            OnPropertyChanged(propertyName);
-            return true;
-        }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {

@@ -14,19 +14,10 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty CommandProperty = DependencyProperty.Register(
             nameof(Command), typeof(ICommand), typeof(EventBinding));
 
-        public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register(
-            nameof(CommandParameter), typeof(object), typeof(EventBinding));
-
         public ICommand Command
         {
             get => (ICommand)GetValue(CommandProperty);
             set => SetValue(CommandProperty, value);
-        }
-
-        public object CommandParameter
-        {
-            get => GetValue(CommandParameterProperty);
-            set => SetValue(CommandParameterProperty, value);
         }
 
         public string EventName { get; set; }
@@ -36,7 +27,7 @@ namespace Telerik.Windows.Controls
         /// <summary>Runs the command for one raised event.</summary>
         public void Invoke(object sender, EventArgs e)
         {
-            var parameter = PassEventArgsToCommand ? e : CommandParameter;
+            var parameter = PassEventArgsToCommand ? e : null;
             if (Command?.CanExecute(parameter) == true)
             {
                 Command.Execute(parameter);

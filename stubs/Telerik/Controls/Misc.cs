@@ -147,9 +147,9 @@ namespace Telerik.Windows.Controls
 
     public static class IconSources
     {
-        public static IconsSet CurrentIconsSet { get; private set; } = IconsSet.Light;
-
-        public static void ChangeIconsSet(IconsSet iconsSet) => CurrentIconsSet = iconsSet;
+        public static void ChangeIconsSet(IconsSet iconsSet)
+        {
+        }
     }
 
     /// <summary>A plain command over an action and an optional predicate.</summary>

@@ -10,15 +10,9 @@ namespace Telerik.Windows.Controls
 {
     public class SelectedPageChangingEventArgs : RoutedEventArgs
     {
-        public SelectedPageChangingEventArgs(RoutedEvent routedEvent, int oldIndex, int newIndex) : base(routedEvent)
+        public SelectedPageChangingEventArgs(RoutedEvent routedEvent) : base(routedEvent)
         {
-            OldPageIndex = oldIndex;
-            NewPageIndex = newIndex;
         }
-
-        public int OldPageIndex { get; }
-
-        public int NewPageIndex { get; }
 
         public bool Cancel { get; set; }
     }
@@ -113,7 +107,7 @@ namespace Telerik.Windows.Controls
 
         private void MoveTo(int index)
         {
-            var args = new SelectedPageChangingEventArgs(SelectionChangingEvent, SelectedPageIndex, index);
+            var args = new SelectedPageChangingEventArgs(SelectionChangingEvent);
             RaiseEvent(args);
             if (!args.Cancel)
             {

@@ -63,8 +63,6 @@ namespace Telerik.Windows.Controls.Map
         {
             MinZoomLevel = minZoomLevel;
             MaxZoomLevel = maxZoomLevel;
-            TileWidth = tileWidth;
-            TileHeight = tileHeight;
         }
 
         public string UniqueId { get; protected set; } = Guid.NewGuid().ToString();
@@ -73,19 +71,12 @@ namespace Telerik.Windows.Controls.Map
 
         public int MaxZoomLevel { get; }
 
-        public int TileWidth { get; }
-
-        public int TileHeight { get; }
-
-        public bool IsInitialized { get; private set; }
-
         public event EventHandler InitializeCompleted;
 
         public virtual void Initialize() => RaiseInitializeCompleted();
 
         protected void RaiseInitializeCompleted()
         {
-            IsInitialized = true;
             InitializeCompleted?.Invoke(this, EventArgs.Empty);
         }
 
