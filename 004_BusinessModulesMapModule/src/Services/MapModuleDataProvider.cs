@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reactive.Concurrency;
+using System.Reactive.Linq;
 using Infrastructure.Localization;
 using IprsHandler;
 
@@ -49,14 +50,13 @@ namespace BusinessModules.MapModule.Services
 
         private void RegisterToEvents()
         {
-            // Most handlers run on background threads, so UserPositions is changed off the UI
-            // thread.
-            _eventService.GetEvent<GpsPositionArrived>().Subscribe(OnGpsArrived, ThreadOption.BackgroundThread);
-            _eventService.GetEvent<PtxSosActionArrived>().Subscribe(OnPtxSosActionArrivedUpdateIconIsBlinking, ThreadOption.BackgroundThread);
-            _eventService.GetEvent<MapIconIsBlinkChanged>().Subscribe(OnMapIconIsBlinkChanged, ThreadOption.BackgroundThread);
-            _eventService.GetEvent<CurrentTalkerFinishedSpeaking>().Subscribe(OnCurrentTalkerFinishedSpeaking, ThreadOption.BackgroundThread);
-            _eventService.GetEvent<CurrentTalkerStartedSpeaking>().Subscribe(OnCurrentTalkerStartedSpeaking, ThreadOption.BackgroundThread);
-            _eventService.GetEvent<ContactsSelected>().Subscribe(OnContactsOrGroupsSelected, ThreadOption.BackgroundThread);
+            // Handlers run on the UI thread, since UserPositions backs the live map's layer.
+            _eventService.GetEvent<GpsPositionArrived>().Subscribe(OnGpsArrived, ThreadOption.UIThread);
+            _eventService.GetEvent<PtxSosActionArrived>().Subscribe(OnPtxSosActionArrivedUpdateIconIsBlinking, ThreadOption.UIThread);
+            _eventService.GetEvent<MapIconIsBlinkChanged>().Subscribe(OnMapIconIsBlinkChanged, ThreadOption.UIThread);
+            _eventService.GetEvent<CurrentTalkerFinishedSpeaking>().Subscribe(OnCurrentTalkerFinishedSpeaking, ThreadOption.UIThread);
+            _eventService.GetEvent<CurrentTalkerStartedSpeaking>().Subscribe(OnCurrentTalkerStartedSpeaking, ThreadOption.UIThread);
+            _eventService.GetEvent<ContactsSelected>().Subscribe(OnContactsOrGroupsSelected, ThreadOption.UIThread);
             // Settings subscriptions wait for sign-in because StoredDetails is read only from that
             // point.
             _eventService.GetEvent<SignedInCompleted>().Subscribe(OnSignInCompleted);
@@ -241,8 +241,8 @@ namespace BusinessModules.MapModule.Services
         private void CreateOrUpdateUserPosition((IContact Contact, GpsPosition Position) obj)
         {
             // A fresh view model replaces the old one on each fix instead of updating it; SOS
-            // state is copied from the set.
-            var newVm = new UserIconOnMapViewModel(obj.Contact, obj.Position) { HasNewSos = _newSos.Contains(obj.Contact.ID) };
+            // state is copied from the set, selection from the selected contacts.
+            var newVm = new UserIconOnMapViewModel(obj.Contact, obj.Position) { HasNewSos = _newSos.Contains(obj.Contact.ID), IsSelected = _selectedContacts.Any(c => c.ID == obj.Contact.ID) };
             if(_userPositionsById.TryGetValue(obj.Contact.ID, out var existVm))
             {
                 LoggerHelper.Debug($"remove exist icon user {obj.Contact.Name} to map", "CreateOrUpdateUserPosition");
@@ -286,8 +286,9 @@ namespace BusinessModules.MapModule.Services
                 LoggerHelper.Trace($"Show new icon user {obj.Contact.Name} on live map", "CreateOrUpdateUserPosition");
                 UserPositions.Add(newVm);
                 // Only icons shown here get the offline watcher; each new fix adds another
-                // subscription for the same contact.
-                obj.Contact.OnPropertyChanges(c => c.State).Subscribe(s => MoveToOfflineList(s, newVm));
+                // subscription for the same contact. States change on the engine's thread, so the
+                // watcher runs on this one.
+                obj.Contact.OnPropertyChanges(c => c.State).ObserveOnDispatcher().Subscribe(s => MoveToOfflineList(s, newVm));
             }
 
             // Raised for hidden icons too.

@@ -1,10 +1,8 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Data;
 using System.Windows.Input;
 using BusinessModules.MapModule.Providers;
-using BusinessModules.MapModule.Services;
 using BusinessModules.MapModule.ViewModels;
 using CommonServiceLocator;
 using Infrastructure.Common.Events;
@@ -34,8 +32,6 @@ namespace BusinessModules.MapModule.Views
             InitializeComponent();
             LiveMap.Provider = MapProviderFactory.Create();
             ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<MapProviderChanged>().Subscribe(OnMapProviderChanged, ThreadOption.UIThread);
-            // Positions arrive on background threads; the map's list of them follows on this one.
-            BindingOperations.EnableCollectionSynchronization(MapModuleDataProvider.Instance.UserPositions, MapModuleDataProvider.Instance.UserPositions);
             DraftFence.Points = _fencePoints;
             RouteLine.Points = _routePoints;
         }
