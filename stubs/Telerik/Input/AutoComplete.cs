@@ -20,6 +20,12 @@ namespace Telerik.Windows.Controls
         StartsWithCaseSensitive,
     }
 
+    public enum AutoCompleteSelectionMode
+    {
+        Single,
+        Multiple,
+    }
+
     public interface IFilteringBehavior
     {
         IEnumerable<object> FindMatchingItems(string searchText, IList items, IEnumerable<object> escapedItems, string textSearchPath, TextSearchMode textSearchMode);
@@ -98,6 +104,9 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty WatermarkContentProperty = DependencyProperty.Register(
             nameof(WatermarkContent), typeof(object), typeof(RadAutoCompleteBox));
 
+        public static readonly DependencyProperty SelectionModeProperty = DependencyProperty.Register(
+            nameof(SelectionMode), typeof(AutoCompleteSelectionMode), typeof(RadAutoCompleteBox), new PropertyMetadata(AutoCompleteSelectionMode.Multiple));
+
         private IList allItems;
         private bool populating;
 
@@ -150,12 +159,19 @@ namespace Telerik.Windows.Controls
             set => SetValue(WatermarkContentProperty, value);
         }
 
-        /// <summary>A picked item joins SelectedItems (the multi-select box's picks) before SelectionChanged is raised.</summary>
+        public AutoCompleteSelectionMode SelectionMode
+        {
+            get => (AutoCompleteSelectionMode)GetValue(SelectionModeProperty);
+            set => SetValue(SelectionModeProperty, value);
+        }
+
+        /// <summary>A picked item joins SelectedItems (the multi-select box's picks; in Single mode it replaces them)
+        /// before SelectionChanged is raised.</summary>
         protected override void OnSelectionChanged(SelectionChangedEventArgs e)
         {
             if (SelectedItem != null && !populating)
             {
-                if (SelectedItems is IList picked)
+                if (SelectedItems is IList picked && SelectionMode == AutoCompleteSelectionMode.Multiple)
                 {
                     if (!picked.Contains(SelectedItem))
                     {
