@@ -1,9 +1,11 @@
 // Stand-in for Telerik UI for WPF, written for this project: RadWizard (pages shown one at a time with
-// a Next button) and the time bar's selection thumb.
+// a Next button) and the time bar's selection thumb (a box titled with the selected range).
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Media;
 using Telerik.Windows.Controls.Wizard;
 
 namespace Telerik.Windows.Controls
@@ -139,13 +141,13 @@ namespace Telerik.Windows.Controls.TimeBar
     public class SelectionThumb : Control
     {
         public static readonly DependencyProperty SelectionStartProperty = DependencyProperty.Register(
-            nameof(SelectionStart), typeof(DateTime), typeof(SelectionThumb), new PropertyMetadata(DateTime.MinValue, OnSelectionChanged));
+            nameof(SelectionStart), typeof(DateTime), typeof(SelectionThumb), new FrameworkPropertyMetadata(DateTime.MinValue, FrameworkPropertyMetadataOptions.AffectsRender, OnSelectionChanged));
 
         public static readonly DependencyProperty SelectionEndProperty = DependencyProperty.Register(
-            nameof(SelectionEnd), typeof(DateTime), typeof(SelectionThumb), new PropertyMetadata(DateTime.MinValue, OnSelectionChanged));
+            nameof(SelectionEnd), typeof(DateTime), typeof(SelectionThumb), new FrameworkPropertyMetadata(DateTime.MinValue, FrameworkPropertyMetadataOptions.AffectsRender, OnSelectionChanged));
 
         public static readonly DependencyProperty TitleFormatStringProperty = DependencyProperty.Register(
-            nameof(TitleFormatString), typeof(string), typeof(SelectionThumb));
+            nameof(TitleFormatString), typeof(string), typeof(SelectionThumb), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
 
         public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent(
             nameof(SelectionChanged), RoutingStrategy.Bubble, typeof(EventHandler<RadRoutedEventArgs>), typeof(SelectionThumb));
@@ -176,5 +178,14 @@ namespace Telerik.Windows.Controls.TimeBar
 
         private static void OnSelectionChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) =>
             ((SelectionThumb)d).RaiseEvent(new RadRoutedEventArgs(SelectionChangedEvent, d));
+
+        /// <summary>The title is TitleFormatString formatted with the selection's start and end.</summary>
+        protected override void OnRender(DrawingContext drawingContext)
+        {
+            drawingContext.DrawRectangle(new SolidColorBrush(Color.FromArgb(0x60, 0x1E, 0x90, 0xFF)), new Pen(Brushes.DodgerBlue, 1), new Rect(RenderSize));
+            var title = string.Format(CultureInfo.CurrentCulture, TitleFormatString ?? "{0:g} - {1:g}", SelectionStart, SelectionEnd);
+            drawingContext.DrawText(new FormattedText(title, CultureInfo.CurrentCulture, FlowDirection, new Typeface("Segoe UI"), 11, Brushes.Black,
+                VisualTreeHelper.GetDpi(this).PixelsPerDip), new Point(2, 2));
+        }
     }
 }
