@@ -68,9 +68,8 @@ namespace MDC2000
 
         private void ActualizeFactoryAllowTransparency(RadPane pane)
         {
-            // Matched by header text, so renaming or localizing the header stops the pane from
-            // being made opaque.
-            if (pane?.Header?.ToString() == "Camera Panel")
+            // Matched by name, as the header is localized.
+            if (pane?.Name == "CameraPanel")
             {
                 NonTransparentWindowsGeneratedItemsFactory.AllowTransparency = false;
             }
