@@ -343,7 +343,12 @@ namespace Telerik.Windows.DragDrop.Behaviors
 
         public virtual bool CanStartDrag(DragDropState state) => state.DraggedItems?.Cast<object>().Any() == true;
 
-        public virtual bool CanDrop(DragDropState state) => state.TargetItemsSource is IList && (AllowReorder || !state.IsSameControl);
+        /// <summary>A drop takes only items the target list's element type can hold.</summary>
+        public virtual bool CanDrop(DragDropState state) => state.TargetItemsSource is IList target && (AllowReorder || !state.IsSameControl) &&
+            state.DraggedItems.Cast<object>().All(ItemTypeOf(target).IsInstanceOfType);
+
+        private static Type ItemTypeOf(IList list) =>
+            list.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))?.GetGenericArguments()[0] ?? typeof(object);
 
         public virtual void Drop(DragDropState state)
         {
