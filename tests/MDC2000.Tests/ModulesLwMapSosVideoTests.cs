@@ -93,6 +93,39 @@ namespace MDC2000.Tests
             Assert.Equal(new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc).ToLocalTime(), a.Timestamp);
         }
 
+        // Saving a new profile and an edited one: the tracking flag ticked in the editor goes to the LW server
+        // as is_tracking in the addProfile and updateProfile mutations.
+        [Fact]
+        public async Task LwProfiles_SaveSendsIsTracking()
+        {
+            var (es, info) = Setup();
+            using var server = new TestHttpServer(r =>
+                r.Body.Contains("serverVersions") ? (200, "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}")
+                : r.Body.Contains("lwUserLogin") ? (200, "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}")
+                : r.Body.Contains("addProfile") ? (200, "{\"data\":{\"addProfile\":{\"_id\":\"p2\",\"name\":\"Day\"}}}")
+                : r.Body.Contains("updateProfile") ? (200, "{\"data\":{\"updateProfile\":{\"_id\":\"p1\",\"name\":\"Night\"}}}")
+                : (200, "{\"data\":{\"profiles\":[{\"_id\":\"p1\",\"name\":\"Night\"}]}}"));
+            var proxy = new LwProxyService(es, info);
+            LwDataProviderService data = null;
+            ServiceLocator.SetLocatorProvider(() => new Locator(es, info, new NoStats(), proxy, data));
+            data = new LwDataProviderService(proxy);
+            es.GetEvent<PtxLwAddressArrived>().Publish(server.Url);
+            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.LoneWorker);
+            await TestHttpServer.Until(() => proxy.IsLoggedIn);
+
+            var vm = new LwProfilesViewModel();
+            await TestHttpServer.Until(() => vm.Profiles?.Count == 1);
+            vm.NewProfile.Name = "Day";
+            vm.NewProfile.IsTracking = true;
+            vm.SaveNewProfileCommand.Execute();
+            vm.ShowUpdateProfileCommand.Execute(vm.Profiles[0]);
+            vm.UpdateProfile.IsTracking = true;
+            vm.UpdateProfileCommand.Execute();
+
+            await TestHttpServer.Until(() => new[] { "addProfile(", "updateProfile(" }.All(m =>
+                server.Requests.Any(r => r.Body.Contains(m) && r.Body.Contains("is_tracking: true"))));
+        }
+
         // The SOS list keeps one record per SOS id: a PTX action for a listed id joins its record, a new id opens one.
         [Fact]
         public void SosList_GroupsPtxActionsBySosId()

@@ -473,7 +473,8 @@ namespace Proxies.ProxyServices.LW
                     fingerprintScan: ToInput(addedProfile.FingerprintScan),
                     tiltsShakenDropped: ToInput(addedProfile.TiltsShakenDropped),
                     lowBattery: ToInput(addedProfile.LowBattery),
-                    wrongPinCode: ToInput(addedProfile.WrongPinCode)
+                    wrongPinCode: ToInput(addedProfile.WrongPinCode),
+                    isTracking: addedProfile.IsTracking
                 )
                 .Build(Formatting.Indented);
             var responseData = await DoMutationAsync(query);
@@ -580,7 +581,8 @@ namespace Proxies.ProxyServices.LW
                     fingerprintScan: ToInput(updatedProfile.FingerprintScan),
                     tiltsShakenDropped: ToInput(updatedProfile.TiltsShakenDropped),
                     lowBattery: ToInput(updatedProfile.LowBattery),
-                    wrongPinCode: ToInput(updatedProfile.WrongPinCode)
+                    wrongPinCode: ToInput(updatedProfile.WrongPinCode),
+                    isTracking: updatedProfile.IsTracking
                 )
                 .Build(Formatting.Indented);
             var responseData = await DoMutationAsync(query);
