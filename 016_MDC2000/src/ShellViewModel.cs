@@ -514,13 +514,14 @@ namespace MDC2000
         }
 
         /// <summary>
-        /// The talker panel visibility is pushed again because loading the default layout can show
-        /// panes that the stored ShowSelectedTalkerName setting keeps hidden. The default is
-        /// written to storage before loading, so the reset also survives the next close.
+        /// The talker and video panes' visibility is pushed again because loading the default layout
+        /// can show panes that the stored ShowSelectedTalkerName setting or "-video" keeps hidden. The
+        /// default is written to storage before loading, so the reset also survives the next close.
         /// </summary>
         private void ResetCommandExecute(object dockingControl)
         {
             UpdateShowTalkerPanel();
+            UpdateVideoPanel();
 
             DispatcherInfoService.StoredDetails.DockingLayout = _defaultLayoutFromXaml;
             // The map flag is recorded with every layout write, so it always reflects the
