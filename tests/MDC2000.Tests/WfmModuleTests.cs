@@ -115,6 +115,25 @@ namespace MDC2000.Tests
                 part => Assert.Contains(part, body));
         }
 
+        // The admin tab adds one mission-list assignment and updates another before the schedule first
+        // loads them: the schedule then shows each once.
+        [Fact]
+        public async Task Schedule_AssignmentChangedBeforeTheFirstLoad_ShowsOnce()
+        {
+            using var server = Server(r =>
+                r.Body.Contains("addMissionListAssignment") ? "{\"data\":{\"addMissionListAssignment\":{\"_id\":\"A1\",\"missionList_id\":\"ML1\"}}}"
+                : r.Body.Contains("updateMissionListAssignment") ? "{\"data\":{\"updateMissionListAssignment\":{\"_id\":\"A2\",\"missionList_id\":\"ML2\"}}}"
+                : r.Body.Contains("missionListAssignments") ? "{\"data\":{\"missionListAssignments\":[{\"_id\":\"A1\",\"missionList_id\":\"ML1\"},{\"_id\":\"A2\",\"missionList_id\":\"ML2\"}]}}"
+                : r.Body.Contains("missionAssignments") ? "{\"data\":{\"missionAssignments\":[]}}" : null);
+            var proxy = await LoggedIn(server);
+
+            await proxy.AddMissionListAssignment(new MissionListAssignmentType { MissionListId = "ML1", UserId = ["41"] });
+            await proxy.UpdateMissionListAssignment(new MissionListAssignmentType { Id = "A2", MissionListId = "ML2", UserId = ["41"] });
+            var assignments = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmAssignments();
+
+            Assert.Equal(new object[] { "A1", "A2" }, assignments.Select(a => a.MissionListAssignment.Id).OrderBy(id => id));
+        }
+
         // The event details of a mission-list event (WfmHelper.SetEventObject, which needs WPF types)
         // ask for the user mission list by its id, the id variable typed as the schema types it (a
         // server rejects a type it lacks).

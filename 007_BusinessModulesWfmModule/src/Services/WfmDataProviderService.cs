@@ -171,7 +171,16 @@ namespace BusinessModules.WfmModule.Services
             try
             {
                 var items = (await loader().ConfigureAwait(false)).ToList();
-                lock (collection) collection.AddRange(items);
+                lock (collection)
+                {
+                    // A change that came before this load is here already: the server's copy replaces it.
+                    foreach (var item in items)
+                    {
+                        var existing = collection.FirstOrDefault(c => Equals(IdOf(c), IdOf(item)));
+                        if (existing != null) collection.Remove(existing);
+                    }
+                    collection.AddRange(items);
+                }
                 loaded = true;
             }
             catch (Exception ex)
