@@ -1,9 +1,10 @@
 // Stand-in for Telerik UI for WPF, written for this project: RadWindow (a headered content control shown in
-// its own WPF host window), its closing event arguments and RadWindowInteropHelper.
+// its own WPF host window), its closing event arguments, the dialog commands and RadWindowInteropHelper.
 using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media;
 
 namespace Telerik.Windows.Controls
@@ -18,6 +19,14 @@ namespace Telerik.Windows.Controls
         public bool? Cancel { get; set; }
 
         public bool? DialogResult { get; set; }
+    }
+
+    /// <summary>The commands a dialog's buttons commit or cancel it through.</summary>
+    public static class WindowCommands
+    {
+        public static RoutedUICommand Confirm { get; } = new RoutedUICommand("OK", nameof(Confirm), typeof(WindowCommands));
+
+        public static RoutedUICommand Cancel { get; } = new RoutedUICommand("Cancel", nameof(Cancel), typeof(WindowCommands));
     }
 
     public class RadWindow : HeaderedContentControl

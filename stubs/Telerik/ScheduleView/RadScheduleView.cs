@@ -1,6 +1,6 @@
 // Stand-in for Telerik UI for WPF, written for this project: RadScheduleView as a plain items control over
-// AppointmentsSource (a list of the appointments), with its view definitions, editing calls and events, and
-// the read-only and drag-drop behaviors.
+// AppointmentsSource (a list of the appointments), with its view definitions, editing calls and events, the
+// edit dialog's commands, and the read-only and drag-drop behaviors.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using Telerik.Windows.Controls.ScheduleView;
 
 namespace Telerik.Windows.Controls.ScheduleView
@@ -374,6 +375,12 @@ namespace Telerik.Windows.Controls
             RaiseEvent(new AppointmentDeletedEventArgs(AppointmentDeletedEvent, appointment));
             return true;
         }
+    }
+
+    /// <summary>The commands the edit dialog's buttons send to the schedule.</summary>
+    public static class RadScheduleViewCommands
+    {
+        public static RoutedUICommand EditRecurrenceRule { get; } = new RoutedUICommand("Recurrence", nameof(EditRecurrenceRule), typeof(RadScheduleViewCommands));
     }
 
     /// <summary>What a drag over the schedule carries and where it goes.</summary>
