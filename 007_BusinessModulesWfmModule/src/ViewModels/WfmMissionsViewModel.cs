@@ -20,6 +20,8 @@ namespace BusinessModules.WfmModule.ViewModels
     {
         private ObservableCollection<MissionViewModel> _missions = new ObservableCollection<MissionViewModel>();
         private ObservableCollection<LocationViewModel> _locations = new ObservableCollection<LocationViewModel>();
+        private ObservableCollection<ChecklistViewModel> _checklists = new ObservableCollection<ChecklistViewModel>();
+        private ObservableCollection<WfmUserViewModel> _wfmUsers = new ObservableCollection<WfmUserViewModel>();
         private bool _isAddMissionShown;
 
         public WfmMissionsViewModel()
@@ -34,6 +36,8 @@ namespace BusinessModules.WfmModule.ViewModels
         {
             Missions = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmMissions();
             Locations = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmLocations();
+            Checklists = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmCheckList();
+            WfmUsers = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmUser();
         }
 
         /// <summary>
@@ -77,6 +81,31 @@ namespace BusinessModules.WfmModule.ViewModels
                 if (Equals(_locations, value)) return;
                 _locations = value;
                 OnPropertyChanged(nameof(Locations));
+            }
+        }
+
+        /// <summary>
+        /// The checklists and the WFM users (its supervisor) the mission editor offers for a mission.
+        /// </summary>
+        public ObservableCollection<ChecklistViewModel> Checklists
+        {
+            get => _checklists;
+            set
+            {
+                if (Equals(_checklists, value)) return;
+                _checklists = value;
+                OnPropertyChanged(nameof(Checklists));
+            }
+        }
+
+        public ObservableCollection<WfmUserViewModel> WfmUsers
+        {
+            get => _wfmUsers;
+            set
+            {
+                if (Equals(_wfmUsers, value)) return;
+                _wfmUsers = value;
+                OnPropertyChanged(nameof(WfmUsers));
             }
         }
 
