@@ -37,8 +37,10 @@ namespace BusinessModules.WfmModule.Views
         /// </summary>
         private void RadWizard_OnSelectionChanging(object sender, SelectedPageChangingEventArgs e)
         {
-            var taskNameIsValid = (TextBlock)this.ControlAdd.Template.FindName("TaskNameIsValid", this.ControlAdd);
-            var qrCodeIsValid = (TextBlock)this.ControlAdd.Template.FindName("QrCodeIsValid", this.ControlAdd);
+            // The markers are named in the mission editor's own name scope.
+            var editor = (WfmMissionAddOrUpdateView)this.ControlAdd.Template.FindName("MissionEditor", this.ControlAdd);
+            var taskNameIsValid = (TextBlock)editor?.FindName("TaskNameIsValid");
+            var qrCodeIsValid = (TextBlock)editor?.FindName("QrCodeIsValid");
 
             if (sender is not RadWizard)
             {
