@@ -245,6 +245,9 @@ namespace BusinessModules.WfmModule.Views
         {
             if (sender is not InformationLayer informationLayer) return;
 
+            // The previous mission's drawing goes even when this one has no locations.
+            informationLayer.Items.Clear();
+
             if (informationLayer.DataContext is not ICollection<LocationType> locations || !locations.Any()) return;
 
             var radMap = informationLayer.ParentOfType<RadMap>();
