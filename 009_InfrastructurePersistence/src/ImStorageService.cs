@@ -71,12 +71,13 @@ namespace Infrastructure.Persistence
         }
 
         /// <summary>
-        /// The messages database keeps its own schema version; a missing record reads as version 1,
-        /// as in storage.db.
+        /// The messages database keeps its own schema version. The earlier program wrote no record: then a
+        /// stored message with a numeric IndexFromSender shows the current shape (20), else it reads as version 1.
         /// </summary>
         private int ImVersion
         {
-            get => _db.GetCollection<DbVersion>("Version").FindAll().SingleOrDefault()?.Version ?? 1;
+            get => _db.GetCollection<DbVersion>("Version").FindAll().SingleOrDefault()?.Version
+                ?? (_db.GetCollection("messages").FindAll().Any(m => m["IndexFromSender"].IsNumber) ? 20 : 1);
             set => _db.GetCollection<DbVersion>("Version").Upsert(new DbVersion { Id = 1, Version = value });
         }
 

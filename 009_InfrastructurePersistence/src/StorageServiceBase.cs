@@ -19,11 +19,6 @@ namespace Infrastructure.Persistence
 
         public static int CurrentVersion { get; set; }
 
-        /// <summary>
-        /// The stored version when storage.db was opened, before any upgrade step of this launch.
-        /// </summary>
-        public static int StartVersion { get; private set; }
-
         public static readonly LiteDatabase Storage;
 
         static StorageServiceBase()
@@ -43,7 +38,7 @@ namespace Infrastructure.Persistence
 
                 // A missing version record reads as version 1; SingleOrDefault throws if the
                 // collection holds more than one record, and the catch below logs and rethrows it.
-                StartVersion = CurrentVersion = Storage.GetCollection<DbVersion>("Version").FindAll().SingleOrDefault()?.Version ?? 1;
+                CurrentVersion = Storage.GetCollection<DbVersion>("Version").FindAll().SingleOrDefault()?.Version ?? 1;
             }
             catch (UnauthorizedAccessException ex)
             {

@@ -76,10 +76,13 @@ namespace MDC2000.Tests
             Assert.DoesNotContain(db.GetCollection("Site").FindAll(), s => s.ContainsKey("GpsServer") || s.ContainsKey("SosServer"));
         }
 
+        // Every sign-in publishes the own id again: the database the first one opened is closed, so the history stays
+        // usable instead of failing on the locked file.
         [Fact]
         public void ImMessages_AreStoredAndReadBackPerDialog()
         {
             var im = new ImStorageService(Events);
+            Events.GetEvent<PTXDispatcherOwnIDArrived>().Publish(500UL);
             Events.GetEvent<PTXDispatcherOwnIDArrived>().Publish(500UL);
 
             foreach (var (id, from, text) in new[] { (1u, 601UL, "hi"), (2u, 602UL, "yo"), (3u, 601UL, "again") })
@@ -94,22 +97,6 @@ namespace MDC2000.Tests
             Assert.Equal(new[] { "hi", "again" }, dialog.Messages.Select(m => m.Message));
             Assert.Equal((PTXChatMessageState.IncomingMessageRead, StoredDialogType.Contact), (dialog.Messages[1].Status, dialog.DialogType));
             Assert.Equal(new[] { (601UL, 2), (602UL, 1) }, im.GetConversationHistory().Select(d => (d.DialogId, d.MessageCount)).OrderBy(d => d));
-        }
-
-        // Every sign-in publishes the own id again: the database the first one opened is closed, so the history stays
-        // usable instead of failing on the locked file.
-        [Fact]
-        public void ImHistory_StaysUsableWhenTheOwnIdArrivesTwice()
-        {
-            var es = new EventAggregator();
-            var im = new ImStorageService(es);
-            es.GetEvent<PTXDispatcherOwnIDArrived>().Publish(510UL);
-            es.GetEvent<PTXDispatcherOwnIDArrived>().Publish(510UL);
-
-            var chat = PTXChat.GetOrCreate(new PTXChatId(TextDialogType.TDT_P2P_INSTANT, 611));
-            chat.Contact = Contact(611);
-            im.MessageAdded(new PTXChatMessage(1, 611, true) { Chat = chat, MessageText = "hi", DateTime = DateTime.Now }, false);
-            Assert.Equal("hi", im.GetConversation(new PTXChatId(TextDialogType.TDT_P2P_INSTANT, 611)).Messages.Single().Message);
         }
 
         // A messages database in the v17 shape (numeric ids, the old ack field name) is brought to the current shape
@@ -143,6 +130,32 @@ namespace MDC2000.Tests
             }
         }
 
+        // The earlier program wrote no version record into a messages database; one in the current shape, left by an
+        // install whose storage.db is at 21, is opened as it is and not migrated again.
+        [Fact]
+        public void ImHistory_InTheCurrentShapeWithNoVersionRecordIsNotMigratedAgain()
+        {
+            StorageUpgrade.Execute();
+            using (var db = new LiteDatabase(Path.Combine(AccessControlHelper.GetProductAppDataFolder(), "530-messages.db")))
+            {
+                var id = db.GetCollection("messages").Insert(new BsonDocument
+                {
+                    ["IndexFromSender"] = 9L, ["DialogID"] = 631L, ["SenderID"] = 530L, ["Message"] = "mine", ["MessageTimeStamp"] = DateTime.Now,
+                    ["IsIncoming"] = false, ["NumDeliveredAcks"] = 2, ["NumReadAcks"] = 0, ["NumReceivers"] = 2, ["Status"] = "Delivered", ["HasImage"] = false,
+                });
+                db.GetCollection("dialogs").Insert(new BsonDocument
+                {
+                    ["_id"] = 631L, ["DialogType"] = "Contact", ["Messages"] = new BsonArray(new BsonDocument { ["$id"] = id, ["$ref"] = "messages" }),
+                });
+            }
+            var es = new EventAggregator();
+            var im = new ImStorageService(es);
+            es.GetEvent<PTXDispatcherOwnIDArrived>().Publish(530UL);
+
+            var message = im.GetConversation(new PTXChatId(TextDialogType.TDT_P2P_INSTANT, 631)).Messages.Single();
+            Assert.Equal((9L, 2, 10L), (message.IndexFromSender, message.NumDeliveredAcks, im.GetNextMessageId()));
+        }
+
         [Fact]
         public void RecordingIndex_ListsAProfilesRecords()
         {
@@ -156,6 +169,10 @@ namespace MDC2000.Tests
         [Fact]
         public void ContactStats_CountAPrivateSessionRequest()
         {
+            // A stats.db already in use: LiteDB can fail a read of a collection while another thread's first write
+            // creates it, and the service writes on a background thread.
+            using (var seed = new LiteDatabase(Path.Combine(AccessControlHelper.GetProductAppDataFolder(), "stats.db")))
+                seed.GetCollection("contacts").Insert(new BsonDocument { ["_id"] = "701", ["UsedCount"] = 3 });
             var stats = new ContactStatsStorageService(Events);
             Events.GetEvent<StartPrivateSessionRequested>().Publish((Contact(700), null));
 
