@@ -9,9 +9,11 @@
  * table: the instance handle first, then one function pointer per entry of IIprsCoreRaw
  * (015 IprsWrapper.cs), none null. Functions the program does not use return 0/false.
  *
- * Calls: the stand-in places none (it has no server), but the call indexes it gives out work as an
- * engine's do: PTT down and up on a call give the floor to the dispatcher and free it
- * (SetCurrentTalker), and leaving a call ends it (CallEnded).
+ * Calls: with no server, the only calls are the private calls the program places: each holds the
+ * slot the program names under the contact's id and is reported through SetOriginatingCall. The
+ * call indexes work as an engine's do: an id has only the slot of a call reported under it, PTT
+ * down and up on a call give the floor to the dispatcher and free it (SetCurrentTalker), and
+ * leaving a call ends it (CallEnded).
  *
  * Threads: the stand-in has no thread of its own. Every callback runs synchronously on the
  * thread that called into the engine (SignIn's callbacks run inside SignIn, and so on).
@@ -259,6 +261,7 @@ enum { US_ONLINE = 1, US_PAGEME = 2, US_DND = 3 };
 enum { CAB_NORMAL = 1, GRT_PERSONAL = 3, GRT_CONTACTLIST = 4, GS_AVAILABLE = 2 };
 enum { UIE_ADD_NEW_CONTACT = 12, UIE_REMOVE_CONTACT = 15, UIE_ADD_PGROUP = 16, UIE_REMOVE_PGROUP = 18 };
 enum { UIE_PTT_DOWN = 4, UIE_PTT_UP = 5, UIE_KEY_LEAVE_DOWN = 6, CER_ENDED_NORMALLY = 1 };
+enum { ST_P2P = 7 };
 
 #define MAX_SERVERS 10
 #define MAX_CALLS 16
@@ -636,18 +639,28 @@ static BOOL32 get_active_server(Engine *e, ServerInfo *out)
     return 1;
 }
 
-/* Call indexes: one per display call id, given out in order. */
+/* Call indexes: the slot of a call the engine reported; an id it never reported has none. */
 static BOOL32 get_index_from_display_callid(Engine *e, uint32_t *index, uint64_t call_id)
 {
     uint32_t i;
     for (i = 0; i < MAX_CALLS; i++) {
-        if (e->call_ids[i] == call_id || e->call_ids[i] == 0) {
-            e->call_ids[i] = call_id;
+        if (call_id && e->call_ids[i] == call_id) {
             *index = i;
             return 1;
         }
     }
     return 0;
+}
+
+/* A private call the program places takes the slot it names, under the contact's id, and is
+   reported as originating; with no server it is never answered. */
+static BOOL32 originate_private_call(Engine *e, uint64_t contact_id, BOOL32 ptt_pressed, uint32_t index, const void *param)
+{
+    typedef BOOL32 (CALLBACK *SetOriginatingCallFn)(BOOL32, int32_t, uint64_t, const char16 *, const void *);
+    (void)ptt_pressed;
+    if (index >= MAX_CALLS || e->call_ids[index]) return 0;
+    e->call_ids[index] = contact_id;
+    return ((SetOriginatingCallFn)e->ui.SetOriginatingCall)(0, ST_P2P, contact_id, empty16, param);
 }
 
 static BOOL32 get_idle_call_index(Engine *e, uint32_t *index)
@@ -689,6 +702,7 @@ EXPORT int32_t DllStartup(const RemoteUiRaw *ui, intptr_t ui_size, intptr_t *cli
     e->core.get_contact_by_id = (void *)get_contact_by_id;
     e->core.set_priority_call = (void *)set_priority_call;
     e->core.get_group_members = (void *)get_group_members;
+    e->core.originate_private_call = (void *)originate_private_call;
     e->core.join_ongoing_ad_hoc_call = (void *)accepted;
     e->core.bulk_remove_contact = (void *)bulk_remove_contact;
     e->core.set_vocoder = (void *)set_vocoder;

@@ -195,56 +195,12 @@ namespace MDC2000.Tests
 
         // Once the module activates it, the recording service follows each recorded session: every
         // talker turn becomes one stored segment, its offset and duration taken from the growth of
-        // the session's WAV file (44-byte header, 16 bytes per ms); the turn still open when the
-        // recording stops is stored too, and talker changes of other sessions are ignored. An edited
-        // comment is saved to the store.
+        // the session's WAV file (44-byte header, 16 bytes per ms); the dispatcher's own turn, as the
+        // engine reports it on PTT down, is an outgoing segment under the dispatcher's name; the turn
+        // still open when the recording stops is stored too, and talker changes of other sessions are
+        // ignored. An edited comment is saved to the store.
         [Fact]
-        public void RecordingServiceStoresOneSegmentPerTalkerTurn()
-        {
-            var file = Path.GetTempFileName();
-            try
-            {
-                var es = new EventAggregator();
-                var store = new RecordStore();
-                var service = new RecordingService(es, store, TestSupport.Dispatcher(es));
-                service.Activate();
-                var talker = es.GetEvent<PTXTalkerNameArrived>();
-                var start = new DateTime(2024, 1, 1, 12, 0, 0);
-
-                es.GetEvent<IsRecordingChanged>().Publish((true, 7UL, file));
-                talker.Publish((PTXTalkerStatus.OtherSide, null, 7UL, start));
-                File.WriteAllBytes(file, new byte[44 + 16 * 1000]);
-                talker.Publish((PTXTalkerStatus.Idle, null, 8UL, start));
-                talker.Publish((PTXTalkerStatus.Idle, null, 7UL, start));
-                talker.Publish((PTXTalkerStatus.Recording, null, 7UL, start.AddSeconds(5)));
-                File.WriteAllBytes(file, new byte[44 + 16 * 3000]);
-                es.GetEvent<IsRecordingChanged>().Publish((false, 7UL, string.Empty));
-                talker.Publish((PTXTalkerStatus.OtherSide, null, 7UL, start));
-                GC.KeepAlive(service);
-
-                Assert.Equal(2, store.Added.Count);
-                Assert.True(store.Added[0].Incoming);
-                Assert.Equal(0, store.Added[0].Offset);
-                Assert.Equal(TimeSpan.FromSeconds(1).Ticks, store.Added[0].Duration);
-                Assert.False(store.Added[1].Incoming);
-                Assert.Equal(start.AddSeconds(5), store.Added[1].DateTime);
-                Assert.Equal(TimeSpan.FromSeconds(1).Ticks, store.Added[1].Offset);
-                Assert.Equal(TimeSpan.FromSeconds(2).Ticks, store.Added[1].Duration);
-                Assert.Equal(file, store.Added[1].FileName);
-
-                es.GetEvent<RecordingCommentChanged>().Publish(store.Added[0]);
-                Assert.Same(store.Added[0], Assert.Single(store.Updated));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
-        // The dispatcher's own turn on a recorded call, as the engine reports it (floor given on PTT
-        // down, freed on PTT up), is stored as an outgoing segment under the dispatcher's name.
-        [Fact]
-        public async Task OwnTurnFromEngineIsStoredAsOwnTurn()
+        public async Task RecordingServiceStoresOneSegmentPerTalkerTurn()
         {
             var file = Path.GetTempFileName();
             try
@@ -260,16 +216,33 @@ namespace MDC2000.Tests
                 info.StoredDetails.UserSipName = "4712";
                 Assert.True(ptx.SignIn(info.StoredDetails));
                 await TestHttpServer.Until(() => info.DispatcherUserDisplayName == "4712");
+                // The engine takes the call and reports it (SetOriginatingCall); under Mono the program's PTXCall for
+                // it stops at its WPF-bound label.
+                try { ptx.Call([PTXContact.GetOrCreate(910013)]); } catch (FileNotFoundException) { }
+                var talker = es.GetEvent<PTXTalkerNameArrived>();
+                var start = new DateTime(2024, 1, 1, 12, 0, 0);
 
                 es.GetEvent<IsRecordingChanged>().Publish((true, 910013UL, file));
-                ptx.PTTDown(910013);
+                talker.Publish((PTXTalkerStatus.OtherSide, null, 910013UL, start));
                 File.WriteAllBytes(file, new byte[44 + 16 * 1000]);
-                ptx.PTTUp(910013);
+                talker.Publish((PTXTalkerStatus.Idle, null, 8UL, start));
+                talker.Publish((PTXTalkerStatus.Idle, null, 910013UL, start));
+                ptx.PTTDown(910013);
+                File.WriteAllBytes(file, new byte[44 + 16 * 3000]);
+                es.GetEvent<IsRecordingChanged>().Publish((false, 910013UL, string.Empty));
                 GC.KeepAlive(service);
 
-                var turn = Assert.Single(store.Added);
-                Assert.Equal("4712", turn.Talker);
-                Assert.False(turn.Incoming);
+                Assert.Equal(2, store.Added.Count);
+                Assert.True(store.Added[0].Incoming);
+                Assert.Equal(0, store.Added[0].Offset);
+                Assert.Equal(TimeSpan.FromSeconds(1).Ticks, store.Added[0].Duration);
+                Assert.Equal((false, "4712"), (store.Added[1].Incoming, store.Added[1].Talker));
+                Assert.Equal(TimeSpan.FromSeconds(1).Ticks, store.Added[1].Offset);
+                Assert.Equal(TimeSpan.FromSeconds(2).Ticks, store.Added[1].Duration);
+                Assert.Equal(file, store.Added[1].FileName);
+
+                es.GetEvent<RecordingCommentChanged>().Publish(store.Added[0]);
+                Assert.Same(store.Added[0], Assert.Single(store.Updated));
                 ptx.SignOut();
             }
             finally

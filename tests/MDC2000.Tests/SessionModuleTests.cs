@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using BusinessModules.SessionModule.Services;
@@ -48,7 +49,8 @@ namespace MDC2000.Tests
         }
 
         // A call the dispatcher placed (still Originating) is left in the engine when its session is
-        // ended; the engine ends it and the session closes. (The engine's own PTXCall needs WPF.)
+        // ended; the engine ends it and the session closes. The engine reports the call it takes
+        // (SetOriginatingCall), but the program's PTXCall for it needs WPF: under Mono the test publishes the call.
         [Fact]
         public async Task EndOnOutgoingCall_LeavesItInEngine()
         {
@@ -61,6 +63,7 @@ namespace MDC2000.Tests
             events.GetEvent<SessionClosed>().Subscribe(d => closed = d);
             var call = new Call(910014, PTXCallType.Private) { CurrentCallStatus = PTXCallStatus.Originating };
 
+            try { ptx.Call([PTXContact.GetOrCreate(910014)]); } catch (FileNotFoundException) { }
             events.GetEvent<PTXNewCallArrived>().Publish((call, PTXCallStatus.Originating));
             var session = TestSupport.Fake<ISessionContainerVM>(c => c.MethodName switch
             {
