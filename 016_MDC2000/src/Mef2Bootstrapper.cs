@@ -105,13 +105,14 @@ namespace MDC2000
 
         /// <summary>
         /// The container over the part assemblies and the Prism services, also set as the service
-        /// locator, which localization reads before anything else.
+        /// locator, which localization reads before anything else. partsOf picks an assembly's part
+        /// types (default: all of them, as WithAssemblies takes them).
         /// </summary>
-        protected static CompositionHost CreateContainer(ConventionBuilder conventions)
+        protected static CompositionHost CreateContainer(ConventionBuilder conventions, Func<Assembly, IEnumerable<Type>> partsOf = null)
         {
             var prismParts = new[] { typeof(EventAggregator), typeof(RegionManager), typeof(RegionBehaviorFactory), typeof(RegionAdapterMappings) };
             var container = new ContainerConfiguration()
-                .WithAssemblies(PartAssemblyNames.Select(Assembly.Load), conventions)
+                .WithParts(PartAssemblyNames.Select(Assembly.Load).SelectMany(partsOf ?? (a => a.DefinedTypes.Select(t => t.AsType()))), conventions)
                 .WithParts(prismParts, conventions)
                 .CreateContainer();
 

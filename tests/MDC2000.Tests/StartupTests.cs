@@ -9,15 +9,13 @@ using Infrastructure.Common;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Storage;
 using MDC2000;
-using Prism.Events;
-using Prism.Regions;
 using Xunit;
 
 namespace MDC2000.Tests
 {
     /// <summary>
-    /// The program's container, built by Mef2Bootstrapper's own conventions over every part assembly, without the WPF
-    /// half of InitAsync (TornadoBootstrapper holds a WPF window, so it cannot load here).
+    /// The program's container, built by Mef2Bootstrapper's own conventions and CreateContainer over every part
+    /// assembly, without the WPF half of InitAsync (TornadoBootstrapper holds a WPF window, so it cannot load here).
     /// </summary>
     public class StartupTests
     {
@@ -27,19 +25,12 @@ namespace MDC2000.Tests
             {
             }
 
-            // CreateContainer's configuration over the types Mono can load: the part assemblies' types built on
+            // CreateContainer over the types Mono can load: the part assemblies' types built on
             // PresentationCore/PresentationFramework (absent here) would fail the container's type inspection.
             public CompositionHost Build()
             {
                 ConfigureConventions();
-                var names = (string[])typeof(Mef2Bootstrapper).GetField("PartAssemblyNames", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                var container = new ContainerConfiguration()
-                    .WithParts(names.Select(Assembly.Load).SelectMany(TypesHere).Where(LoadsHere), Builder)
-                    .WithParts([typeof(EventAggregator), typeof(RegionManager), typeof(RegionBehaviorFactory), typeof(RegionAdapterMappings)], Builder)
-                    .CreateContainer();
-                Mef2ServiceLocator.Host = container;
-                CommonServiceLocator.ServiceLocator.SetLocatorProvider(() => new Mef2ServiceLocator());
-                return container;
+                return CreateContainer(Builder, a => TypesHere(a).Where(LoadsHere));
             }
 
             private static Type[] TypesHere(Assembly assembly)
@@ -108,6 +99,8 @@ namespace MDC2000.Tests
             // A factory only: the store itself cannot be made under Mono (UserProfileStoredDetails has a WPF-typed member).
             Assert.NotNull(container.GetExport<ExportFactory<IStorage<UserProfileStoredDetails>>>());
             Assert.Same(container.GetExport<IDispatcherInformationService>(), CommonServiceLocator.ServiceLocator.Current.GetInstance<IDispatcherInformationService>());
+            // Imports RequestToTalkViewModel, which only the view-model convention exports.
+            Assert.NotNull(container.GetExport<ISessionManagerPrismService>());
         }
     }
 }
