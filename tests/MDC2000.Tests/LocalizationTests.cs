@@ -1,5 +1,3 @@
-using System;
-using System.Globalization;
 using System.Threading.Tasks;
 using CommonServiceLocator;
 using Infrastructure.Localization;
@@ -8,32 +6,23 @@ using Xunit;
 
 namespace MDC2000.Tests
 {
-    // The markup extension (and so "Key".Localize()) needs PresentationFramework, absent under Mono:
-    // these tests look keys up the way its GetLocalizedValue and the LocalizedResource properties do.
+    // The markup extension (and so "Key".Localize()) needs PresentationFramework, absent under Mono, and only the
+    // neutral resources ship, so lookups in another culture are not tested here.
     [Collection("ServiceLocator")]
     public class LocalizationTests
     {
         [Fact]
-        public async Task LanguageChanged_ReachesLanguageController_AndLookupsUseTheNewCulture()
+        public async Task LanguageChanged_ReachesLanguageController()
         {
             var events = new EventAggregator();
             ServiceLocator.SetLocatorProvider(() => new Locator(events));
             var raised = new TaskCompletionSource<bool>();
             LanguageController.Instance.LanguageChanged += _ => raised.TrySetResult(true);
-            var before = CultureInfo.DefaultThreadCurrentUICulture;
-            try
-            {
-                CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("he");
-                events.GetEvent<LanguageChanged>().Publish();
 
-                // The controller listens on the UI thread: the aggregator posts to the context it was made on.
-                Assert.Same(raised.Task, await Task.WhenAny(raised.Task, Task.Delay(20000)));
-                Assert.Equal("Approve", LocalizedResource.ResourceManager.GetObject("SosListApprove_Btn", CultureInfo.DefaultThreadCurrentUICulture));
-            }
-            finally
-            {
-                CultureInfo.DefaultThreadCurrentUICulture = before;
-            }
+            events.GetEvent<LanguageChanged>().Publish();
+
+            // The controller listens on the UI thread: the aggregator posts to the context it was made on.
+            Assert.Same(raised.Task, await Task.WhenAny(raised.Task, Task.Delay(20000)));
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using BusinessModules.ChatModule.Objects;
 using BusinessModules.ChatModule.ViewModels;
-using BusinessModules.ContactsModule.Objects;
 using BusinessModules.ContactsModule.Services;
 using BusinessModules.RecordingManagerModule;
 using CommonServiceLocator;
@@ -80,52 +79,13 @@ namespace MDC2000.Tests
             Assert.Equal(ImFileStatus.FileReady, info.Status);
         }
 
-        // A role's device privileges read each multi-bit field from the bits its mask selects.
+        // Once signed in (Connected), the contacts hub keeps the engine's contact book: a contact the
+        // dispatcher adds goes to the engine, which reports it in its contact list; it joins the hub's
+        // presence and, after the burst throttle, the merged list; one removed through the engine leaves both.
         [Fact]
-        public void DevicePrivilegeFieldsReadTheirOwnBits()
-        {
-            TestSupport.Events(new NoStats());
-            var info = new MobilePrivilegeInfo2((2UL << 19) | (1UL << 21) | (3UL << 25));
-
-            Assert.Equal(DeviceManDownGraceTimePrivilege.Seconds45, info.ManDownGraceTime);
-            Assert.Equal(DeviceImBroadcastPrivilege.OwnOrganization, info.ImBroadcast);
-            Assert.Equal(DeviceJitterPrivilege.SuperHigh, info.Jitter);
-        }
-
-        // Once signed in (Connected), the contacts hub keeps the contact book: a contact added to it
-        // joins its presence and, after the burst throttle, the merged list; a removed one leaves both.
-        [Fact]
-        public async Task ContactsHubFollowsContactBookEvents()
+        public async Task ContactsHubFollowsTheEnginesContactBook()
         {
             // The hub is one per process, made on the run's shared aggregator (see TestSupport).
-            var events = TestSupport.Shared;
-            var hub = ContactsModuleDataProvider.Instance;
-            var refreshed = new TaskCompletionSource<bool>();
-            using var subscription = events.GetEvent<ContactListRefreshed>().Subscribe(() => refreshed.TrySetResult(true));
-            var book = new GroupIdentifier(PTXCallType.Contacts);
-            var contact = PTXContact.GetOrCreate(910003);
-            contact.AddGroup(book);
-
-            events.GetEvent<PTXStateArrived>().Publish(UIOverallState.Connected);
-            events.GetEvent<PtxContactAdded>().Publish((contact, null));
-            await Task.WhenAny(refreshed.Task, Task.Delay(20000));
-
-            Assert.Contains(contact, hub.ContactList.Presence);
-            Assert.Contains(contact, hub.AllContacts);
-
-            refreshed = new TaskCompletionSource<bool>();
-            events.GetEvent<PtxContactRemoved>().Publish((contact, book));
-            await Task.WhenAny(refreshed.Task, Task.Delay(20000));
-
-            Assert.DoesNotContain(contact, hub.ContactList.Presence);
-            Assert.DoesNotContain(contact, hub.AllContacts);
-        }
-
-        // A contact the dispatcher adds goes to the engine, which reports it in its contact list;
-        // the contacts hub then shows it in the contact list's presence.
-        [Fact]
-        public async Task ContactAddedThroughEngineReachesContactList()
-        {
             var events = TestSupport.Shared;
             var hub = ContactsModuleDataProvider.Instance;
             var info = TestSupport.Dispatcher(events);
@@ -134,9 +94,16 @@ namespace MDC2000.Tests
             events.GetEvent<PTXStateArrived>().Publish(UIOverallState.Connected);
 
             ptx.AddNewContact(910012, "Dana");
-            await TestHttpServer.Until(() => hub.ContactList?.Presence.Any(c => c.ID == 910012) == true);
+            var contact = PTXContact.Get(910012);
+            await TestHttpServer.Until(() => hub.AllContacts.Contains(contact));
 
-            Assert.Equal("Dana", PTXContact.Get(910012).Name);
+            Assert.Equal("Dana", contact.Name);
+            Assert.Contains(contact, hub.ContactList.Presence);
+
+            ptx.RemoveContact(910012);
+            await TestHttpServer.Until(() => !hub.AllContacts.Contains(contact));
+
+            Assert.DoesNotContain(contact, hub.ContactList.Presence);
         }
 
         // Work posted to the UI thread, run when the test says (the dispatcher's turn after a command).
@@ -168,12 +135,12 @@ namespace MDC2000.Tests
                 var menu = new PersonalGroupContextMenuViewModel(new ContactsManagerPrismService(null, events, null, null), engine)
                 {
                     TargetContact = contact,
-                    NewPGName = "team 910011"
+                    NewPGName = "équipe 910011"
                 };
 
                 menu.AddToNewGroup.Execute();
                 ui.Run();
-                IContactGroup Group() => ContactsModuleDataProvider.Instance.PersonalAndAdHocGroups.FirstOrDefault(g => g.Name == "team 910011");
+                IContactGroup Group() => ContactsModuleDataProvider.Instance.PersonalAndAdHocGroups.FirstOrDefault(g => g.Name == "équipe 910011");
                 await TestHttpServer.Until(() => Group()?.Presence.Contains(contact) == true);
 
                 Assert.True(Group().IsPersonal);

@@ -34,28 +34,10 @@ namespace MDC2000.Tests
             return (es, info);
         }
 
-        // The shared LW cache loads the lone-worker users through the program's proxy, once the proxy has
-        // checked the server version and logged in (address and LW right arrive from PTX).
-        [Fact]
-        public async Task LwCache_LoadsUsersThroughProxyAfterLogin()
-        {
-            var (es, info) = Setup();
-            using var server = new TestHttpServer(r =>
-                r.Body.Contains("serverVersions") ? (200, "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}")
-                : r.Body.Contains("lwUserLogin") ? (200, "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}")
-                : (200, "{\"data\":{\"loneWorkerUsers\":[{\"id\":\"1\",\"name\":\"Ann\",\"user_id\":\"42\"}]}}"));
-            var proxy = new LwProxyService(es, info);
-            es.GetEvent<PtxLwAddressArrived>().Publish(server.Url);
-            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.LoneWorker);
-            await TestHttpServer.Until(() => proxy.IsLoggedIn);
-
-            var user = Assert.Single(await new LwDataProviderService(proxy).GetAllLoneWorkerUsers());
-            Assert.Equal(("Ann", "42"), (user.Name, user.UserId));
-            Assert.Equal("ltok", server.Requests.Last().Authorization);
-        }
-
-        // Saving a profile assignment: the user moved into the selected profile's list is sent to the LW
-        // server as the addProfileAssignment mutation with the user's id and the profile's id.
+        // Saving a profile assignment: once the proxy has checked the server version and logged in (address and
+        // LW right arrive from PTX), the shared LW cache loads the lone-worker users through it; the user moved into
+        // the selected profile's list is sent to the LW server as the addProfileAssignment mutation with the user's
+        // id and the profile's id, under the login's token.
         [Fact]
         public async Task LwProfileAssignment_SaveSendsAddMutation()
         {
@@ -82,6 +64,27 @@ namespace MDC2000.Tests
             vm.SaveProfileAssignmentCommand.Execute();
 
             await TestHttpServer.Until(() => server.Requests.Any(r => r.Body.Contains("addProfileAssignment(user_id: \\\"42\\\", profile_id: \\\"p1\\\")")));
+            Assert.Equal("ltok", server.Requests.Last().Authorization);
+        }
+
+        // A profile edit goes out as updateProfile, each alarm setting an input object written inline.
+        [Fact]
+        public async Task LwProfileUpdate_SendsItsAlarmSettingsInline()
+        {
+            var (es, info) = Setup();
+            using var server = new TestHttpServer(r =>
+                r.Body.Contains("serverVersions") ? (200, "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}")
+                : r.Body.Contains("lwUserLogin") ? (200, "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}")
+                : (200, "{\"data\":{\"updateProfile\":{\"_id\":\"p1\",\"no_ptt_im\":{\"min_ptt_burst_length\":2}}}}"));
+            var proxy = new LwProxyService(es, info);
+            es.GetEvent<PtxLwAddressArrived>().Publish(server.Url);
+            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.LoneWorker);
+            await TestHttpServer.Until(() => proxy.IsLoggedIn);
+
+            var updated = await proxy.UpdateProfile(new ProfileType { Id = "p1", NoPttIm = new NoPttImType { MinPttBurstLength = 2, IsSelected = true } });
+
+            Assert.Contains("updateProfile(profile_id: \\\"p1\\\", no_ptt_im: {timer: null, min_ptt_burst_length: 2, number_of_repetitive_alarms: null, isSelected: true})", server.Requests.Last().Body);
+            Assert.Equal(2, updated.NoPttIm.MinPttBurstLength);
         }
 
         // An LW event action becomes an SOS action: its type number is the SOS action type, "By" the contact id.

@@ -89,6 +89,21 @@ namespace MDC2000.Tests
             Assert.Contains("Q1", saved);
         }
 
+        // The questions tab's new question goes out as addQuestion, its answer lists as variables the
+        // mutation declares, with their values.
+        [Fact]
+        public async Task AddQuestion_SendsItsAnswerListsAsDeclaredVariables()
+        {
+            using var server = Server(r => r.Body.Contains("addQuestion") ? "{\"data\":{\"addQuestion\":{\"_id\":\"Q9\"}}}" : null);
+            var proxy = await LoggedIn(server);
+            var question = new QuestionType { Question = "Door closed?", QuestionsType = QuestionEnum.YesNo, IsRequired = true, Options = ["Yes", "No"], ExpectedAns = ["Yes"], Tags = [] };
+
+            Assert.Equal("Q9", (await proxy.AddQuestion(question)).Id);
+            var body = server.Requests.Single(r => r.Body.Contains("addQuestion")).Body;
+            Assert.Contains("mutation ($question: [String!] = [\\\"Yes\\\", \\\"No\\\"], $expectedAns: [String!] = [\\\"Yes\\\"], $tags: [String] = [])", body);
+            Assert.Contains("options:$question,expectedAns:$expectedAns,tags:$tags)", body);
+        }
+
         // The missions tab and the tasks import hand AddMission a whole mission: every field goes out,
         // and the start time as round-trip text whatever the culture.
         [Fact]
