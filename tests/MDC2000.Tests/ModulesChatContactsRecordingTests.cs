@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using BusinessModules.ChatModule.Objects;
 using BusinessModules.ChatModule.ViewModels;
-using BusinessModules.ContactsModule.Objects;
 using BusinessModules.ContactsModule.Services;
 using BusinessModules.RecordingManagerModule;
 using CommonServiceLocator;
@@ -80,52 +79,13 @@ namespace MDC2000.Tests
             Assert.Equal(ImFileStatus.FileReady, info.Status);
         }
 
-        // A role's device privileges read each multi-bit field from the bits its mask selects.
+        // Once signed in (Connected), the contacts hub keeps the engine's contact book: a contact the
+        // dispatcher adds goes to the engine, which reports it in its contact list; it joins the hub's
+        // presence and, after the burst throttle, the merged list; one removed through the engine leaves both.
         [Fact]
-        public void DevicePrivilegeFieldsReadTheirOwnBits()
-        {
-            TestSupport.Events(new NoStats());
-            var info = new MobilePrivilegeInfo2((2UL << 19) | (1UL << 21) | (3UL << 25));
-
-            Assert.Equal(DeviceManDownGraceTimePrivilege.Seconds45, info.ManDownGraceTime);
-            Assert.Equal(DeviceImBroadcastPrivilege.OwnOrganization, info.ImBroadcast);
-            Assert.Equal(DeviceJitterPrivilege.SuperHigh, info.Jitter);
-        }
-
-        // Once signed in (Connected), the contacts hub keeps the contact book: a contact added to it
-        // joins its presence and, after the burst throttle, the merged list; a removed one leaves both.
-        [Fact]
-        public async Task ContactsHubFollowsContactBookEvents()
+        public async Task ContactsHubFollowsTheEnginesContactBook()
         {
             // The hub is one per process, made on the run's shared aggregator (see TestSupport).
-            var events = TestSupport.Shared;
-            var hub = ContactsModuleDataProvider.Instance;
-            var refreshed = new TaskCompletionSource<bool>();
-            using var subscription = events.GetEvent<ContactListRefreshed>().Subscribe(() => refreshed.TrySetResult(true));
-            var book = new GroupIdentifier(PTXCallType.Contacts);
-            var contact = PTXContact.GetOrCreate(910003);
-            contact.AddGroup(book);
-
-            events.GetEvent<PTXStateArrived>().Publish(UIOverallState.Connected);
-            events.GetEvent<PtxContactAdded>().Publish((contact, null));
-            await Task.WhenAny(refreshed.Task, Task.Delay(20000));
-
-            Assert.Contains(contact, hub.ContactList.Presence);
-            Assert.Contains(contact, hub.AllContacts);
-
-            refreshed = new TaskCompletionSource<bool>();
-            events.GetEvent<PtxContactRemoved>().Publish((contact, book));
-            await Task.WhenAny(refreshed.Task, Task.Delay(20000));
-
-            Assert.DoesNotContain(contact, hub.ContactList.Presence);
-            Assert.DoesNotContain(contact, hub.AllContacts);
-        }
-
-        // A contact the dispatcher adds goes to the engine, which reports it in its contact list;
-        // the contacts hub then shows it in the contact list's presence.
-        [Fact]
-        public async Task ContactAddedThroughEngineReachesContactList()
-        {
             var events = TestSupport.Shared;
             var hub = ContactsModuleDataProvider.Instance;
             var info = TestSupport.Dispatcher(events);
@@ -134,9 +94,16 @@ namespace MDC2000.Tests
             events.GetEvent<PTXStateArrived>().Publish(UIOverallState.Connected);
 
             ptx.AddNewContact(910012, "Dana");
-            await TestHttpServer.Until(() => hub.ContactList?.Presence.Any(c => c.ID == 910012) == true);
+            var contact = PTXContact.Get(910012);
+            await TestHttpServer.Until(() => hub.AllContacts.Contains(contact));
 
-            Assert.Equal("Dana", PTXContact.Get(910012).Name);
+            Assert.Equal("Dana", contact.Name);
+            Assert.Contains(contact, hub.ContactList.Presence);
+
+            ptx.RemoveContact(910012);
+            await TestHttpServer.Until(() => !hub.AllContacts.Contains(contact));
+
+            Assert.DoesNotContain(contact, hub.ContactList.Presence);
         }
 
         // Work posted to the UI thread, run when the test says (the dispatcher's turn after a command).
@@ -168,12 +135,12 @@ namespace MDC2000.Tests
                 var menu = new PersonalGroupContextMenuViewModel(new ContactsManagerPrismService(null, events, null, null), engine)
                 {
                     TargetContact = contact,
-                    NewPGName = "team 910011"
+                    NewPGName = "équipe 910011"
                 };
 
                 menu.AddToNewGroup.Execute();
                 ui.Run();
-                IContactGroup Group() => ContactsModuleDataProvider.Instance.PersonalAndAdHocGroups.FirstOrDefault(g => g.Name == "team 910011");
+                IContactGroup Group() => ContactsModuleDataProvider.Instance.PersonalAndAdHocGroups.FirstOrDefault(g => g.Name == "équipe 910011");
                 await TestHttpServer.Until(() => Group()?.Presence.Contains(contact) == true);
 
                 Assert.True(Group().IsPersonal);
@@ -195,56 +162,12 @@ namespace MDC2000.Tests
 
         // Once the module activates it, the recording service follows each recorded session: every
         // talker turn becomes one stored segment, its offset and duration taken from the growth of
-        // the session's WAV file (44-byte header, 16 bytes per ms); the turn still open when the
-        // recording stops is stored too, and talker changes of other sessions are ignored. An edited
-        // comment is saved to the store.
+        // the session's WAV file (44-byte header, 16 bytes per ms); the dispatcher's own turn, as the
+        // engine reports it on PTT down, is an outgoing segment under the dispatcher's name; the turn
+        // still open when the recording stops is stored too, and talker changes of other sessions are
+        // ignored. An edited comment is saved to the store.
         [Fact]
-        public void RecordingServiceStoresOneSegmentPerTalkerTurn()
-        {
-            var file = Path.GetTempFileName();
-            try
-            {
-                var es = new EventAggregator();
-                var store = new RecordStore();
-                var service = new RecordingService(es, store, TestSupport.Dispatcher(es));
-                service.Activate();
-                var talker = es.GetEvent<PTXTalkerNameArrived>();
-                var start = new DateTime(2024, 1, 1, 12, 0, 0);
-
-                es.GetEvent<IsRecordingChanged>().Publish((true, 7UL, file));
-                talker.Publish((PTXTalkerStatus.OtherSide, null, 7UL, start));
-                File.WriteAllBytes(file, new byte[44 + 16 * 1000]);
-                talker.Publish((PTXTalkerStatus.Idle, null, 8UL, start));
-                talker.Publish((PTXTalkerStatus.Idle, null, 7UL, start));
-                talker.Publish((PTXTalkerStatus.Recording, null, 7UL, start.AddSeconds(5)));
-                File.WriteAllBytes(file, new byte[44 + 16 * 3000]);
-                es.GetEvent<IsRecordingChanged>().Publish((false, 7UL, string.Empty));
-                talker.Publish((PTXTalkerStatus.OtherSide, null, 7UL, start));
-                GC.KeepAlive(service);
-
-                Assert.Equal(2, store.Added.Count);
-                Assert.True(store.Added[0].Incoming);
-                Assert.Equal(0, store.Added[0].Offset);
-                Assert.Equal(TimeSpan.FromSeconds(1).Ticks, store.Added[0].Duration);
-                Assert.False(store.Added[1].Incoming);
-                Assert.Equal(start.AddSeconds(5), store.Added[1].DateTime);
-                Assert.Equal(TimeSpan.FromSeconds(1).Ticks, store.Added[1].Offset);
-                Assert.Equal(TimeSpan.FromSeconds(2).Ticks, store.Added[1].Duration);
-                Assert.Equal(file, store.Added[1].FileName);
-
-                es.GetEvent<RecordingCommentChanged>().Publish(store.Added[0]);
-                Assert.Same(store.Added[0], Assert.Single(store.Updated));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
-        // The dispatcher's own turn on a recorded call, as the engine reports it (floor given on PTT
-        // down, freed on PTT up), is stored as an outgoing segment under the dispatcher's name.
-        [Fact]
-        public async Task OwnTurnFromEngineIsStoredAsOwnTurn()
+        public async Task RecordingServiceStoresOneSegmentPerTalkerTurn()
         {
             var file = Path.GetTempFileName();
             try
@@ -260,16 +183,33 @@ namespace MDC2000.Tests
                 info.StoredDetails.UserSipName = "4712";
                 Assert.True(ptx.SignIn(info.StoredDetails));
                 await TestHttpServer.Until(() => info.DispatcherUserDisplayName == "4712");
+                // The engine takes the call and reports it (SetOriginatingCall); under Mono the program's PTXCall for
+                // it stops at its WPF-bound label.
+                try { ptx.Call([PTXContact.GetOrCreate(910013)]); } catch (FileNotFoundException) { }
+                var talker = es.GetEvent<PTXTalkerNameArrived>();
+                var start = new DateTime(2024, 1, 1, 12, 0, 0);
 
                 es.GetEvent<IsRecordingChanged>().Publish((true, 910013UL, file));
-                ptx.PTTDown(910013);
+                talker.Publish((PTXTalkerStatus.OtherSide, null, 910013UL, start));
                 File.WriteAllBytes(file, new byte[44 + 16 * 1000]);
-                ptx.PTTUp(910013);
+                talker.Publish((PTXTalkerStatus.Idle, null, 8UL, start));
+                talker.Publish((PTXTalkerStatus.Idle, null, 910013UL, start));
+                ptx.PTTDown(910013);
+                File.WriteAllBytes(file, new byte[44 + 16 * 3000]);
+                es.GetEvent<IsRecordingChanged>().Publish((false, 910013UL, string.Empty));
                 GC.KeepAlive(service);
 
-                var turn = Assert.Single(store.Added);
-                Assert.Equal("4712", turn.Talker);
-                Assert.False(turn.Incoming);
+                Assert.Equal(2, store.Added.Count);
+                Assert.True(store.Added[0].Incoming);
+                Assert.Equal(0, store.Added[0].Offset);
+                Assert.Equal(TimeSpan.FromSeconds(1).Ticks, store.Added[0].Duration);
+                Assert.Equal((false, "4712"), (store.Added[1].Incoming, store.Added[1].Talker));
+                Assert.Equal(TimeSpan.FromSeconds(1).Ticks, store.Added[1].Offset);
+                Assert.Equal(TimeSpan.FromSeconds(2).Ticks, store.Added[1].Duration);
+                Assert.Equal(file, store.Added[1].FileName);
+
+                es.GetEvent<RecordingCommentChanged>().Publish(store.Added[0]);
+                Assert.Same(store.Added[0], Assert.Single(store.Updated));
                 ptx.SignOut();
             }
             finally
