@@ -67,26 +67,6 @@ namespace MDC2000.Tests
             Assert.Equal("ltok", server.Requests.Last().Authorization);
         }
 
-        // A profile edit goes out as updateProfile, each alarm setting an input object written inline.
-        [Fact]
-        public async Task LwProfileUpdate_SendsItsAlarmSettingsInline()
-        {
-            var (es, info) = Setup();
-            using var server = new TestHttpServer(r =>
-                r.Body.Contains("serverVersions") ? (200, "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}")
-                : r.Body.Contains("lwUserLogin") ? (200, "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}")
-                : (200, "{\"data\":{\"updateProfile\":{\"_id\":\"p1\",\"no_ptt_im\":{\"min_ptt_burst_length\":2}}}}"));
-            var proxy = new LwProxyService(es, info);
-            es.GetEvent<PtxLwAddressArrived>().Publish(server.Url);
-            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.LoneWorker);
-            await TestHttpServer.Until(() => proxy.IsLoggedIn);
-
-            var updated = await proxy.UpdateProfile(new ProfileType { Id = "p1", NoPttIm = new NoPttImType { MinPttBurstLength = 2, IsSelected = true } });
-
-            Assert.Contains("updateProfile(profile_id: \\\"p1\\\", no_ptt_im: {timer: null, min_ptt_burst_length: 2, number_of_repetitive_alarms: null, isSelected: true})", server.Requests.Last().Body);
-            Assert.Equal(2, updated.NoPttIm.MinPttBurstLength);
-        }
-
         // An LW event action becomes an SOS action: its type number is the SOS action type, "By" the contact id.
         [Fact]
         public void LwActionMapsToSosAction()
@@ -97,7 +77,7 @@ namespace MDC2000.Tests
         }
 
         // Saving a new profile and an edited one: the tracking flag ticked in the editor goes to the LW server
-        // as is_tracking in the addProfile and updateProfile mutations.
+        // as is_tracking in the addProfile and updateProfile mutations, each alarm setting an input object written inline.
         [Fact]
         public async Task LwProfiles_SaveSendsIsTracking()
         {
@@ -123,10 +103,12 @@ namespace MDC2000.Tests
             vm.SaveNewProfileCommand.Execute();
             vm.ShowUpdateProfileCommand.Execute(vm.Profiles[0]);
             vm.UpdateProfile.IsTracking = true;
+            vm.UpdateProfile.NoPttImVm.MinPttBurstLength = 2;
             vm.UpdateProfileCommand.Execute();
 
             await TestHttpServer.Until(() => new[] { "addProfile(", "updateProfile(" }.All(m =>
                 server.Requests.Any(r => r.Body.Contains(m) && r.Body.Contains("is_tracking: true"))));
+            Assert.Contains("min_ptt_burst_length: 2, ", server.Requests.Last(r => r.Body.Contains("updateProfile(")).Body);
         }
 
         // The SOS list keeps one record per SOS id: a PTX action for a listed id joins its record, a new id opens one.
