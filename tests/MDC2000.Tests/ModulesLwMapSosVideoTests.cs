@@ -34,21 +34,14 @@ namespace MDC2000.Tests
             return (es, info);
         }
 
-        // Saving a profile assignment: once the proxy has checked the server version and logged in (address and
-        // LW right arrive from PTX), the shared LW cache loads the lone-worker users through it; the user moved into
-        // the selected profile's list is sent to the LW server as the addProfileAssignment mutation with the user's
-        // id and the profile's id, under the login's token.
-        [Fact]
-        public async Task LwProfileAssignment_SaveSendsAddMutation()
+        // An LW server that answers the version check and the login (the rest through answer), and the proxy logged in
+        // to it as the program logs in (address and LW right from PTX), with the shared LW cache over it.
+        static async Task<TestHttpServer> LoggedInLw(Func<TestHttpServer.Request, string> answer)
         {
             var (es, info) = Setup();
-            using var server = new TestHttpServer(r =>
-                r.Body.Contains("serverVersions") ? (200, "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}")
-                : r.Body.Contains("lwUserLogin") ? (200, "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}")
-                : r.Body.Contains("addProfileAssignment") ? (200, "{\"data\":{\"addProfileAssignment\":{\"_id\":\"a1\",\"user_id\":\"42\",\"profile_id\":\"p1\",\"profile\":{\"_id\":\"p1\",\"name\":\"Night\"}}}}")
-                : r.Body.Contains("profileAssignments") ? (200, "{\"data\":{\"profileAssignments\":[]}}")
-                : r.Body.Contains("profiles") ? (200, "{\"data\":{\"profiles\":[{\"_id\":\"p1\",\"name\":\"Night\"}]}}")
-                : (200, "{\"data\":{\"loneWorkerUsers\":[{\"id\":\"1\",\"name\":\"Ann\",\"user_id\":\"42\"}]}}"));
+            var server = new TestHttpServer(r => (200,
+                r.Body.Contains("serverVersions") ? "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}"
+                : r.Body.Contains("lwUserLogin") ? "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}" : answer(r)));
             var proxy = new LwProxyService(es, info);
             LwDataProviderService data = null;
             ServiceLocator.SetLocatorProvider(() => new Locator(es, info, new NoStats(), proxy, data));
@@ -56,6 +49,20 @@ namespace MDC2000.Tests
             es.GetEvent<PtxLwAddressArrived>().Publish(server.Url);
             es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.LoneWorker);
             await TestHttpServer.Until(() => proxy.IsLoggedIn);
+            return server;
+        }
+
+        // Saving a profile assignment: the shared LW cache loads the lone-worker users through the logged-in proxy;
+        // the user moved into the selected profile's list is sent to the LW server as the addProfileAssignment
+        // mutation with the user's id and the profile's id, under the login's token.
+        [Fact]
+        public async Task LwProfileAssignment_SaveSendsAddMutation()
+        {
+            using var server = await LoggedInLw(r =>
+                r.Body.Contains("addProfileAssignment") ? "{\"data\":{\"addProfileAssignment\":{\"_id\":\"a1\",\"user_id\":\"42\",\"profile_id\":\"p1\",\"profile\":{\"_id\":\"p1\",\"name\":\"Night\"}}}}"
+                : r.Body.Contains("profileAssignments") ? "{\"data\":{\"profileAssignments\":[]}}"
+                : r.Body.Contains("profiles") ? "{\"data\":{\"profiles\":[{\"_id\":\"p1\",\"name\":\"Night\"}]}}"
+                : "{\"data\":{\"loneWorkerUsers\":[{\"id\":\"1\",\"name\":\"Ann\",\"user_id\":\"42\"}]}}");
 
             var vm = new LwProfileAssignmentsViewModel();
             await TestHttpServer.Until(() => vm.FilteredAvailableUsers.Contains("Ann"));
@@ -81,20 +88,10 @@ namespace MDC2000.Tests
         [Fact]
         public async Task LwProfiles_SaveSendsIsTracking()
         {
-            var (es, info) = Setup();
-            using var server = new TestHttpServer(r =>
-                r.Body.Contains("serverVersions") ? (200, "{\"data\":{\"serverVersions\":[{\"serverVersion\":\"v1.0.6\"}]}}")
-                : r.Body.Contains("lwUserLogin") ? (200, "{\"data\":{\"lwUserLogin\":{\"token\":\"ltok\"}}}")
-                : r.Body.Contains("addProfile") ? (200, "{\"data\":{\"addProfile\":{\"_id\":\"p2\",\"name\":\"Day\"}}}")
-                : r.Body.Contains("updateProfile") ? (200, "{\"data\":{\"updateProfile\":{\"_id\":\"p1\",\"name\":\"Night\"}}}")
-                : (200, "{\"data\":{\"profiles\":[{\"_id\":\"p1\",\"name\":\"Night\"}]}}"));
-            var proxy = new LwProxyService(es, info);
-            LwDataProviderService data = null;
-            ServiceLocator.SetLocatorProvider(() => new Locator(es, info, new NoStats(), proxy, data));
-            data = new LwDataProviderService(proxy);
-            es.GetEvent<PtxLwAddressArrived>().Publish(server.Url);
-            es.GetEvent<PTXPrivilegesArrived>().Publish(DispatcherPrivilege.LoneWorker);
-            await TestHttpServer.Until(() => proxy.IsLoggedIn);
+            using var server = await LoggedInLw(r =>
+                r.Body.Contains("addProfile") ? "{\"data\":{\"addProfile\":{\"_id\":\"p2\",\"name\":\"Day\"}}}"
+                : r.Body.Contains("updateProfile") ? "{\"data\":{\"updateProfile\":{\"_id\":\"p1\",\"name\":\"Night\"}}}"
+                : "{\"data\":{\"profiles\":[{\"_id\":\"p1\",\"name\":\"Night\"}]}}");
 
             var vm = new LwProfilesViewModel();
             await TestHttpServer.Until(() => vm.Profiles?.Count == 1);
