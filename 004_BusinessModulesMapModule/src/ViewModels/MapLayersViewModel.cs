@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
 using System.Xml.Linq;
 using Infrastructure.Common.UIControls.MapLayers;
+using Telerik.Windows.Controls.Map;
 
 namespace BusinessModules.MapModule.ViewModels
 {
@@ -21,5 +23,16 @@ namespace BusinessModules.MapModule.ViewModels
         }
 
         public List<KmlMapLayer> Layers { get; }
+
+        /// <summary>
+        /// A checked KML folder's shapes (read from its KML on first use) are drawn on the map's
+        /// layer; unchecked, they are taken off. The live and history maps share this.
+        /// </summary>
+        public static void ShowFolder(object folderCheckBox, InformationLayer layer, bool show)
+        {
+            var folder = (Folder)((FrameworkElement)folderCheckBox).DataContext;
+            if (show) folder.ExpandedCommand.Execute();
+            folder.MapShapesList?.ForEach(shape => { if (show) layer.Items.Add(shape); else layer.Items.Remove(shape); });
+        }
     }
 }

@@ -7,7 +7,6 @@ using BusinessModules.MapModule.ViewModels;
 using CommonServiceLocator;
 using Infrastructure.Common.Constants;
 using Infrastructure.Common.Events;
-using Infrastructure.Common.UIControls.MapLayers;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.Session;
@@ -159,20 +158,8 @@ namespace BusinessModules.MapModule.Views
             _fencePoints.Clear();
         }
 
-        /// <summary>
-        /// A checked KML folder's shapes (read from its KML on first use) are drawn on the map;
-        /// unchecked, they are taken off.
-        /// </summary>
-        private void LayerFolder_OnChecked(object sender, RoutedEventArgs e)
-        {
-            var folder = (Folder)((FrameworkElement)sender).DataContext;
-            folder.ExpandedCommand.Execute();
-            folder.MapShapesList?.ForEach(shape => KmlLayer.Items.Add(shape));
-        }
+        private void LayerFolder_OnChecked(object sender, RoutedEventArgs e) => MapLayersViewModel.ShowFolder(sender, KmlLayer, true);
 
-        private void LayerFolder_OnUnchecked(object sender, RoutedEventArgs e)
-        {
-            ((Folder)((FrameworkElement)sender).DataContext).MapShapesList?.ForEach(shape => KmlLayer.Items.Remove(shape));
-        }
+        private void LayerFolder_OnUnchecked(object sender, RoutedEventArgs e) => MapLayersViewModel.ShowFolder(sender, KmlLayer, false);
     }
 }
