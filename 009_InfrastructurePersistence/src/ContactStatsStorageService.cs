@@ -47,9 +47,12 @@ namespace Infrastructure.Persistence
 
             _contactCollection = _db.GetCollection<ContactStats>("contacts");
             _contactCollection.EnsureIndex(c => c.Id, true);
+            // An index on _id alone creates no collection; this one does, so no first write creates it during a read.
+            _contactCollection.EnsureIndex(c => c.LastUsed);
 
             _groupCollection = _db.GetCollection<GroupStats>("groups");
             _groupCollection.EnsureIndex(c => c.Id, true);
+            _groupCollection.EnsureIndex(c => c.LastUsed);
 
             // Session requests are handled on a background thread, so the LiteDB writes never
             // block the publisher.

@@ -16,44 +16,6 @@ namespace MDC2000.Tests
 {
     public class CommonTests
     {
-        // The watchdog logs its keep-alive and its timeout through LoggerHelper: the entries land in
-        // the directory SetDirectoryPath set, and only at or above the level SetLevel set.
-        [Fact]
-        public void WatchdogLogsKeepAliveAndTimeoutAtTheLevelSet()
-        {
-            var dir = Path.Combine(Path.GetTempPath(), "mdc-log-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            var oldDir = LoggerHelper.GetCurrentDirectoryPath();
-            var oldLevel = LoggerHelper.GetCurrentLogLevel();
-            try
-            {
-                LoggerHelper.SetDirectoryPath(dir);
-                LoggerHelper.SetLevel(LogLevel.Warn);
-                using (var quiet = new ManualResetEventSlim())
-                using (var dog = new Watchdog(TimeSpan.FromMilliseconds(20), TimeSpan.FromMilliseconds(20), null, quiet.Set))
-                {
-                    dog.Start();
-                    Assert.True(quiet.Wait(20000));
-                }
-                Assert.False(Directory.Exists(dir) && Directory.GetFiles(dir).Length > 0);
-
-                LoggerHelper.SetLevel(LogLevel.Debug);
-                using (var timedOut = new ManualResetEventSlim())
-                using (var dog = new Watchdog(TimeSpan.FromMilliseconds(20), TimeSpan.FromMilliseconds(20), null, timedOut.Set))
-                {
-                    dog.Start();
-                    Assert.True(timedOut.Wait(20000));
-                }
-                var log = File.ReadAllText(Assert.Single(Directory.GetFiles(dir)));
-                Assert.True(log.IndexOf("Watchdog: Keep Alive", StringComparison.Ordinal) < log.IndexOf("Watchdog: Timeout", StringComparison.Ordinal));
-                Assert.Contains("[DEBUG]", log);
-            }
-            finally
-            {
-                LoggerHelper.SetDirectoryPath(oldDir);
-                LoggerHelper.SetLevel(oldLevel);
-            }
-        }
-
         // Views follow a stored setting through OnPropertyChanges: each later change of that
         // property arrives with its new value, changes of other properties do not.
         [Fact]

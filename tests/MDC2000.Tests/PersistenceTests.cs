@@ -169,15 +169,15 @@ namespace MDC2000.Tests
         [Fact]
         public void ContactStats_CountAPrivateSessionRequest()
         {
-            // A stats.db already in use: LiteDB can fail a read of a collection while another thread's first write
-            // creates it, and the service writes on a background thread.
-            using (var seed = new LiteDatabase(Path.Combine(AccessControlHelper.GetProductAppDataFolder(), "stats.db")))
-                seed.GetCollection("contacts").Insert(new BsonDocument { ["_id"] = "701", ["UsedCount"] = 3 });
+            // A fresh stats.db: LiteDB fails a read of a collection while another thread's first write creates it, and
+            // the service writes on a background thread, so both collections exist once it is constructed.
+            File.Delete(Path.Combine(AccessControlHelper.GetProductAppDataFolder(), "stats.db"));
             var stats = new ContactStatsStorageService(Events);
-            Events.GetEvent<StartPrivateSessionRequested>().Publish((Contact(700), null));
-
             // Read from stats.db itself, not from the service's in-memory cache.
             var db = (LiteDatabase)typeof(ContactStatsStorageService).GetField("_db", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(stats);
+            Assert.True(db.CollectionExists("contacts") && db.CollectionExists("groups"));
+
+            Events.GetEvent<StartPrivateSessionRequested>().Publish((Contact(700), null));
             Assert.True(SpinWait.SpinUntil(() => db.GetCollection("contacts").FindById("700")?["UsedCount"] == 1, 20000));
         }
 
