@@ -1,8 +1,12 @@
 // Stand-in for Telerik UI for WPF, written for this project: RadTimeBar as a plain strip over its visible
-// period with day and hour ticks; the SelectionThumb its template holds covers the selection. Dragging
-// across the strip sets the selection; the mouse wheel moves the visible period within the period.
+// period with the ticks of the intervals its Intervals list (hour ticks for an HourInterval, a longer tick
+// and the date at each midnight for a DayInterval); the SelectionThumb its default template holds covers
+// the selection. Dragging across the strip sets the selection; the mouse wheel moves the visible period
+// within the period.
 using System;
+using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -30,6 +34,7 @@ namespace Telerik.Windows.Controls
 
         public RadTimeBar()
         {
+            Intervals = new Collection<IntervalBase>();
             MinHeight = 40;
             ClipToBounds = true;
             var root = new FrameworkElementFactory(typeof(Grid));
@@ -37,6 +42,8 @@ namespace Telerik.Windows.Controls
             Template = new ControlTemplate(typeof(RadTimeBar)) { VisualTree = root };
             SizeChanged += (s, e) => UpdateThumb();
         }
+
+        public Collection<IntervalBase> Intervals { get; }
 
         public DateTime PeriodStart { get => (DateTime)GetValue(PeriodStartProperty); set => SetValue(PeriodStartProperty, value); }
 
@@ -53,7 +60,7 @@ namespace Telerik.Windows.Controls
         private static DependencyProperty Register(string name) => DependencyProperty.Register(
             name, typeof(DateTime), typeof(RadTimeBar), new FrameworkPropertyMetadata(DateTime.MinValue, (d, e) => ((RadTimeBar)d).UpdateThumb()));
 
-        /// <summary>The template's SelectionThumb (the default template's or one a custom template holds).</summary>
+        /// <summary>The SelectionThumb of the default template.</summary>
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
@@ -94,13 +101,21 @@ namespace Telerik.Windows.Controls
                 return;
             }
 
-            // An hour tick per hour, a longer tick and the date at each midnight.
+            // An hour tick per hour for an HourInterval, a longer tick and the date at each midnight for a DayInterval.
+            var hourTicks = Intervals.OfType<HourInterval>().Any();
+            var dayMarks = Intervals.OfType<DayInterval>().Any();
             var pixelsPerDip = VisualTreeHelper.GetDpi(this).PixelsPerDip;
             for (var hour = VisiblePeriodStart.Date.AddHours(VisiblePeriodStart.Hour + 1); hour < VisiblePeriodEnd; hour = hour.AddHours(1))
             {
                 var x = X(hour);
-                drawingContext.DrawLine(new Pen(Brushes.Gray, 1), new Point(x, ActualHeight), new Point(x, ActualHeight - (hour.Hour == 0 ? ActualHeight : 5)));
-                if (hour.Hour == 0)
+                var dayMark = dayMarks && hour.Hour == 0;
+                if (!dayMark && !hourTicks)
+                {
+                    continue;
+                }
+
+                drawingContext.DrawLine(new Pen(Brushes.Gray, 1), new Point(x, ActualHeight), new Point(x, ActualHeight - (dayMark ? ActualHeight : 5)));
+                if (dayMark)
                 {
                     drawingContext.DrawText(new FormattedText(hour.ToString("d", CultureInfo.CurrentCulture), CultureInfo.CurrentCulture, FlowDirection,
                         new Typeface("Segoe UI"), 11, Brushes.Black, pixelsPerDip), new Point(x + 2, ActualHeight - 18));
@@ -145,5 +160,21 @@ namespace Telerik.Windows.Controls
             SetCurrentValue(VisiblePeriodEndProperty, start + span);
             e.Handled = true;
         }
+    }
+}
+
+namespace Telerik.Windows.Controls.TimeBar
+{
+    /// <summary>An interval RadTimeBar.Intervals lists: the bar draws the ticks of the intervals listed.</summary>
+    public abstract class IntervalBase
+    {
+    }
+
+    public class DayInterval : IntervalBase
+    {
+    }
+
+    public class HourInterval : IntervalBase
+    {
     }
 }
