@@ -16,6 +16,8 @@ using CommonServiceLocator;
 using Telerik.Windows.Controls;
 using System.Reactive.Linq;
 using System.Windows;
+using System.Windows.Data;
+using System.Windows.Threading;
 using Telerik.Windows.Data;
 
 namespace BusinessModules.WfmModule.Views
@@ -237,6 +239,17 @@ namespace BusinessModules.WfmModule.Views
             {
                 checkBox.IsChecked = viewModel.UpdatedQuestion.ExpectedAns.Contains(checkBox.Content);
             }
+        }
+
+        /// <summary>
+        /// Each edit or reset sets a new UpdatedQuestion, whose options make fresh, unticked boxes in the
+        /// panel, which has loaded already. They exist after the next layout pass, so the panel's Loaded
+        /// handler is run again then (at Loaded priority, as WPF raises Loaded) to tick them.
+        /// </summary>
+        private void Updated_ExpectedAnswer_Panel_OnTargetUpdated(object sender, DataTransferEventArgs e)
+        {
+            var panel = (UIElement)sender;
+            Dispatcher.BeginInvoke(DispatcherPriority.Loaded, new Action(() => panel.RaiseEvent(new RoutedEventArgs(LoadedEvent))));
         }
         #endregion
 
