@@ -9,7 +9,8 @@ namespace BusinessModules.MapModule.ViewModels
 {
     /// <summary>
     /// The KML files of the map-layer service as layers, one per file, each with one folder per
-    /// KML Folder element that holds no Folder, or the Document as one folder when it holds none
+    /// KML Folder or Document element that holds neither, one per such element holding them beside
+    /// its own placemarks (built without them), and the whole file as one folder when it has none
     /// (the folder parses its shapes when expanded, so no shape is listed twice).
     /// </summary>
     public class MapLayersViewModel
@@ -17,10 +18,13 @@ namespace BusinessModules.MapModule.ViewModels
         public MapLayersViewModel(List<KmlFile> files)
         {
             Layers = files.Select(f => new KmlMapLayer(f.Id, f.Id,
-                f.Xdocument.Descendants().Where(e => (e.Name.LocalName == "Folder" || e.Name.LocalName == "Document")
-                                                     && !e.Descendants().Any(d => d.Name.LocalName == "Folder"))
-                    .Select(e => new Folder((string)e.Elements().FirstOrDefault(n => n.Name.LocalName == "name"), e)).ToList())).ToList();
+                f.Xdocument.Descendants().Where(e => (e.Parent == null || IsContainer(e))
+                                                     && (!e.Descendants().Any(IsContainer) || e.Elements().Any(p => p.Name.LocalName == "Placemark")))
+                    .Select(e => new Folder((string)e.Elements().FirstOrDefault(n => n.Name.LocalName == "name"),
+                        e.Descendants().Any(IsContainer) ? new XElement(e.Name, e.Elements().Where(c => !IsContainer(c))) : e)).ToList())).ToList();
         }
+
+        private static bool IsContainer(XElement e) => e.Name.LocalName == "Folder" || e.Name.LocalName == "Document";
 
         public List<KmlMapLayer> Layers { get; }
 
