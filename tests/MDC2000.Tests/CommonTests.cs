@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Enums;
+using Infrastructure.Common.Export;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Services;
@@ -100,6 +102,34 @@ namespace MDC2000.Tests
             Assert.Equal(RestartReason.HasCrash, Relaunch(RestartReason.OnCrash));
             Assert.Equal(("disp", "pw"), (RestartHelper.UserName, RestartHelper.Password));
             RestartHelper.InfoService = null;
+        }
+
+        // Each PDF report a screen offers (IM history, SOS list and action log, recordings, fence alerts, WFM QR
+        // codes) finds its template, whose data band reads the data set the screen registers under the type's name
+        // and whose parameters GetReport sets, and reaches the export prepared: here that export ends in the
+        // stand-in's "no renderer", which ReportToPdf logs.
+        [Fact]
+        public void EveryPdfReportReachesTheExportPrepared()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "mdc-pdf-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            var (oldDir, oldCulture) = (LoggerHelper.GetCurrentDirectoryPath(), CultureInfo.DefaultThreadCurrentCulture);
+            try
+            {
+                LoggerHelper.SetDirectoryPath(dir);
+                CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
+                ReportType[] types = [ReportType.Messages, ReportType.Sos, ReportType.SosActionLog, ReportType.Recording, ReportType.FenceAlerts];
+                foreach (var type in types)
+                    ExportHelper.ReportToPdf(type, "start", "end", dir + type + ".pdf", "org", new NamedData([], type.ToString()));
+                ExportHelper.QrDataToPdf(ReportType.QrData, dir + "QrData.pdf", "org", []);
+                var log = string.Concat(Directory.GetFiles(dir).Select(File.ReadAllText));
+                foreach (var type in types.Append(ReportType.QrData))
+                    Assert.Contains($"ReportToPdf: System.NotSupportedException: Cannot write {dir}{type}.pdf", log);
+            }
+            finally
+            {
+                LoggerHelper.SetDirectoryPath(oldDir);
+                CultureInfo.DefaultThreadCurrentCulture = oldCulture;
+            }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Infrastructure.Common.Export
 	{
 		/// <summary>
 		/// The report of the given type, from its template for the current culture (see GetFrx), with the
-		/// data sets registered under their names and the header values as report parameters.
+		/// data sets registered under their names and the header values as report parameters, prepared for export.
 		/// Throws FileNotFoundException when that template is missing.
 		/// </summary>
 		private static Report GetReport(string timeZone, string reportStart, string reportEnd, ReportType type, string organizationName, params NamedData[] data)
@@ -33,6 +33,7 @@ namespace Infrastructure.Common.Export
 				report.SetParameterValue(nameof(reportStart), reportStart);
 				report.SetParameterValue(nameof(reportEnd), reportEnd);
 				report.SetParameterValue(nameof(organizationName), organizationName);
+				report.Prepare();
 				return report;
 			}
 		}

@@ -13,6 +13,7 @@ namespace Infrastructure.Common.Export
 	using System.Globalization;
 	using System.IO;
 	using System.Reflection;
+	using System.Resources;
 	using System.Windows;
 	using Telerik.Windows.Controls;
 	using Telerik.Windows.Controls.GridView;
@@ -247,12 +248,13 @@ namespace Infrastructure.Common.Export
 		}
 
 		/// <summary>
-		/// Resource name pattern: "{type}-{culture}.frx", for example "Sos-en-US.frx". The stream
-		/// is null when no such resource exists.
+		/// Resource name pattern: "{type}-{culture}.frx", for example "Sos-en-US.frx", read from the
+		/// assembly's WPF resources ("{assembly}.g", keys in lower case) that the pack URI
+		/// component/Export/... names, without WPF's Application. The stream is null when no such resource exists.
 		/// </summary>
-		private static Stream GetFrx(ReportType type) => Application.GetResourceStream(
-				new Uri(
-					$"pack://application:,,,/{Assembly.GetExecutingAssembly().GetName().Name};component/Export/{type}-{CultureInfo.DefaultThreadCurrentCulture.Name}.frx"))?.Stream;
+		private static Stream GetFrx(ReportType type) => new ResourceManager(
+				$"{Assembly.GetExecutingAssembly().GetName().Name}.g", Assembly.GetExecutingAssembly()).GetStream(
+					$"Export/{type}-{CultureInfo.DefaultThreadCurrentCulture.Name}.frx".ToLowerInvariant());
 
 		/// <summary>
 		/// Styles the exported rows and converts numbers to native digits (for excel file only).
