@@ -65,6 +65,6 @@ public class ChatLog : BindableBase, IChatLog
 
 	private void HyperlinkRequestNavigateExe(string url)
 	{
-		Process.Start(new ProcessStartInfo(url));
+		Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
 	}
 }
