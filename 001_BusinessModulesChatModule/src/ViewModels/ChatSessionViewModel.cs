@@ -95,7 +95,7 @@ namespace BusinessModules.ChatModule.ViewModels
         }
 
         /// <summary>
-        /// The whole file is read into memory before the size is known. Files over MaxFileSize (50
+        /// The size is checked before the file is read into memory. Files over MaxFileSize (50
         /// MiB) return false and nothing is written to the destination.
         /// </summary>
         private async Task<bool> CopyFileAsync(string sourcePath, string destinationPath)
@@ -103,20 +103,34 @@ namespace BusinessModules.ChatModule.ViewModels
             bool isSucceed = true;
             await Task.Run(() =>
             {
-                using (MemoryStream ms = new MemoryStream())
+                try
                 {
-                    using (FileStream file = new FileStream(sourcePath, FileMode.Open, FileAccess.Read))
-                    {
-                        file.CopyTo(ms);
-                    }
-
-                    if (ms.Length > MaxFileSize)
+                    if (new System.IO.FileInfo(sourcePath).Length > MaxFileSize)
                     {
                         isSucceed = false;
                         return;
                     }
 
-                    SaveFileFromStream(ms, destinationPath);
+                    using (MemoryStream ms = new MemoryStream())
+                    {
+                        using (FileStream file = new FileStream(sourcePath, FileMode.Open, FileAccess.Read))
+                        {
+                            file.CopyTo(ms);
+                        }
+
+                        if (ms.Length > MaxFileSize)
+                        {
+                            isSucceed = false;
+                            return;
+                        }
+
+                        SaveFileFromStream(ms, destinationPath);
+                    }
+                }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+                {
+                    LoggerHelper.Error("fail to copy file, ", e);
+                    isSucceed = false;
                 }
             });
 
@@ -388,7 +402,15 @@ namespace BusinessModules.ChatModule.ViewModels
             if (isImage)
             {
                 var resizer = new ImageResizer(MaxThumbnailByteSize, sourcePath, msgToSend.FileInfo.LocalPath);
-                await resizer.ScaleImageAsync(false).ConfigureAwait(true);
+                try
+                {
+                    await resizer.ScaleImageAsync(false).ConfigureAwait(true);
+                }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+                {
+                    LoggerHelper.Error("fail to resize image, ", e);
+                    return;
+                }
             }
             else if (!await CopyFileAsync(sourcePath, msgToSend.FileInfo.LocalPath).ConfigureAwait(true))
             {
@@ -790,7 +812,7 @@ namespace BusinessModules.ChatModule.ViewModels
         /// </summary>
         private void TryActivate()
         {
-            if (Chat.State == PTXChatState.Failed && CanSendMessage() && !TriedToActivate)
+            if (Chat != null && Chat.State == PTXChatState.Failed && CanSendMessage() && !TriedToActivate)
             {
                 TriedToActivate = true;
                 if (Chat.ChatId.Type == IprsHandler.TextDialogType.Group)
