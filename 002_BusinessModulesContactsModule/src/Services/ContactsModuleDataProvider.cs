@@ -267,7 +267,10 @@ namespace BusinessModules.ContactsModule.Services
 
                     if (pendingList.Any())
                     {
-                        if (_syncWishLists.ContainsKey(obj))
+                        bool lastSyncPending;
+                        lock (_syncWishLists)
+                            lastSyncPending = _syncWishLists.ContainsKey(obj);
+                        if (lastSyncPending)
                         {
                             LoggerHelper.Debug(obj.Name + " last sync wasn't finished.", nameof(CompleteSyncGroup));
                             UserInteractionHelper.NotifyUser(obj.Name + " " + LocalizeMarkupExtension.Localize<string>("SyncRetry_Prefix_Msg", "", "") + " " + 
@@ -275,18 +278,20 @@ namespace BusinessModules.ContactsModule.Services
                                 LocalizeMarkupExtension.Localize<string>("SyncRetry_Prefix_Title", "", "") + " " + obj.Name, UserNotifyIcon.Information);
                         }                        
                         
+                        // Iterates over a copy because CleanSyncWishList removes IDs from
+                        // pendingList on a background thread while this loop runs.
+                        var syncList = new List<ulong>(pendingList);
+
                         // The wish list keeps the IDs that are still missing from ContactList.
                         // Each PtxContactAdded event removes one ID in CleanSyncWishList. When the
                         // list is empty the subscription is disposed and the user is told the
                         // group synced. A second request for the same group replaces the entry.
                         // The earlier subscription token is overwritten here without being
                         // disposed.
+                        lock (_syncWishLists)
                         _syncWishLists[obj] = (pendingList,
                             _eventService.GetEvent<PtxContactAdded>().Subscribe(o => CleanSyncWishList((obj, o.contact), token), ThreadOption.BackgroundThread));                                                
                         
-                        // Iterates over a copy because CleanSyncWishList removes IDs from
-                        // pendingList on a background thread while this loop runs.
-                        var syncList = new List<ulong>(pendingList);
                         foreach (var id in syncList)
                         {
                             if (token.IsCancellationRequested)
@@ -336,6 +341,7 @@ namespace BusinessModules.ContactsModule.Services
             {
                 // After the sync token is cancelled, additions no longer count toward this wish
                 // list. The entry stays until a later sync for the same group replaces it.
+                lock (_syncWishLists)
                 if (!token.IsCancellationRequested && _syncWishLists.ContainsKey(o.Item1))
                 {
                     if (_syncWishLists[o.Item1].wishList.Contains(o.contact.ID))
