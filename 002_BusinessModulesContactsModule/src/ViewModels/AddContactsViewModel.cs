@@ -163,11 +163,11 @@ namespace BusinessModules.ContactsModule.ViewModels
 
                     await
                         Task.Run(() => { _ptxService.AddNewContact(record.Id, record.Name); },
-                            AddContactCancellationToken.Token).ConfigureAwait(false);
+                            AddContactCancellationToken.Token);
 #if !SILVERLIGHT
                     if (SearchResultRecords.Contains(record)) SearchResultRecords.Remove(record);
 #endif
-                    await Task.Delay(TimeSpan.FromMilliseconds(100), AddContactCancellationToken.Token).ConfigureAwait(false);
+                    await Task.Delay(TimeSpan.FromMilliseconds(100), AddContactCancellationToken.Token);
                 }
             }
             catch (TaskCanceledException) //happens when window gets closed and token got cancelled
