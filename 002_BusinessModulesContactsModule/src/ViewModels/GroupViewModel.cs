@@ -143,6 +143,20 @@ namespace BusinessModules.ContactsModule.ViewModels
                 return;
             }
 
+            if (args.Action == NotifyCollectionChangedAction.Reset)
+            {
+                var stale = Contacts.ToList();
+                Contacts.Clear();
+                foreach (var vm in stale)
+                {
+                    vm.Dispose();
+                }
+
+                Contacts.AddRange(GetItemsForGroup(Group));
+                RaisePresenceTextChanged();
+                return;
+            }
+
             if (args.OldItems != null)
             {
                 foreach (var item in args.OldItems.OfType<IContact>())
