@@ -188,7 +188,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                 if (_contactsDataFromMain.Item1 != null)
                 {
                     await _contactsDataFromMain.Item2;
-                    _allOrgContactsDictionary.AddRange(_contactsDataFromMain.Item1);
+                    lock (_allOrgContactsDictionary) { _allOrgContactsDictionary.AddRange(_contactsDataFromMain.Item1); }
                 }
                 else
                 {
@@ -201,7 +201,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                             .OrganizationId, true, false, false, false, false, false, _contactDataCts.Token)
                         .ForEach(ch =>
                         {
-                            _allOrgContactsDictionary.AddRange(ch);
+                            lock (_allOrgContactsDictionary) { _allOrgContactsDictionary.AddRange(ch); }
                             if (firstChunk)
                             {
                                 ResetUI(); // update after first copmleted chunk
@@ -211,7 +211,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                 }
                 // Removes the managed person from the directory so they cannot be added to their
                 // own list.
-                _allOrgContactsDictionary.Remove(ContainerVM.IxnenixManagedContact);
+                lock (_allOrgContactsDictionary) { _allOrgContactsDictionary.Remove(ContainerVM.IxnenixManagedContact); }
 
                 // GetContactsAsync entries are matched to directory entries by phone number, and
                 // their Id, CreationTime and Name are copied over. Afterwards Except and Contains
@@ -278,7 +278,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                 // Available is everything in the directory except the current contacts. The
                 // managed person was already removed from the directory, so they never appear as a
                 // choice.
-                AvailableContacts.ReplaceRange(_allOrgContactsDictionary.Except(_initialMyContacts));
+                AvailableContacts.ReplaceRange(SnapshotExcept(_initialMyContacts));
                 ResetCommand.RaiseCanExecuteChanged();
                 // Clearing the search raises SearchString changes, which re-filter Available
                 // against the MyContacts just restored.
@@ -291,8 +291,16 @@ namespace BusinessModules.ContactsModule.ViewModels
         {
             // Computed from the directory minus the current MyContacts, so contacts moved in or
             // out since the last reset are reflected in the filtered list.
-            IEnumerable<IIxnenixContact> distincted = _allOrgContactsDictionary.Except(MyContacts);
+            IEnumerable<IIxnenixContact> distincted = SnapshotExcept(MyContacts);
             AvailableContacts.ReplaceRange(distincted.Where(ContactFilter));
+        }
+
+        private List<IIxnenixContact> SnapshotExcept(IEnumerable<IIxnenixContact> exclude)
+        {
+            lock (_allOrgContactsDictionary)
+            {
+                return _allOrgContactsDictionary.Except(exclude).ToList();
+            }
         }
 
         private bool ContactFilter(IIxnenixContact arg)
