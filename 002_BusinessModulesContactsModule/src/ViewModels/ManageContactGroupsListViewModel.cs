@@ -395,7 +395,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                 // applied.
                 if (!IsOclGroups)
                 {
-                    foreach (var initialMyGroupPair in _initialIsMicMuted)
+                    foreach (var initialMyGroupPair in _initialIsMicMuted.ToList())
                     {
 
                         var initialMyGroup = MyGroups.FirstOrDefault(n => n.Id == initialMyGroupPair.Key);
@@ -406,6 +406,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                             {
                                 break;
                             }
+                            _initialIsMicMuted[initialMyGroupPair.Key] = initialMyGroup.IsMicMutedManagedContactInGroup;
                         }
                     }
                 }
@@ -453,8 +454,8 @@ namespace BusinessModules.ContactsModule.ViewModels
                     if (!IsOclGroups)
                     {
                         // The mute baseline is rebuilt from MyGroups only when every step
-                        // succeeded. After a partial failure the old baseline stays, so ResetUI
-                        // rolls the flags back to their previous values.
+                        // succeeded. After a partial failure only the confirmed mute updates are
+                        // kept, so ResetUI rolls the other flags back to their previous values.
                         _initialIsMicMuted.Clear();
                         MyGroups.ForEach(o => _initialIsMicMuted.Add(o.Id, o.IsMicMutedManagedContactInGroup));
                     }
