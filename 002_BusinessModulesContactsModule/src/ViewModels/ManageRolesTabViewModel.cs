@@ -248,6 +248,11 @@ namespace BusinessModules.ContactsModule.ViewModels
                 }
             }
 
+            if (rolesToDelete.Count == 0)
+            {
+                return;
+            }
+
             var namesBuilder = new StringBuilder();
             rolesToDelete.ForEach(c =>
             {
@@ -255,8 +260,8 @@ namespace BusinessModules.ContactsModule.ViewModels
             });
 
             // The confirmation lists every role as "name, " and then strips the trailing two
-            // characters; with no selection and no role passed in, the builder is empty and
-            // Remove(-2, 2) throws.
+            // characters; with no selection and no role passed in, the method has already
+            // returned, so the builder is never empty here.
             if (await UserInteractionHelper.ShowMessageAsync("DeleteRolesConfirmation_Start_Txt".Localize() + " " + namesBuilder.Remove(namesBuilder.Length - 2, 2) + ".", "ConfirmationTitle".Localize(), UserMessageOption.YesNo).ConfigureAwait(true) == MessageBoxResult.Yes)
             {
                 IsBusyTab = true;

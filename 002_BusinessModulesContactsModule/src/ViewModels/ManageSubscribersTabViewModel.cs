@@ -326,6 +326,10 @@ namespace BusinessModules.ContactsModule.ViewModels
             {
                 subscribersToDelete.Add(subscriberMouseOver);
             }
+            if (subscribersToDelete.Count == 0)
+            {
+                return;
+            }
             var namesBuilder = new StringBuilder();
             // Each name is followed by ", ", and the trailing two characters are removed before
             // the message is shown. For example, "A, B, " becomes "A, B".
