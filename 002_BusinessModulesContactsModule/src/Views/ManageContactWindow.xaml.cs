@@ -43,7 +43,7 @@ namespace BusinessModules.ContactsModule.Views
         {
             var dc = this.DataContext as ManagedContactContainerVM;
             if (dc != null)
-                this.Header = LocalizeMarkupExtension.Localize<string>("ManagedContactName_Tb", "", "") + " " + dc.IprsManagedContact.Name;
+                this.Header = LocalizeMarkupExtension.Localize<string>("ManagedContactName_Tb", "", "") + " " + dc.IprsManagedContact?.Name;
 
             // The hosting WPF Window owns the taskbar entry, so its Title is kept equal to the
             // header.
