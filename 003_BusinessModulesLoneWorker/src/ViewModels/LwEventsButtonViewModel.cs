@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Input;
 using Infrastructure.Common;
@@ -48,6 +49,7 @@ public class LwEventsButtonViewModel  : BaseViewModel
     {
         // Clearing the reference makes the next button press build a new window and view model,
         // which sets up a new subscription.
+        (_window?.DataContext as IDisposable)?.Dispose();
         _window = null!;
     }
 
