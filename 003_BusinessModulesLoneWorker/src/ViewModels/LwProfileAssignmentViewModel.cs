@@ -157,7 +157,7 @@ namespace BusinessModules.LoneWorker.ViewModels
             {
                 AvailableUsers.Clear();
                 SelectedProfile = new ProfileViewModel();
-                AvailableUsers.AddRange(Users.Select(u => u.Name));
+                AvailableUsers.AddRange(Users?.Select(u => u.Name) ?? Enumerable.Empty<string>());
                 // Raised so the view can reset its search filter once the lists are repopulated.
                 ClearSearch?.Invoke();
 
@@ -202,7 +202,6 @@ namespace BusinessModules.LoneWorker.ViewModels
             CloseNewProfileAssignmentCommand.Execute();
             SelectedProfileAssignment = new ProfileAssignmentUsersViewModel(toUpdate);
             UpdateProfileAssignment = new ProfileAssignmentUsersViewModel(toUpdate);
-            CleanProfileAssignment = new ProfileAssignmentUsersViewModel(toUpdate);
             SelectedUsers.Clear();
             // Each stored user id is looked up one at a time and awaited, so SelectedUsers keeps
             // the same order as toUpdate.UserIds.
@@ -213,8 +212,9 @@ namespace BusinessModules.LoneWorker.ViewModels
             }
 
             // Writes the resolved names back onto the row that was passed in. The copies made
-            // above were taken before this assignment.
+            // above were taken before this assignment; the baseline is taken after it.
             toUpdate.UserNames = new List<string>(SelectedUsers);
+            CleanProfileAssignment = new ProfileAssignmentUsersViewModel(toUpdate);
             // AvailableUsers is filled with every user whose name is not already selected, so a
             // name never appears in both lists.
             AvailableUsers.AddRange(Users.Where(u => SelectedUsers.Contains(u.Name) == false).Select(u => u.Name));
@@ -236,7 +236,7 @@ namespace BusinessModules.LoneWorker.ViewModels
             SelectedProfile = new ProfileViewModel();
             SelectedUsers.Clear();
             AvailableUsers.Clear();
-            AvailableUsers.AddRange(Users.Select(u => u.Name));
+            AvailableUsers.AddRange(Users?.Select(u => u.Name) ?? Enumerable.Empty<string>());
         }
 
         /// <summary>
@@ -247,6 +247,8 @@ namespace BusinessModules.LoneWorker.ViewModels
         /// </summary>
         private async void OnUpdateProfileAssignmentCommandExe()
         {
+            try
+            {
             foreach (var userName in SelectedUsers)
             {
                 if (!CleanProfileAssignment.UserNames.Contains(userName))
@@ -279,6 +281,11 @@ namespace BusinessModules.LoneWorker.ViewModels
 
             }
             CloseUpdateProfileAssignmentCommand.Execute();
+            }
+            catch (Exception e)
+            {
+                LoggerHelper.Error(e, "OnUpdateProfileAssignmentCommandExe");
+            }
         }
 
         private bool OnUpdateProfileAssignmentCommandCanExe()
@@ -298,6 +305,10 @@ namespace BusinessModules.LoneWorker.ViewModels
         private void OnResetUpdatedProfileAssignmentCommandExe()
         {
             UpdateProfileAssignment = new ProfileAssignmentUsersViewModel(SelectedProfileAssignment);
+            SelectedUsers.Clear();
+            SelectedUsers.AddRange(CleanProfileAssignment.UserNames);
+            AvailableUsers.Clear();
+            AvailableUsers.AddRange(Users.Where(u => SelectedUsers.Contains(u.Name) == false).Select(u => u.Name));
             ResetUpdatedProfileAssignmentCommand.RaiseCanExecuteChanged();
             UpdateProfileAssignmentCommand.RaiseCanExecuteChanged();
         }
@@ -313,8 +324,8 @@ namespace BusinessModules.LoneWorker.ViewModels
             CloseNewProfileAssignmentCommand.Execute();
             var name = toDelete.Profile.Name;
             var confirmed = await UserInteractionHelper.ShowMessageAsync(LocalizeMarkupExtension.Localize("DiscardChanges_Lbl"), LocalizeMarkupExtension.Localize("ConfirmationTitle"), UserMessageOption.OKCancel).ConfigureAwait(true);
-            // Only a Yes result continues. Any other answer leaves the assignment in place.
-            if (confirmed != MessageBoxResult.Yes) return;
+            // Only an OK result continues. Any other answer leaves the assignment in place.
+            if (confirmed != MessageBoxResult.OK) return;
             // Removes every user in the row from that profile in one call.
             await _lwProxy.DeleteProfileAssignment(toDelete.UserIds, toDelete.ProfileId);
 
