@@ -137,7 +137,7 @@ namespace BusinessModules.LoneWorker.ViewModels
                             // Only the first returned entry is logged; a null or empty result is
                             // not treated as failure here.
                             var res = (await _lwProxy.DeleteProfileAssignment(new List<string> { existUser.UserId },
-                                profileAssignmentExist.ProfileId))?.ElementAt(0);
+                                profileAssignmentExist.ProfileId))?.FirstOrDefault();
                             if (res != null)
                                 LoggerHelper.Trace($"Server request: user: {existUser.Name} deleted from profile-assignment: {res.Profile.Name}");
                         }
