@@ -128,6 +128,11 @@ namespace BusinessModules.LoneWorker.ViewModels
 
         private async void OnCloseNewProfileCommandExe()
         {
+            await CloseNewProfileAsync().ConfigureAwait(true);
+        }
+
+        private async Task CloseNewProfileAsync()
+        {
             // Only the add form is checked; a blank profile closes straight away without a
             // question.
             if (IsNewProfileWindowDirty())
@@ -196,11 +201,13 @@ namespace BusinessModules.LoneWorker.ViewModels
             return false;
         }
 
-        private void OnShowUpdateProfileCommandExe(ProfileViewModel toUpdate)
+        private async void OnShowUpdateProfileCommandExe(ProfileViewModel toUpdate)
         {
-            // Closing the add form can show the discard prompt; that prompt is awaited inside an
-            // async void handler, so the update form below opens without waiting for the answer.
-            CloseNewProfileCommand.Execute();
+            // Closing the add form can show the discard prompt; the update form below opens only
+            // after the answer, and not while the add form is kept open.
+            await CloseNewProfileAsync().ConfigureAwait(true);
+            if (IsAddProfileShown)
+                return;
             SelectedProfile = toUpdate;
             // Copies are edited so the row shown in the list is not changed until the update is
             // sent.
@@ -224,13 +231,19 @@ namespace BusinessModules.LoneWorker.ViewModels
 
         private async void OnUpdateProfileCommandExe()
         {
-            // No try/catch here, unlike the add path; an exception from UpdateProfile escapes an
-            // async void handler.
-            var requestResult = await _lwProxy.UpdateProfile(Profile);
-            if (requestResult != null)
-                Console.WriteLine($"{requestResult.Name} profile was update");
-            // The form closes whether or not the server returned a result.
-            CloseUpdateProfileCommand.Execute();
+            // As on the add path, an exception from UpdateProfile is logged.
+            try
+            {
+                var requestResult = await _lwProxy.UpdateProfile(Profile);
+                if (requestResult != null)
+                    Console.WriteLine($"{requestResult.Name} profile was update");
+                // The form closes whether or not the server returned a result.
+                CloseUpdateProfileCommand.Execute();
+            }
+            catch (Exception e)
+            {
+                LoggerHelper.Error(e, nameof(OnUpdateProfileCommandExe));
+            }
         }
 
         private bool OnUpdateProfileCommandCanExe()
@@ -245,9 +258,9 @@ namespace BusinessModules.LoneWorker.ViewModels
 
         private void OnResetUpdatedProfileCommandExe()
         {
-            // Builds the fresh copy from SelectedProfile into UpdateProfile, not into Profile,
-            // which the update form edits.
-            UpdateProfile = new ProfileViewModel(SelectedProfile);
+            // Builds the fresh copy from SelectedProfile into Profile, which the update form
+            // edits.
+            Profile = new ProfileViewModel(SelectedProfile);
             ResetUpdatedProfileCommand.RaiseCanExecuteChanged();
             UpdateProfileCommand.RaiseCanExecuteChanged();
         }
@@ -265,13 +278,20 @@ namespace BusinessModules.LoneWorker.ViewModels
             if (result != MessageBoxResult.Yes)
                 return;
 
-            var requestResult = await _lwProxy.DeleteProfile(toDelete);
-            if (requestResult != null)
-                Console.WriteLine($"{requestResult.Name}profile was delete");
-            // Closes the update form only when the deleted row is the one being edited, compared
-            // by Id so a different copy of the same profile still matches.
-            if (toDelete.Id == SelectedProfile?.Id)
-                CloseUpdateProfileCommand.Execute();
+            try
+            {
+                var requestResult = await _lwProxy.DeleteProfile(toDelete);
+                if (requestResult != null)
+                    Console.WriteLine($"{requestResult.Name}profile was delete");
+                // Closes the update form only when the deleted row is the one being edited, compared
+                // by Id so a different copy of the same profile still matches.
+                if (toDelete.Id == SelectedProfile?.Id)
+                    CloseUpdateProfileCommand.Execute();
+            }
+            catch (Exception e)
+            {
+                LoggerHelper.Error(e, nameof(OnDeleteProfileCommandExe));
+            }
         }
         #endregion
 
