@@ -352,15 +352,22 @@ namespace BusinessModules.LoneWorker.ViewModels
 
         /// <summary>
         /// The edit closes even when the server returns null, so unsaved changes are discarded in
-        /// that case. Unlike saving a new profile, exceptions are not caught here.
+        /// that case. As with saving a new profile, exceptions are caught and logged here.
         /// </summary>
         private async void OnUpdateProfileCommandExe()
         {
-            PrepareForServer(UpdateProfile);
-            var updatedProfile = await _lwProxy.UpdateProfile(UpdateProfile);
-            if (updatedProfile != null)
+            try
             {
-                LoggerHelper.Trace($"Updated profile named: {updatedProfile.Name}");
+                PrepareForServer(UpdateProfile);
+                var updatedProfile = await _lwProxy.UpdateProfile(UpdateProfile);
+                if (updatedProfile != null)
+                {
+                    LoggerHelper.Trace($"Updated profile named: {updatedProfile.Name}");
+                }
+            }
+            catch (Exception ex)
+            {
+                LoggerHelper.Error(ex);
             }
 
             CloseUpdateProfileCommand.Execute();
@@ -421,10 +428,17 @@ namespace BusinessModules.LoneWorker.ViewModels
             if (await UserInteractionHelper.ShowMessageAsync($"{LocalizeMarkupExtension.Localize<string>("DeleteProfileConfirmation_Txt", "", "")}:\n{profileName}", LocalizeMarkupExtension.Localize<string>("ConfirmationTitle", "", ""), UserMessageOption.YesNo).ConfigureAwait(true)
                 != MessageBoxResult.Yes) { return; }
 
-            var deletedProfile = await _lwProxy.DeleteProfile(toDelete);
-            if (deletedProfile != null)
+            try
             {
-                LoggerHelper.Trace($"Deleted profile named: {deletedProfile.Name}");
+                var deletedProfile = await _lwProxy.DeleteProfile(toDelete);
+                if (deletedProfile != null)
+                {
+                    LoggerHelper.Trace($"Deleted profile named: {deletedProfile.Name}");
+                }
+            }
+            catch (Exception ex)
+            {
+                LoggerHelper.Error(ex);
             }
             IsUpdateProfileShown = false;
             IsAddProfileShown = false;
