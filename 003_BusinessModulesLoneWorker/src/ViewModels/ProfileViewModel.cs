@@ -395,8 +395,8 @@ namespace BusinessModules.LoneWorker.ViewModels
         {
             if (!(obj is ProfileViewModel other)) return base.Equals(obj);
 
-            return Id.Equals(other.Id) &&
-                Name.Equals(other.Name) &&
+            return Equals(Id, other.Id) &&
+                Equals(Name, other.Name) &&
                 OnScreenButton == other.OnScreenButton &&
                 EmergencyButtonDoublePress == other.EmergencyButtonDoublePress &&
                 AllowManualDeactivation == other.AllowManualDeactivation &&
