@@ -10,6 +10,7 @@ namespace BusinessModules.MapModule.Providers
 {
     public class GoogleAutocompleteProvider
     {
+        private static readonly HttpClient SharedHttpClient = new HttpClient();
         private string Key { get; }
         private const string UrlTemplate = "https://maps.googleapis.com/maps/api/place/autocomplete/json?input={0}&types=geocode&key={1}";
 
@@ -58,10 +59,12 @@ namespace BusinessModules.MapModule.Providers
             // Escaping keeps spaces, '&' and '#' in the typed text from splitting the query
             // string, so "Main St & 5th" is sent as "Main%20St%20%26%205th".
             var url = string.Format(UrlTemplate, Uri.EscapeDataString(query), Key);
-            var httpClient = new HttpClient();
-            var data = await httpClient.GetAsync(url, token).ConfigureAwait(false);
-            var json = await data.Content.ReadAsStringAsync().ConfigureAwait(false);
-            return JsonConvert.DeserializeObject<GoogleAutocompleteResult>(json);
+            var httpClient = SharedHttpClient;
+            using (var data = await httpClient.GetAsync(url, token).ConfigureAwait(false))
+            {
+                var json = await data.Content.ReadAsStringAsync().ConfigureAwait(false);
+                return JsonConvert.DeserializeObject<GoogleAutocompleteResult>(json);
+            }
         }
     }
 }
