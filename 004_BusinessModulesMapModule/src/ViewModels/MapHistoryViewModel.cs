@@ -283,7 +283,19 @@ namespace BusinessModules.MapModule.ViewModels
 
             // The DateTime constructor throws if the year, month and day fields do not form a
             // valid date, for example while they are still 0.
-            SelectionStart = new DateTime(FixedDayYear, FixedDayMonth, FixedDayDay, 0, 0, 0);
+            DateTime day;
+            try
+            {
+                day = new DateTime(FixedDayYear, FixedDayMonth, FixedDayDay, 0, 0, 0);
+            }
+            catch (ArgumentOutOfRangeException e)
+            {
+                LoggerHelper.Error("invalid fixed day, ", e);
+                _isNeedFireSelectionChanged = true;
+                return;
+            }
+
+            SelectionStart = day;
             // The day runs from 00:00 to 23:59. HistoryInterval compares to the minute, so the
             // last minute is still inside the range.
             SelectionEnd = SelectionStart.AddHours(23).AddMinutes(59);
