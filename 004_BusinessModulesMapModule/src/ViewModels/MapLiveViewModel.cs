@@ -587,8 +587,9 @@ namespace BusinessModules.MapModule.ViewModels
             {
                 LiveMapCenterLocations.Remove(vm);
 
-                // The stored record is found by name alone, and only the first match is deleted.
-                var locationData = _mapCenterLocationStorage.FirstOrDefault(storedLocation => storedLocation?.Name?.Equals(vm.Name) == true);
+                // The stored record is found by name among this dispatcher's records, and only the first match is deleted.
+                var locationData = _mapCenterLocationStorage.FirstOrDefault(storedLocation => storedLocation?.Name?.Equals(vm.Name) == true
+                                                                                              && storedLocation.MapCenterLocationCreatorProfileID.Equals(DispatcherInfo.StoredDetails.Id));
                 if (locationData != null)
                 {
                     _mapCenterLocationStorage.Delete(locationData);
@@ -869,7 +870,8 @@ namespace BusinessModules.MapModule.ViewModels
                         .ToList();
 
                     // When the caller has no usable position, the list is not rebuilt and keeps
-                    // its previous entries. Visibility below then depends on those entries.
+                    // its previous entries only if they belong to the same caller. Visibility below
+                    // then depends on those entries.
                     if (ptxIdToGpsPosition.Any(i => i.Key.ID == _currentSOSOnMap.Contact.ID))
                     {
                         var keyValues = new Dictionary<IContact, double>();
@@ -898,6 +900,10 @@ namespace BusinessModules.MapModule.ViewModels
                             // are shown.
                             if (NearestSosUsers.Count == 5) break;
                         }
+                    }
+                    else if (CurrentSosContactID != _currentSOSOnMap.Contact.ID)
+                    {
+                        NearestSosUsers.Clear();
                     }
 
                     SosNearestVisible = NearestSosUsers.Any() ? Visibility.Visible : Visibility.Collapsed;
