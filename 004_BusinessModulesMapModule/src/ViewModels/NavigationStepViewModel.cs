@@ -22,15 +22,19 @@ namespace BusinessModules.MapModule.ViewModels
         }
 
         /// <summary>
-        /// Strips every "&lt;...&gt;" span. A '&lt;' with no later '&gt;' makes IndexOf('&gt;')
-        /// return -1 or an earlier index, and Remove then throws. Null input throws on Contains.
+        /// Strips every "&lt;...&gt;" span. A '&lt;' with no later '&gt;' is left in place,
+        /// along with the text after it. Null input throws on Contains.
         /// </summary>
         private static string ProcessText(string stepText)
         {
             while (stepText.Contains("<"))
             {
                 var index = stepText.IndexOf('<');
-                var index2 = stepText.IndexOf('>');
+                var index2 = stepText.IndexOf('>', index);
+                if (index2 < 0)
+                {
+                    break;
+                }
                 // Example: "Turn <b>left</b>" gives "Turn left".
                 stepText = stepText.Remove(index, index2 - index + 1);
             }
