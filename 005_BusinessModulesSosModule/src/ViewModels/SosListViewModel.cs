@@ -170,6 +170,10 @@ namespace BusinessModules.SosModule.ViewModels
 		/// </summary>
 		private void RenounceSosExe()
 		{
+			if (SelectedRecord == null)
+			{
+				return;
+			}
 			var actionType = IsLoneWorkerSosType() ? SosActionType.IndicateLoneWorkerLeaveSelfInitiatedMode : IsManDownSosType() ? SosActionType.IndicateManDownMode : SosActionType.RenounceMan ;
 			if (actionType == SosActionType.IndicateLoneWorkerLeaveSelfInitiatedMode)
 			{
@@ -201,6 +205,10 @@ namespace BusinessModules.SosModule.ViewModels
 		/// </summary>
 		private void ApproveSos()
 		{
+			if (SelectedRecord == null)
+			{
+				return;
+			}
 			SosActionType actionType;
 			if (IsLoneWorkerSosType())
 			{
