@@ -340,12 +340,14 @@ namespace BusinessModules.SosModule.Views
 							string excelSheetName = LocalizeDictionary.Instance.Localize("SOSactionLogHistorySheetNameReport_Lbl", "", "");
 
 							// create Header Rows of report
-							var headerRows = GetTitleSubHeaderOfSosActionLogReport(selectedRecord).Split('\n').Skip(1)
-								.Reverse().ToList();
-							headerRows.AddRange(GetFirstSubHeaderOfSosActionLogReport(selectedRecord).Split('\n').Skip(1)
-								.Reverse().ToList());
-							headerRows.AddRange(GetSecondSubHeaderOfSosActionLogReport(selectedRecord).Split('\n').Skip(1)
-								.Reverse().ToList());
+							var headerRows = GetTitleSubHeaderOfSosActionLogReport(selectedRecord).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
+								.ToList();
+							headerRows.AddRange(GetFirstSubHeaderOfSosActionLogReport(selectedRecord).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
+								.ToList());
+							headerRows.AddRange(GetSecondSubHeaderOfSosActionLogReport(selectedRecord).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
+								.ToList());
+							// Each row is inserted above the previous ones, so the list runs bottom to top.
+							headerRows.Reverse();
 							headerRows.AddRange(new List<string>
 							{
 								LocalizeDictionary.Instance.Localize("From_Lbl", "", "") + " " + start + " " + LocalizeDictionary.Instance.Localize("To_Lbl", "", "") + " " + end + ".",
