@@ -5,6 +5,7 @@ using Infrastructure.Localization;
 using Microsoft.Office.Interop.Excel;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Application = Microsoft.Office.Interop.Excel.Application;
 using ReportType = BusinessModules.WfmModule.Helpers.ReportColumns;
@@ -187,12 +188,11 @@ namespace BusinessModules.WfmModule.Helpers
                                 activeWorksheet.Cells[row, (int)ReportType.Type] = report.ReportsType;
                                 activeWorksheet.Cells[row, (int)ReportType.Time] = report.CreatedAt.ToString();
                                 // Only the first location becomes a hyperlink, pointing to a map
-                                // at zoom 15. Latitude and longitude go through string.Format with
-                                // the current culture, so a culture that uses a decimal comma puts
-                                // extra commas into the URL.
+                                // at zoom 15. Latitude and longitude are formatted with the
+                                // invariant culture, so the URL always uses a decimal point.
                                 if (report.Location.Count > 0)
                                 {
-                                    activeWorksheet.Hyperlinks.Add(activeWorksheet.Cells[row, (int)ReportType.Location], string.Format("https://www.google.com/maps/@{0},{1},15z", report.Location.ElementAt(0).Latitude, report.Location.ElementAt(0).Longitude));
+                                    activeWorksheet.Hyperlinks.Add(activeWorksheet.Cells[row, (int)ReportType.Location], string.Format(CultureInfo.InvariantCulture, "https://www.google.com/maps/@{0},{1},15z", report.Location.ElementAt(0).Latitude, report.Location.ElementAt(0).Longitude));
                                 }
                                 // Joins the QR codes one per line, leaving a trailing newline. For
                                 // example, codes A and B give "A\nB\n". An empty list gives an
@@ -225,7 +225,7 @@ namespace BusinessModules.WfmModule.Helpers
                                     missionSheet.Cells[missionRow, 8] = mission.StartTime;
                                     if (mission.Location.Count > 0)
                                     {
-                                        missionSheet.Hyperlinks.Add(missionSheet.Cells[missionRow, 9], string.Format("https://www.google.com/maps/@{0},{1},15z", mission.Location.ElementAt(0).Latitude, mission.Location.ElementAt(0).Longitude));
+                                        missionSheet.Hyperlinks.Add(missionSheet.Cells[missionRow, 9], string.Format(CultureInfo.InvariantCulture, "https://www.google.com/maps/@{0},{1},15z", mission.Location.ElementAt(0).Latitude, mission.Location.ElementAt(0).Longitude));
                                     }
                                     ++missionRow;
                                     continue;
@@ -308,7 +308,7 @@ namespace BusinessModules.WfmModule.Helpers
                                 {
                                     reportAssignment.Cells[reportAssignmentRow, 1] = reportAssignment1.Mission?.Name;
                                     reportAssignment.Cells[reportAssignmentRow, 2] = reportAssignment1.CreatedAt.ToString();
-                                    reportAssignment.Cells[reportAssignmentRow, 3] = reportAssignment1.Users.Aggregate(string.Empty, (current, user) => current + (user.Name + "\n"));
+                                    reportAssignment.Cells[reportAssignmentRow, 5] = reportAssignment1.Users.Aggregate(string.Empty, (current, user) => current + (user.Name + "\n"));
                                     ++reportAssignmentRow;
                                     continue;
                                 }
