@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using BusinessModules.WfmModule.ViewModels;
@@ -38,9 +39,9 @@ namespace BusinessModules.WfmModule.Helpers
         private static string ExportLocation(System.Collections.ObjectModel.ObservableCollection<LocationOutputPair> locations)
         {
 	        // Each pair is "latitude,longitude" joined by ";", e.g. two points give "1.5,2;3,4";
-	        // number format follows the current culture, so a comma decimal separator would clash
-	        // with the pair delimiter.
-	        return string.Join(";", locations.Select(l => l.Latitude + "," + l.Longitude));
+	        // numbers use the invariant culture, so the decimal separator is always a point
+	        // and never clashes with the pair delimiter.
+	        return string.Join(";", locations.Select(l => string.Format(CultureInfo.InvariantCulture, "{0},{1}", l.Latitude, l.Longitude)));
         }
 	}
 }

@@ -215,8 +215,8 @@ namespace BusinessModules.WfmModule.Helpers
                 string[] coordinateSplit = coordinate.Split(',');
                 location.Add(new LocationOutputPair
                 {
-                    Latitude = decimal.Parse(coordinateSplit[0]),
-                    Longitude = decimal.Parse(coordinateSplit[1])
+                    Latitude = decimal.Parse(coordinateSplit[0], CultureInfo.InvariantCulture),
+                    Longitude = decimal.Parse(coordinateSplit[1], CultureInfo.InvariantCulture)
                 });
             }
 
