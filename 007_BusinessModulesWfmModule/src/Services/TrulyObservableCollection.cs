@@ -52,6 +52,15 @@ namespace BusinessModules.WfmModule.Services
             }
         }
 
+        protected override void ClearItems()
+        {
+            foreach (var item in this)
+            {
+                item.PropertyChanged -= ItemPropertyChanged;
+            }
+            base.ClearItems();
+        }
+
         private void ItemPropertyChanged(object sender,
             PropertyChangedEventArgs e)
         {
