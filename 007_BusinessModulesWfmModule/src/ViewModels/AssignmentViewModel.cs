@@ -66,23 +66,15 @@ namespace BusinessModules.WfmModule.ViewModels
             if (MissionAssignment?.StartReminderTime != null && DateTime.TryParse(MissionAssignment.StartReminderTime.ToString(), out var start_reminder))
             {
                 IsReminderOn = true;
-                // The "mm" format gives only the minutes part of the offset. For example, a start
-                // at 10:00 with a reminder at 08:30 gives 1:30 and stores 30, not 90. If the
-                // reminder falls after the start, the span is negative and the format is still
-                // applied to its minutes part.
-                if (int.TryParse(Start.Subtract(start_reminder).ToString("mm"), out var start))
-                {
-                   StartReminder = start;
-                }
+                // The whole offset is stored in minutes. For example, a start at 10:00 with a
+                // reminder at 08:30 stores 90. A reminder after the start gives a negative value.
+                StartReminder = (int)Start.Subtract(start_reminder).TotalMinutes;
             }
 
             if (MissionAssignment?.EndReminderTime != null && DateTime.TryParse(MissionAssignment.EndReminderTime.ToString(),out var end_reminder))
             {
                 IsReminderOn = true;
-                if (int.TryParse(End.Subtract(end_reminder).ToString("mm"), out var end))
-                {
-                    EndReminder = end;
-                }
+                EndReminder = (int)End.Subtract(end_reminder).TotalMinutes;
             }
     
             // Must run after the mission assignment is set, because it reads the recurrence rule
@@ -121,24 +113,18 @@ namespace BusinessModules.WfmModule.ViewModels
             Body = missionAssignment.Mission?.Description;
             IsSnooze = missionAssignment.IsSnooze;
 
-            // This has the same minutes-only conversion as the copy constructor. The guard uses
+            // This has the same conversion to whole minutes as the copy constructor. The guard uses
             // the cloned instance, which is never null here.
             if (MissionAssignment.StartReminderTime != null && DateTime.TryParse(MissionAssignment.StartReminderTime.ToString(), out var start_reminder))
             {
                 IsReminderOn = true;
-                if (int.TryParse(Start.Subtract(start_reminder).ToString("mm"), out var start))
-                {
-                    StartReminder = start;
-                }
+                StartReminder = (int)Start.Subtract(start_reminder).TotalMinutes;
             }
 
             if (MissionAssignment.EndReminderTime != null && DateTime.TryParse(MissionAssignment.EndReminderTime.ToString(), out var end_reminder))
             {
                 IsReminderOn = true;
-                if (int.TryParse(End.Subtract(end_reminder).ToString("mm"), out var end))
-                {
-                    EndReminder = end;
-                }
+                EndReminder = (int)End.Subtract(end_reminder).TotalMinutes;
             }
 
             SetRecurrence();
