@@ -78,7 +78,8 @@ namespace BusinessModules.WfmModule.ViewModels
             DeletedAt = source.DeletedAt;
             IsDeleted = source.IsDeleted;
             User = source.User;
-            UpdatedUser = source.User;
+            CreatedUser = source.CreatedUser;
+            UpdatedUser = source.UpdatedUser;
             DeletedUser = source.DeletedUser;
             ChecklistProgressValue = source.ChecklistProgressValue;
             ChecklistId = source.ChecklistId;
