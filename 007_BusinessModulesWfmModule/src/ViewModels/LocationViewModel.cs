@@ -73,6 +73,7 @@ namespace BusinessModules.WfmModule.ViewModels
             Name = string.Empty;
             Description = string.Empty;
             Location = new ObservableCollection<LocationOutputPair>();
+            PinLocation = default(Telerik.Windows.Controls.Map.Location);
             // The default map zoom for a new or empty location.
             ZoomLevel = 8;
             OrgId = null;
