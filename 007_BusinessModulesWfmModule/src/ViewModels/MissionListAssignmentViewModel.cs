@@ -101,7 +101,7 @@ namespace BusinessModules.WfmModule.ViewModels
             UserId = new ObservableCollection<string>();
             Users = new ObservableCollection<WfmUserType>();
             // MissionListId is reset to an empty string rather than null. Equals and GetHashCode
-            // call methods on it directly, so a reset instance needs a non-null value here.
+            // treat it as one of the two identity fields.
             MissionListId = string.Empty;
             MissionList = null;
             CreatedAt = null;
@@ -519,7 +519,7 @@ namespace BusinessModules.WfmModule.ViewModels
                 if (Id == null) return value.Id == null && base.Equals(obj);
                 // Only Id and MissionListId take part. Users, times, recurrence and audit fields
                 // can differ between two instances that still compare equal.
-                var a = Id.Equals(value.Id) && MissionListId.Equals(value.MissionListId);
+                var a = Id.Equals(value.Id) && object.Equals(MissionListId, value.MissionListId);
                 return a;
             }
 
@@ -537,7 +537,7 @@ namespace BusinessModules.WfmModule.ViewModels
             // The hash is built from Id (0 when null) and MissionListId, the same two fields
             // Equals compares. For example, both fields are hashed, the Id part is multiplied by
             // 397, and the result is XORed with the MissionListId hash.
-            return ((unchecked(0 * 397) ^ (Id != null ? Id.GetHashCode() : 0)) * 397) ^ MissionListId.GetHashCode();
+            return ((unchecked(0 * 397) ^ (Id != null ? Id.GetHashCode() : 0)) * 397) ^ (MissionListId != null ? MissionListId.GetHashCode() : 0);
         }
         #endregion
 
