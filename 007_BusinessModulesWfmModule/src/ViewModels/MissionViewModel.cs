@@ -701,8 +701,8 @@ namespace BusinessModules.WfmModule.ViewModels
 
         /// <summary>
         /// async void is used because a command handler has no caller that could await it. An
-        /// exception thrown after the await, such as a write error or bad Base64, goes to the
-        /// synchronization context instead of back to the command.
+        /// exception thrown by the request or after the await, such as a write error or bad
+        /// Base64, is caught here and marks the download as failed.
         /// </summary>
         private async void OnDownloadFileCommand(object obj)
         {
@@ -723,18 +723,26 @@ namespace BusinessModules.WfmModule.ViewModels
                 media.Status = FileStatus.Downloading;
                 // The service returns the file content as a Base64 string. A null result is
                 // treated as a failed download.
-                var file = await _wfmProxy.GetMedia(media.MediaId);
+                try
+                {
+                    var file = await _wfmProxy.GetMedia(media.MediaId);
 
-                if (file != null)
-                {
-                    // This overwrites any file at the path. The folder is assumed to exist,
-                    // because WriteAllBytes does not create directories.
-                    File.WriteAllBytes(path, Convert.FromBase64String(file));
-                    LoggerHelper.Trace("attachment file is created", nameof(OnDownloadFileCommand));
-                    media.Status = FileStatus.Downloaded;
+                    if (file != null)
+                    {
+                        // This overwrites any file at the path. The folder is assumed to exist,
+                        // because WriteAllBytes does not create directories.
+                        File.WriteAllBytes(path, Convert.FromBase64String(file));
+                        LoggerHelper.Trace("attachment file is created", nameof(OnDownloadFileCommand));
+                        media.Status = FileStatus.Downloaded;
+                    }
+                    else
+                    {
+                        media.Status = FileStatus.DownloadingFail;
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
+                    LoggerHelper.Error(ex, nameof(OnDownloadFileCommand));
                     media.Status = FileStatus.DownloadingFail;
                 }
             }
@@ -743,8 +751,8 @@ namespace BusinessModules.WfmModule.ViewModels
         private void OnOpenFileCommand(object obj)
         {
             // Opening a file passes the local path to the shell, which starts whatever program is
-            // associated with it. If the file has not been downloaded yet, Process.Start fails.
-            if (obj is AttachmentViewModel media && media.MediaId != null)
+            // associated with it. If the file has not been downloaded yet, nothing is opened.
+            if (obj is AttachmentViewModel media && media.MediaId != null && File.Exists(AttachmentLocalPath(media)))
             {
                 Process.Start(AttachmentLocalPath(media));
             }
@@ -767,7 +775,7 @@ namespace BusinessModules.WfmModule.ViewModels
             // Two missions with a non-null Id are equal when Id, Name, Description, Activity and
             // Duration all match. When Id is null, equality falls back to the base comparison, so
             // an unsaved mission only equals itself, or whatever the base type treats as equal.
-            return obj is MissionViewModel other ? (Id == null ? other.Id == null && base.Equals(obj) : Id.Equals(other.Id) && Name.Equals(other.Name) && Description.Equals(other.Description) && Activity == other.Activity && Duration == other.Duration) : base.Equals(obj);
+            return obj is MissionViewModel other ? (Id == null ? other.Id == null && base.Equals(obj) : Id.Equals(other.Id) && string.Equals(Name, other.Name) && Description.Equals(other.Description) && Activity == other.Activity && Duration == other.Duration) : base.Equals(obj);
         }
 
         public override int GetHashCode()
@@ -779,10 +787,9 @@ namespace BusinessModules.WfmModule.ViewModels
                 // Duration takes part in Equals but not in the hash, and that is allowed because
                 // equal objects still get equal hashes.
                 var hashCode = Id != null ? Id.GetHashCode() : 0;
-                // Name is hashed with no null check, so every mission used as a key needs a
-                // non-null Name. Both constructors set it to a string, with source.Name passed
-                // through as given.
-                hashCode = (hashCode * 397) ^ Name.GetHashCode();
+                // Name may be null when source.Name is passed through as given, so a null Name
+                // contributes zero to the hash.
+                hashCode = (hashCode * 397) ^ (Name != null ? Name.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (Description != null ? Description.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ Activity.GetHashCode();
                 return hashCode;
