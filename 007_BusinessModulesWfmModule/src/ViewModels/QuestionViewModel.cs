@@ -476,7 +476,7 @@ namespace BusinessModules.WfmModule.ViewModels
 
                 // The Id, question text, required flag and type must all match. The text is
                 // compared ordinally through string.Equals.
-                var a = Id.Equals(value.Id) && Question.Equals(value.Question) && IsRequired == value.IsRequired
+                var a = Id.Equals(value.Id) && string.Equals(Question, value.Question) && IsRequired == value.IsRequired
                     && QuestionsType == value.QuestionsType;
 
                 // Expected answers are compared, in order, only when both sides have a collection.
@@ -510,7 +510,7 @@ namespace BusinessModules.WfmModule.ViewModels
             // The hash combines Id (0 when null), Question, IsRequired and QuestionsType, using
             // the repeated multiply-by-397-then-XOR pattern. Collections are left out, so
             // questions that differ only in options or answers hash alike.
-            return ((((unchecked(0 * 397) ^ (Id != null ? Id.GetHashCode() : 0)) * 397) ^ Question.GetHashCode()) * 397
+            return ((((unchecked(0 * 397) ^ (Id != null ? Id.GetHashCode() : 0)) * 397) ^ (Question != null ? Question.GetHashCode() : 0)) * 397
                 ^ IsRequired.GetHashCode()) * 397 ^ QuestionsType.GetHashCode();
         }
         #endregion
