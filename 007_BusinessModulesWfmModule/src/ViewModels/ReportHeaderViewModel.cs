@@ -73,8 +73,15 @@ namespace BusinessModules.WfmModule.ViewModels
             {
                 // The data service is resolved from the global service locator only when a lookup
                 // is needed.
-                WfmData = CommonServiceLocator.ServiceLocator.Current.GetInstance<WfmDataProviderService>();
-                ChecklistVm = await WfmData.GetCheckListByDocumentId(ChecklistId);
+                try
+                {
+                    WfmData = CommonServiceLocator.ServiceLocator.Current.GetInstance<WfmDataProviderService>();
+                    ChecklistVm = await WfmData.GetCheckListByDocumentId(ChecklistId);
+                }
+                catch (System.Exception)
+                {
+                    // The lookup failed; keep the checklist copied from the source.
+                }
             }
         }
         
