@@ -168,9 +168,9 @@ namespace BusinessModules.WfmModule.ViewModels
         {
             await Task.Run(() =>
             {
-                // Each media item is processed on a thread-pool thread, and several items may run
-                // at the same time.
-                return Parallel.ForEach(Media, DownloadMedia);
+                // Each media item is started from a thread-pool thread, and several items may
+                // download at the same time. The task completes when every item has finished.
+                return Task.WhenAll(Media.Select(m => DownloadMedia(m)));
             });
         }
 
@@ -180,7 +180,7 @@ namespace BusinessModules.WfmModule.ViewModels
         /// </summary>
         /// <param name="obj">ダウンロードするReportのMedia</param>
         /// <returns></returns>
-        private async void DownloadMedia(MediaReportOutputPair obj)
+        private async Task DownloadMedia(MediaReportOutputPair obj)
         {
             //メディアタイプにつく'/'と'-'を削除する
             var strings = new[] { '/', '-' };
@@ -272,7 +272,7 @@ namespace BusinessModules.WfmModule.ViewModels
 
             // The entry is added before downloading so the view can list it at once. IsFileExists
             // becomes true only after the bytes are written.
-            Audios.Add(audio);
+            OnUiThread(() => Audios.Add(audio));
 
             //新規の場合はGraphQLから取得
             if (!audio.IsFileExists)
@@ -308,7 +308,7 @@ namespace BusinessModules.WfmModule.ViewModels
                 IsFileExists = File.Exists(path)
             };
 
-            Videos.Add(video);
+            OnUiThread(() => Videos.Add(video));
 
             //新規の場合はGraphQLから取得
             if (!video.IsFileExists)
