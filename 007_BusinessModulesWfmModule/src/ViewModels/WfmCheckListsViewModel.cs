@@ -1045,8 +1045,9 @@ namespace BusinessModules.WfmModule.ViewModels
         }
 
         /// <summary>
-        /// Handles a deleted question. If it is still in the add panel's available list, it is
-        /// removed from there only. Otherwise it is removed from the add panel's ordered questions.
+        /// Handles a deleted question. It is removed from the edit panel's available list. If it is
+        /// still in the add panel's available list, it is removed from there too.
+        /// Otherwise it is removed from the add panel's ordered questions.
         /// Matching depends on QuestionViewModel equality and on the Id.
         /// </summary>
         public void OnWfmQuestionDelete(IQuestionType questionDeleted)
@@ -1055,6 +1056,11 @@ namespace BusinessModules.WfmModule.ViewModels
 
             if (questionDeleted != null)
             {
+                ThreadAwareBindableBase.OnUiThread(() =>
+                    {
+                        UpdatedChecklistAvailableQuestions.Remove(toDelete);
+                    });
+
                 if (NewChecklistAvailableQuestions.Contains(toDelete))
                 {
                     ThreadAwareBindableBase.OnUiThread(() =>
