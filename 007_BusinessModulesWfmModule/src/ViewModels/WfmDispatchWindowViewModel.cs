@@ -124,11 +124,18 @@ public class WfmDispatchWindowViewModel : BaseViewModel
             }
             else if (response.Data.AllEvent is not null)
             {
-                var vm = await WfmHelper.SetEventDetails(response.Data.AllEvent);
-                // With the contact-list setting on, an event is shown only when its creator is one
-                // of the known workers.
-                if (!_dispatchInfo.ShowWFMUsersOnlyFromContactlist || _wfmUsers.Select(u=>u.UserId).ToList().Contains(vm.CreatedBy))
-                    OnUiThread(() => Events.Add(vm));
+                try
+                {
+                    var vm = await WfmHelper.SetEventDetails(response.Data.AllEvent);
+                    // With the contact-list setting on, an event is shown only when its creator is one
+                    // of the known workers.
+                    if (!_dispatchInfo.ShowWFMUsersOnlyFromContactlist || _wfmUsers.Select(u=>u.UserId).ToList().Contains(vm.CreatedBy))
+                        OnUiThread(() => Events.Add(vm));
+                }
+                catch (Exception ex)
+                {
+                    LoggerHelper.Error(ex, nameof(HandleEvent));
+                }
 
             }
         }
