@@ -259,7 +259,7 @@ namespace BusinessModules.WfmModule.ViewModels
             // wrapped.
             var user = wfmUser as SelectableWfmUserViewModel ?? new SelectableWfmUserViewModel(wfmUser);
             // Subscribed on the UI thread, so changing the bound collection from here is allowed.
-            SelectableWfmUser.Add(user);
+            SelectableWfmUser?.Add(user);
         }
 
         private void OnWfmUserUpdated(IWfmUserType wfmUser)
