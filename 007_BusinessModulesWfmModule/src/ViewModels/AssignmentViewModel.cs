@@ -261,13 +261,11 @@ namespace BusinessModules.WfmModule.ViewModels
         public MissionAssignmentViewModel MissionAssignment
         {
             // Every property reads and writes through Storage<AssignmentViewModel>(), so edits
-            // made through the scheduler's editing copy reach the right instance. The early-out
-            // check below reads this instance's own field, which can differ from the storage
-            // field.
+            // made through the scheduler's editing copy reach the right instance.
             get { return Storage<AssignmentViewModel>()._missionAssignment; }
             set
             {
-                if (Equals(_missionAssignment, value))
+                if (Equals(MissionAssignment, value))
                 {
                     return;
                 }
@@ -292,7 +290,7 @@ namespace BusinessModules.WfmModule.ViewModels
             get { return Storage<AssignmentViewModel>()._missionListAssignment; }
             set
             {
-                if (Equals(_missionListAssignment, value))
+                if (Equals(MissionListAssignment, value))
                 {
                     return;
                 }
@@ -313,7 +311,7 @@ namespace BusinessModules.WfmModule.ViewModels
             get { return Storage<AssignmentViewModel>()._isDraggedFromUsers; }
             set
             {
-                if (_isDraggedFromUsers == value) return;
+                if (IsDraggedFromUsers == value) return;
 
                 var storage = Storage<AssignmentViewModel>();
                 if (storage._isDraggedFromUsers != value)

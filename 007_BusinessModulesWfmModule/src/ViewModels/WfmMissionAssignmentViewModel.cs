@@ -65,7 +65,6 @@ namespace BusinessModules.WfmModule.ViewModels
                 // The stored rule must be set before SetRecurrence, which reads it to build
                 // RecurrenceRule and its exceptions.
                 this.StoredRecurrenceRule = source.StoredRecurrenceRule;
-                this.SetRecurrence();
                 this.Priority = source.Priority;
                 this.StartTime = source.StartTime;
                 this.EndTime = source.EndTime;
@@ -86,6 +85,7 @@ namespace BusinessModules.WfmModule.ViewModels
                 // The time marker is derived from Priority after it may have been filled in from
                 // the source's marker, so both stay consistent.
                 this.TimeMarker = WfmHelper.PriorityToTimeMarker(this.Priority);
+                this.SetRecurrence();
                 // Duration is taken from the final Start and End; for example a 09:00 to 17:30
                 // assignment gives 8.5 hours.
                 this.Duration = (TimeSpan)(this.End - this.Start);
@@ -674,8 +674,8 @@ namespace BusinessModules.WfmModule.ViewModels
         }
 
         /// <summary>
-        /// The early return compares the unused backing field while the value itself lives in
-        /// storage; the storage comparison is the one that decides whether to notify.
+        /// The early return compares the value held in storage, where the value itself lives;
+        /// the storage comparison is the one that decides whether to notify.
         /// </summary>
         public object? MissionId
         {
@@ -683,7 +683,7 @@ namespace BusinessModules.WfmModule.ViewModels
 
             set
             {
-                if (object.Equals(this._missionId, value))
+                if (object.Equals(this.MissionId, value))
                 {
                     return;
                 }
@@ -703,7 +703,7 @@ namespace BusinessModules.WfmModule.ViewModels
             get => this.Storage<WfmMissionAssignmentViewModel>()._mission;
             set
             {
-                if (object.Equals(this._mission, value))
+                if (object.Equals(this.Mission, value))
                 {
                     return;
                 }
@@ -723,7 +723,7 @@ namespace BusinessModules.WfmModule.ViewModels
             get => this.Storage<WfmMissionAssignmentViewModel>()._isDraggedFromUsers;
             set
             {
-                if (this._isDraggedFromUsers == value)
+                if (this.IsDraggedFromUsers == value)
                 {
                     return;
                 }
@@ -743,7 +743,7 @@ namespace BusinessModules.WfmModule.ViewModels
             get => this.Storage<WfmMissionAssignmentViewModel>()._imageSource;
             set
             {
-                if (string.Equals(this._imageSource, value, StringComparison.Ordinal))
+                if (string.Equals(this.ImageSource, value, StringComparison.Ordinal))
                 {
                     return;
                 }
@@ -763,7 +763,7 @@ namespace BusinessModules.WfmModule.ViewModels
             get => this.Storage<WfmMissionAssignmentViewModel>()._sourceResource;
             set
             {
-                if (string.Equals(this._sourceResource, value, StringComparison.Ordinal))
+                if (string.Equals(this.SourceResource, value, StringComparison.Ordinal))
                 {
                     return;
                 }
