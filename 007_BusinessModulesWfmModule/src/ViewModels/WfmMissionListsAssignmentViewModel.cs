@@ -133,6 +133,7 @@ namespace BusinessModules.WfmModule.ViewModels
 			catch (Exception ex)
 			{
 				LoggerHelper.Error(ex, nameof(RetrieveAllMissionListAssignmentsAsync));
+				IsBusyMissionListAssignmentTab = false;
 			}
 		}
 
@@ -399,7 +400,15 @@ namespace BusinessModules.WfmModule.ViewModels
 
 			// The row is removed only when the proxy returns the deleted item. A null result
 			// leaves the list as it is.
-			IMissionListAssignmentType deleted = await _wfmProxy.DeleteMissionListAssignment(toDelete);
+			IMissionListAssignmentType deleted = null;
+			try
+			{
+				deleted = await _wfmProxy.DeleteMissionListAssignment(toDelete);
+			}
+			catch (Exception ex)
+			{
+				LoggerHelper.Error(ex, nameof(OnDeleteMissionListAssignmentCommandExe));
+			}
 
 			if (deleted != null)
 			{
@@ -620,7 +629,7 @@ namespace BusinessModules.WfmModule.ViewModels
 				// The add panel defaults to the first user and the last task list. Either is null
 				// when its list is empty.
 				NewMissionListAssignmentSelectedWfmUser = allUsers.FirstOrDefault();
-				NewMissionListAssignmentSelectedMissionList = MissionLists.LastOrDefault();
+				NewMissionListAssignmentSelectedMissionList = MissionLists?.LastOrDefault();
 			}
 		}
 
