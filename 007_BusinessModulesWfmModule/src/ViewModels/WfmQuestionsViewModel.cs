@@ -805,9 +805,8 @@ namespace BusinessModules.WfmModule.ViewModels
                 }
                 else
                 {
-                    // An empty string is added here if the box held only whitespace, because
-                    // inputText is not checked for blanks.
-                    if (!NewQuestion.Options.Contains(inputText))
+                    // A box holding only whitespace adds nothing and is just cleared.
+                    if (!string.IsNullOrWhiteSpace(inputText) && !NewQuestion.Options.Contains(inputText))
                     {
                         NewQuestion.Options.Add(inputText);
                     }
@@ -1030,11 +1029,10 @@ namespace BusinessModules.WfmModule.ViewModels
         }
 
         /// <summary>
-        /// Sends the edit draft and closes the panel. The update call is discarded without
-        /// awaiting, so a failure on the server side does not reach this catch. Only synchronous
-        /// exceptions do.
+        /// Sends the edit draft and closes the panel once the update completes. A failure reaches
+        /// this catch and is shown, and the panel stays open.
         /// </summary>
-        private void OnUpdateQuestionCommandExe()
+        private async void OnUpdateQuestionCommandExe()
         {
             try
             {
@@ -1057,7 +1055,7 @@ namespace BusinessModules.WfmModule.ViewModels
                     .ToList();
                 UpdatedQuestion.Tags = tags.Select(t => t.Name)
                     .ToList();
-                _ = _wfmProxy.UpdateQuestion(UpdatedQuestion);
+                await _wfmProxy.UpdateQuestion(UpdatedQuestion);
                 // Selection is cleared before closing so the next open starts from its own tags.
                 tags.ForEach(t => t.IsSelected = false);
                 CloseUpdateQuestionCommand.Execute();
@@ -1563,14 +1561,16 @@ namespace BusinessModules.WfmModule.ViewModels
         }
 
         /// <summary>
-        /// Compares the edit draft with the baseline. Options and answers are checked only as
-        /// baseline-subset-of-draft, so adding a new option without removing one does not count as
-        /// dirty. Tag changes are not considered here.
+        /// Compares the edit draft with the baseline. Options and answers are checked by count and
+        /// as baseline-subset-of-draft, so adding a new option counts as dirty. Tag changes are not
+        /// considered here.
         /// </summary>
         private bool IsUpdateQuestionWindowDirty()
         {
-            var areSameExpAnswers = _cleanedUpdatedQuestion.ExpectedAns.All(ans => UpdatedQuestion.ExpectedAns.Contains(ans));
-            var areSameOptions = _cleanedUpdatedQuestion.Options.All(option => UpdatedQuestion.Options.Contains(option));
+            var areSameExpAnswers = _cleanedUpdatedQuestion.ExpectedAns.Count == UpdatedQuestion.ExpectedAns.Count &&
+                                    _cleanedUpdatedQuestion.ExpectedAns.All(ans => UpdatedQuestion.ExpectedAns.Contains(ans));
+            var areSameOptions = _cleanedUpdatedQuestion.Options.Count == UpdatedQuestion.Options.Count &&
+                                 _cleanedUpdatedQuestion.Options.All(option => UpdatedQuestion.Options.Contains(option));
             return UpdatedQuestion.Question != _cleanedUpdatedQuestion.Question ||
                    !areSameOptions ||
                    !areSameExpAnswers ||
