@@ -369,13 +369,22 @@ namespace BusinessModules.WfmModule.ViewModels {
         /// Execute update of every changed ReportHeader and clear the list of changes
         /// </summary>
         private async void OnUpdateReportHeaderCommandExe() {
-            // Sends one update per header, in order. If a call throws, this async void method
-            // stops there and the pending list is not cleared.
-            foreach (var item in ReportHeadersUpdated) {
-                await _wfmProxy.UpdateSingleReportHeaderTypes(item);
-            }
+            // Sends one update per header, in order. If a call throws, the error is logged,
+            // sending stops there and the pending list is not cleared.
+            try {
+                foreach (var item in ReportHeadersUpdated) {
+                    await _wfmProxy.UpdateSingleReportHeaderTypes(item);
+                    var oldIndex = ReportHeadersOld.IndexOf(ReportHeadersOld.FirstOrDefault(r => r.Id.Equals(item.Id)));
+                    if (oldIndex >= 0) {
+                        ReportHeadersOld[oldIndex] = new ReportHeaderViewModel(item);
+                    }
+                }
 
-            ReportHeadersUpdated.Clear();
+                ReportHeadersUpdated.Clear();
+            }
+            catch (Exception ex) {
+                LoggerHelper.Error(ex, nameof(OnUpdateReportHeaderCommandExe));
+            }
         }
 
         /// <summary>
@@ -386,7 +395,7 @@ namespace BusinessModules.WfmModule.ViewModels {
             // null. Otherwise the ids are compared with Equals.
             var checkListUpdated = !(initialItem.ChecklistVm?.Id == null
                 ? currentItem.ChecklistVm?.Id == null
-                : currentItem.ChecklistVm.Id.Equals(initialItem.ChecklistVm.Id));
+                : Equals(initialItem.ChecklistVm.Id, currentItem.ChecklistVm?.Id));
             var isDefaultUpdated = currentItem.IsDefault != initialItem.IsDefault;
             return checkListUpdated || isDefaultUpdated;
         }
@@ -496,6 +505,7 @@ namespace BusinessModules.WfmModule.ViewModels {
                 // cleared.
                 if (NewReportHeader.IsDefault != null && (bool)NewReportHeader.IsDefault) {
                     var olderId = _defaultHeaderId;
+                    _defaultHeaderId = null;
                     var old = ReportHeaders.FirstOrDefault(o => o.Id.Equals(olderId));
                     if (old != null) {
                         old.IsDefault = false;
@@ -549,7 +559,12 @@ namespace BusinessModules.WfmModule.ViewModels {
 
             // The row is removed from the list only when the server's deleted notification
             // arrives.
-            await _wfmProxy.DeleteSingleReportHeaderTypes(toDelete);
+            try {
+                await _wfmProxy.DeleteSingleReportHeaderTypes(toDelete);
+            }
+            catch (Exception ex) {
+                LoggerHelper.Error(ex, nameof(OnDeleteReportHeaderCommandExe));
+            }
 
         }
 
@@ -562,7 +577,12 @@ namespace BusinessModules.WfmModule.ViewModels {
                     ChecklistId = reportHeader.ChecklistId,
                     IsDefault = reportHeader.IsDefault
                 };
-                await _wfmProxy.AddSingleReportHeaderTypes(cloned);
+                try {
+                    await _wfmProxy.AddSingleReportHeaderTypes(cloned);
+                }
+                catch (Exception ex) {
+                    LoggerHelper.Error(ex, nameof(OnCloneReportHeaderCommandExe));
+                }
             }
         }
 
