@@ -152,6 +152,9 @@ namespace BusinessModules.WfmModule.Views
             // 400.
             var p = new Grid();
             p.Children.Add(bc);
+            p.Measure(new Size(bc.Width, bc.Height));
+            p.Arrange(new Rect(new Size(bc.Width, bc.Height)));
+            p.UpdateLayout();
 
             var pd = new PrintDialog();
             if (pd.ShowDialog() == true)
