@@ -125,7 +125,7 @@ namespace BusinessModules.WfmModule.Views
                 return;
             }
 
-            Process.Start(filePath);
+            Process.Start(new ProcessStartInfo(filePath) { UseShellExecute = true });
         }
 
         private void Image_OnButtonClick(object sender, RoutedEventArgs e)
@@ -167,6 +167,9 @@ namespace BusinessModules.WfmModule.Views
             var imgGrid = new Grid();
 
             imgGrid.Children.Add(qrCode);
+            imgGrid.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+            imgGrid.Arrange(new Rect(imgGrid.DesiredSize));
+            imgGrid.UpdateLayout();
 
             var printer = new PrintDialog();
 
@@ -197,7 +200,14 @@ namespace BusinessModules.WfmModule.Views
 
             var fileName = button.DataContext.ToString();
 
-            Process.Start(Path.Combine(mainFolder, fileName));
+            try
+            {
+                Process.Start(new ProcessStartInfo(Path.Combine(mainFolder, fileName)) { UseShellExecute = true });
+            }
+            catch (Exception ex)
+            {
+                LoggerHelper.Error(ex);
+            }
         }
 
         private void MediaElement_OnIsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
