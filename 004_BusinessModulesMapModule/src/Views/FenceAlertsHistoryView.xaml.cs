@@ -138,9 +138,7 @@ namespace BusinessModules.MapModule.Views
         {
             if (e?.Editor is RadDateTimePicker datePicker)
             {
-                // This changes the process-wide default culture object in place, not a copy, so
-                // other users of that culture see these patterns too.
-                CultureInfo cult = CultureInfo.DefaultThreadCurrentCulture;
+                CultureInfo cult = (CultureInfo)CultureInfo.DefaultThreadCurrentCulture.Clone();
                 // Date filter editors use month/day/year with 24-hour time, whatever the UI
                 // culture is.
                 cult.DateTimeFormat = new System.Globalization.DateTimeFormatInfo()

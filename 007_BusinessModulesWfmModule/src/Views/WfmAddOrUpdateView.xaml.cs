@@ -444,10 +444,9 @@ namespace BusinessModules.WfmModule.Views
                     ShortTimePattern = "HH:mm"
                 };
 
-                var cultureInfo = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
-                // This writes the date format onto the shared DefaultThreadCurrentCulture object
-                // itself, so other users of that culture see "HH:mm" and the short date pattern
-                // too.
+                // The date format goes onto a copy, so the shared DefaultThreadCurrentCulture
+                // object keeps its own.
+                var cultureInfo = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.DefaultThreadCurrentCulture.Clone();
                 cultureInfo.DateTimeFormat = dateTimeFormatInfo;
                 radDateTimePicker.Culture = cultureInfo;
             }

@@ -90,7 +90,7 @@ namespace BusinessModules.WfmModule.Views
         {
             if (sender is RadDateTimePicker drp)
             {
-                var culture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
+                var culture = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.DefaultThreadCurrentCulture.Clone();
                 culture.DateTimeFormat = new System.Globalization.DateTimeFormatInfo
                     { ShortDatePattern = Infrastructure.Common.Constants.UIElements.ShortDateStringFormat, ShortTimePattern = "HH:mm" };
                 drp.Culture = culture;

@@ -378,7 +378,7 @@ namespace BusinessModules.RecordingManagerModule.Views
             {
                 // Filter date pickers show the app's short date with a 24-hour time that includes
                 // seconds.
-                var culture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
+                var culture = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.DefaultThreadCurrentCulture.Clone();
                 culture.DateTimeFormat = new System.Globalization.DateTimeFormatInfo
                 {
                     ShortDatePattern = UIElements.ShortDateStringFormat,
