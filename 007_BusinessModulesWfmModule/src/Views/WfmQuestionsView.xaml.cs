@@ -124,14 +124,14 @@ namespace BusinessModules.WfmModule.Views
                     var optionalOptionResources = Resources["Updated_Optional_TextInput"] as TextBox;
                     if (optionalOptionResources != null)
                     {
-                        // Unlike the edit handler, this reads element 0 directly, so the question
-                        // is expected to have at least one option and one expected answer.
-                        optionalOptionResources.Text = question.Options.ElementAt(0) ?? "";
+                        // Like the edit handler, a question with no option or no expected answer
+                        // leaves the box empty.
+                        optionalOptionResources.Text = question.Options.FirstOrDefault() ?? "";
                     }
                     var optionalExpectedResources = Resources["Updated_Expected_TextInput"] as TextBox;
                     if (optionalExpectedResources != null)
                     {
-                        optionalExpectedResources.Text = question.ExpectedAns.ElementAt(0) ?? "";
+                        optionalExpectedResources.Text = question.ExpectedAns.FirstOrDefault() ?? "";
                     }
                     break;
                 case QuestionEnum.SingleChoice:
