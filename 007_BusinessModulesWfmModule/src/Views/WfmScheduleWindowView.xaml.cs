@@ -77,12 +77,13 @@ namespace BusinessModules.WfmModule.Views
                         item.MissionAssignment != null && item.MissionAssignment.Id.Equals(id) ||
                         item.MissionListAssignment != null && item.MissionListAssignment.Id.Equals(id));
 
-                    // Only one snapshot is kept per id: an older one is replaced. The new snapshot
-                    // is taken before this edit, so it already contains the earlier edits.
+                    // Only one snapshot is kept per id: while the id's change is still unsaved, the
+                    // older one, taken before the first edit, is kept, so it does not contain any of
+                    // the later edits. After a save the next edit takes a new one.
                     if (alreadyEdited != null)
                     {
                         _itemsBeforeChange.Remove(alreadyEdited);
-                        _itemsBeforeChange.Add(new AssignmentViewModel(assignmentViewModel));
+                        _itemsBeforeChange.Add(IsChangePending(id) ? alreadyEdited : new AssignmentViewModel(assignmentViewModel));
                     }
                     else
                     {
@@ -112,7 +113,7 @@ namespace BusinessModules.WfmModule.Views
                     if (alreadyEdited != null)
                     {
                         _itemsBeforeChange.Remove(alreadyEdited);
-                        _itemsBeforeChange.Add(new AssignmentViewModel(assignmentViewModel));
+                        _itemsBeforeChange.Add(IsChangePending(id) ? alreadyEdited : new AssignmentViewModel(assignmentViewModel));
                     }
                     else
                     {
@@ -121,6 +122,12 @@ namespace BusinessModules.WfmModule.Views
                 }
             }
         }
+
+        /// <summary>
+        /// True while the appointment with this id has a change that Apply has not saved yet.
+        /// </summary>
+        private bool IsChangePending(object id) =>
+            RadScheduleView.DataContext is WfmScheduleWindowViewModel viewModel && viewModel.AppointmentsChanged.ContainsKey(id.ToString());
 
         /// <summary>
         /// Asked before the window closes. If the view model reports unsaved appointment changes,
