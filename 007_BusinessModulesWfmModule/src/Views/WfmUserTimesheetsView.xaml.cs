@@ -38,6 +38,7 @@ namespace BusinessModules.WfmModule.Views
             // Only a List<Segment> DataContext builds bars; anything else leaves the panel empty.
             if (sender is StackPanel stackPanel && stackPanel.DataContext is List<Segment> segments)
             {
+                stackPanel.Children.Clear();
                 foreach (var segment in segments)
                 {
                     var grid = CreateSegmentGrid(segment);
