@@ -47,7 +47,7 @@ namespace BusinessModules.RecordingManagerModule
         /// </summary>
         public void Play(string fileName, TimeSpan offset, TimeSpan duration)
         {
-            if (IsPlaying) Stop();
+            Stop();
             try
             {
                 // FileShare.ReadWrite lets the file be opened while the recorder may still be
