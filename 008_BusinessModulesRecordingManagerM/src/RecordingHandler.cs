@@ -54,7 +54,7 @@ namespace BusinessModules.RecordingManagerModule
             // The same talker keeps the open segment, because MarkRecordingStart returns early.
             if (_isRecording)
             {
-                if (obj.Item2?.Name != _talker)
+                if ((obj.Item2?.Name ?? (obj.Item1.ToString().Equals(PTXTalkerStatus.OurTurn.ToString()) ? _dispatcherInfo.DispatcherUserDisplayName : obj.Item1.ToString())) != _talker)
                     MarkRecordingStop();
             }
             MarkRecordingStart(obj.Item1, obj.Item2, obj.Item4);
