@@ -423,7 +423,7 @@ namespace BusinessModules.RecordingManagerModule.ViewModels
             // The parent of the Personal folder is taken as the user profile, and Downloads is
             // assumed to sit beneath it.
             var folder = System.IO.Path.GetDirectoryName(System.Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-            if (folder != null && SelectedItem.SourcePath != null)
+            if (folder != null && SelectedItem?.SourcePath != null)
             {
                 // Keeps the source file name, so saving the same recording again targets the same
                 // path.
