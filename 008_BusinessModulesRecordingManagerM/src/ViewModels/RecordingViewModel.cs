@@ -185,10 +185,11 @@ namespace BusinessModules.RecordingManagerModule.ViewModels
 
         public void SaveWaveFileToFolder(string destinationFolderPath)
         {
-            var outPath = Path.Combine(destinationFolderPath, GetFileName());
-            // Digits are converted after the path is combined, so the whole path, folder included,
-            // is rewritten.
-            outPath = outPath.ToNativeDigits();
+            var outFileName = GetFileName();
+            // Digits are converted in the file name only, before the path is combined, so the
+            // folder is left as given.
+            outFileName = outFileName.ToNativeDigits();
+            var outPath = Path.Combine(destinationFolderPath, outFileName);
             AccessControlHelper.CreateSampleWaveFile(SourcePath, outPath, PositionInSource, Duration);
         }
 
