@@ -145,6 +145,8 @@ namespace Infrastructure.Persistence
                         // rewritten below.
                         refMap[newMessage["IndexFromSender"]] = insertedId;
                     }
+                    // The messages are now in the new shape, so this step must not run again.
+                    ImVersion = 20;
 
                     foreach (var dialog in oldDialogCollection.FindAll().ToList())
                     {
@@ -154,10 +156,10 @@ namespace Infrastructure.Persistence
                             if (reference != null)
                             {
                                 var id = reference["$id"];
-                                // Throws if a dialog points to a message that no longer exists;
-                                // the catch below then logs it and the version stays below 20.
-                                BsonValue newId = refMap[id];
-                                reference["$id"] = newId;
+                                // A dialog that points to a message that no longer exists keeps
+                                // its old reference.
+                                if (refMap.TryGetValue(id, out BsonValue newId))
+                                    reference["$id"] = newId;
                             }
                         }
                         oldDialogCollection.Update(dialog);
