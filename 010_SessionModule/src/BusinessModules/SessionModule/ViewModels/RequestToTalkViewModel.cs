@@ -208,7 +208,8 @@ public class RequestToTalkViewModel : BaseViewModel
     private RTTRow GetRequestForTarget(ICallable callTarget)
     {
         // Matches by reference, so a different ICallable instance for the same party is not found.
-        return Requests.FirstOrDefault(r => r.CallTarget == callTarget);
+        return Requests.FirstOrDefault(r => r.CallTarget == callTarget && r.Type == CallLogRecordType.CallRequestEvent)
+               ?? Requests.FirstOrDefault(r => r.CallTarget == callTarget);
     }
 
     /// <summary>
