@@ -398,7 +398,10 @@ namespace BusinessModules.SessionModule.ViewModels
 					this._ptxService.SetVoiceVolume(intVal, this.SessionID,CheckState.Indeterminate, false);
 					// Saves the volume under the current device's name so selecting it again
 					// restores it.
-					this.DispatcherInfo.StoredDetails.OutputDeviceVolumeDictionary[SelectedOutputDevice] = this._sessionVolume;
+					if (SelectedOutputDevice != null)
+					{
+						this.DispatcherInfo.StoredDetails.OutputDeviceVolumeDictionary[SelectedOutputDevice] = this._sessionVolume;
+					}
 				}
 			}
 		}
