@@ -346,6 +346,7 @@ namespace BusinessModules.SessionModule.ViewModels
                         // private sessions, so the takeover does not raise a call-ended message.
                         // Any button-up clears the flag again.
                         SelectedSession.IsWaitingForCompleteTalkerRejection = true;
+                        var sessionIdToTakeOver = SelectedSession.SessionID;
 
                         // This asks for a private session with the talker being rejected.
                         // EndSessionImmediately watches Sessions and ends that session as soon as
@@ -354,12 +355,12 @@ namespace BusinessModules.SessionModule.ViewModels
 
                         // The takeover is sent 0.5 seconds after the private session request and
                         // off the UI thread, so the button handler returns at once.
-                        // SelectedSession is read only when the delay has passed, so it is the
+                        // The session id is taken when the button is pressed, so it is the
                         // selection at that moment that gets taken over.
                         Task.Run(async () => // Send Takeover with 0.5 seconds delay in other thread
                         {
                             await Task.Delay(TimeSpan.FromSeconds(0.5));
-                            _ptxService.FinishRejectTalker(SelectedSession.SessionID);
+                            _ptxService.FinishRejectTalker(sessionIdToTakeOver);
                         });
 
                         rejectTalkerSuccess = true;
