@@ -574,13 +574,16 @@ namespace BusinessModules.StorageUpgradeModule
         
         /// <summary>
         /// A stored value of the exact type is returned as is. Enums are parsed from their stored
-        /// name with Enum.Parse. Anything else goes through Convert.ChangeType, so a stored int 5
-        /// read as double becomes 5.0, and a string that cannot convert throws.
+        /// name with Enum.Parse. Sub-documents and arrays are mapped with BsonMapper, and anything
+        /// else goes through Convert.ChangeType, so a stored int 5 read as double becomes 5.0, and a
+        /// string that cannot convert throws.
         /// </summary>
         private static T As<T>(this BsonValue value)
         {
             var raw = value.RawValue;
             if (raw is T) return (T)raw;
+            if (value.IsDocument || value.IsArray)
+                return (T)BsonMapper.Global.Deserialize(typeof(T), value);
             return typeof (T).IsEnum ? (T)System.Enum.Parse(typeof(T), value.AsString) : (T)System.Convert.ChangeType(value.RawValue, typeof(T));
         }
     }
