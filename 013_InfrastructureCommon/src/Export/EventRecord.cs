@@ -28,8 +28,8 @@ namespace Infrastructure.Common.Export
         private static InformationLayer? _layer;
         /// <summary>
         /// This gate serialises all use of the one shared map and layer across every EventRecord.
-        /// Each WaitAsync in Init is paired with a Release that runs only when the awaited drawing
-        /// completes without throwing.
+        /// Each WaitAsync in Init is paired with a Release that runs once the awaited drawing
+        /// completes, whether or not it throws.
         /// </summary>
         private static readonly SemaphoreSlim mapLocker = new(1, 1);
         private readonly        IEventType _sourceEvent;
@@ -218,6 +218,8 @@ namespace Infrastructure.Common.Export
                                 if (mission.LocationCollection.Any())
                                 {
                                     await mapLocker.WaitAsync();
+                                    try
+                                    {
                                     // Dispatcher.Invoke with an async lambda returns the lambda's
                                     // Task, and the outer await waits for the drawing to finish.
                                     // The map control must be created and drawn on the UI thread,
@@ -242,7 +244,11 @@ namespace Infrastructure.Common.Export
                                         MissionMapCenterLocation = $"({_mapInMemory.Center.Latitude}, {_mapInMemory.Center.Longitude})";
 
                                     }));
-                                    mapLocker.Release();
+                                    }
+                                    finally
+                                    {
+                                        mapLocker.Release();
+                                    }
                                 }
                             }
                             else
@@ -404,11 +410,9 @@ namespace Infrastructure.Common.Export
 
                                 if (report.Media.Count > 0)
                                 {
-                                    // The media loading is started without awaiting it, so Init
-                                    // can return while Images, Videos and AudioName are still
-                                    // being filled. Anything that reads those lists straight after
-                                    // Init may see only part of the media.
-                                    AddImages(report.Media).RunInBackground();
+                                    // The media loading is awaited, so Images, Videos and
+                                    // AudioName are complete when Init returns.
+                                    await AddImages(report.Media);
                                 }
 
                                 // When the report belongs to a mission with an activity, the
@@ -620,6 +624,8 @@ namespace Infrastructure.Common.Export
                                 ObjCreatedBy = location.CreatedUser?.Name;
 
                                 await mapLocker.WaitAsync();
+                                try
+                                {
                                 // This works the same way as the mission snapshot: the lambda's
                                 // Task is awaited so that LocationImage is set before the
                                 // semaphore is released.
@@ -630,7 +636,11 @@ namespace Infrastructure.Common.Export
                                     var imageStream = await MapHelper.DrawLocationAsync(_mapInMemory, location);
                                     LocationImage = imageStream;
                                 });
-                                mapLocker.Release();
+                                }
+                                finally
+                                {
+                                    mapLocker.Release();
+                                }
                             }
                             else
                             {
