@@ -58,17 +58,19 @@ namespace Infrastructure.Common.Export
 			 || CultureInfo.DefaultThreadCurrentCulture.Name == "ro");
 
 		/// <summary>
-		/// The file is opened in the finally block even after a failed export, but Open skips it
-		/// when no file was written.
+		/// The file is opened in the finally block only after a successful export, so a file left
+		/// at the path by an earlier export is not opened as this report.
 		/// </summary>
 		public static void ReportToPdf(ReportType type, string reportStart, string reportEnd, string pdfPath, string organizationName, params NamedData[] data)
 		{
+			var exported = false;
 			try
 			{
 				// The report template is looked up by type and culture name, so a missing template
 				// for a supported pair surfaces here as an exception and is only logged.
 				var artReport = GetReport(CurrentTimeZone, reportStart, reportEnd, type, organizationName, data);
 				artReport.Export(new PDFExport(), pdfPath);
+				exported = true;
 			}
 			catch (Exception ex)
 			{
@@ -76,7 +78,10 @@ namespace Infrastructure.Common.Export
 			}
 			finally
 			{
-				Open(pdfPath);
+				if (exported)
+				{
+					Open(pdfPath);
+				}
 			}
 		}
 
