@@ -1,16 +1,25 @@
+using System;
 using System.Threading.Tasks;
+using Infrastructure.Common.Helpers;
 
 namespace Infrastructure.Common.Extensions
 {
     public static class TaskExtensions
     {
         /// <summary>
-        /// Fire-and-forget: the caller does not wait. A fault in target is rethrown from this async
-        /// void method, where the caller cannot catch it.
+        /// Fire-and-forget: the caller does not wait. A fault in target is logged here and not
+        /// rethrown, since the caller cannot catch it from this async void method.
         /// </summary>
         public static async void RunInBackground(this Task target)
         {
-            await target.ConfigureAwait(false);
+            try
+            {
+                await target.ConfigureAwait(false);
+            }
+            catch (Exception ex)
+            {
+                ex.Error();
+            }
         }
     }
 }
