@@ -102,9 +102,11 @@ namespace Infrastructure.Common.Helpers
         {
             try
             {
-                var inputFileStream = new FileStream(sourceFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                var conversionStream = WaveFormatConversionStream.CreatePcmStream(new WaveFileReader(inputFileStream));
-                var blockAlignReductionStream = new BlockAlignReductionStream(conversionStream);
+                using (var inputFileStream = new FileStream(sourceFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (var waveFileReader = new WaveFileReader(inputFileStream))
+                using (var conversionStream = WaveFormatConversionStream.CreatePcmStream(waveFileReader))
+                using (var blockAlignReductionStream = new BlockAlignReductionStream(conversionStream))
+                {
                 var sampleChannel = new SampleChannel(blockAlignReductionStream);
 
                 var offsetSampleProvider = new OffsetSampleProvider(sampleChannel)
@@ -113,6 +115,7 @@ namespace Infrastructure.Common.Helpers
                     Take = sampleDuration
                 };
                 WaveFileWriter.CreateWaveFile16(outFilePath, offsetSampleProvider);
+                }
             }
             catch (IOException ioExcep)
             {
@@ -237,7 +240,7 @@ namespace Infrastructure.Common.Helpers
                 {
                     if (string.IsNullOrEmpty(relativePath))
                     {
-                        path = Path.GetFullPath(relativePath ?? throw new ArgumentNullException(nameof(relativePath)));
+                        path = Path.GetFullPath(path ?? throw new ArgumentNullException(nameof(path)));
                     }
                     else
                     {
