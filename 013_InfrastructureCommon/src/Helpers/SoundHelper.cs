@@ -74,12 +74,12 @@ namespace Infrastructure.Common.Helpers
         /// SetVolume, which writes player.Volume.
         /// </summary>
         private static readonly Lazy<System.Windows.Media.MediaPlayer> incallRingPlayer = new Lazy<System.Windows.Media.MediaPlayer>(() =>
-            new System.Windows.Media.MediaPlayer { Volume = StoredDetails.IncomingCallRingVolume } );
+            new System.Windows.Media.MediaPlayer { Volume = StoredDetails.IncomingCallRingVolume }, LazyThreadSafetyMode.PublicationOnly);
         private static readonly Lazy<System.Windows.Media.MediaPlayer> rttPlayer = new Lazy<System.Windows.Media.MediaPlayer>(() =>
-            new System.Windows.Media.MediaPlayer { Volume = StoredDetails.RTTVolumeLevel });
+            new System.Windows.Media.MediaPlayer { Volume = StoredDetails.RTTVolumeLevel }, LazyThreadSafetyMode.PublicationOnly);
 
         private static readonly Lazy<System.Windows.Media.MediaPlayer> chatPlayer = new Lazy<System.Windows.Media.MediaPlayer>(() =>
-            new System.Windows.Media.MediaPlayer { Volume = StoredDetails.ChatVolume });
+            new System.Windows.Media.MediaPlayer { Volume = StoredDetails.ChatVolume }, LazyThreadSafetyMode.PublicationOnly);
         
         
 
@@ -146,10 +146,11 @@ namespace Infrastructure.Common.Helpers
 
             try
             {
-                // A path from the user profile, or a missing resource, makes this throw; the error
-                // is logged and null is returned. Callers check Value for null before playing,
-                // except the PttPress case.
-                return new SoundPlayer(Application.GetResourceStream(new Uri(resourcePath))?.Stream);
+                // A file path from the user profile is loaded from disk. A missing resource makes
+                // this throw; the error is logged and null is returned. Callers check Value for
+                // null before playing, except the PttPress case.
+                var uri = new Uri(resourcePath);
+                return uri.IsFile ? new SoundPlayer(uri.LocalPath) : new SoundPlayer(Application.GetResourceStream(uri)?.Stream);
             }
             catch (Exception e)
             {
@@ -435,9 +436,10 @@ namespace Infrastructure.Common.Helpers
                             if (StoredDetails.SOSAlertsVolume > 0d && _sosSoundPlayer.Value != null)
                             {
                                 SetVolume(SoundType.SOSAlert, StoredDetails.SOSAlertsVolume);
-                                // A new token source takes the place of the old one without
-                                // cancelling it. Stop(SOSAlert) can then reach only the newest
-                                // loop, and any earlier loop plays out its full count.
+                                // The old token source is cancelled before a new one takes its
+                                // place, so an earlier loop ends and Stop(SOSAlert) reaches the
+                                // newest loop.
+                                _sosSoundLoopCts?.Cancel();
                                 _sosSoundLoopCts = new CancellationTokenSource();
                                 PlayLoop(_sosSoundPlayer.Value, SOSRepeatSoundTimes, _sosSoundLoopCts.Token);
                             }
