@@ -38,7 +38,14 @@ namespace Infrastructure.Common.Helpers
         public void Notify()
         {
             _keepAliveSent = false;
-            _timer.Change(_keepAlive, _timeout);
+            try
+            {
+                _timer.Change(_keepAlive, _timeout);
+            }
+            catch(ObjectDisposedException)
+            {
+                // The watchdog has already timed out or been disposed.
+            }
         }
 
         private void Callback(object state)
