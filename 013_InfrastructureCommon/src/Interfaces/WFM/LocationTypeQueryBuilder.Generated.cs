@@ -15,11 +15,11 @@ namespace Infrastructure.Common.Interfaces.WFM
 
 		/// <summary>
 		/// location and mapCenter share the pair builder type, and radius and zoom_level are plain
-		/// scalars. _id is flagged complex but is selected as a scalar by WithId.
+		/// scalars. _id is a scalar and is selected by WithId.
 		/// </summary>
 		private static readonly FieldMetadata[] AllFieldMetadata = new FieldMetadata[]
 		{
-			new FieldMetadata { Name = "_id", IsComplex = true },
+			new FieldMetadata { Name = "_id", IsComplex = false },
 			new FieldMetadata { Name = "name", IsComplex = false },
 			new FieldMetadata { Name = "description", IsComplex = false },
 			new FieldMetadata { Name = "location", IsComplex = true, QueryBuilderType = typeof(LocationOutputPairQueryBuilder) },
