@@ -213,7 +213,7 @@ public class QuestionTypeQueryBuilder : GraphQlQueryBuilder<QuestionTypeQueryBui
     /// </summary>
     private static readonly FieldMetadata[] AllFieldMetadata = 
     {
-        new FieldMetadata{ Name = @"_id", IsComplex = true },
+        new FieldMetadata{ Name = @"_id" },
         new FieldMetadata{ Name = @"question" },
         new FieldMetadata{ Name = @"is_required" },
         new FieldMetadata{ Name = @"questionsType" },
