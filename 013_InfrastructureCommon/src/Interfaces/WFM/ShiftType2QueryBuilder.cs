@@ -18,8 +18,8 @@ namespace Infrastructure.Common.Interfaces.WFM
 		{
 				new FieldMetadata { Name = "shift_name", IsComplex = false},
 				new FieldMetadata { Name = "type", IsComplex = false},
-				new FieldMetadata { Name = "scheduled", IsComplex = true},
-				new FieldMetadata { Name = "actual", IsComplex = true},
+				new FieldMetadata { Name = "scheduled", IsComplex = false},
+				new FieldMetadata { Name = "actual", IsComplex = false},
 	
 		};
 
