@@ -16,7 +16,7 @@ namespace Infrastructure.Common.Interfaces.WFM
 
 		private static readonly FieldMetadata[] AllFieldMetadata =
 		{
-				new FieldMetadata { Name = "date", IsComplex = true},
+				new FieldMetadata { Name = "date" },
 				new FieldMetadata { Name = "details", IsComplex = true, QueryBuilderType = typeof(ShiftType2QueryBuilder)},
 				new FieldMetadata { Name = "summary", IsComplex = true, QueryBuilderType = typeof(UserTimeSheetSummaryType2QueryBuilder)},
 	
