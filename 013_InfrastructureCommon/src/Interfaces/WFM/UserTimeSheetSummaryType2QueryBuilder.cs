@@ -17,9 +17,9 @@ namespace Infrastructure.Common.Interfaces.WFM
 		/// </summary>
 		private static readonly FieldMetadata[] AllFieldMetadata =
 		{
-				new FieldMetadata { Name = "total_hours", IsComplex = true},
-				new FieldMetadata { Name = "rest_hours", IsComplex = true},
-				new FieldMetadata { Name = "work_hours", IsComplex = true},
+				new FieldMetadata { Name = "total_hours" },
+				new FieldMetadata { Name = "rest_hours" },
+				new FieldMetadata { Name = "work_hours" },
 	
 		};
 
