@@ -46,14 +46,16 @@ namespace Infrastructure.Common.Services
         {
             var url = await GetCorrectUrl(query);
 
-            // A new HttpClient is created per request and never disposed.
-            var client = new HttpClient();
-            var response = await client.GetAsync(url,token).ConfigureAwait(false);
-            // The status code is not checked, so an error body goes to deserialization and either
-            // fails there or yields null Features.
-            var strResult = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-            var jsonResult = JsonConvert.DeserializeObject<PhotonAutocompleteResult>(strResult);
-            return jsonResult;
+            // A new HttpClient is created per request and disposed when the request completes.
+            using (var client = new HttpClient())
+            using (var response = await client.GetAsync(url,token).ConfigureAwait(false))
+            {
+                // The status code is not checked, so an error body goes to deserialization and either
+                // fails there or yields null Features.
+                var strResult = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                var jsonResult = JsonConvert.DeserializeObject<PhotonAutocompleteResult>(strResult);
+                return jsonResult;
+            }
         }
 
         /// <summary>
