@@ -191,7 +191,8 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
                 // The group is created asynchronously, so members are added only once the
                 // collection reports an added group with this name; the handler captures the
                 // members and name as they are now, so later edits to NewPGName do not affect it.
-                _pgAddedHandlerhndlr = (s, e) => OnPGCollectionChanged(s, e, members, NewPGName);
+                var groupName = NewPGName;
+                _pgAddedHandlerhndlr = (s, e) => OnPGCollectionChanged(s, e, members, groupName);
             _collectionToListen.CollectionChanged += _pgAddedHandlerhndlr;
             }
             else
