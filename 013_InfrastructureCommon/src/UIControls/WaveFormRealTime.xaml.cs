@@ -14,6 +14,7 @@ namespace Infrastructure.Common.UIControls
         private const int LineGap = 2;
         private const int BufferSize = 22050;
         private readonly LinkedList<double> _waveformBuffer;
+        private int _prunedLineCount;
         private const double MinNormalizedHeight = 0.2;
 
         public WaveFormRealTime()
@@ -68,17 +69,22 @@ namespace Infrastructure.Common.UIControls
         private void PruneWaveformBuffer()
         {
             var lineCount = CalculateLineCount(BufferSize);
-            while (_waveformBuffer.Count > lineCount) _waveformBuffer.RemoveFirst();
+            _prunedLineCount = 0;
+            while (_waveformBuffer.Count > lineCount)
+            {
+                _waveformBuffer.RemoveFirst();
+                _prunedLineCount++;
+            }
         }
 
         private void UpdateVisualizedWaveform()
         {
             foreach (var line in Canvas.Children.OfType<Line>())
             {
-                // Each existing bar moves left by 5 px, which is exactly one slot (LineWidth +
-                // LineGap), so old bars step aside by one slot per update.
-                line.X1 -= 20d / 4;
-                line.X2 -= 20d / 4;
+                // Each existing bar moves left by one slot (LineWidth + LineGap) for every entry
+                // pruned from the front of the buffer, so it stays at its buffer index.
+                line.X1 -= _prunedLineCount * (LineWidth + LineGap);
+                line.X2 -= _prunedLineCount * (LineWidth + LineGap);
             }
 
             // Walk backwards so that RemoveAt does not shift the bars that are still to be
