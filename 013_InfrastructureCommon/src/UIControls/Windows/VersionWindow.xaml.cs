@@ -242,8 +242,8 @@ namespace Infrastructure.Common.UIControls.Windows
 
             if (this.IsValidPath)
             {
-                // The cast assumes a client type is selected; a null selection throws here.
-                SelectedClientTypeToBeUpgraded = (ClientType) ClientTypesComboBox.SelectedItem;
+                // With nothing selected, the first listed client type is used.
+                SelectedClientTypeToBeUpgraded = (ClientType) (ClientTypesComboBox.SelectedItem ?? ClientTypesComboBox.Items[0]);
                 Path = MakeDownloadable(Path);
                 Close();
             }
