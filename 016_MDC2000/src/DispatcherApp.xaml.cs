@@ -262,7 +262,7 @@ namespace MDC2000
         }
         public void ReleaseSingleInstance()
         {
-            _mutex?.ReleaseMutex();
+            try { _mutex?.ReleaseMutex(); } catch (ApplicationException) { }
             _mutex?.Close();
             _mutex = null;
 
@@ -300,7 +300,7 @@ namespace MDC2000
                     _pipe.Close();
                     Activate();
                 }
-                catch { }
+                catch { _pipe?.Close(); }
             }
         }
 
@@ -342,6 +342,7 @@ namespace MDC2000
                 LoggerHelper.Error("Failed to signal existing instance, may be previous instance had closed, will try again to create new instance");
                 // Signalling can fail because the other instance exited in the meantime, so taking
                 // the mutex is tried again.
+                mutex.Dispose();
                 mutex = new Mutex(true, originalsingleInstanceId, out firstInstance);
                 if (firstInstance)
                 {
@@ -366,6 +367,7 @@ namespace MDC2000
                         }
                     
                     LoggerHelper.Warn("Existing MDC2000 instance successfully killed. now will try again to create a new instance");
+                    mutex.Dispose();
                     mutex = new Mutex(true, originalsingleInstanceId, out firstInstance);
                     if (firstInstance)
                     {
