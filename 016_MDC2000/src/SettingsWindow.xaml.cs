@@ -13,6 +13,7 @@ using Prism.Commands;
 using Prism.Regions;
 using System.Windows.Input;
 using System.Diagnostics;
+using System.ComponentModel;
 
 namespace MDC2000
 {
@@ -91,12 +92,24 @@ namespace MDC2000
         private void Button_Click_OpenPath(object sender, RoutedEventArgs e)
         {
             // The shell opens the displayed path, so the text must hold a path that exists.
-            Process.Start(CurrentPathTb.Text);
+            try
+            {
+                Process.Start(CurrentPathTb.Text);
+            }
+            catch (Exception ex) when (ex is InvalidOperationException || ex is Win32Exception)
+            {
+            }
         }
 
         private void Button_Click_OpenRecordingsFolderPath(object sender, RoutedEventArgs e)
         {
-            Process.Start(CurrentPathPtxRecordedFilesTb.Text);
+            try
+            {
+                Process.Start(CurrentPathPtxRecordedFilesTb.Text);
+            }
+            catch (Exception ex) when (ex is InvalidOperationException || ex is Win32Exception)
+            {
+            }
         }
 
         private void ClearButton_OnClick1(object sender, RoutedEventArgs e)
