@@ -47,7 +47,10 @@ namespace MDC2000.Theme
             try
             {
                 GetTelerikLibTarget().Source = new Uri(_currentTheme.TelerikLibPath, UriKind.RelativeOrAbsolute);
-                GetOverrideTelerikTarget().Source = new Uri(_currentTheme.OverrideTelerikPath, UriKind.RelativeOrAbsolute);
+                if (_currentTheme.OverrideTelerikPath != null)
+                {
+                    GetOverrideTelerikTarget().Source = new Uri(_currentTheme.OverrideTelerikPath, UriKind.RelativeOrAbsolute);
+                }
                 GetStyleThemeTarget().Source = new Uri(_currentTheme.Styles, UriKind.RelativeOrAbsolute);
             }
             catch (Exception ex)
@@ -90,7 +93,10 @@ namespace MDC2000.Theme
             try
             {
                 GetTelerikLibTarget().Source = new Uri(theme.TelerikLibPath, UriKind.RelativeOrAbsolute);
-                GetOverrideTelerikTarget().Source = new Uri(theme.OverrideTelerikPath, UriKind.RelativeOrAbsolute);
+                if (theme.OverrideTelerikPath != null)
+                {
+                    GetOverrideTelerikTarget().Source = new Uri(theme.OverrideTelerikPath, UriKind.RelativeOrAbsolute);
+                }
                 GetStyleThemeTarget().Source = new Uri(theme.Styles, UriKind.RelativeOrAbsolute);
             }
             catch (Exception ex)
