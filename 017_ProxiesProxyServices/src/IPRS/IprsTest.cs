@@ -14,8 +14,7 @@ namespace Proxies.ProxyServices.IPRS
         /// </summary>
         public static async void Test()
         {
-            var buf = GetValue();
-            buf = new byte[] {0xDE, 0xAD, 0xBE, 0xEF};
+            var buf = new byte[] {0xDE, 0xAD, 0xBE, 0xEF};
             // Binds local port 3002 so the reply to the probe arrives on this client.
             var udp = new UdpClient(3002);
             
