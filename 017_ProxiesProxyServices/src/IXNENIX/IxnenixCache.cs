@@ -24,14 +24,14 @@ namespace Proxies.ProxyServices.IXNENIX
         {
             // Each T gets one inner dictionary whose key type is fixed by its first use; a later
             // call with another TKey throws InvalidCastException.
-            var dict = ((Dictionary<TKey, T>)_cacheDict.GetOrAdd(typeof(T), (t) => new Dictionary<TKey, T>()));
+            var dict = ((ConcurrentDictionary<TKey, T>)_cacheDict.GetOrAdd(typeof(T), (t) => new ConcurrentDictionary<TKey, T>()));
             dict[key] = value;
         }
         public T GetObject<T, TKey>(TKey key)
         {
             if (!_cacheDict.TryGetValue(typeof(T), out object valObj))
                 return default(T);
-            if (!((Dictionary<TKey, T>)valObj).TryGetValue(key, out T val))
+            if (!((ConcurrentDictionary<TKey, T>)valObj).TryGetValue(key, out T val))
                 return default(T);
             return val;
         }
