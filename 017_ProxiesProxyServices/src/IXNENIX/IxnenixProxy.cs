@@ -262,6 +262,7 @@ namespace Proxies.ProxyServices.IXNENIX
 				}
 				// The raw proxy is replaced before sign-in. The token from any earlier login is
 				// not carried over, so the new proxy has no token until LoginAsync sets one.
+				SignOut();
 				_raw = new IxnenixProxyRaw(_rawUri);
 				SignInAsync();
 			}
@@ -442,7 +443,7 @@ namespace Proxies.ProxyServices.IXNENIX
 
 		/// <summary>
 		/// Lazily yields pages of subscribers until a page comes back shorter than its requested
-		/// size. The fetch blocks on .Result because an iterator cannot await, so every MoveNext
+		/// size. The fetch blocks on the task because an iterator cannot await, so every MoveNext
 		/// makes a synchronous network call on the consumer's thread.
 		/// </summary>
 		public IEnumerable<List<IIxnenixContact>> YieldDetailedOrganizationSubscribersChunks(int organizationId, bool isIncludePhoneNumber, bool isIncludeIdentifiers,
@@ -499,7 +500,7 @@ namespace Proxies.ProxyServices.IXNENIX
 						IsPreloadIdentifiers = isPreloadIdentifiers
 					};
 
-					var result = _raw.GetDetailedOrganizationSubscribersByChunkAsync(rq).Result;
+					var result = _raw.GetDetailedOrganizationSubscribersByChunkAsync(rq).GetAwaiter().GetResult();
 					chunk = result.Select(r => new Local.IxnenixContact(r)).Cast<IIxnenixContact>().ToList();
 				}
 				catch (Local.IxnenixException exc)
