@@ -44,6 +44,8 @@ namespace Proxies.ProxyServices.IXNENIX
         /// </summary>
         private TaskCompletionSource<bool> _reloginTcs = new TaskCompletionSource<bool>();
 
+        private readonly object _reloginLock = new object();
+
         internal IxnenixProxyRaw(string uri)
         {
             _server = uri;
@@ -743,7 +745,7 @@ namespace Proxies.ProxyServices.IXNENIX
             return SendDataAsync<T>(method, uri, content);
         }
 
-        private async Task<T> SendDataAsync<T>(HttpMethod method, Uri uri, HttpContent content)
+        private async Task<T> SendDataAsync<T>(HttpMethod method, Uri uri, HttpContent content, bool isRetry = false)
         {
             // The client is borrowed from the shared pool and returned when the wrapper is
             // disposed at the end of the block.
@@ -804,14 +806,28 @@ namespace Proxies.ProxyServices.IXNENIX
                 // Only a 401 whose body contains "Sign in again" triggers a new sign-in. Any other
                 // 401 is thrown straight away.
                 if (response.StatusCode == HttpStatusCode.Unauthorized && !string.IsNullOrEmpty(message) &&
-                    message.Contains("Sign in again"))
+                    message.Contains("Sign in again") && !isRetry)
                 {
                     var dispatcher = CommonServiceLocator.ServiceLocator.Current
                         .TryResolve<IDispatcherInformationService>();
                     
                     // The source is completed whenever no sign-in is running, so only the first
                     // call to see the expired-token reply gets past this check and signs in again.
-                    if (!_reloginTcs.Task.IsCompleted)
+                    TaskCompletionSource<bool> relogin;
+                    bool isLeader;
+                    lock (_reloginLock)
+                    {
+                        isLeader = _reloginTcs.Task.IsCompleted;
+                        if (isLeader)
+                        {
+                            // first report wrong token, so mark it for other report thread
+                            _reloginTcs = new TaskCompletionSource<bool>();
+                        }
+
+                        relogin = _reloginTcs;
+                    }
+
+                    if (!isLeader)
                     {
                         // non first thread report wrong token, but first thread try to login again
                         LoggerHelper.Trace("signing in again ixnenix trial by other thread, will "
@@ -822,7 +838,7 @@ namespace Proxies.ProxyServices.IXNENIX
                         // finish and then repeats its own request once. GetUri rebuilds the query
                         // from the current Token, and AbsolutePath drops the old api_key from the
                         // failed URI.
-                        await _reloginTcs.Task;
+                        await relogin.Task;
 
                         return await SendDataAsync<T>(method, GetUri(uri.AbsolutePath, true), content);
                     }
@@ -830,8 +846,6 @@ namespace Proxies.ProxyServices.IXNENIX
                     try
                     {
                         LoggerHelper.Error("will try to sign in again IXNENIX rest");
-                        // first report wrong token, so mark it for other report thread
-                        _reloginTcs = new TaskCompletionSource<bool>();
 
                         // AuthenticateAsync sends no api_key, so it works while the current token
                         // is rejected. The stored dispatcher credentials are used as both email
@@ -841,11 +855,12 @@ namespace Proxies.ProxyServices.IXNENIX
                         if (loginResponse.Success)
                         {
                             Token = loginResponse.Token;
+                            relogin.TrySetResult(true);
                             LoggerHelper.Trace("successfully signed in again, now "
                                 + "try the origin request using the new authentication token");
                             // The original request is repeated only once here. If it fails again,
                             // that failure comes back through this same method.
-                            return await SendDataAsync<T>(method, GetUri(uri.AbsolutePath, true), content);
+                            return await SendDataAsync<T>(method, GetUri(uri.AbsolutePath, true), content, true);
                         }
 
                         LoggerHelper.Error(" re login trial failed");
@@ -861,7 +876,7 @@ namespace Proxies.ProxyServices.IXNENIX
                     finally
                     {
                         // anyway i don't success. release all waiting threads
-                        _reloginTcs.TrySetResult(true);
+                        relogin.TrySetResult(true);
                     }
 
                 }
