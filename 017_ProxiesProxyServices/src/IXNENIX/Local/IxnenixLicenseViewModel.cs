@@ -63,12 +63,11 @@ namespace Proxies.ProxyServices.IXNENIX.Local
         }
 
         /// <summary>
-        /// Hashes the permission while equality compares names, so two view models that are equal
-        /// by name can still hash differently.
+        /// Hashes the name, as equality compares names; without a name, hashes the permission.
         /// </summary>
         public override int GetHashCode()
         {
-            return Permission.GetHashCode();
+            return TemplateName != null ? TemplateName.GetHashCode() : Permission.GetHashCode();
         }
 
         #endregion
