@@ -357,11 +357,11 @@ namespace Proxies.ProxyServices.LW
         /// </summary>
         private bool IsNullData(LwAppSchema data)
         {
-            return data.GetType().GetProperties().All(p => p.GetValue(data) == null);
+            return data == null || data.GetType().GetProperties().All(p => p.GetValue(data) == null);
         }
         private bool IsNullData(Mutation data)
         {
-            return data.GetType().GetProperties().All(p => p.GetValue(data) == null);
+            return data == null || data.GetType().GetProperties().All(p => p.GetValue(data) == null);
         }
 
         /// <summary>
