@@ -1133,7 +1133,17 @@ namespace Proxies.ProxyServices.PTX
             var setupName = $"MDC2000 v{versionInformation}setup";
             var fileName = folder + setupName;
             
-            var exists = Directory.GetFiles(folder, setupName + "*");
+            string[] exists;
+            try
+            {
+                Directory.CreateDirectory(folder);
+                exists = Directory.GetFiles(folder, setupName + "*");
+            }
+            catch (Exception ex)
+            {
+                LoggerHelper.Error("failed to access upgrade folder:" + folder, ex);
+                return;
+            }
             if (exists.Length > 0)
             {
                 LoggerHelper.Debug("file already exist:" + exists[0]);
