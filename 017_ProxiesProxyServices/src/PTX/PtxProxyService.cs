@@ -642,10 +642,9 @@ namespace Proxies.ProxyServices.PTX
                 for (int i = 0; i < count; i++)
                 {
                     var c = ToContact(managedContacts[i], out bool existed, g);
-                    // Contacts already known before this call land in newMembers and are published
-                    // as added; contacts created just now go to updatedMembers unless already
-                    // collected.
-                    if (existed)
+                    // Contacts created just now land in newMembers and are published as added;
+                    // contacts already known go to updatedMembers unless already collected.
+                    if (!existed)
                     {
                         newMembers.Add(c);
                     }
@@ -1093,8 +1092,8 @@ namespace Proxies.ProxyServices.PTX
         {
             LoggerHelper.Debug($"PtxProxyService: StopRecordToFile sessionId={sessionId}");
             _core.GetIndexFromDisplayCallid(out uint id, sessionId);
-            _core.StopRecordToFile(id);
-            if (_core.StopRecordToFile(id))
+            bool stopped = _core.StopRecordToFile(id);
+            if (stopped)
             {
                 _es.GetEvent<PTXAudioFileRecordArrived>().Publish((null, sessionId, false));
             }
