@@ -123,13 +123,13 @@ namespace Proxies.ProxyServices.WFM
             var usersParam = new GraphQlQueryParameter<IEnumerable<string>>("users",
                 users, true);
 
-            // The remark list is sent with excludeRemarks set to true, so the query asks for
-            // events whose remark is not one of these three types; the count is fixed at five and
+            // The remark list is sent with excludeRemarks set to false, so the query asks for
+            // events whose remark is one of these three types; the count is fixed at five and
             // no time range is applied.
             var queryBuilder =
                 new WfmAppSchemaQueryBuilder()
                     .WithEvents(new EventTypeQueryBuilder().WithAllFields(), eventRemarks: remarksParam, limit: 5,
-                        address: usersParam, excludeRemarks: true)
+                        address: usersParam, excludeRemarks: false)
                     .WithParameter(remarksParam)
                     .WithParameter(usersParam)
                     .Build(Formatting.Indented);
