@@ -34,11 +34,11 @@ namespace Proxies.ProxyServices.WFM
          string endTime = null;
          string startReminderTime = null;
          string endReminderTime = null;
-      if(!string.IsNullOrEmpty(updatedMissionAssignment.StartTime?.ToString()))
+      if(!string.IsNullOrEmpty(updatedMissionAssignment.StartTime?.ToString())
+         && DateTime.TryParse(updatedMissionAssignment.StartTime.ToString(),out var startDateTime))
           {
              
             
-           DateTime.TryParse(updatedMissionAssignment.StartTime.ToString(),out var startDateTime);
            // The "O" round-trip format keeps the parsed Kind. A Utc value ends in "Z", a Local
            // value carries its offset, and an Unspecified value has no zone suffix.
            startTime = startDateTime.ToString("O");
@@ -61,9 +61,9 @@ namespace Proxies.ProxyServices.WFM
             }
                   
          }
-       if(!string.IsNullOrEmpty(updatedMissionAssignment.EndTime?.ToString()))
+       if(!string.IsNullOrEmpty(updatedMissionAssignment.EndTime?.ToString())
+          && DateTime.TryParse(updatedMissionAssignment.EndTime.ToString(), out var endDateTime))
           {
-             DateTime.TryParse(updatedMissionAssignment.EndTime.ToString(), out var endDateTime);
              endTime =endDateTime.ToString("O");
              // The end reminder is counted back from the end time, not the start. For example, an
              // end of 17:00 with 30 minutes gives 16:30.

@@ -108,11 +108,10 @@ namespace Proxies.ProxyServices.WFM
 			string endReminderTimeStr = null;
 
 			// Start and end are optional. When one is absent, both it and its reminder stay null.
-			if (!string.IsNullOrEmpty(newMissionAssignment.StartTime?.ToString()))
+			if (!string.IsNullOrEmpty(newMissionAssignment.StartTime?.ToString())
+				&& DateTime.TryParse(newMissionAssignment.StartTime.ToString(), out var realStartTime))
 			{
-				// If the text does not parse, TryParse leaves realStartTime at DateTime.MinValue
-				// and that value is still sent as the start time.
-				DateTime.TryParse(newMissionAssignment.StartTime.ToString(), out var realStartTime);
+				// If the text does not parse, the start time and its reminder stay null.
 				startTimeStr = realStartTime.ToString("O");
 
 				if (newMissionAssignment.StartReminderTime != null
@@ -125,11 +124,10 @@ namespace Proxies.ProxyServices.WFM
 					startReminderTimeStr = startReminderDateTime.ToString("O");
 				}
 			}
-			if (!string.IsNullOrEmpty(newMissionAssignment.EndTime?.ToString()))
+			if (!string.IsNullOrEmpty(newMissionAssignment.EndTime?.ToString())
+				&& DateTime.TryParse(newMissionAssignment.EndTime.ToString(), out var realEndTime))
 			{
-				// An unparsable end time becomes DateTime.MinValue in the same way as the start
-				// time.
-				DateTime.TryParse(newMissionAssignment.EndTime.ToString(), out var realEndTime);
+				// An unparsable end time stays null in the same way as the start time.
 				endTimeStr = realEndTime.ToString("O");
 
 				if (newMissionAssignment.EndReminderTime != null
