@@ -111,7 +111,9 @@ namespace Proxies.ProxyServices.WFM
 			if (!string.IsNullOrEmpty(newMissionAssignment.StartTime?.ToString())
 				&& DateTime.TryParse(newMissionAssignment.StartTime.ToString(), out var realStartTime))
 			{
-				// If the text does not parse, the start time and its reminder stay null.
+				// If the text does not parse, the start time and its reminder stay null. The kind is
+				// forced to UTC, matching the exception dates below.
+				realStartTime = DateTime.SpecifyKind(realStartTime, DateTimeKind.Utc);
 				startTimeStr = realStartTime.ToString("O");
 
 				if (newMissionAssignment.StartReminderTime != null
@@ -128,6 +130,7 @@ namespace Proxies.ProxyServices.WFM
 				&& DateTime.TryParse(newMissionAssignment.EndTime.ToString(), out var realEndTime))
 			{
 				// An unparsable end time stays null in the same way as the start time.
+				realEndTime = DateTime.SpecifyKind(realEndTime, DateTimeKind.Utc);
 				endTimeStr = realEndTime.ToString("O");
 
 				if (newMissionAssignment.EndReminderTime != null

@@ -101,17 +101,16 @@ namespace Proxies.ProxyServices.WFM
             if (!string.IsNullOrEmpty(newMissionListAssignment.StartTime?.ToString()))
             {
                 // The TryParse result is ignored: if parsing fails, ST stays DateTime.MinValue and
-                // "0001-01-01T00:00:00.0000000" is sent as the start time rather than null.
+                // "0001-01-01T00:00:00.0000000Z" is sent as the start time rather than null.
                 DateTime.TryParse(newMissionListAssignment.StartTime.ToString(), out var ST);
-                parsedStartDate = ST.ToString("O");
+                parsedStartDate = DateTime.SpecifyKind(ST, DateTimeKind.Utc).ToString("O");
             }
             if (!string.IsNullOrEmpty(newMissionListAssignment.EndTime?.ToString()))
             {
                 // Same rule as the start time: a failed parse sends DateTime.MinValue. The kind is
-                // not forced to UTC here, so the "O" string carries whatever offset or kind the
-                // parse produced.
+                // forced to UTC here, matching the exception dates below.
                 DateTime.TryParse(newMissionListAssignment.EndTime.ToString(), out var ED);
-                parsedEndDate = ED.ToString("O");
+                parsedEndDate = DateTime.SpecifyKind(ED, DateTimeKind.Utc).ToString("O");
             }
             var recurencePatternParam = new StoredRecurrenceRuleInputType()
             {
