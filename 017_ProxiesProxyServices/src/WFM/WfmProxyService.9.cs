@@ -99,10 +99,9 @@ namespace Proxies.ProxyServices.WFM
                            input.Id)
                            .Build();
             var result = await DoMutationAsync(payload);
-            // The result is read from DeleteLocation although the mutation is built with
-            // WithSoftDeleteLocation, so the response must map that field name. Unlike the other
-            // deletions, no event is published here.
-            return result?.DeleteLocation;
+            // The result is read from SoftDeleteLocation, the field the mutation fills. Unlike the
+            // other deletions, no event is published here.
+            return result?.SoftDeleteLocation;
         }
 
         public async Task<IMissionType> DeleteMissionType(IMissionType input)
