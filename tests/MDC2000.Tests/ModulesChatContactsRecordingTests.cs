@@ -220,6 +220,7 @@ namespace MDC2000.Tests
 
         // A chat with a personal group the engine reports inactive opens read-only: a message typed
         // into it asks the engine to open the chat again and, the group still inactive, is not sent.
+        // A session with no chat assigned yet sends nothing either.
         [Fact]
         public void ChatWithInactiveGroupSendsNothing()
         {
@@ -237,6 +238,8 @@ namespace MDC2000.Tests
             events.GetEvent<ProcessGroupChatRequested>().Publish(PTXContactGroup.Get(910020));
             chats.SelectedChat.MessageInput = "hi";
             chats.SelectedChat.SendMessageCommand.Execute(null);
+            var unassigned = new ChatSessionViewModel(ptx, new ContactsManagerPrismService(null, events, null, null), null, null) { MessageInput = "hi" };
+            unassigned.SendMessageCommand.Execute(null);
 
             Assert.Equal(2, calls.Count(n => n == "StartChat"));
             Assert.DoesNotContain("SendTextMessage", calls);
