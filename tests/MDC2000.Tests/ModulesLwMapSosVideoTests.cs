@@ -60,8 +60,10 @@ namespace MDC2000.Tests
         {
             using var server = await LoggedInLw(r =>
                 r.Body.Contains("addProfileAssignment") ? "{\"data\":{\"addProfileAssignment\":{\"_id\":\"a1\",\"user_id\":\"42\",\"profile_id\":\"p1\",\"profile\":{\"_id\":\"p1\",\"name\":\"Night\"}}}}"
-                : r.Body.Contains("profileAssignments") ? "{\"data\":{\"profileAssignments\":[]}}"
-                : r.Body.Contains("profiles") ? "{\"data\":{\"profiles\":[{\"_id\":\"p1\",\"name\":\"Night\"}]}}"
+                : r.Body.Contains("deleteProfileAssignment") ? "{\"data\":{\"deleteProfileAssignment\":[]}}"
+                : r.Body.Contains("profileAssignments") ? "{\"data\":{\"profileAssignments\":[{\"_id\":\"a2\",\"user_id\":\"43\",\"profile_id\":\"p2\",\"user\":{\"name\":\"Bob\",\"user_id\":\"43\"}},"
+                    + "{\"_id\":\"a3\",\"user_id\":\"44\",\"profile_id\":\"p2\",\"user\":{\"name\":\"Cid\",\"user_id\":\"44\"}}]}}"
+                : r.Body.Contains("profiles") ? "{\"data\":{\"profiles\":[{\"_id\":\"p0\",\"name\":\"Day\"},{\"_id\":\"p1\",\"name\":\"Night\"},{\"_id\":\"p2\",\"name\":\"Late\"}]}}"
                 : "{\"data\":{\"loneWorkerUsers\":[{\"id\":\"1\",\"name\":\"Ann\",\"user_id\":\"42\"}]}}");
 
             var vm = new LwProfileAssignmentsViewModel();
@@ -72,6 +74,13 @@ namespace MDC2000.Tests
 
             await TestHttpServer.Until(() => server.Requests.Any(r => r.Body.Contains("addProfileAssignment(user_id: \\\"42\\\", profile_id: \\\"p1\\\")")));
             Assert.Equal("ltok", server.Requests.Last().Authorization);
+
+            // Both users taken out of an existing assignment are deleted, though the server answers each delete with an empty list.
+            vm.SelectedProfile = vm.Profiles[2];
+            await TestHttpServer.Until(() => vm.SelectedUsers.Count == 2);
+            vm.SelectedUsers.Clear();
+            vm.SaveProfileAssignmentCommand.Execute();
+            await TestHttpServer.Until(() => new[] { "43", "44" }.All(id => server.Requests.Any(r => r.Body.Contains("deleteProfileAssignment") && r.Body.Contains(id))));
         }
 
         // An LW event action becomes an SOS action: its type number is the SOS action type, "By" the contact id.
@@ -118,6 +127,11 @@ namespace MDC2000.Tests
             es.GetEvent<PtxSosActionArrived>().Publish((5ul, new SosAction(SosActionType.New, who), who));
             es.GetEvent<PtxSosActionArrived>().Publish((5ul, new SosAction(SosActionType.Approve, who), who));
             es.GetEvent<PtxSosActionArrived>().Publish((6ul, new SosAction(SosActionType.New, who), who));
+            Assert.Equal(new[] { 2, 1 }, list.SosRecords.Select(r => r.Actions.Count));
+
+            // With no alert selected, approve and renounce do nothing.
+            list.ApproveCommand.Execute();
+            list.RenounceCommand.Execute();
             Assert.Equal(new[] { 2, 1 }, list.SosRecords.Select(r => r.Actions.Count));
         }
     }
