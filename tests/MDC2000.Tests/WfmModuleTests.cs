@@ -149,6 +149,21 @@ namespace MDC2000.Tests
             Assert.Equal(new object[] { "A1", "A2" }, assignments.Select(a => a.MissionListAssignment.Id).OrderBy(id => id));
         }
 
+        // The schedule shows a task's reminders as whole minutes before its start and its end: an
+        // hour and a half before the start is 90, not the minutes part 30.
+        [Fact]
+        public async Task Schedule_TaskRemindersShowTheirWholeMinutes()
+        {
+            using var server = Server(r =>
+                r.Body.Contains("missionListAssignments") ? "{\"data\":{\"missionListAssignments\":[]}}"
+                : r.Body.Contains("missionAssignments") ? "{\"data\":{\"missionAssignments\":[{\"_id\":\"A1\",\"startTime\":\"2024-12-13T10:00:00\",\"endTime\":\"2024-12-13T12:00:00\",\"startReminderTime\":\"2024-12-13T08:30:00\",\"endReminderTime\":\"2024-12-13T10:45:00\"}]}}" : null);
+            await LoggedIn(server);
+
+            var task = (await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmAssignments()).Single();
+
+            Assert.Equal((90, 75), (task.StartReminder, task.EndReminder));
+        }
+
         // The event details of a mission-list event (WfmHelper.SetEventObject, which needs WPF types)
         // ask for the user mission list by its id, the id variable typed as the schema types it (a
         // server rejects a type it lacks).
