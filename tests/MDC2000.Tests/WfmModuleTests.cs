@@ -87,6 +87,14 @@ namespace MDC2000.Tests
             var saved = server.Requests.First(r => r.Body.Contains("addCheckList")).Body;
             Assert.Contains("OQ1", saved);
             Assert.Contains("Q1", saved);
+
+            // A question deleted while another checklist's edit panel is open leaves that panel's
+            // questions to add (the cache hands the deletion to OnWfmQuestionDelete).
+            await TestHttpServer.Until(() => vm.SelectableTagSuggestions != null);
+            vm.ShowUpdateChecklistCommand.Execute(new ChecklistViewModel { Name = "Door round" });
+            Assert.Same(question, vm.UpdatedChecklistAvailableQuestions.Single());
+            vm.OnWfmQuestionDelete(question);
+            Assert.Empty(vm.UpdatedChecklistAvailableQuestions);
         }
 
         // The questions tab's new question goes out as addQuestion, its answer lists as variables the
