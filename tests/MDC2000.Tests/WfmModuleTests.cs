@@ -97,6 +97,27 @@ namespace MDC2000.Tests
             Assert.Empty(vm.UpdatedChecklistAvailableQuestions);
         }
 
+        // Report headers tab: saving a new default header clears the old default, and no other row
+        // (such as the Achievements header) takes the flag in its place.
+        [Fact]
+        public async Task NewDefaultReportHeader_ClearsTheOldDefaultOnly()
+        {
+            using var server = Server(r =>
+                r.Body.Contains("updateSingleIncidence") ? "{\"data\":{\"updateSingleIncidence\":{\"_id\":\"H2\",\"name\":\"Theft\",\"isDefault\":false}}}"
+                : r.Body.Contains("addSingleIncidence") ? "{\"data\":{\"addSingleIncidence\":{\"_id\":\"H3\",\"name\":\"Gate\",\"isDefault\":true}}}"
+                : r.Body.Contains("incidences") ? "{\"data\":{\"incidences\":[{\"types\":[{\"_id\":\"H1\",\"name\":\"Log\",\"isDefault\":false},{\"_id\":\"H2\",\"name\":\"Theft\",\"isDefault\":true}]}]}}" : null);
+            await LoggedIn(server);
+
+            var vm = new WfmReportHeadersViewModel();
+            await TestHttpServer.Until(() => vm.ReportHeaders?.Count == 2 && !vm.IsBusyUserHeadersTab);
+            vm.NewReportHeader.Name = "Gate";
+            vm.NewReportHeader.IsDefault = true;
+            vm.SaveNewReportHeaderCommand.Execute();
+
+            await TestHttpServer.Until(() => server.Requests.Any(r => r.Body.Contains("addSingleIncidence")));
+            Assert.DoesNotContain(vm.ReportHeaders, h => h.IsDefault == true);
+        }
+
         // The questions tab's new question goes out as addQuestion, its answer lists as variables the
         // mutation declares, with their values.
         [Fact]
