@@ -117,6 +117,11 @@ namespace MDC2000.Tests
                 {
                     ["_id"] = 621L, ["DialogType"] = "Radio", ["Messages"] = new BsonArray(new BsonDocument { ["$id"] = 3L, ["$ref"] = "messages" }),
                 });
+                // A dialog that still points to a message no longer stored.
+                db.GetCollection("dialogs").Insert(new BsonDocument
+                {
+                    ["_id"] = 622L, ["DialogType"] = "Contact", ["Messages"] = new BsonArray(new BsonDocument { ["$id"] = 4L, ["$ref"] = "messages" }),
+                });
             }
             var es = new EventAggregator();
             var im = new ImStorageService(es);
