@@ -192,6 +192,7 @@ namespace MDC2000.Tests
                 es.GetEvent<IsRecordingChanged>().Publish((true, 910013UL, file));
                 talker.Publish((PTXTalkerStatus.OtherSide, null, 910013UL, start));
                 File.WriteAllBytes(file, new byte[44 + 16 * 1000]);
+                talker.Publish((PTXTalkerStatus.OtherSide, null, 910013UL, start)); // the same turn reported again keeps its segment
                 talker.Publish((PTXTalkerStatus.Idle, null, 8UL, start));
                 talker.Publish((PTXTalkerStatus.Idle, null, 910013UL, start));
                 ptx.PTTDown(910013);
