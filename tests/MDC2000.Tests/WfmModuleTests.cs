@@ -171,7 +171,9 @@ namespace MDC2000.Tests
                 : r.Body.Contains("missionAssignments") ? "{\"data\":{\"missionAssignments\":[]}}" : null);
             var proxy = await LoggedIn(server);
 
-            await proxy.AddMissionListAssignment(new MissionListAssignmentType { MissionListId = "ML1", UserId = ["41"] });
+            // A start loaded from the server (UTC) goes out as UTC, as the exception dates do.
+            await proxy.AddMissionListAssignment(new MissionListAssignmentType { MissionListId = "ML1", UserId = ["41"], StartTime = new DateTime(2024, 12, 13, 14, 30, 0, DateTimeKind.Utc) });
+            Assert.Contains("2024-12-13T14:30:00.0000000Z", server.Requests.Single(r => r.Body.Contains("addMissionListAssignment")).Body);
             await proxy.UpdateMissionListAssignment(new MissionListAssignmentType { Id = "A2", MissionListId = "ML2", UserId = ["41"] });
             var assignments = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmAssignments();
 
