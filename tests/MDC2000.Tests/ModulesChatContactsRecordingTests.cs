@@ -139,6 +139,8 @@ namespace MDC2000.Tests
                 };
 
                 menu.AddToNewGroup.Execute();
+                // The user clears the name box before the engine's answer is taken.
+                menu.NewPGName = "";
                 ui.Run();
                 IContactGroup Group() => ContactsModuleDataProvider.Instance.PersonalAndAdHocGroups.FirstOrDefault(g => g.Name == "équipe 910011");
                 await TestHttpServer.Until(() => Group()?.Presence.Contains(contact) == true);
