@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Export;
+using Infrastructure.Common.Extensions;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Services;
@@ -91,6 +92,28 @@ namespace MDC2000.Tests
             {
                 LoggerHelper.SetDirectoryPath(oldDir);
                 CultureInfo.DefaultThreadCurrentCulture = oldCulture;
+            }
+        }
+
+        // A task handed to RunInBackground that faults has its fault written to the log; it does not escape the
+        // async void method, where it would end the process.
+        [Fact]
+        public void RunInBackgroundLogsAFaultInsteadOfRethrowingIt()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "mdc-bg-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            var oldDir = LoggerHelper.GetCurrentDirectoryPath();
+            try
+            {
+                LoggerHelper.SetDirectoryPath(dir);
+                string Log() => Directory.Exists(dir) ? string.Concat(Directory.GetFiles(dir).Select(File.ReadAllText)) : "";
+                const string fault = "RunInBackground: System.InvalidOperationException: background fault";
+                Task.Run(new Action(() => throw new InvalidOperationException("background fault"))).RunInBackground();
+                SpinWait.SpinUntil(() => Log().Contains(fault), 5000);
+                Assert.Contains(fault, Log());
+            }
+            finally
+            {
+                LoggerHelper.SetDirectoryPath(oldDir);
             }
         }
     }
