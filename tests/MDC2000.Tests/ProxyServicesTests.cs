@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using CommonServiceLocator;
 using Infrastructure.Authentication.Services;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
@@ -31,10 +32,14 @@ namespace MDC2000.Tests
         public async Task Ixnenix_SignsInThenListsWithToken()
         {
             var (es, info) = Setup();
+            ServiceLocator.SetLocatorProvider(() => new Locator(es, info, new NoStats()));
+            var expired = false;
             using var server = new TestHttpServer(r => r.Path switch
             {
                 "/api/authenticate" => (200, "{\"Success\":true,\"Token\":\"tok\"}"),
-                "/api/subscriber/list" => r.ApiKey == "tok" ? (200, "[{\"_id\":\"7\"}]") : (401, "no"),
+                "/api/subscriber/list" => expired ? (401, "Sign in again") : r.ApiKey == "tok" ? (200, "[{\"_id\":\"7\"}]") : (401, "no"),
+                // 20 rows from offset 0, then no rows past them: 422 naming the offset ends the data.
+                "/api/subscriber/list/detailed/custom/" => r.Body.Contains("\"offset\":0,") ? (200, "[" + string.Join(",", Enumerable.Repeat("{\"_id\":\"7\"}", 20)) + "]") : (422, "offset out of range"),
                 _ => (200, "{}")
             });
             var proxy = new IxnenixProxy(info, es);
@@ -44,6 +49,14 @@ namespace MDC2000.Tests
 
             Assert.Single(await proxy.GetSubscribersAsync());
             Assert.Contains("email=disp", server.Requests.First(r => r.Path == "/api/authenticate").Body);
+            Assert.Equal(new[] { 20, 0 }, proxy.YieldDetailedOrganizationSubscribersChunks(1, false, false, false, false, false, false, default).Select(c => c.Count));
+
+            // The token stays refused after signing in again: the one retry fails and the call ends.
+            expired = true;
+            var list = proxy.GetSubscribersAsync();
+            await TestHttpServer.Until(() => list.IsCompleted);
+            Assert.True(list.IsFaulted);
+            Assert.Equal(2, server.Requests.Count(r => r.Path == "/api/authenticate"));
         }
 
         [Fact]
