@@ -139,6 +139,8 @@ namespace MDC2000.Tests
                 };
 
                 menu.AddToNewGroup.Execute();
+                // The user clears the name box before the engine's answer is taken.
+                menu.NewPGName = "";
                 ui.Run();
                 IContactGroup Group() => ContactsModuleDataProvider.Instance.PersonalAndAdHocGroups.FirstOrDefault(g => g.Name == "équipe 910011");
                 await TestHttpServer.Until(() => Group()?.Presence.Contains(contact) == true);
@@ -192,6 +194,7 @@ namespace MDC2000.Tests
                 es.GetEvent<IsRecordingChanged>().Publish((true, 910013UL, file));
                 talker.Publish((PTXTalkerStatus.OtherSide, null, 910013UL, start));
                 File.WriteAllBytes(file, new byte[44 + 16 * 1000]);
+                talker.Publish((PTXTalkerStatus.OtherSide, null, 910013UL, start)); // the same turn reported again keeps its segment
                 talker.Publish((PTXTalkerStatus.Idle, null, 8UL, start));
                 talker.Publish((PTXTalkerStatus.Idle, null, 910013UL, start));
                 ptx.PTTDown(910013);
@@ -220,6 +223,7 @@ namespace MDC2000.Tests
 
         // A chat with a personal group the engine reports inactive opens read-only: a message typed
         // into it asks the engine to open the chat again and, the group still inactive, is not sent.
+        // A session with no chat assigned yet sends nothing either.
         [Fact]
         public void ChatWithInactiveGroupSendsNothing()
         {
@@ -237,6 +241,8 @@ namespace MDC2000.Tests
             events.GetEvent<ProcessGroupChatRequested>().Publish(PTXContactGroup.Get(910020));
             chats.SelectedChat.MessageInput = "hi";
             chats.SelectedChat.SendMessageCommand.Execute(null);
+            var unassigned = new ChatSessionViewModel(ptx, new ContactsManagerPrismService(null, events, null, null), null, null) { MessageInput = "hi" };
+            unassigned.SendMessageCommand.Execute(null);
 
             Assert.Equal(2, calls.Count(n => n == "StartChat"));
             Assert.DoesNotContain("SendTextMessage", calls);

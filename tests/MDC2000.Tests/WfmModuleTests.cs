@@ -87,6 +87,35 @@ namespace MDC2000.Tests
             var saved = server.Requests.First(r => r.Body.Contains("addCheckList")).Body;
             Assert.Contains("OQ1", saved);
             Assert.Contains("Q1", saved);
+
+            // A question deleted while another checklist's edit panel is open leaves that panel's
+            // questions to add (the cache hands the deletion to OnWfmQuestionDelete).
+            await TestHttpServer.Until(() => vm.SelectableTagSuggestions != null);
+            vm.ShowUpdateChecklistCommand.Execute(new ChecklistViewModel { Name = "Door round" });
+            Assert.Same(question, vm.UpdatedChecklistAvailableQuestions.Single());
+            vm.OnWfmQuestionDelete(question);
+            Assert.Empty(vm.UpdatedChecklistAvailableQuestions);
+        }
+
+        // Report headers tab: saving a new default header clears the old default, and no other row
+        // (such as the Achievements header) takes the flag in its place.
+        [Fact]
+        public async Task NewDefaultReportHeader_ClearsTheOldDefaultOnly()
+        {
+            using var server = Server(r =>
+                r.Body.Contains("updateSingleIncidence") ? "{\"data\":{\"updateSingleIncidence\":{\"_id\":\"H2\",\"name\":\"Theft\",\"isDefault\":false}}}"
+                : r.Body.Contains("addSingleIncidence") ? "{\"data\":{\"addSingleIncidence\":{\"_id\":\"H3\",\"name\":\"Gate\",\"isDefault\":true}}}"
+                : r.Body.Contains("incidences") ? "{\"data\":{\"incidences\":[{\"types\":[{\"_id\":\"H1\",\"name\":\"Log\",\"isDefault\":false},{\"_id\":\"H2\",\"name\":\"Theft\",\"isDefault\":true}]}]}}" : null);
+            await LoggedIn(server);
+
+            var vm = new WfmReportHeadersViewModel();
+            await TestHttpServer.Until(() => vm.ReportHeaders?.Count == 2 && !vm.IsBusyUserHeadersTab);
+            vm.NewReportHeader.Name = "Gate";
+            vm.NewReportHeader.IsDefault = true;
+            vm.SaveNewReportHeaderCommand.Execute();
+
+            await TestHttpServer.Until(() => server.Requests.Any(r => r.Body.Contains("addSingleIncidence")));
+            Assert.DoesNotContain(vm.ReportHeaders, h => h.IsDefault == true);
         }
 
         // The questions tab's new question goes out as addQuestion, its answer lists as variables the
@@ -142,11 +171,28 @@ namespace MDC2000.Tests
                 : r.Body.Contains("missionAssignments") ? "{\"data\":{\"missionAssignments\":[]}}" : null);
             var proxy = await LoggedIn(server);
 
-            await proxy.AddMissionListAssignment(new MissionListAssignmentType { MissionListId = "ML1", UserId = ["41"] });
+            // A start loaded from the server (UTC) goes out as UTC, as the exception dates do.
+            await proxy.AddMissionListAssignment(new MissionListAssignmentType { MissionListId = "ML1", UserId = ["41"], StartTime = new DateTime(2024, 12, 13, 14, 30, 0, DateTimeKind.Utc) });
+            Assert.Contains("2024-12-13T14:30:00.0000000Z", server.Requests.Single(r => r.Body.Contains("addMissionListAssignment")).Body);
             await proxy.UpdateMissionListAssignment(new MissionListAssignmentType { Id = "A2", MissionListId = "ML2", UserId = ["41"] });
             var assignments = await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmAssignments();
 
             Assert.Equal(new object[] { "A1", "A2" }, assignments.Select(a => a.MissionListAssignment.Id).OrderBy(id => id));
+        }
+
+        // The schedule shows a task's reminders as whole minutes before its start and its end: an
+        // hour and a half before the start is 90, not the minutes part 30.
+        [Fact]
+        public async Task Schedule_TaskRemindersShowTheirWholeMinutes()
+        {
+            using var server = Server(r =>
+                r.Body.Contains("missionListAssignments") ? "{\"data\":{\"missionListAssignments\":[]}}"
+                : r.Body.Contains("missionAssignments") ? "{\"data\":{\"missionAssignments\":[{\"_id\":\"A1\",\"startTime\":\"2024-12-13T10:00:00\",\"endTime\":\"2024-12-13T12:00:00\",\"startReminderTime\":\"2024-12-13T08:30:00\",\"endReminderTime\":\"2024-12-13T10:45:00\"}]}}" : null);
+            await LoggedIn(server);
+
+            var task = (await ServiceLocator.Current.GetInstance<WfmDataProviderService>().GetAllWfmAssignments()).Single();
+
+            Assert.Equal((90, 75), (task.StartReminder, task.EndReminder));
         }
 
         // The event details of a mission-list event (WfmHelper.SetEventObject, which needs WPF types)
