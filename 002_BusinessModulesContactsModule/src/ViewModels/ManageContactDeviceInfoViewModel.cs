@@ -1113,8 +1113,7 @@ namespace BusinessModules.ContactsModule.ViewModels
 
         ushort GetDataLength(EndianBinaryReader r)
         {
-            var length = r.ReadUInt16();
-            return length;
+            return r.ReadUInt16();
         }
 
         void ReleasePttExe()

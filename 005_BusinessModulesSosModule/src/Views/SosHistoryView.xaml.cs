@@ -168,8 +168,7 @@ namespace BusinessModules.SosModule.Views
 		/// <returns>A string of input date in the native digits.</returns>
 		private string GetShortDate(DateTime d)
 		{
-			var convertedDate = d.ToNativeDigits(CultureInfo.DefaultThreadCurrentCulture.DateTimeFormat.ShortDatePattern);
-			return convertedDate;
+			return d.ToNativeDigits(CultureInfo.DefaultThreadCurrentCulture.DateTimeFormat.ShortDatePattern);
 		}
 
 		/// <summary>
@@ -182,8 +181,7 @@ namespace BusinessModules.SosModule.Views
 
 			// Every date in headers and period lines uses this shared format, so exported dates
 			// match the UI.
-			var convertedDate = d.ToNativeDigits(UIElements.DateTimeStringFormat);
-			return convertedDate;
+			return d.ToNativeDigits(UIElements.DateTimeStringFormat);
 		}
 		private void SosListGrid_OnFieldFilterEditorCreated(object sender, EditorCreatedEventArgs e)
 		{
@@ -207,8 +205,7 @@ namespace BusinessModules.SosModule.Views
 		}
 		private string GetTitleSubHeaderOfSosActionLogReport(Infrastructure.Common.Interfaces.SOS.ISosRecord selectedRecord)
 		{
-			string defaultHeaderName = LocalizeDictionary.Instance.Localize("SOSactionLogHistoryDefaultHeaderNameReport_Part1_Lbl", "", "") + ":\n";
-			return defaultHeaderName;
+			return LocalizeDictionary.Instance.Localize("SOSactionLogHistoryDefaultHeaderNameReport_Part1_Lbl", "", "") + ":\n";
 		}
 
 		private string GetFirstSubHeaderOfSosActionLogReport(Infrastructure.Common.Interfaces.SOS.ISosRecord selectedRecord)
@@ -379,8 +376,7 @@ namespace BusinessModules.SosModule.Views
 		#region RuTranslated
 		private string GetTitleSubHeaderOfSosActionLogReportForRussianLanguage(Infrastructure.Common.Interfaces.SOS.ISosRecord selectedRecord)
 		{
-			string defaultHeaderName = LocalizeDictionary.Instance.Localize("SOSactionLogHistoryDefaultHeaderNameReport_Part1_Lbl", "", "") + ":\n";
-			return defaultHeaderName;
+			return LocalizeDictionary.Instance.Localize("SOSactionLogHistoryDefaultHeaderNameReport_Part1_Lbl", "", "") + ":\n";
 		}
 		private string GetFirstSubHeaderOfSosActionLogReportForRussianLanguage(Infrastructure.Common.Interfaces.SOS.ISosRecord selectedRecord)
 		{

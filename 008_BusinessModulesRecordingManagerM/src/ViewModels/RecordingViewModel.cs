@@ -176,8 +176,7 @@ namespace BusinessModules.RecordingManagerModule.ViewModels
             {
                 var name = fileName.Substring(0, fileName.LastIndexOf('_') + 1);
                 var dateString = _recordingInfo.DateTime.ToLocalTime().ToString("yyyyMMddHHmmssff");
-                var result = name + dateString + ".wav";
-                return result;
+                return name + dateString + ".wav";
             }
 
             return string.Empty;
