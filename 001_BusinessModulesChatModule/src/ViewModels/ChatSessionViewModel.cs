@@ -322,9 +322,9 @@ namespace BusinessModules.ChatModule.ViewModels
                 // 149 characters.
                 case 3:
                     first = MessageInput.Substring(0, MsgPartLength);
-                    // 167 is MsgPartLength written out, and 334 and 501 below are two and three
-                    // times it. They must change together with the constant.
-                    var second = MessageInput.Substring(167, MsgPartLength);
+                    // 334 and 501 below are two and three times MsgPartLength. They must change
+                    // together with the constant.
+                    var second = MessageInput.Substring(MsgPartLength, MsgPartLength);
 
                     var rem2 = MessageInput.Substring(334, MessageInput.Length - first.Length - second.Length);
                     if (rem2.Length <= MsgPartLength - PartNumIndicatorSize - PartNumIndicatorSize - PartNumIndicatorSize)
@@ -347,7 +347,7 @@ namespace BusinessModules.ChatModule.ViewModels
                 // leaving 167 - 24 = 143 for rem3 before a fifth part is needed.
                 case 4:
                     first = MessageInput.Substring(0, MsgPartLength);
-                    second = MessageInput.Substring(167, MsgPartLength);
+                    second = MessageInput.Substring(MsgPartLength, MsgPartLength);
                     var third = MessageInput.Substring(334, MsgPartLength);
 
                     var rem3 = MessageInput.Substring(501, MessageInput.Length - first.Length - second.Length - third.Length);
@@ -1048,6 +1048,6 @@ namespace BusinessModules.ChatModule.ViewModels
         private const long MaxFileSize = 52428800;
         private const int MaxFileNameLength = 124;
         private const int MaxThumbnailByteSize = 153600;
-        private const int FileStatusMask = 97792;
+        private const int FileStatusMask = (int)ImFileStatus.IsFile;
     }
 }
