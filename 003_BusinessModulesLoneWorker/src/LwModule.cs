@@ -19,10 +19,10 @@ namespace BusinessModules.LoneWorker
         private readonly LwAdminButtonViewModel _vmLwAdminButton;
         private readonly LwEventsButtonViewModel _vmLwEventsButton;
 
-        public LwModule(IRegionManager rm, LwAdminButtonViewModel  _vmLwAdminButton, LwEventsButtonViewModel vmLwEventsButton)
+        public LwModule(IRegionManager rm, LwAdminButtonViewModel  vmLwAdminButton, LwEventsButtonViewModel vmLwEventsButton)
         {
             _regionManager = rm;
-            this._vmLwAdminButton = _vmLwAdminButton;
+            _vmLwAdminButton = vmLwAdminButton;
             _vmLwEventsButton = vmLwEventsButton;
         }
 

@@ -47,13 +47,13 @@ namespace BusinessModules.VideoModule
                     var result = await client.GetAsync(uri);
                     if (result.IsSuccessStatusCode)
                     {
-                        var r = await result.Content.ReadAsStringAsync();
+                        var json = await result.Content.ReadAsStringAsync();
                         // An empty JSON array means no cameras, so deserializing is skipped and
                         // only the demo stream stays.
-                        if (r != "[]")// has kameras
+                        if (json != "[]")// has kameras
                         {
-                            var gc = JsonConvert.DeserializeObject<System.Collections.Generic.List<GlassCamViewModel>>(r);
-                            GlassCams.AddRange(gc);
+                            var glassCams = JsonConvert.DeserializeObject<System.Collections.Generic.List<GlassCamViewModel>>(json);
+                            GlassCams.AddRange(glassCams);
                         }
                     }
                     else

@@ -83,7 +83,7 @@ public class LwEventsWindowViewModel : BaseViewModel
         try
         {
             var start = DateTime.Now.TimeOfDay;
-            var evs =
+            var events =
                 await Task.WhenAll(
                     from u in await _lwProxy.GetLast5Events()
                     select Task.FromResult(new EventTypeViewModel(u))
@@ -95,7 +95,7 @@ public class LwEventsWindowViewModel : BaseViewModel
                 // whole batch is added unnamed in one step.
                 if (_users is not null)
                 {
-                    foreach (var e in evs)
+                    foreach (var e in events)
                     {
                         // User ids are matched as text, so the ids must format identically on both
                         // sides or no name is found.
@@ -106,7 +106,7 @@ public class LwEventsWindowViewModel : BaseViewModel
                     }
                 }
                 else
-                    ThreadAwareBindableBase.OnUiThread(() => Events.AddRange(evs!));
+                    ThreadAwareBindableBase.OnUiThread(() => Events.AddRange(events!));
         }
         catch (Exception e)
         {

@@ -14,11 +14,11 @@ namespace BusinessModules.SosModule.Helpers
         /// </summary>
         public static SosAction ActionsTypeToSosAction(this ActionsType action, string extraData)
         {
-            var t = action.TypeNum.HasValue ? action.TypeNum.Value : 0;
+            var typeNum = action.TypeNum.HasValue ? action.TypeNum.Value : 0;
             var time = DateTime.Parse(action.Time.ToString());
             var userId = ulong.Parse(action.By);
 
-            return new SosAction((SosActionType)t, time, userId, extraData);
+            return new SosAction((SosActionType)typeNum, time, userId, extraData);
         }
     }
 }

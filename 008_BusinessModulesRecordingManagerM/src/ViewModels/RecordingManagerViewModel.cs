@@ -354,12 +354,12 @@ namespace BusinessModules.RecordingManagerModule.ViewModels
                 IsCountBusy = true;
                 // Keeps only records created by the signed-in profile that are not yet listed.
                 // Reload adds only new records and never removes any.
-                var strg = Storage.GetAll().Where(r =>
+                var newInfos = Storage.GetAll().Where(r =>
                     r.RecordingCreatorProfileID.Equals(_dis.StoredDetails.Id) && !_existIDs.Contains(r.Id)).ToList();
                 // ConfigureAwait(false) means the code below may continue on a pool thread while
                 // still touching the bound collection and properties.
-                var vmsS = await InfoToVM(strg).ConfigureAwait(false);
-                foreach (var ri in strg)
+                var viewModels = await InfoToVM(newInfos).ConfigureAwait(false);
+                foreach (var ri in newInfos)
                 {
                     // Ids are recorded only after conversion succeeds, so if conversion throws,
                     // the same records are offered again on the next reload.
@@ -370,10 +370,10 @@ namespace BusinessModules.RecordingManagerModule.ViewModels
                 {
                     // New records go first and the existing ones follow, so the newest load
                     // appears at the top.
-                    vmsS = vmsS.Concat(Recordings).ToList();
+                    viewModels = viewModels.Concat(Recordings).ToList();
                 }
 
-                Recordings.ReplaceRange(vmsS);
+                Recordings.ReplaceRange(viewModels);
                 RecordingsCount = Recordings.Count;
             }
             catch (Exception e)
