@@ -141,9 +141,9 @@ namespace Proxies.ProxyServices.PTX
                                       ClientServices.Audio48 | ClientServices.WavePlayCallback |
                                       ClientServices.RemoteOperations | ClientServices.AdHocGroups;
             _core.GetCoreVersion(out string coreVersion);
-            // The UI event with value 1 is raised only after ports, version and supported services
+            // The SHOWN UI event is raised only after ports, version and supported services
             // are set, so the core sees the full configuration when it handles it.
-            _core.OnUiEvent((UiEvent)1, 0, IntPtr.Zero);
+            _core.OnUiEvent(UiEvent.SHOWN, 0, IntPtr.Zero);
             _core.SetPriorityCall(true);
             _es.GetEvent<PtxVersionArrived>().Publish(coreVersion);
         }
@@ -282,7 +282,7 @@ namespace Proxies.ProxyServices.PTX
             // and freed right after; fDeleteOld is false because the block is fresh.
             var ptr = Marshal.AllocHGlobal(Marshal.SizeOf(contact));
             Marshal.StructureToPtr(contact, ptr, false);
-            var result = _core.OnUiEvent((UiEvent)10, (int)mode, ptr);
+            var result = _core.OnUiEvent(UiEvent.SEARCH_CONTACT, (int)mode, ptr);
             Marshal.FreeHGlobal(ptr);
             return result;
         }
@@ -299,7 +299,7 @@ namespace Proxies.ProxyServices.PTX
                 // consume the name during the call.
                 fixed (char* ptr = groupName)
                 {
-                    _core.OnUiEvent((UiEvent)16, 0, new IntPtr(ptr));
+                    _core.OnUiEvent(UiEvent.ADD_PGROUP, 0, new IntPtr(ptr));
                 }
             }
         }
@@ -332,7 +332,7 @@ namespace Proxies.ProxyServices.PTX
             {
                 // Passes the address of the by-value parameter, which stays valid only for this
                 // synchronous call.
-                _core.OnUiEvent((UiEvent)18, 0, new IntPtr(&pgId));
+                _core.OnUiEvent(UiEvent.REMOVE_PGROUP, 0, new IntPtr(&pgId));
             }
         }
 
@@ -677,7 +677,7 @@ namespace Proxies.ProxyServices.PTX
             unsafe
             {
                 // The call index goes in the int argument and the display session id by pointer.
-                _core.OnUiEvent((UiEvent)21, (int)id, new IntPtr(&ssid));
+                _core.OnUiEvent(UiEvent.CALL_ACCEPTED, (int)id, new IntPtr(&ssid));
             }
         }
 
@@ -691,7 +691,7 @@ namespace Proxies.ProxyServices.PTX
             _core.GetIndexFromDisplayCallid(out uint id, ssid);
             unsafe
             {
-                _core.OnUiEvent((UiEvent)22, (int)id, new IntPtr(&ssid));
+                _core.OnUiEvent(UiEvent.CALL_REJECTED, (int)id, new IntPtr(&ssid));
             }
         }
 
@@ -770,7 +770,7 @@ namespace Proxies.ProxyServices.PTX
         {
             LoggerHelper.Debug($"PtxProxyService: PTTDown sessionId={sessionId}");
             _core.GetIndexFromDisplayCallid(out uint id, sessionId);
-            _core.OnUiEvent((UiEvent)4, (int)id, IntPtr.Zero);
+            _core.OnUiEvent(UiEvent.KEY_PTT_DOWN, (int)id, IntPtr.Zero);
         }
 
         /// <summary>
@@ -780,7 +780,7 @@ namespace Proxies.ProxyServices.PTX
         {
             LoggerHelper.Debug($"PtxProxyService: PTTUp sessionId={sessionId}");
             _core.GetIndexFromDisplayCallid(out uint id, sessionId);
-            _core.OnUiEvent((UiEvent)5, (int)id, IntPtr.Zero);
+            _core.OnUiEvent(UiEvent.KEY_PTT_UP, (int)id, IntPtr.Zero);
         }
 
         /// <summary>
@@ -790,7 +790,7 @@ namespace Proxies.ProxyServices.PTX
         {
             LoggerHelper.Debug($"PtxProxyService: LeaveCurrentCall sessionId={sessionId}");
             _core.GetIndexFromDisplayCallid(out uint id, sessionId);
-            _core.OnUiEvent((UiEvent)6, (int)id, IntPtr.Zero);
+            _core.OnUiEvent(UiEvent.KEY_LEAVE_DOWN, (int)id, IntPtr.Zero);
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace Proxies.ProxyServices.PTX
             {
                 // The contact id is copied to a local whose address is valid only during this
                 // synchronous call.
-                _core.OnUiEvent((UiEvent)24, 0, new IntPtr(&contactId));
+                _core.OnUiEvent(UiEvent.SEND_ALERT, 0, new IntPtr(&contactId));
             }
         }
 
@@ -818,7 +818,7 @@ namespace Proxies.ProxyServices.PTX
             var cId = contactId;
             unsafe
             {
-                _core.OnUiEvent((UiEvent)15, 0, new IntPtr(&cId));
+                _core.OnUiEvent(UiEvent.REMOVE_CONTACT, 0, new IntPtr(&cId));
             }
         }
 
@@ -833,7 +833,7 @@ namespace Proxies.ProxyServices.PTX
 
             var ptr = Marshal.AllocHGlobal(Marshal.SizeOf(contact));
             Marshal.StructureToPtr(contact, ptr, false);
-            _core.OnUiEvent((UiEvent)12, 0, ptr);
+            _core.OnUiEvent(UiEvent.ADD_NEW_CONTACT, 0, ptr);
             Marshal.FreeHGlobal(ptr);
         }
 
@@ -847,7 +847,7 @@ namespace Proxies.ProxyServices.PTX
             var contact = new Contact { m_id = cId };
             var ptr = Marshal.AllocHGlobal(Marshal.SizeOf(contact));
             Marshal.StructureToPtr(contact, ptr, false);
-            _core.OnUiEvent((UiEvent)(20), 0, ptr);
+            _core.OnUiEvent(UiEvent.ADD_PUBLIC_CONTACT, 0, ptr);
             Marshal.FreeHGlobal(ptr);
         }
 
