@@ -150,7 +150,7 @@ namespace Proxies.ProxyServices.PTX
 
         private uint AppVersionToIPRSStructure(Version uiVer)
         {
-            return (uint)((UInt32)((UInt32)(uiVer.Major) << 29) | (UInt32)((UInt32)(uiVer.Minor) << 24) | (UInt32)((UInt32)(uiVer.Build) << 16) | (UInt32)(uiVer.Revision));
+            return ((uint)uiVer.Major << 29) | ((uint)uiVer.Minor << 24) | ((uint)uiVer.Build << 16) | (uint)uiVer.Revision;
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace Proxies.ProxyServices.PTX
         /// </summary>
         private uint VersionCodeToIPRSStructure(int uiVersionCode)
         {
-            return (uint)((UInt32)0 | (UInt32)(uiVersionCode));
+            return (uint)uiVersionCode;
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace Proxies.ProxyServices.PTX
                 int ciSize = Marshal.SizeOf(typeof(Contact));
                 for (int i = 0; i < count; i++)
                 {
-                    managedContacts[i] = (Contact)Marshal.PtrToStructure((IntPtr)(ptr + ciSize * i), typeof(Contact));
+                    managedContacts[i] = (Contact)Marshal.PtrToStructure(ptr + ciSize * i, typeof(Contact));
                 }
                 for (int i = 0; i < count; i++)
                 {
