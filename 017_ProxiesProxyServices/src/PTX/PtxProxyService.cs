@@ -815,10 +815,9 @@ namespace Proxies.ProxyServices.PTX
         public void RemoveContact(ulong contactId)
         {
             LoggerHelper.Debug($"PtxProxyService: RemoveContact contactId={contactId}");
-            var cId = contactId;
             unsafe
             {
-                _core.OnUiEvent(UiEvent.REMOVE_CONTACT, 0, new IntPtr(&cId));
+                _core.OnUiEvent(UiEvent.REMOVE_CONTACT, 0, new IntPtr(&contactId));
             }
         }
 
@@ -828,8 +827,7 @@ namespace Proxies.ProxyServices.PTX
         public void AddNewContact(ulong contactId, string name)
         {
             LoggerHelper.Debug($"PtxProxyService: AddContact contactId={contactId}");
-            var cId = contactId;
-            var contact = new Contact { m_id = cId, m_name = name };
+            var contact = new Contact { m_id = contactId, m_name = name };
 
             var ptr = Marshal.AllocHGlobal(Marshal.SizeOf(contact));
             Marshal.StructureToPtr(contact, ptr, false);
@@ -843,8 +841,7 @@ namespace Proxies.ProxyServices.PTX
         public void SyncContact(ulong contactId)
         {
             LoggerHelper.Debug($"PtxProxyService: SyncContact contactId={contactId}");
-            var cId = contactId;
-            var contact = new Contact { m_id = cId };
+            var contact = new Contact { m_id = contactId };
             var ptr = Marshal.AllocHGlobal(Marshal.SizeOf(contact));
             Marshal.StructureToPtr(contact, ptr, false);
             _core.OnUiEvent(UiEvent.ADD_PUBLIC_CONTACT, 0, ptr);
