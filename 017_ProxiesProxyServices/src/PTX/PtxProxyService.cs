@@ -123,14 +123,14 @@ namespace Proxies.ProxyServices.PTX
             // later sign-in.
             _initialized = true;
             LoggerHelper.Debug("PtxProxyService: Startup");
-            var ldir = _di.StoredDetails.LogDirectoryPath;
+            var logDirectory = _di.StoredDetails.LogDirectoryPath;
             // Log directory paths longer than 127 characters are replaced with the current
             // directory before being handed to the core.
-            if (ldir.Length > 127)
+            if (logDirectory.Length > 127)
             {
-                ldir = LoggerHelper.GetCurrentDirectoryPath();
+                logDirectory = LoggerHelper.GetCurrentDirectoryPath();
             }
-            SetLogLevel((ushort)_di.StoredDetails.LogLevel, ldir);
+            SetLogLevel((ushort)_di.StoredDetails.LogLevel, logDirectory);
             // Port 0 is passed for both audio and control ports; the core receives this before the
             // UI event that follows.
             _core.SetAudioPort(0);
@@ -232,18 +232,18 @@ namespace Proxies.ProxyServices.PTX
             _core.SetUserName(username);
             _core.SetUserPassword(password);
             _core.SetInitialUserState(UserState.Dispatcher);
-            bool retval = _core.SignIn(out var error);
+            bool succeeded = _core.SignIn(out var error);
             // Success needs both the core's return value and an explicit no-error code; either
             // failing leaves the service marked signed out.
-            retval = retval && (error == CoreInitError.CORE_INIT_ERR_NO_ERR);
-            _signedIn = retval;
+            succeeded = succeeded && (error == CoreInitError.CORE_INIT_ERR_NO_ERR);
+            _signedIn = succeeded;
             // The failure event is published only for a non-zero error code, so a false return
             // with no error code raises no event.
             if (error != CoreInitError.CORE_INIT_ERR_NO_ERR)
             {
                 _es.GetEvent<PTXSignInFailedArrived>().Publish(error);
             }
-            return retval;
+            return succeeded;
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace Proxies.ProxyServices.PTX
         public void SetVoiceVolume(int value, ulong sessionID, CheckState muteState, bool isDefaultNotFromSession = false)
         {
             LoggerHelper.Debug($"PtxProxyService: SetVoiceVolume value={value} sessionID={sessionID} muteState={muteState} isDefaultNotFromSession={isDefaultNotFromSession}");
-            List<ulong> lst = new List<ulong>();
+            List<ulong> sessionIds = new List<ulong>();
             if (isDefaultNotFromSession)
             {
                 // With isDefaultNotFromSession the given sessionID is replaced by the first
@@ -360,7 +360,7 @@ namespace Proxies.ProxyServices.PTX
                 if (availableSessions.Any())
                 {
                     sessionID = availableSessions.First();
-                    lst.Add(sessionID);
+                    sessionIds.Add(sessionID);
                 }
             }
             // A zero session id means no session, and nothing is changed or published.
@@ -370,15 +370,15 @@ namespace Proxies.ProxyServices.PTX
                 // Muting is done by setting volume 0; the published event still carries the
                 // requested value together with the mute state.
                 _core.SetAudioVolume(muteState.Equals(CheckState.Checked) ? 0 : value, id);
-                lst.AddRange(Infrastructure.Common.Helpers.SoundHelper.GetSessionsSharingMyDevice(sessionID));
+                sessionIds.AddRange(Infrastructure.Common.Helpers.SoundHelper.GetSessionsSharingMyDevice(sessionID));
                 // When the list holds sessions (the default one or others sharing the device), the
                 // event is published once per listed session; otherwise only for this session.
-                if (lst.Any())
+                if (sessionIds.Any())
                 {
-                    foreach (var sId in lst)
+                    foreach (var sId in sessionIds)
                     {
-                        _core.GetIndexFromDisplayCallid(out uint id1, sId);
-                        _core.SetAudioVolume(muteState.Equals(CheckState.Checked) ? 0 : value, id1);
+                        _core.GetIndexFromDisplayCallid(out uint callIndex, sId);
+                        _core.SetAudioVolume(muteState.Equals(CheckState.Checked) ? 0 : value, callIndex);
                         _es.GetEvent<PTXDeviceVolumeChangedByOther>().Publish((sId, value, muteState));
                     }
                 }
@@ -634,10 +634,10 @@ namespace Proxies.ProxyServices.PTX
 
                 // Each element is at ptr + size * i; the count from the core bounds the read.
                 Contact[] managedContacts = new Contact[count];
-                int ciSize = Marshal.SizeOf(typeof(Contact));
+                int contactSize = Marshal.SizeOf(typeof(Contact));
                 for (int i = 0; i < count; i++)
                 {
-                    managedContacts[i] = (Contact)Marshal.PtrToStructure(ptr + ciSize * i, typeof(Contact));
+                    managedContacts[i] = (Contact)Marshal.PtrToStructure(ptr + contactSize * i, typeof(Contact));
                 }
                 for (int i = 0; i < count; i++)
                 {
@@ -989,7 +989,7 @@ namespace Proxies.ProxyServices.PTX
             foreach (var message in dialog.Messages)
             {
                 var sender = PTXContact.GetOrCreate(message.SenderID);
-                var mes = new PTXChatMessage(
+                var chatMessage = new PTXChatMessage(
                     (uint)message.IndexFromSender,
                     message.SenderID,
                     message.IsIncoming)
@@ -1007,15 +1007,15 @@ namespace Proxies.ProxyServices.PTX
                 {
                     if (message.SenderID.Equals(_di.DispatcherUserID))
                     {
-                        mes.SenderName = mes.SenderContact.Name = _di.DispatcherUserDisplayName;
+                        chatMessage.SenderName = chatMessage.SenderContact.Name = _di.DispatcherUserDisplayName;
                     }
                 }
-                _es.GetEvent<TextChatMessageReceived>().Publish((mes, message.HasImage));
+                _es.GetEvent<TextChatMessageReceived>().Publish((chatMessage, message.HasImage));
                 // Incoming messages still in DeliveredToDispatcher state count as unread and raise
                 // the new-message event.
-                if (mes.Incoming && mes.MessageState == PTXChatMessageState.DeliveredToDispatcher)
+                if (chatMessage.Incoming && chatMessage.MessageState == PTXChatMessageState.DeliveredToDispatcher)
                 {
-                    _es.GetEvent<NewIncomingChatMessageArrived>().Publish(mes);
+                    _es.GetEvent<NewIncomingChatMessageArrived>().Publish(chatMessage);
                 }
             }
         }
