@@ -165,10 +165,10 @@ namespace Proxies.ProxyServices.PTX
         /// <summary>
         /// Shutdown event handler
         /// </summary>
-        private async void OnShutdown(DeferralSource obj)
+        private async void OnShutdown(DeferralSource deferralSource)
         {
             LoggerHelper.Debug("PtxProxyService: OnShutdown");
-            using (obj.GetDeferral("PTXProxyService"))
+            using (deferralSource.GetDeferral("PTXProxyService"))
             {
                 if (_signedIn)
                 {
