@@ -79,8 +79,7 @@ namespace Proxies.ProxyServices.WFM
             var res = await DoQueryAsync(q);
             // If DoQueryAsync gives null, the null-conditional access returns null rather than
             // throwing. Callers therefore get null, not an empty list, and must handle both cases.
-            var MissionLists = res?.MissionList;
-            return MissionLists;
+            return res?.MissionList;
         }
         public async Task<IEnumerable<IMissionType>> GetMissionsAsync()
         {
@@ -162,8 +161,7 @@ namespace Proxies.ProxyServices.WFM
             var res = await DoQueryAsync(q);
             // Same rule as the other queries: a null response comes back as a null sequence, so
             // callers have to test for null.
-            var missions = res?.Missions;
-            return missions;
+            return res?.Missions;
         }
 
 #if false // other version: nothing calls it; the schema has no orderedMissions query

@@ -57,15 +57,10 @@ namespace Proxies.ProxyServices.WFM
                     Query = graphQlQueryBuilder.Build()
                 };
 
-                // The request is only passed on as built; SubscribeByRequest sends it over the
-                // websocket transport.
-                var subscriptionRequest = req;
-
 
                 // Awaited inside the try so that a failure while opening the subscription is
                 // logged and turned into a null result instead of reaching the caller.
-                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
-                return disposable;
+                return await SubscribeByRequest(req, eventHandler, errorHandler);
 
             }
             catch (Exception ex)
@@ -114,11 +109,8 @@ namespace Proxies.ProxyServices.WFM
                     Query = graphQlQueryBuilder.Build()
                 };
 
-                var subscriptionRequest = req;
 
-
-                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
-                return disposable;
+                return await SubscribeByRequest(req, eventHandler, errorHandler);
 
             }
             catch (Exception ex)
@@ -195,11 +187,8 @@ namespace Proxies.ProxyServices.WFM
                     Query = graphQlQueryBuilder.Build()
                 };
 
-                var subscriptionRequest = req;
 
-
-                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
-                return disposable;
+                return await SubscribeByRequest(req, eventHandler, errorHandler);
 
             }
             catch (Exception ex)
@@ -271,11 +260,8 @@ namespace Proxies.ProxyServices.WFM
                     Query = graphQlQueryBuilder.Build()
                 };
 
-                var subscriptionRequest = req;
 
-
-                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
-                return disposable;
+                return await SubscribeByRequest(req, eventHandler, errorHandler);
 
             }
             catch (Exception ex)
@@ -331,13 +317,10 @@ namespace Proxies.ProxyServices.WFM
                     Query = graphQlQueryBuilder.Build()
                 };
 
-                var subscriptionRequest = req;
-
 
                 // The caller owns the returned disposable. Leaving it undisposed keeps the
                 // subscription open and eventHandler being called.
-                var disposable = await SubscribeByRequest(subscriptionRequest, eventHandler, errorHandler);
-                return disposable;
+                return await SubscribeByRequest(req, eventHandler, errorHandler);
 
             }
             catch (Exception ex)

@@ -108,8 +108,7 @@ namespace Proxies.ProxyServices.WFM
                 };
                 // The await keeps failures from SubscribeByRequest inside this try block, so they
                 // are logged and turned into a null return instead of reaching the caller.
-                var reply = await SubscribeByRequest(request,eventHandler,errorHandler);
-                return reply;
+                return await SubscribeByRequest(request,eventHandler,errorHandler);
             }
             catch (Exception e)
             {
@@ -215,8 +214,7 @@ namespace Proxies.ProxyServices.WFM
                                   )
                                   .Build(Formatting.Indented),
                 };
-                var reply = await SubscribeByRequest(request, eventHandler, errorHandler);
-                return reply;
+                return await SubscribeByRequest(request, eventHandler, errorHandler);
             }
             catch (Exception e)
             {

@@ -93,8 +93,7 @@ namespace Proxies.ProxyServices.WFM
                 {
                     Query = query,
                 };
-                IDisposable subscription = await SubscribeByRequest(request, eventHandler, errorHandler);
-                return subscription;
+                return await SubscribeByRequest(request, eventHandler, errorHandler);
             }
             catch (Exception e)
             {
@@ -122,8 +121,7 @@ namespace Proxies.ProxyServices.WFM
                 {
                     Query = query,
                 };
-                IDisposable subscription = await SubscribeByRequest(request, eventHandler, errorHandler);
-                return subscription;
+                return await SubscribeByRequest(request, eventHandler, errorHandler);
             }
             catch (Exception e)
             {
@@ -154,8 +152,7 @@ namespace Proxies.ProxyServices.WFM
                 {
                     Query = query,
                 };
-                IDisposable subscription = await SubscribeByRequest(request, eventHandler, errorHandler);
-                return subscription;
+                return await SubscribeByRequest(request, eventHandler, errorHandler);
             }
             catch (Exception e)
             {
@@ -180,8 +177,7 @@ namespace Proxies.ProxyServices.WFM
                 {
                     Query = query,
                 };
-                IDisposable subscription = await SubscribeByRequest(request, eventHandler, errorHandler);
-                return subscription;
+                return await SubscribeByRequest(request, eventHandler, errorHandler);
             }
             catch (Exception e)
             {
@@ -207,8 +203,7 @@ namespace Proxies.ProxyServices.WFM
                 {
                     Query = query,
                 };
-                IDisposable subscription = await SubscribeByRequest(request, eventHandler, errorHandler);
-                return subscription;
+                return await SubscribeByRequest(request, eventHandler, errorHandler);
             }
             catch (Exception e)
             {
@@ -241,8 +236,7 @@ namespace Proxies.ProxyServices.WFM
                 {
                     Query = query,
                 };
-                IDisposable subscription = await SubscribeByRequest(request, eventHandler, errorHandler);
-                return subscription;
+                return await SubscribeByRequest(request, eventHandler, errorHandler);
             }
             catch (Exception e)
             {
@@ -275,8 +269,7 @@ namespace Proxies.ProxyServices.WFM
                 {
                     Query = query,
                 };
-                IDisposable subscription = await SubscribeByRequest(request, eventHandler, errorHandler);
-                return subscription;
+                return await SubscribeByRequest(request, eventHandler, errorHandler);
             }
             catch (Exception e)
             {
@@ -310,8 +303,7 @@ namespace Proxies.ProxyServices.WFM
                 {
                     Query = query,
                 };
-                IDisposable subscription = await SubscribeByRequest(request, eventHandler, errorHandler);
-                return subscription;
+                return await SubscribeByRequest(request, eventHandler, errorHandler);
             }
             catch (Exception e)
             {
