@@ -128,8 +128,7 @@ namespace Proxies.ProxyServices.PTX
             {
                 // Linear scan; when several identifiers share the numeric id, whichever comes
                 // first in enumeration is returned, and null when none match.
-                PTXContactGroup result = groupDict.FirstOrDefault(k => k.Key.ID == id).Value;
-                return result;
+                return groupDict.FirstOrDefault(k => k.Key.ID == id).Value;
             }
             catch
             {
