@@ -15,8 +15,7 @@ namespace Proxies.ProxyServices.IXNENIX
         {
             // Under a race the factory may run more than once, but only one task is stored and
             // returned to every caller for T.
-            var computationTask = _cacheTaskDict.GetOrAdd(typeof(T), (t) => loader());
-            return computationTask;
+            return _cacheTaskDict.GetOrAdd(typeof(T), (t) => loader());
         }
 
 

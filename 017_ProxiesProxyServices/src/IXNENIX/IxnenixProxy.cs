@@ -1580,8 +1580,7 @@ namespace Proxies.ProxyServices.IXNENIX
 		public async Task<List<IIxnenixContact>> GetContactsAsync(ulong contactId)
 		{
 			var result = await _raw.GetUserContactsAsync(contactId.ToString()).ConfigureAwait(false);
-			var resp = result.Select(r => new Local.IxnenixContact(r)).Cast<IIxnenixContact>().ToList();
-			return resp;
+			return result.Select(r => new Local.IxnenixContact(r)).Cast<IIxnenixContact>().ToList();
 		}
 
 		public async Task<List<IIxnenixGroup>> GetContactGroupsAsync(ulong contactId)
