@@ -100,17 +100,17 @@ namespace Proxies.ProxyServices.WFM
             string parsedEndDate = null;
             if (!string.IsNullOrEmpty(newMissionListAssignment.StartTime?.ToString()))
             {
-                // The TryParse result is ignored: if parsing fails, ST stays DateTime.MinValue and
+                // The TryParse result is ignored: if parsing fails, startTime stays DateTime.MinValue and
                 // "0001-01-01T00:00:00.0000000Z" is sent as the start time rather than null.
-                DateTime.TryParse(newMissionListAssignment.StartTime.ToString(), out var ST);
-                parsedStartDate = DateTime.SpecifyKind(ST, DateTimeKind.Utc).ToString("O");
+                DateTime.TryParse(newMissionListAssignment.StartTime.ToString(), out var startTime);
+                parsedStartDate = DateTime.SpecifyKind(startTime, DateTimeKind.Utc).ToString("O");
             }
             if (!string.IsNullOrEmpty(newMissionListAssignment.EndTime?.ToString()))
             {
                 // Same rule as the start time: a failed parse sends DateTime.MinValue. The kind is
                 // forced to UTC here, matching the exception dates below.
-                DateTime.TryParse(newMissionListAssignment.EndTime.ToString(), out var ED);
-                parsedEndDate = DateTime.SpecifyKind(ED, DateTimeKind.Utc).ToString("O");
+                DateTime.TryParse(newMissionListAssignment.EndTime.ToString(), out var endTime);
+                parsedEndDate = DateTime.SpecifyKind(endTime, DateTimeKind.Utc).ToString("O");
             }
             var recurencePatternParam = new StoredRecurrenceRuleInputType()
             {
