@@ -370,9 +370,9 @@ namespace Proxies.ProxyServices.IXNENIX.Local
         /// Orders by device type priority, then by client version descending, then by name. A null
         /// other contact sorts before this one.
         /// </summary>
-        public int CompareTo(IIxnenixContact obj2)
+        public int CompareTo(IIxnenixContact other)
         {
-            if (obj2 == null)
+            if (other == null)
             {
                 return 1;
             }
@@ -380,13 +380,13 @@ namespace Proxies.ProxyServices.IXNENIX.Local
             // Types are ranked by the order of the checks below; the first type that matches
             // either side decides. Types not listed fall through to the version and name
             // comparison even when the two types differ.
-            if (ClientType != obj2.ClientType)
+            if (ClientType != other.ClientType)
             {
                 if (ClientType == ClientType.PC)
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.PC)
+                else if (other.ClientType == ClientType.PC)
                 {
                     return 1;
                 }
@@ -394,7 +394,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.PCClient)
+                else if (other.ClientType == ClientType.PCClient)
                 {
                     return 1;
                 }
@@ -402,7 +402,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.LinuxSDK)
+                else if (other.ClientType == ClientType.LinuxSDK)
                 {
                     return 1;
                 }
@@ -410,7 +410,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.Android)
+                else if (other.ClientType == ClientType.Android)
                 {
                     return 1;
                 }
@@ -418,7 +418,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IOS)
+                else if (other.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
@@ -426,7 +426,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IOS)
+                else if (other.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
@@ -434,7 +434,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IOS)
+                else if (other.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
@@ -442,7 +442,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IOS)
+                else if (other.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
@@ -450,7 +450,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IOS)
+                else if (other.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
@@ -458,7 +458,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.Dummy)
+                else if (other.ClientType == ClientType.Dummy)
                 {
                     return 1;
                 }
@@ -466,7 +466,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.Screenless)
+                else if (other.ClientType == ClientType.Screenless)
                 {
                     return 1;
                 }
@@ -474,7 +474,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.NonGoogle)
+                else if (other.ClientType == ClientType.NonGoogle)
                 {
                     return 1;
                 }
@@ -482,7 +482,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IOS)
+                else if (other.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
@@ -490,7 +490,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.IOS)
+                else if (other.ClientType == ClientType.IOS)
                 {
                     return 1;
                 }
@@ -498,7 +498,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.Google)
+                else if (other.ClientType == ClientType.Google)
                 {
                     return 1;
                 }
@@ -506,7 +506,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.WindowsSDK)
+                else if (other.ClientType == ClientType.WindowsSDK)
                 {
                     return 1;
                 }
@@ -514,7 +514,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.MDC1000)
+                else if (other.ClientType == ClientType.MDC1000)
                 {
                     return 1;
                 }
@@ -522,7 +522,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.LightDispatcher)
+                else if (other.ClientType == ClientType.LightDispatcher)
                 {
                     return 1;
                 }
@@ -530,16 +530,16 @@ namespace Proxies.ProxyServices.IXNENIX.Local
                 {
                     return -1;
                 }
-                else if (obj2.ClientType == ClientType.LinuxSDK)
+                else if (other.ClientType == ClientType.LinuxSDK)
                 {
                     return 1;
                 }
             }
 
             // If neither has a client version, they are ordered by name.
-            if (string.IsNullOrEmpty(ClientVersion) && string.IsNullOrEmpty(obj2.ClientVersion))
+            if (string.IsNullOrEmpty(ClientVersion) && string.IsNullOrEmpty(other.ClientVersion))
             {
-                return string.Compare(Name, obj2.Name, StringComparison.Ordinal);
+                return string.Compare(Name, other.Name, StringComparison.Ordinal);
             }
 
             // A contact without a client version sorts after one that has it.
@@ -549,7 +549,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
             }
 
             // A contact with a client version sorts before one that has none.
-            if (string.IsNullOrEmpty(obj2.ClientVersion))
+            if (string.IsNullOrEmpty(other.ClientVersion))
             {
                 return -1;
             }
@@ -558,7 +558,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
             // text throws here. Note that first compared to second yields ascending order, so
             // "1.0" sorts before "2.0".
             Version first = new Version(ClientVersion);
-            Version second = new Version(obj2.ClientVersion);
+            Version second = new Version(other.ClientVersion);
             int result = first.CompareTo(second);
             if (result != 0)
             {
@@ -567,7 +567,7 @@ namespace Proxies.ProxyServices.IXNENIX.Local
 
             // Equal versions fall back to an ordinal, case-sensitive name comparison, with a null
             // name sorting first.
-            return string.Compare(Name, obj2.Name, StringComparison.Ordinal);
+            return string.Compare(Name, other.Name, StringComparison.Ordinal);
         }
 
         /// <summary>

@@ -177,9 +177,9 @@ namespace Proxies.ProxyServices.IXNENIX.Local
 
         #region IComparable Interface
 
-        public int CompareTo(object obj2)
+        public int CompareTo(object other)
         {
-            return string.Compare(Name, (obj2 as IIxnenixGroup)?.Name, StringComparison.OrdinalIgnoreCase);
+            return string.Compare(Name, (other as IIxnenixGroup)?.Name, StringComparison.OrdinalIgnoreCase);
         }
 
         #endregion

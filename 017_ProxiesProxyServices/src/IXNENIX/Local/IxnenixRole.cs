@@ -2347,11 +2347,11 @@ namespace Proxies.ProxyServices.IXNENIX.Local
         /// Orders roles by Name, ignoring case. For example, "alpha" sorts before "Beta". Null
         /// sorts first. Any role sorts after null.
         /// </summary>
-        private int CompareTo(IIxnenixRole obj2)
+        private int CompareTo(IIxnenixRole other)
         {
-            if (obj2 == null)
+            if (other == null)
                 return 1;
-            return String.Compare(Name, obj2.Name, StringComparison.OrdinalIgnoreCase);
+            return String.Compare(Name, other.Name, StringComparison.OrdinalIgnoreCase);
         }
 
         public int CompareTo(object obj)
