@@ -488,7 +488,7 @@ namespace Proxies.ProxyServices.IXNENIX
 				chunk.Clear();
 				try
 				{
-					var rq = new Remote.ChunkRequest
+					var chunkRequest = new Remote.ChunkRequest
 					{
 						OrganizationId = organizationId,
 						Offset = offset,
@@ -500,7 +500,7 @@ namespace Proxies.ProxyServices.IXNENIX
 						IsPreloadIdentifiers = isPreloadIdentifiers
 					};
 
-					var result = _raw.GetDetailedOrganizationSubscribersByChunkAsync(rq).GetAwaiter().GetResult();
+					var result = _raw.GetDetailedOrganizationSubscribersByChunkAsync(chunkRequest).GetAwaiter().GetResult();
 					chunk = result.Select(r => new Local.IxnenixContact(r)).Cast<IIxnenixContact>().ToList();
 				}
 				catch (Local.IxnenixException exc)
@@ -677,12 +677,12 @@ namespace Proxies.ProxyServices.IXNENIX
 			try
 			{
 				var groupId = group.Id.ToString();
-				var ret = await AddSubscriberToGroupAsync(groupId, contactId, micMutedValue);
-				if (!ret)
+				var added = await AddSubscriberToGroupAsync(groupId, contactId, micMutedValue);
+				if (!added)
 				{
 					LoggerHelper.Error($"AddSubscriberToGroupAsync failed contact={contactId}, group={groupId}, micMutedValue={micMutedValue}");
 				}
-				return ret;
+				return added;
 			}
 			catch (Exception exc)
 			{
@@ -1531,7 +1531,7 @@ namespace Proxies.ProxyServices.IXNENIX
 		public async Task<List<IIxnenixContact>> GetDetailedOrganizationSubscribersByChunkAsync(int organizationId, int offset, int chunkSize, bool isIncludePhoneNumber,
 			bool isIncludeIdentifiers, bool isIncludeRuntime, bool isPreloadIdentifiers)
 		{
-			var rq = new Remote.ChunkRequest
+			var chunkRequest = new Remote.ChunkRequest
 			{
 				OrganizationId = organizationId,
 				Offset = offset,
@@ -1541,7 +1541,7 @@ namespace Proxies.ProxyServices.IXNENIX
 				IsIncludeRuntime = isIncludeRuntime,
 				IsPreloadIdentifiers = isPreloadIdentifiers
 			};
-			var result = await _raw.GetDetailedOrganizationSubscribersByChunkAsync(rq).ConfigureAwait(false);
+			var result = await _raw.GetDetailedOrganizationSubscribersByChunkAsync(chunkRequest).ConfigureAwait(false);
 			return result.Select(r => new Local.IxnenixContact(r)).Cast<IIxnenixContact>().ToList();
 		}
 
