@@ -83,7 +83,7 @@ namespace Proxies.ProxyServices.WFM
             // userRef is passed both as an argument and through WithParameter, so the user ids
             // travel as the "users" variable of type [String] instead of being inlined. The
             // literal false and null fill fixed positions in the generated mutation signature.
-            var q = new MutationQueryBuilder()
+            var query = new MutationQueryBuilder()
                 .WithUpdateMissionListAssignment(
                     new MissionListAssignmentTypeQueryBuilder().WithAllFields(),
                     updatedMissionListAssignment.Id,
@@ -98,7 +98,7 @@ namespace Proxies.ProxyServices.WFM
                 .WithParameter(userRef)
                 .Build(Formatting.Indented);
 
-            var task = DoMutationAsync(q);
+            var task = DoMutationAsync(query);
             await task;
 
             // Subscribers are notified even when the response is null, so they must handle a null
@@ -111,7 +111,7 @@ namespace Proxies.ProxyServices.WFM
 
         public async Task<IOrderedQuestionType> UpdateQuestionOrderType(IOrderedQuestionType input)
         {
-            var q = new MutationQueryBuilder()
+            var query = new MutationQueryBuilder()
                 .WithUpdateQuestionOrderType(
                         new OrderedQuestionTypeQueryBuilder()
                             .WithId()
@@ -134,7 +134,7 @@ namespace Proxies.ProxyServices.WFM
                         input.MaxTimes)
                 .Build(Formatting.Indented);
 
-            var task = DoMutationAsync(q);
+            var task = DoMutationAsync(query);
             await task;
 
             return task.Result?.UpdateQuestionOrderType;
@@ -142,7 +142,7 @@ namespace Proxies.ProxyServices.WFM
 
         public async Task<IOrderedMissionType> UpdateOrderType(IOrderedMissionType input)
         {
-            var q = new MutationQueryBuilder()
+            var query = new MutationQueryBuilder()
                 .WithUpdateOrderType(
                     new OrderedMissionTypeQueryBuilder()
                         .WithId()
@@ -170,7 +170,7 @@ namespace Proxies.ProxyServices.WFM
                 )
                 .Build(Formatting.Indented);
 
-            var task = DoMutationAsync(q);
+            var task = DoMutationAsync(query);
             await task;
 
             return task.Result?.UpdateOrderType;
