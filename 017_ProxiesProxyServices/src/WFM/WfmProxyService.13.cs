@@ -75,8 +75,7 @@ namespace Proxies.ProxyServices.WFM
                    );
             // Indentation only changes how the query text is laid out, not which fields the server
             // returns.
-            var q = query.Build(Formatting.Indented);
-            var res = await DoQueryAsync(q);
+            var res = await DoQueryAsync(query.Build(Formatting.Indented));
             // If DoQueryAsync gives null, the null-conditional access returns null rather than
             // throwing. Callers therefore get null, not an empty list, and must handle both cases.
             return res?.MissionList;
@@ -157,8 +156,7 @@ namespace Proxies.ProxyServices.WFM
                 );
             // The built text is sent unchanged, so every field selected above must exist in the
             // server schema for the request to succeed.
-            var q = query.Build(Formatting.Indented);
-            var res = await DoQueryAsync(q);
+            var res = await DoQueryAsync(query.Build(Formatting.Indented));
             // Same rule as the other queries: a null response comes back as a null sequence, so
             // callers have to test for null.
             return res?.Missions;
