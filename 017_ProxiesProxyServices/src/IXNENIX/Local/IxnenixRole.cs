@@ -1468,12 +1468,12 @@ namespace Proxies.ProxyServices.IXNENIX.Local
         /// </summary>
         private RadioSessionsCount GetSelectedRadioSessions(PermissionResponse permission)
         {
-            var s = (RadioSessionsCount)permission.BitOptions.ToIndex();
+            var radioSessions = (RadioSessionsCount)permission.BitOptions.ToIndex();
             // Zero maps to Four, the same default used by the parameterless constructor and by the
             // copy.
-            if (s != 0)
+            if (radioSessions != 0)
             {
-                return s;
+                return radioSessions;
             }
             else
             {
