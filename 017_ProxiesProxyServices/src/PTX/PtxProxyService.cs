@@ -605,17 +605,17 @@ namespace Proxies.ProxyServices.PTX
             // Existence is read before GetOrCreate, since GetOrCreate would otherwise make every
             // id look existing.
             existed = PTXContact.Exists(contact.m_id);
-            var ret = PTXContact.GetOrCreate(contact.m_id);
-            ret.State = contact.m_state;
-            ret.Name = contact.m_name;
+            var ptxContact = PTXContact.GetOrCreate(contact.m_id);
+            ptxContact.State = contact.m_state;
+            ptxContact.Name = contact.m_name;
             // The contact is attached to the session of its current group call as reported by the
             // core.
-            ret.AddToSession(contact.m_current_group_call_id.m_id_num);
+            ptxContact.AddToSession(contact.m_current_group_call_id.m_id_num);
             if (groupId != null)
             {
-                ret.AddGroup(groupId);
+                ptxContact.AddGroup(groupId);
             }
-            return ret;
+            return ptxContact;
         }
 
         /// <summary>
@@ -641,16 +641,16 @@ namespace Proxies.ProxyServices.PTX
                 }
                 for (int i = 0; i < count; i++)
                 {
-                    var c = ToContact(managedContacts[i], out bool existed, g);
+                    var member = ToContact(managedContacts[i], out bool existed, g);
                     // Contacts created just now land in newMembers and are published as added;
                     // contacts already known go to updatedMembers unless already collected.
                     if (!existed)
                     {
-                        newMembers.Add(c);
+                        newMembers.Add(member);
                     }
-                    else if (!newMembers.Contains(c))
+                    else if (!newMembers.Contains(member))
                     {
-                        updatedMembers.Add(c);
+                        updatedMembers.Add(member);
                     }
                 }
             }
