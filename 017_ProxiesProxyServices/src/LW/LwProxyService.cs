@@ -973,11 +973,11 @@ namespace Proxies.ProxyServices.LW
         {
             // The user id list is sent as a declared query variable of type [String], so it must
             // be both passed to the field and registered on the builder.
-            var paramItemOptions = new Infrastructure.Common.Interfaces.WFM.GraphQlQueryParameter<IEnumerable<string>>("user_id", "[String]", userIds);
+            var userIdsArg = new Infrastructure.Common.Interfaces.WFM.GraphQlQueryParameter<IEnumerable<string>>("user_id", "[String]", userIds);
             var query = new Infrastructure.Common.Interfaces.LW.MutationQueryBuilder()
                 .WithDeleteProfileAssignment(
-                    new ProfileAssignmentTypeQueryBuilder().WithAllFields(), profileId, paramItemOptions)
-                .WithParameter(paramItemOptions)
+                    new ProfileAssignmentTypeQueryBuilder().WithAllFields(), profileId, userIdsArg)
+                .WithParameter(userIdsArg)
                 .Build(Formatting.Indented);
             var responseData = await DoMutationAsync(query);
             return responseData?.DeleteProfileAssignment;
