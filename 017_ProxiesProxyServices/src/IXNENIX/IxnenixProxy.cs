@@ -1659,8 +1659,8 @@ namespace Proxies.ProxyServices.IXNENIX
 				Name = contact.Name
 			};
 
-			var responseGroup = await _raw.AddContactAsync(request);
-			return responseGroup.Id != 0;
+			var response = await _raw.AddContactAsync(request);
+			return response.Id != 0;
 		}
 
 		/// <summary>
@@ -1685,10 +1685,10 @@ namespace Proxies.ProxyServices.IXNENIX
 				PersonalContacts = list.ToArray()
 			};
 
-			var responseGroup = (await _raw.UpdatePersonalContactsAsync(ownerId.ToString(), request)).FirstOrDefault();
+			var firstContact = (await _raw.UpdatePersonalContactsAsync(ownerId.ToString(), request)).FirstOrDefault();
 			// True when the first returned item has a non-zero id, and also when the response has
 			// no items, because a null id is not equal to 0.
-			return responseGroup?.Id != 0;
+			return firstContact?.Id != 0;
 		}
 
 		public async Task<bool> AddSubscriberToGroupAsync(string groupId, string contactId, int micMutedValue)
