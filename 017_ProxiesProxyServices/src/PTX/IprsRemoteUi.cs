@@ -343,14 +343,14 @@ namespace Proxies.ProxyServices.PTX
         private PTXContact GetContact(Contact contact, out bool existed)
         {
             existed = PTXContact.Exists(contact.m_id);
-            var contact0 = PTXContact.GetOrCreate(contact.m_id);
+            var ptxContact = PTXContact.GetOrCreate(contact.m_id);
 
-            contact0.State = contact.m_state;
+            ptxContact.State = contact.m_state;
 
             if (!string.IsNullOrEmpty(contact.m_name))
-                contact0.Name = contact.m_name;
+                ptxContact.Name = contact.m_name;
 
-            return contact0;
+            return ptxContact;
         }
 
         public bool ContactAddedToGroup(GroupId groupId, Contact contact)
@@ -1202,9 +1202,9 @@ namespace Proxies.ProxyServices.PTX
         {
             try
             {
-                var currentSetupName = (HttpWebRequest)WebRequest.Create(uri);
-                currentSetupName.Method = "GET";
-                using (var webResponse = currentSetupName.GetResponse())
+                var request = (HttpWebRequest)WebRequest.Create(uri);
+                request.Method = "GET";
+                using (var webResponse = request.GetResponse())
                 {
                     using (var stream = webResponse.GetResponseStream())
                     {
