@@ -29,9 +29,9 @@ namespace Infrastructure.Common.Commands
 			}
 		}
 
-		public DeleteMemberFromPGCommand(IContactsManagerPrismService cs)
+		public DeleteMemberFromPGCommand(IContactsManagerPrismService contactsService)
 		{
-			contactService = cs;
+			contactService = contactsService;
 			Command = new DelegateCommand(Execute, CanExecute);
 			// Recomputes CanExecute on the UI thread each time the selection changes, so bound
 			// buttons enable or disable.

@@ -12,9 +12,9 @@ namespace Infrastructure.Common.Commands
     {
         private readonly IContactsManagerPrismService contactsService;
 
-        public DeletePersonalGroupCommand(IContactsManagerPrismService cs)
+        public DeletePersonalGroupCommand(IContactsManagerPrismService contactsService)
         {
-            contactsService = cs;
+            this.contactsService = contactsService;
 
             Command = new DelegateCommand(Execute, CanExecute);
 

@@ -11,9 +11,9 @@ namespace Infrastructure.Common.Commands
     {
         private readonly IContactsManagerPrismService contacstService;
 
-        public EditPersonalGroupCommand(IContactsManagerPrismService cs)
+        public EditPersonalGroupCommand(IContactsManagerPrismService contactsService)
         {
-            contacstService = cs;
+            contacstService = contactsService;
 
             Command = new DelegateCommand(Execute, CanExecute);
 

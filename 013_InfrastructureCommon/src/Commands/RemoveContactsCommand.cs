@@ -14,9 +14,9 @@ namespace Infrastructure.Common.Commands
     {
         private readonly IContactsManagerPrismService contactsService;
 
-        public RemoveContactsCommand(IContactsManagerPrismService cs)
+        public RemoveContactsCommand(IContactsManagerPrismService contactsService)
         {
-            contactsService = cs;
+            this.contactsService = contactsService;
 
             Command = new DelegateCommand(ExecuteRemoveContacts, CanExecute);
 

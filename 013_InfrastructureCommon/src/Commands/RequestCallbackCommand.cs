@@ -11,9 +11,9 @@ namespace Infrastructure.Common.Commands
         /// <summary>
         /// canExe is optional; when null the command is always enabled.
         /// </summary>
-        public RequestCallbackCommand(IEventAggregator es, System.Func<bool> canExe = null)
+        public RequestCallbackCommand(IEventAggregator eventService, System.Func<bool> canExe = null)
         {
-            eventService = es;
+            this.eventService = eventService;
             Command = new DelegateCommand(ExecuteRequestToTalk, canExe ?? (() => true));
         }
 

@@ -13,9 +13,9 @@ namespace Infrastructure.Common.Commands
         private readonly IEventAggregator _eventService;
         private readonly IContactsManagerPrismService _contactService;
 
-        public StartChatCommand(IEventAggregator es, IContactsManagerPrismService contactService)
+        public StartChatCommand(IEventAggregator eventService, IContactsManagerPrismService contactService)
         {
-            _eventService = es;
+            _eventService = eventService;
             _contactService = contactService;
 
             Command = new DelegateCommand(StartChatSession, CanExecute);

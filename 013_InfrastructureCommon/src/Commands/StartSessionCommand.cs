@@ -16,9 +16,9 @@ namespace Infrastructure.Common.Commands
         /// <summary>
         /// canExe receives the command parameter; when null every parameter is accepted.
         /// </summary>
-        public StartSessionCommand(IEventAggregator es, Func<object, bool> canExe = null)
+        public StartSessionCommand(IEventAggregator eventService, Func<object, bool> canExe = null)
         {
-            _eventService = es;
+            _eventService = eventService;
             Command = new DelegateCommand<object>(ExecuteStartSession, canExe ?? (o => true));
         }
 

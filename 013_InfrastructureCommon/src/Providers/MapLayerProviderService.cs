@@ -41,11 +41,11 @@ namespace Infrastructure.Common.Providers
         private readonly List<KmlFile> _kmlFiles = new List<KmlFile>();
 
         [ImportingConstructor]
-        public MapLayerProviderService(IArchiveService arc, IEventAggregator es)
+        public MapLayerProviderService(IArchiveService archiveService, IEventAggregator eventService)
         {
-            _archiver = arc;
+            _archiver = archiveService;
             _lazyKmlFiles = new Lazy<Task>(LoadMapLayers);
-            _eventService = es;
+            _eventService = eventService;
         }
 
         /// <summary>

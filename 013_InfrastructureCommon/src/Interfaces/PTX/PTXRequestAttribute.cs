@@ -12,9 +12,9 @@ namespace Infrastructure.Common.Interfaces.PTX
 			RequestNumber = 0;
 		}
 
-		public PTXRequestAttribute( int num )
+		public PTXRequestAttribute( int requestNumber )
 		{
-			RequestNumber = num;
+			RequestNumber = requestNumber;
 		}
 
 		public int RequestNumber { get; private set; }

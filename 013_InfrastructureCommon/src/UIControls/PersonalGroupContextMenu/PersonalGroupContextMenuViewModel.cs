@@ -28,10 +28,10 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
 
         private IContact _targetContact;
 
-        public PersonalGroupContextMenuViewModel(IContactsManagerPrismService cmps, IPTXService ps)
+        public PersonalGroupContextMenuViewModel(IContactsManagerPrismService contactsService, IPTXService ptxService)
         {
-            _contactsService = cmps;
-            _ptxService = ps;
+            _contactsService = contactsService;
+            _ptxService = ptxService;
 
             PGCollection = new ObservableCollection<IContactGroup>();
 
