@@ -74,10 +74,10 @@ namespace Infrastructure.Common.Behaviors
 
             try
             {
-                var l = await provider.GetPredictionsAsync(value, cancellationTokenSource.Token);
+                var predictions = await provider.GetPredictionsAsync(value, cancellationTokenSource.Token);
 
                 // The sender is null; listeners must not rely on it.
-                ItemsFound?.Invoke(null, new AsyncItemSearchEventArgs(l));
+                ItemsFound?.Invoke(null, new AsyncItemSearchEventArgs(predictions));
             }
             catch
             { }

@@ -26,8 +26,8 @@ namespace Infrastructure.Common.Behaviors
             return lookupResults
                 .Where(x =>
                 {
-                    var s = x as ISelectable;
-                    return s != null && s.IsSelected == false;
+                    var selectable = x as ISelectable;
+                    return selectable != null && selectable.IsSelected == false;
                 });
         }
     }

@@ -88,12 +88,12 @@ namespace Infrastructure.Common.Behaviors
                 // triggers a lookup.
                 _lastNominatimSearch = string.Empty;
 
-                var l = await _provider.GetPredictionsAsync(value, _cancellationTokenSource.Token);
+                var predictions = await _provider.GetPredictionsAsync(value, _cancellationTokenSource.Token);
 
                 // Drops nameless predictions and duplicates, keeping at most five, e.g. eight
                 // results with two unnamed give five shown.
                 ItemsFound?.Invoke(null,
-                    new AsyncItemSearchEventArgs(l.Where(p => p.Name != null).Distinct().Take(5)));
+                    new AsyncItemSearchEventArgs(predictions.Where(p => p.Name != null).Distinct().Take(5)));
             }
             catch
             {

@@ -30,14 +30,14 @@ namespace Infrastructure.Common.Commands
         {
             var selectedContact = _contactService.GetSelectedContacts().ToList();
             var selectedPg = _contactService.GetSelectedGroups().ToList();
-            var cg = _contactService.GetCurrentGroup();
+            var currentGroup = _contactService.GetCurrentGroup();
 
-            if (cg != null)
+            if (currentGroup != null)
             {
                 return selectedContact.Any() == false &&
                        selectedPg.Count <= 1 &&
-                       cg.IsPersonal == false &&
-                       cg.IsAdHoc == false;
+                       currentGroup.IsPersonal == false &&
+                       currentGroup.IsAdHoc == false;
             }
 
             // Zero or several contacts with no current group disable chat.

@@ -705,9 +705,9 @@ namespace Infrastructure.Common.Export
                         // The whole file is read into one buffer sized to its length, so a file
                         // over int.MaxValue bytes cannot be held here.
                         using var fs = File.Open(imagePath, FileMode.Open);
-                        byte[] b = new byte[fs.Length];
-                        await fs.ReadAsync(b, 0, (int)fs.Length);
-                        Images.Add(b);
+                        byte[] imageBytes = new byte[fs.Length];
+                        await fs.ReadAsync(imageBytes, 0, (int)fs.Length);
+                        Images.Add(imageBytes);
                     }
                     else
                     {

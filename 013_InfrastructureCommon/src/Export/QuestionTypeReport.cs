@@ -32,16 +32,16 @@ namespace Infrastructure.Common.Export
 				Question = required.Question;
 				if (required.ExpectedAns != null)
 				{
-					foreach (string ea in required.ExpectedAns)
+					foreach (string expectedAnswer in required.ExpectedAns)
 					{
-						ExpectedAns += ea + "\n";
+						ExpectedAns += expectedAnswer + "\n";
 					}
 				}
 				if (required.Options != null)
 				{
-					foreach (string o in required.Options)
+					foreach (string option in required.Options)
 					{
-						Option += o + "\n";
+						Option += option + "\n";
 					}
 				}
 				

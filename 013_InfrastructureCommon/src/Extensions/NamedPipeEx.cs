@@ -8,11 +8,11 @@ namespace Infrastructure.Common.Extensions
         /// <summary>
         /// Wraps the Begin/End wait pair in a Task that completes when a client connects.
         /// </summary>
-        public static Task WaitForConnectionAsync(this NamedPipeServerStream tgt)
+        public static Task WaitForConnectionAsync(this NamedPipeServerStream pipe)
         {
             return
-                Task.Factory.FromAsync(tgt.BeginWaitForConnection(null, null),
-                                       tgt.EndWaitForConnection);
+                Task.Factory.FromAsync(pipe.BeginWaitForConnection(null, null),
+                                       pipe.EndWaitForConnection);
         }
     }
 }

@@ -203,10 +203,10 @@ namespace Infrastructure.Common.Helpers
             if (assembly != null)
             {
                 var resName = assembly.GetName().Name + ".g";
-                var rm = new ResourceManager(resName, assembly);
+                var resourceManager = new ResourceManager(resName, assembly);
                 try
                 {
-                    ResourceSet resourceSet = rm.GetResourceSet(culture, true, true);
+                    ResourceSet resourceSet = resourceManager.GetResourceSet(culture, true, true);
                     foreach (DictionaryEntry resource in resourceSet)
                     {
                         yield return resource.Key;
@@ -215,7 +215,7 @@ namespace Infrastructure.Common.Helpers
                 }
                 finally
                 {
-                rm.ReleaseAllResources();
+                resourceManager.ReleaseAllResources();
                 }
             }
         }
@@ -224,8 +224,8 @@ namespace Infrastructure.Common.Helpers
         {
             if (string.IsNullOrEmpty(path)) return false;
             var packPrefixIndex = path.IndexOf("pack://application:,,,/", StringComparison.Ordinal);
-            var reletive = (packPrefixIndex < 0 ? path : path.Remove(packPrefixIndex, "pack://application:,,,/".Length)).ToLower();
-            return GetResourcePaths().Contains(reletive);
+            var relativePath = (packPrefixIndex < 0 ? path : path.Remove(packPrefixIndex, "pack://application:,,,/".Length)).ToLower();
+            return GetResourcePaths().Contains(relativePath);
         }
 
         public static bool ValidateDllPath(ref string path, string relativePath = "", string extension = "")
@@ -392,11 +392,11 @@ namespace Infrastructure.Common.Helpers
 
         public static string GetFileNameToSave(string defaultFileName)
         {
-            var sfd = new SaveFileDialog { DefaultExt = "pdf", FileName = defaultFileName, Filter = "PDF|.pdf|Excel Workbook|.xlsx|CSV|.csv", FilterIndex = 1 };
-            var result = sfd.ShowDialog();
+            var saveFileDialog = new SaveFileDialog { DefaultExt = "pdf", FileName = defaultFileName, Filter = "PDF|.pdf|Excel Workbook|.xlsx|CSV|.csv", FilterIndex = 1 };
+            var result = saveFileDialog.ShowDialog();
             if (result != true)
                 return string.Empty;
-            return sfd.FileName;
+            return saveFileDialog.FileName;
         }
 
         #region Helper Function
@@ -411,8 +411,8 @@ namespace Infrastructure.Common.Helpers
             var rule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null),
                 FileSystemRights.FullControl, InheritanceFlags.None, PropagationFlags.NoPropagateInherit, AccessControlType.Allow);
 
-            var dSecurity = directoryInfo.GetAccessControl(AccessControlSections.Access);
-            dSecurity.ModifyAccessRule(AccessControlModification.Add, rule, out _lastTimeIsAccessRuleModified);
+            var directorySecurity = directoryInfo.GetAccessControl(AccessControlSections.Access);
+            directorySecurity.ModifyAccessRule(AccessControlModification.Add, rule, out _lastTimeIsAccessRuleModified);
 
             LoggerHelper.Info(
                 "set Full control rule " + (_lastTimeIsAccessRuleModified ? "succuss" : "failed"));
@@ -421,14 +421,14 @@ namespace Infrastructure.Common.Helpers
                 FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit,
                 PropagationFlags.InheritOnly, AccessControlType.Allow);
 
-            dSecurity.ModifyAccessRule(AccessControlModification.Add, rule, out _lastTimeIsAccessRuleModified);
+            directorySecurity.ModifyAccessRule(AccessControlModification.Add, rule, out _lastTimeIsAccessRuleModified);
 
             LoggerHelper.Info(
                 "set inherit rule " + (_lastTimeIsAccessRuleModified ? "succuss" : "failed"));
 
             try
             {
-                directoryInfo.SetAccessControl(dSecurity);
+                directoryInfo.SetAccessControl(directorySecurity);
                 LoggerHelper.Info("Modified: " + directoryInfo.Name);
             }
             catch (Exception e)

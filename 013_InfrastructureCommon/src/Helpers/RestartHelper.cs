@@ -17,7 +17,7 @@ namespace Infrastructure.Common.Helpers
 
         private static bool _isStarted;
        
-        private static ICommandLineService _cl;
+        private static ICommandLineService _commandLine;
        
 
         #endregion        
@@ -65,7 +65,7 @@ namespace Infrastructure.Common.Helpers
             reason == RestartReason.UpgradeVersion)
             {
                 var args = PrepareArgs(reason);
-                var proc = new ProcessStartInfo
+                var startInfo = new ProcessStartInfo
                 {
                     Arguments = args,
                     CreateNoWindow = false,
@@ -77,7 +77,7 @@ namespace Infrastructure.Common.Helpers
                 };
                 Application.Current.Exit += (s, e) =>
                 {
-                    Process.Start(proc);
+                    Process.Start(startInfo);
                 };
                 var window = Application.Current.MainWindow;
 
@@ -102,18 +102,18 @@ namespace Infrastructure.Common.Helpers
         #endregion
 
         #region api
-        public static void Init(ICommandLineService cl)
+        public static void Init(ICommandLineService commandLine)
         {
-            _cl = cl;
+            _commandLine = commandLine;
             
             #region params
 
-            Reason = Enum.TryParse(cl.TryConsume("-restartreason"), true, out RestartReason restartReason) ? restartReason : RestartReason.None;
+            Reason = Enum.TryParse(commandLine.TryConsume("-restartreason"), true, out RestartReason restartReason) ? restartReason : RestartReason.None;
 
-            UserName = cl.TryConsume("-username");
+            UserName = commandLine.TryConsume("-username");
             
 
-            Password = cl.TryConsume("-password");
+            Password = commandLine.TryConsume("-password");
 
             #endregion
 
@@ -135,7 +135,7 @@ namespace Infrastructure.Common.Helpers
             switch (Reason)
             {
                 case RestartReason.UpgradeVersion:
-                    var path = _cl.TryConsume("-installerpath");
+                    var path = _commandLine.TryConsume("-installerpath");
                     if (path != null)
                     {
                         try
@@ -205,9 +205,9 @@ namespace Infrastructure.Common.Helpers
                     }
             }
 
-            if(_cl != null)
+            if(_commandLine != null)
             {
-                result = _cl.Values.Aggregate(result, (current, kvp) => current + (" " + kvp.Key + " " + kvp.Value));
+                result = _commandLine.Values.Aggregate(result, (current, kvp) => current + (" " + kvp.Key + " " + kvp.Value));
             }
             
             

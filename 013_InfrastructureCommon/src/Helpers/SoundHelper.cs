@@ -183,10 +183,10 @@ namespace Infrastructure.Common.Helpers
             var fixedName = cutName;
             var devices = new MMDeviceEnumerator().EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active);
 
-            var fndDevice = devices.FirstOrDefault(d => d.FriendlyName.StartsWith(cutName));
-            if (fndDevice != null)
+            var foundDevice = devices.FirstOrDefault(d => d.FriendlyName.StartsWith(cutName));
+            if (foundDevice != null)
             {
-                fixedName = fndDevice.FriendlyName;
+                fixedName = foundDevice.FriendlyName;
             }
 
             cutToFriendlyName[cutName] = fixedName;
@@ -474,7 +474,7 @@ namespace Infrastructure.Common.Helpers
                                 var player = GetPlayer(soundType)?.Value;
                                 if (player != null)
                                 {
-                                    Uri rluri = null;
+                                    Uri soundUri = null;
                                     switch (soundType)
                                     {
                                         case SoundType.Alert:
@@ -492,7 +492,7 @@ namespace Infrastructure.Common.Helpers
                                                 return;
                                             }
                                             player.MediaEnded += RTTRepeatationHandler;
-                                            rluri = new Uri(soundFolder, "IncomingAlert.mp3");
+                                            soundUri = new Uri(soundFolder, "IncomingAlert.mp3");
                                             break;
                                         case SoundType.IncomingCallRing:
                                             player.MediaEnded -= IncomingRepeatationHandler;
@@ -502,7 +502,7 @@ namespace Infrastructure.Common.Helpers
                                                 return;
                                             }
                                             player.MediaEnded += IncomingRepeatationHandler;
-                                            rluri = new Uri(soundFolder, "incomingCallRing.mp3");
+                                            soundUri = new Uri(soundFolder, "incomingCallRing.mp3");
                                             break;
                                         case SoundType.IMReceived:
                                             player.MediaEnded -= ChatRepeatationHandler;
@@ -512,10 +512,10 @@ namespace Infrastructure.Common.Helpers
                                                 return;
                                             }
                                             player.MediaEnded += ChatRepeatationHandler;
-                                            rluri = new Uri(soundFolder, "IMRcv.mp3");
+                                            soundUri = new Uri(soundFolder, "IMRcv.mp3");
                                             break;
                                     }
-                                    Play(player, rluri);
+                                    Play(player, soundUri);
                                 }
                                 else
                                 {
@@ -537,8 +537,8 @@ namespace Infrastructure.Common.Helpers
         /// </summary>
         /// <param name="player"></param>
         /// <param name="numOfIterations"></param>
-        /// <param name="cs"></param>
-        private static async void PlayLoop(SoundPlayer player, int numOfIterations, CancellationToken cs)
+        /// <param name="token"></param>
+        private static async void PlayLoop(SoundPlayer player, int numOfIterations, CancellationToken token)
         {
             // PlaySync blocks, so the repeats run on a pool thread to keep the UI thread free. The
             // token is checked only between iterations, so a cancel takes effect after the sound
@@ -548,7 +548,7 @@ namespace Infrastructure.Common.Helpers
                 _syncModeBusy = true;
                 for (var i = 0; i < numOfIterations; i++)
                 {
-                    if (cs.IsCancellationRequested)
+                    if (token.IsCancellationRequested)
                         break;
 
                     Play(player, true);
@@ -560,7 +560,7 @@ namespace Infrastructure.Common.Helpers
 
         private static void RTTRepeatationHandler(object sender, EventArgs e)
         {
-            if (sender is System.Windows.Media.MediaPlayer p)
+            if (sender is System.Windows.Media.MediaPlayer player)
             {
                 _rttRepeatation++;
                 // The count of finished plays is compared with the repeat setting by modulo. With
@@ -569,31 +569,31 @@ namespace Infrastructure.Common.Helpers
                 // setting is 0.
                 if (RttRepeatSoundTimes != 0 && _rttRepeatation % RttRepeatSoundTimes != 0)
                 {
-                    p.Position = TimeSpan.Zero;
-                    p.Play();
+                    player.Position = TimeSpan.Zero;
+                    player.Play();
                 }
                 else
                 {
-                    p.MediaEnded -= RTTRepeatationHandler;
-                    p.Stop();
+                    player.MediaEnded -= RTTRepeatationHandler;
+                    player.Stop();
                 }
             }
         }
 
         private static void ChatRepeatationHandler(object sender, EventArgs e)
         {
-            if (sender is System.Windows.Media.MediaPlayer p)
+            if (sender is System.Windows.Media.MediaPlayer player)
             {
                 _chatRepeatation++;
                 if (ChatRepeatSoundTimes != 0 && _chatRepeatation % ChatRepeatSoundTimes != 0)
                 {
-                    p.Position = TimeSpan.Zero;
-                    p.Play();
+                    player.Position = TimeSpan.Zero;
+                    player.Play();
                 }
                 else
                 {
-                    p.Stop();
-                    p.MediaEnded -= ChatRepeatationHandler;
+                    player.Stop();
+                    player.MediaEnded -= ChatRepeatationHandler;
                 }
             }
         }
@@ -617,7 +617,7 @@ namespace Infrastructure.Common.Helpers
             }
         }
 
-        private static void Play(System.Windows.Media.MediaPlayer player, Uri rluri)
+        private static void Play(System.Windows.Media.MediaPlayer player, Uri soundUri)
         {
             if (player == null)
             {
@@ -630,12 +630,12 @@ namespace Infrastructure.Common.Helpers
             {
                 player.Dispatcher.InvokeAsync(() =>
                 {
-                    Play(player, rluri);
+                    Play(player, soundUri);
                 });
                 return;
             }
 
-            player.Open(rluri);
+            player.Open(soundUri);
             player.Play();
         }
 

@@ -60,9 +60,9 @@ namespace BusinessModules.MapModule.Providers
             // string, so "Main St & 5th" is sent as "Main%20St%20%26%205th".
             var url = string.Format(UrlTemplate, Uri.EscapeDataString(query), Key);
             var httpClient = SharedHttpClient;
-            using (var data = await httpClient.GetAsync(url, token).ConfigureAwait(false))
+            using (var response = await httpClient.GetAsync(url, token).ConfigureAwait(false))
             {
-                var json = await data.Content.ReadAsStringAsync().ConfigureAwait(false);
+                var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 return JsonConvert.DeserializeObject<GoogleAutocompleteResult>(json);
             }
         }

@@ -98,19 +98,19 @@ namespace BusinessModules.MapModule.Providers
             }
 
             LoggerHelper.Info("Open Street Map Online Provider");
-            var txProvider = new OpenStreetMapProvider { IsTileCachingEnabled = true };
+            var osmProvider = new OpenStreetMapProvider { IsTileCachingEnabled = true };
 
             // Cycle, Transport and Humanitarian layers are hidden from the user.
-            txProvider.Commands.Where(c =>
+            osmProvider.Commands.Where(c =>
                 c.CommandParameter.ToString().Contains("Cycle") ||
                 c.CommandParameter.ToString().Contains("Transport") ||
                 c.CommandParameter.ToString().Contains("Humanitarian"))
                 .ForEach(c => c.IsAllowed = false);
 
-            txProvider.Layer = OpenStreetMapLayer.Standard; // Change between Standard and Terrain
-            txProvider.StandardModeUserAgent = "Telerik UI for Sample Dispatch - MDC2000";
+            osmProvider.Layer = OpenStreetMapLayer.Standard; // Change between Standard and Terrain
+            osmProvider.StandardModeUserAgent = "Telerik UI for Sample Dispatch - MDC2000";
 
-            return txProvider;
+            return osmProvider;
         }
 
         private static bool IsValidUrl(string url)

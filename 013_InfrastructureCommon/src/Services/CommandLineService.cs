@@ -36,9 +36,9 @@ namespace Infrastructure.Common.Services
 				{
 					_dictionary.Add( args[i], args[i + 1] );
 				}
-				catch ( Exception eX )
+				catch ( Exception ex )
 				{
-					LoggerHelper.Error($"command line args corrupted, length={args.Length}, exist values: {string.Join(",",args)}", eX);
+					LoggerHelper.Error($"command line args corrupted, length={args.Length}, exist values: {string.Join(",",args)}", ex);
 				}
 			}
 		}

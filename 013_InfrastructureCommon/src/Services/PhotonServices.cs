@@ -52,8 +52,8 @@ namespace Infrastructure.Common.Services
             {
                 // The status code is not checked, so an error body goes to deserialization and either
                 // fails there or yields null Features.
-                var strResult = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                var jsonResult = JsonConvert.DeserializeObject<PhotonAutocompleteResult>(strResult);
+                var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                var jsonResult = JsonConvert.DeserializeObject<PhotonAutocompleteResult>(json);
                 return jsonResult;
             }
         }
@@ -67,15 +67,15 @@ namespace Infrastructure.Common.Services
 
             // If the location task faults, this await throws and the failure is wrapped by
             // GetPredictionsAsync.
-            var loc = await _userLocation;
+            var location = await _userLocation;
 
             // NaN marks an unknown location. In that case results are not biased toward the user.
-            if (!double.IsNaN(loc.Latitude) && !double.IsNaN(loc.Longitude))
+            if (!double.IsNaN(location.Latitude) && !double.IsNaN(location.Longitude))
             {
                 // The invariant culture keeps the decimal point as '.', where some locales would
                 // produce "12,5" and break the query.
-                url += "&lon=" + loc.Longitude.ToString(CultureInfo.InvariantCulture) +
-                       "&lat=" + loc.Latitude.ToString(CultureInfo.InvariantCulture);
+                url += "&lon=" + location.Longitude.ToString(CultureInfo.InvariantCulture) +
+                       "&lat=" + location.Latitude.ToString(CultureInfo.InvariantCulture);
             }
 
             return url;

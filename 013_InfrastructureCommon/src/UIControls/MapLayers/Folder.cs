@@ -49,16 +49,16 @@ namespace Infrastructure.Common.UIControls.MapLayers
             // A non-null list means the folder was already parsed, so later expansions reuse it.
             // If parsing threw, the list stays null and the next expansion tries again.
             if (MapShapesList != null) { return; }
-            var str = new MemoryStream();
+            var stream = new MemoryStream();
             try
             {
-                Xelement.Save(str);
+                Xelement.Save(stream);
                 // Save leaves the stream positioned at its end, so it must be rewound before
                 // KmlReader reads it.
-                str.Position = 0;
+                stream.Position = 0;
                 // The direct cast throws if the reader returns another collection type. The catch
                 // below then logs it and the folder stays without shapes.
-                var shapes = (List<FrameworkElement>)KmlReader.Read(str);
+                var shapes = (List<FrameworkElement>)KmlReader.Read(stream);
                 // Copies into a new list so the folder owns its own instance.
                 MapShapesList = new List<FrameworkElement>(shapes);
             }
@@ -68,7 +68,7 @@ namespace Infrastructure.Common.UIControls.MapLayers
             }
             finally
             {
-                str.Dispose();
+                stream.Dispose();
             }
         }
 

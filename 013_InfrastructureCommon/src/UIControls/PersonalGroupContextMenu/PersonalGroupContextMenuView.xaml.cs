@@ -16,17 +16,17 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
 
     private void RadListBox_OnLoaded(object sender, RoutedEventArgs e)
     {
-      var RadListBox = sender as RadListBox;
-      if (RadListBox != null)
+      var listBox = sender as RadListBox;
+      if (listBox != null)
       {
         // Re-reads the ItemsSource binding on load so the list shows current groups; a missing
         // binding is skipped.
-        var bindingExpression = RadListBox.GetBindingExpression(ItemsControl.ItemsSourceProperty);
+        var bindingExpression = listBox.GetBindingExpression(ItemsControl.ItemsSourceProperty);
         bindingExpression?.UpdateTarget();
 
         if (FlowDirection.Equals(FlowDirection.RightToLeft))
         {
-          var dropDownBtn = RadListBox.ParentOfType<RadDropDownButton>();
+          var dropDownBtn = listBox.ParentOfType<RadDropDownButton>();
           var tagStr = dropDownBtn?.Tag as string;
           // The height is forced only for drop-down buttons tagged with this exact string; other
           // hosts keep the popup's own sizing.

@@ -23,7 +23,7 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
         private string _newPGName;
 
         private ObservableCollection<IContactGroup> _collectionToListen;
-        private NotifyCollectionChangedEventHandler _pgAddedHandlerhndlr;
+        private NotifyCollectionChangedEventHandler _pgAddedHandler;
         private DelegateCommand<IContactGroup> _addToExistingGroup;
 
         private IContact _targetContact;
@@ -185,15 +185,15 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
 
             // Only one pending creation is tracked: a previous handler that has not yet fired is
             // dropped, so its members are never added.
-            if (_pgAddedHandlerhndlr!=null)
-            _collectionToListen.CollectionChanged -= _pgAddedHandlerhndlr;
+            if (_pgAddedHandler!=null)
+            _collectionToListen.CollectionChanged -= _pgAddedHandler;
 
                 // The group is created asynchronously, so members are added only once the
                 // collection reports an added group with this name; the handler captures the
                 // members and name as they are now, so later edits to NewPGName do not affect it.
                 var groupName = NewPGName;
-                _pgAddedHandlerhndlr = (s, e) => OnPGCollectionChanged(s, e, members, groupName);
-            _collectionToListen.CollectionChanged += _pgAddedHandlerhndlr;
+                _pgAddedHandler = (s, e) => OnPGCollectionChanged(s, e, members, groupName);
+            _collectionToListen.CollectionChanged += _pgAddedHandler;
             }
             else
             {
@@ -214,8 +214,8 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
                 {
                     // Unsubscribe before awaiting so the handler acts once, even if further Add
                     // events arrive during the awaits below.
-                    _collectionToListen.CollectionChanged -= _pgAddedHandlerhndlr;
-                    _pgAddedHandlerhndlr = null;
+                    _collectionToListen.CollectionChanged -= _pgAddedHandler;
+                    _pgAddedHandler = null;
 
                     await RequestPTXAddToGroupAsync(desiredGroup, members).ConfigureAwait(true); 
                     // The one-second pause runs after the member requests are sent and before the
@@ -260,21 +260,21 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
             {
                 // Available contacts are sent in one batch request, the others one request each.
                 // Example: 3 available and 2 not gives 1 + 2 = 3 calls.
-                var dicRes = members.GroupBy(c => c.State.Equals(UserState.Available))
+                var membersByAvailability = members.GroupBy(c => c.State.Equals(UserState.Available))
                                     .ToDictionary(x => x.Key, x => x.ToList());
 
-                if (dicRes.ContainsKey(true))
+                if (membersByAvailability.ContainsKey(true))
                 {
                     // The (contact, group) ID pairs are recorded before each request is sent.
-                    _contactsService?.RequestedIdsContacsAddToPG?.UnionWith(dicRes[true].Select(contact => (contact.ID, group.Identifier.ID)));
-                    _ptxService.PersonalGroupMembersAdd(group.Identifier.ID, dicRes[true]);
+                    _contactsService?.RequestedIdsContacsAddToPG?.UnionWith(membersByAvailability[true].Select(contact => (contact.ID, group.Identifier.ID)));
+                    _ptxService.PersonalGroupMembersAdd(group.Identifier.ID, membersByAvailability[true]);
                 }
 
-                if (dicRes.ContainsKey(false))
+                if (membersByAvailability.ContainsKey(false))
                 {
-                    _contactsService?.RequestedIdsContacsAddToPG?.UnionWith(dicRes[false].Select(contact => (contact.ID, group.Identifier.ID)));
+                    _contactsService?.RequestedIdsContacsAddToPG?.UnionWith(membersByAvailability[false].Select(contact => (contact.ID, group.Identifier.ID)));
 
-                    foreach (var item in dicRes[false])
+                    foreach (var item in membersByAvailability[false])
                     {
                         _ptxService.PersonalGroupMembersAdd(group.Identifier.ID, item);
                     }

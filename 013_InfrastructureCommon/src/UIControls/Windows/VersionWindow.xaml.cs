@@ -27,7 +27,7 @@ namespace Infrastructure.Common.UIControls.Windows
 
         public ClientType SelectedClientTypeToBeUpgraded { get; private set; }
 
-        public VersionWindow(ClientType selectedClietType, bool allowChange)
+        public VersionWindow(ClientType selectedClientType, bool allowChange)
         {
 	        InitializeComponent();
             GetSetupFiles();
@@ -36,13 +36,13 @@ namespace Infrastructure.Common.UIControls.Windows
                 // IOS, Dummy and Unknown cannot be chosen as upgrade targets; Distinct removes
                 // repeats caused by enum members that share a value.
                 ClientTypesComboBox.ItemsSource = Enum.GetValues(typeof(ClientType)).Cast<ClientType>().Distinct().Except(new []{ClientType.IOS, ClientType.Dummy, ClientType.Unknown});
-                ClientTypesComboBox.SelectedItem = selectedClietType;
+                ClientTypesComboBox.SelectedItem = selectedClientType;
             }
             else
             {
                 // With changes disallowed, the only item is not preselected, so SelectedItem stays
                 // null until the user picks it.
-                ClientTypesComboBox.ItemsSource = new List<ClientType> {selectedClietType};
+                ClientTypesComboBox.ItemsSource = new List<ClientType> {selectedClientType};
             }
 
             var pasteCommand = new RoutedCommand();
@@ -334,18 +334,18 @@ namespace Infrastructure.Common.UIControls.Windows
                 // entries, and the ZipFile opens that entry's data.
                 var zipfileInputStream = new ZipInputStream(File.OpenRead(Path));
                 var zipfile = new ZipFile(new FileStream(Path, FileMode.Open, FileAccess.Read));
-                ZipEntry ent;
-                while ((ent = zipfileInputStream.GetNextEntry()) != null)
+                ZipEntry entry;
+                while ((entry = zipfileInputStream.GetNextEntry()) != null)
                 {
-                    if (ent.Name != "AndroidManifest.xml")
+                    if (entry.Name != "AndroidManifest.xml")
                         continue;
 
                     // Only the first read of up to 51200 bytes is used; the manifest is
                     // decompressed from this buffer, so content past that size is not seen.
                     var bytes = new byte[51200];
-                    var rd = zipfile.GetInputStream(ent);
-                    int len = rd.Read(bytes, 0, bytes.Length);
-                    using (var binReader = new BinaryReader(rd))
+                    var entryStream = zipfile.GetInputStream(entry);
+                    int len = entryStream.Read(bytes, 0, bytes.Length);
+                    using (var binReader = new BinaryReader(entryStream))
                     {
                         var items = new byte[len];
                         Array.Copy(bytes, items, len);
