@@ -22,8 +22,7 @@ namespace Infrastructure.Common.Behaviors
             {
                 // Index is within the filtered predictions list, which differs from filteredItems
                 // if it holds other item types.
-                var index = predictions.IndexOf(predictions.First(x => x.Name == searchText));
-                return index;
+                return predictions.IndexOf(predictions.First(x => x.Name == searchText));
             }
             return -1;
         }

@@ -233,9 +233,7 @@ namespace Infrastructure.Common.Export
                                         // is fixed only when the map is first created; later calls
                                         // reuse the existing map.
                                         _mapInMemory ??= await MapHelper.DrawMapAsync(new Size(1900, 710), _layer);
-                                        var imageStream =
-                                            await MapHelper.DrawLocationsAsync(_mapInMemory, mission.LocationCollection);
-                                        MissionLocationImage  = imageStream;
+                                        MissionLocationImage  = await MapHelper.DrawLocationsAsync(_mapInMemory, mission.LocationCollection);
                                         // The link and the centre text read the map centre after
                                         // DrawLocationsAsync has run, so they reflect wherever
                                         // that call left the view. The "15z" part of the link is
@@ -633,8 +631,7 @@ namespace Infrastructure.Common.Export
                                 {
                                     _layer ??= new InformationLayer();
                                     _mapInMemory ??= await MapHelper.DrawMapAsync(new Size(1900, 710), _layer);
-                                    var imageStream = await MapHelper.DrawLocationAsync(_mapInMemory, location);
-                                    LocationImage = imageStream;
+                                    LocationImage = await MapHelper.DrawLocationAsync(_mapInMemory, location);
                                 });
                                 }
                                 finally

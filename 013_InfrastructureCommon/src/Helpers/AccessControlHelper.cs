@@ -301,9 +301,7 @@ namespace Infrastructure.Common.Helpers
 
         public static long WindowsDateTimeToUnixEpoch(DateTime winDateTime)
         {
-            var res = (long)(winDateTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
-
-            return res;
+            return (long)(winDateTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
 
         }
 

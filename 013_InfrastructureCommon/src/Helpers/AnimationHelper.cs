@@ -17,9 +17,7 @@ namespace Infrastructure.Common.Helpers
         // ReSharper disable once UnusedMember.Global
         public static bool GetIsAnimationWorking(UIElement element)
         {
-            var bResult = (element != null) && ((bool)element.GetValue(IsAnimationWorkingProperty));
-
-            return bResult;
+            return (element != null) && ((bool)element.GetValue(IsAnimationWorkingProperty));
         }
     }
 }

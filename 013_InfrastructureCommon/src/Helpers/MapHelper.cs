@@ -161,7 +161,7 @@ namespace Infrastructure.Common.Helpers
 
         private static MapShape CreatePolygonWithoutStroke(LocationCollection points, string toolTip = null)
         {
-            var mp = new MapPolygon
+            return new MapPolygon
             {
                 Points = points,
                 ToolTip = toolTip,
@@ -170,12 +170,11 @@ namespace Infrastructure.Common.Helpers
                     Fill = new SolidColorBrush(Color.FromArgb(168, 135, 206, 235))
                 }
             };
-            return mp;
         }
 
         private static MapShape CreatePolygon(LocationCollection points, string toolTip = null)
         {
-            var mp = new MapPolygon
+            return new MapPolygon
             {
                 Points = points,
                 ToolTip = toolTip,
@@ -186,12 +185,11 @@ namespace Infrastructure.Common.Helpers
                     Fill = new SolidColorBrush(Color.FromArgb(90, 128, 128, 128))
                 }
             };
-            return mp;
         }
 
         private static MapShape CreatePolyline(LocationCollection points)
         {
-            var mp = new MapPolyline
+            return new MapPolyline
             {
                 Points = points,
                 ShapeFill = new MapShapeFill
@@ -200,7 +198,6 @@ namespace Infrastructure.Common.Helpers
                     StrokeThickness = 2
                 }
             };
-            return mp;
         }
 
         private static Pushpin CreatePushpin(LocationCollection points)
@@ -469,7 +466,7 @@ namespace Infrastructure.Common.Helpers
 
             // The bounding box order is min latitude, max latitude, min longitude, max longitude,
             // so the two corners are built from indexes 0/2 and 1/3.
-            var geoDetails = new PolygonDetails
+            return new PolygonDetails
             {
                 ShapeObject = mapObjects,
                 GeoBounds = new LocationRect(
@@ -477,8 +474,6 @@ namespace Infrastructure.Common.Helpers
                     new Location(geocoding.Boundingbox[1], geocoding.Boundingbox[3])
                     ),
             };
-
-            return geoDetails;
         }
     }
 }

@@ -59,8 +59,7 @@ namespace BusinessModules.MapModule.Providers
             // Escaping keeps spaces, '&' and '#' in the typed text from splitting the query
             // string, so "Main St & 5th" is sent as "Main%20St%20%26%205th".
             var url = string.Format(UrlTemplate, Uri.EscapeDataString(query), Key);
-            var httpClient = SharedHttpClient;
-            using (var response = await httpClient.GetAsync(url, token).ConfigureAwait(false))
+            using (var response = await SharedHttpClient.GetAsync(url, token).ConfigureAwait(false))
             {
                 var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 return JsonConvert.DeserializeObject<GoogleAutocompleteResult>(json);

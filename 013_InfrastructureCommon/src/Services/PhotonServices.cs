@@ -53,8 +53,7 @@ namespace Infrastructure.Common.Services
                 // The status code is not checked, so an error body goes to deserialization and either
                 // fails there or yields null Features.
                 var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                var jsonResult = JsonConvert.DeserializeObject<PhotonAutocompleteResult>(json);
-                return jsonResult;
+                return JsonConvert.DeserializeObject<PhotonAutocompleteResult>(json);
             }
         }
 
