@@ -26,10 +26,10 @@ namespace Infrastructure.Common.Storage
         /// Repeat counts start at 1, so each alert plays once until the user changes it. The
         /// setters accept zero or negative values without checks.
         /// </summary>
-        private int _soSRepeatCount = 1;
-        private int _RTTRepeatCount = 1;
-        private int _incomingCallRepeatTime = 1;
-        private int _chatSoundRepeatCount = 1;
+        private int _soSRepeatCount = DefaultValues.SosRepeatSoundTimes;
+        private int _RTTRepeatCount = DefaultValues.RTTRepeatSoundTimes;
+        private int _incomingCallRepeatTime = DefaultValues.IncomingCallRepeatSoundTime;
+        private int _chatSoundRepeatCount = DefaultValues.ChatRepeatSoundTimes;
 
         public int Id
         {
@@ -101,12 +101,12 @@ namespace Infrastructure.Common.Storage
         /// Defaults for map and tracking timing and size. The setters keep whatever value is given,
         /// with no range checks.
         /// </summary>
-        private int _liveMapSamePosition = 300;
-        private int _mapZoomLevelOnFocusContact = 80;
-        private int _gPSDataSendingRate = 600;
-        private int _gPSUserSubscribtionExpiration = 1800;
+        private int _liveMapSamePosition = DefaultValues.GPSSamePosition;
+        private int _mapZoomLevelOnFocusContact = DefaultValues.ZoomLevelForContactPosition;
+        private int _gPSDataSendingRate = DefaultValues.GPSDataSendingRate;
+        private int _gPSUserSubscribtionExpiration = DefaultValues.GPSUserSubscribtionExpiration;
         private int _newSosCountdownTime = 5;
-        private int _trackingIconWidth = 240;
+        private int _trackingIconWidth = DefaultValues.LargeTrackingIconWidth;
         private int _maxAccuracyRadius = 100;
 
         public int LastTabIndex
@@ -602,16 +602,16 @@ namespace Infrastructure.Common.Storage
         /// All sound volumes start at 0.5, the middle of a 0 to 1 scale if the sound player uses
         /// that range. The setters do not clamp, so out-of-range values are stored as given.
         /// </summary>
-        private double _rttVolumeLevel = 0.5;
-        private double _incomingCallRingVolume = 0.5;
-        private double _sOSAlertsVolume = 0.5;
-        private double _chatVolume = 0.5;
-        private double _pttPressVolume = 0.5;
+        private double _rttVolumeLevel = DefaultValues.RTTVolumeLevel;
+        private double _incomingCallRingVolume = DefaultValues.IncomingCallRingVolume;
+        private double _sOSAlertsVolume = DefaultValues.SOSAlertsVolume;
+        private double _chatVolume = DefaultValues.ChatAlertVolume;
+        private double _pttPressVolume = DefaultValues.PttPressVolume;
         private double _pttReleaseVolume = 0.5;
         private double _pttPressVolumeByOther = 0.5;
         private double _pttReleaseVolumeByOther = 0.5;
-        private double _liveMapZoomLevel = 8;
-        private double _historyMapZoomLevel = 8;
+        private double _liveMapZoomLevel = DefaultValues.DefaultZoomLevel;
+        private double _historyMapZoomLevel = DefaultValues.DefaultZoomLevel;
 
         public double RTTVolumeLevel
         {
