@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Data;
+using Infrastructure.Common.Constants;
 
 namespace Infrastructure.Common.Enums
 {
@@ -349,7 +350,7 @@ namespace Infrastructure.Common.Enums
                     {
                         return ((int)temp).ToString();
                     }
-                    return ((int)20).ToString();
+                    return DefaultValues.FencesLimit.ToString();
                 default:
                     // The member name here is not localized. For a flags combination, ToString
                     // gives names joined by commas.

@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Markup;
 using CommonServiceLocator;
+using Infrastructure.Common.Constants;
 using Infrastructure.Common.Behaviors;
 using Infrastructure.Common.Interfaces.WFM;
 using Newtonsoft.Json;
@@ -223,7 +224,7 @@ namespace Infrastructure.Common.Helpers
                 // Falls back to the first entry's center or first point when the centroid is NaN,
                 // which happens for fewer than three centers or when they all lie on a line.
                 map.Center = !double.IsNaN(center.Latitude) ? center : locationCollection.First().MapCenter?.ToLocation() ?? locationCollection.First().Location.First().ToLocation();
-                map.ZoomLevel = locationCollection.First()?.ZoomLevel ?? 8;
+                map.ZoomLevel = locationCollection.First()?.ZoomLevel ?? DefaultValues.DefaultZoomLevel;
 
                 infoLayer.Items.Clear();
                 // A null Location passes null on to ToLocationCollection, so each entry depends on
@@ -239,7 +240,7 @@ namespace Infrastructure.Common.Helpers
             if (infoLayer != null)
             {
                 map.Center = (location.MapCenter ?? location.Location.FirstOrDefault()).ToLocation();
-                map.ZoomLevel = location.ZoomLevel ?? 8;
+                map.ZoomLevel = location.ZoomLevel ?? DefaultValues.DefaultZoomLevel;
 
                 var shape = CreateMapShape((location.Location?.Select(ApiObjectsTranslation.ToLocation)).ToLocationCollection(), location.Radius, null);
               

@@ -1,4 +1,5 @@
 using CommonServiceLocator;
+using Infrastructure.Common.Constants;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Interfaces.Authentication;
 using Infrastructure.Common.Interfaces.Services;
@@ -41,10 +42,10 @@ namespace Infrastructure.Common.Helpers
                                                                    
         private static IUserProfileStoredDetails _initializedStoredDetails;
 
-        private static int SOSRepeatSoundTimes => StoredDetails?.SOSRepeatCount ?? 1;
-        private static int IncomingCallRepeatSoundTime => StoredDetails?.IncomingCallRepeatTime ?? 1;
-        private static int RttRepeatSoundTimes => StoredDetails?.RTTSoundRepeatCount ?? 1;
-        private static int ChatRepeatSoundTimes => StoredDetails?.ChatSoundRepeatCount ?? 1;
+        private static int SOSRepeatSoundTimes => StoredDetails?.SOSRepeatCount ?? DefaultValues.SosRepeatSoundTimes;
+        private static int IncomingCallRepeatSoundTime => StoredDetails?.IncomingCallRepeatTime ?? DefaultValues.IncomingCallRepeatSoundTime;
+        private static int RttRepeatSoundTimes => StoredDetails?.RTTSoundRepeatCount ?? DefaultValues.RTTRepeatSoundTimes;
+        private static int ChatRepeatSoundTimes => StoredDetails?.ChatSoundRepeatCount ?? DefaultValues.ChatRepeatSoundTimes;
 
         private static int _incomingRepeatation;
         private static int _rttRepeatation;

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Threading.Tasks;
+using Infrastructure.Common.Constants;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;
@@ -156,9 +157,9 @@ namespace Infrastructure.Common.UIControls.PersonalGroupContextMenu
             if (_contactsService.GetPersonalAndAdHocGroups()
                             ?.Count(contactGroup => contactGroup.Identifier.Type
                                                                 .Equals(PTXCallType.PersonalGroup))
-                            >= 40)
+                            >= DefaultValues.PersonalGroupsLimit)
             {
-                UserInteractionHelper.ShowInfoMessageAsync("LimitNumberOfPersonalGroups_Msg".Localize<string>() + 40,
+                UserInteractionHelper.ShowInfoMessageAsync("LimitNumberOfPersonalGroups_Msg".Localize<string>() + DefaultValues.PersonalGroupsLimit,
                         "LimitNumberOfPersonalGroups_Title".Localize<string>(), UserMessageOption.Warning);
 
                 return;
