@@ -39,7 +39,7 @@ namespace Infrastructure.Persistence
         private bool _deferred;
 
         [ImportingConstructor]
-        public ContactStatsStorageService(IEventAggregator es)
+        public ContactStatsStorageService(IEventAggregator eventAggregator)
         {
             // A fixed file name, so every account on this machine shares one stats database.
             string dbPath = Path.Combine(AccessControlHelper.GetProductAppDataFolder(), "stats.db");
@@ -56,13 +56,13 @@ namespace Infrastructure.Persistence
 
             // Session requests are handled on a background thread, so the LiteDB writes never
             // block the publisher.
-            _startPrivateSessionToken = es.GetEvent<StartPrivateSessionRequested>()
+            _startPrivateSessionToken = eventAggregator.GetEvent<StartPrivateSessionRequested>()
                 .Subscribe(args => ContactUsed(args.Item1), ThreadOption.BackgroundThread);
-            _startGroupSessionToken = es.GetEvent<StartGroupSessionRequested>()
+            _startGroupSessionToken = eventAggregator.GetEvent<StartGroupSessionRequested>()
                 .Subscribe(GroupUsed, ThreadOption.BackgroundThread);
             // Shutdown runs on the publisher thread so that the database is closed before the
             // publisher continues.
-            es.GetEvent<Shutdown>().Subscribe(OnShutdown, ThreadOption.PublisherThread);
+            eventAggregator.GetEvent<Shutdown>().Subscribe(OnShutdown, ThreadOption.PublisherThread);
         }
 
         private void OnShutdown(DeferralSource obj)

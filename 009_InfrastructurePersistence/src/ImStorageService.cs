@@ -24,7 +24,7 @@ namespace Infrastructure.Persistence
     [Shared]
     public class ImStorageService : IImStorage
     {
-        private readonly IEventAggregator _es;
+        private readonly IEventAggregator _eventAggregator;
         private LiteDatabase _db;
         private ILiteCollection<DbDialog> _dialogCollection;
         private ILiteCollection<DbMessage> _messageCollection;
@@ -32,25 +32,25 @@ namespace Infrastructure.Persistence
         private ulong _ownId;
 
         [ImportingConstructor]
-        public ImStorageService(IEventAggregator es)
+        public ImStorageService(IEventAggregator eventAggregator)
         {
-            _es = es;
+            _eventAggregator = eventAggregator;
 
             // Dialogs hold references to the messages collection instead of embedded copies, so
             // messages are stored only once.
             BsonMapper.Global.Entity<DbDialog>().DbRef(x => x.Messages, "messages");
 
-            es.GetEvent<PTXDispatcherOwnIDArrived>().Subscribe(OnOwnId);
+            eventAggregator.GetEvent<PTXDispatcherOwnIDArrived>().Subscribe(OnOwnId);
         }
 
-        private void OnOwnId(ulong obj)
+        private void OnOwnId(ulong ownId)
         {
-            _ownId = obj;
+            _ownId = ownId;
             // A second sign-in in the same run closes the database the first one opened.
             bool firstOpen = _db == null;
             _db?.Dispose();
             // One database file per own ID, so each account keeps its own history.
-            string dbPath = Path.Combine(AccessControlHelper.GetProductAppDataFolder(), $"{obj}-messages.db");
+            string dbPath = Path.Combine(AccessControlHelper.GetProductAppDataFolder(), $"{ownId}-messages.db");
             _db = new LiteDatabase($"Filename={dbPath};Upgrade=true");
 
             // Runs before the typed collections are opened, so the mapper reads documents already
@@ -67,7 +67,7 @@ namespace Infrastructure.Persistence
             // Subscribed here rather than in the constructor because only now is there a database
             // to close.
             if (firstOpen)
-                _es.GetEvent<Shutdown>().Subscribe(OnShutdown, ThreadOption.PublisherThread);
+                _eventAggregator.GetEvent<Shutdown>().Subscribe(OnShutdown, ThreadOption.PublisherThread);
         }
 
         /// <summary>
@@ -260,8 +260,8 @@ namespace Infrastructure.Persistence
 
         public void MessageBulkRead(uint[] messageIds)
         {
-            foreach (var m in messageIds)
-                MessageRead(m);
+            foreach (var messageId in messageIds)
+                MessageRead(messageId);
         }
 
         /// <summary>

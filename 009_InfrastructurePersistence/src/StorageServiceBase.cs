@@ -58,13 +58,13 @@ namespace Infrastructure.Persistence
 
         public static void SetVersion(int version)
         {
-            var ldb = Storage.GetCollection<DbVersion>("Version");
+            var versionCollection = Storage.GetCollection<DbVersion>("Version");
 
             // Creates the record when none exists, so the collection keeps at most one version
             // entry.
-            var dbVersion = ldb.FindAll().SingleOrDefault() ?? new DbVersion();
+            var dbVersion = versionCollection.FindAll().SingleOrDefault() ?? new DbVersion();
             dbVersion.Version = version;
-            ldb.Upsert(dbVersion);
+            versionCollection.Upsert(dbVersion);
             CurrentVersion = version;
         }
     }
