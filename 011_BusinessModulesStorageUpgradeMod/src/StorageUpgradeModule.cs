@@ -31,7 +31,7 @@ namespace BusinessModules.StorageUpgradeModule
         /// </summary>
         public static void Execute()
         {
-            if (StorageServiceBase.CurrentVersion >= 21) return;
+            if (StorageServiceBase.CurrentVersion >= StorageServiceBase.LatestVersion) return;
             if (StorageServiceBase.CurrentVersion == 1) UpgradeV1();
             if (StorageServiceBase.CurrentVersion == 2) UpgradeV2();
             if (StorageServiceBase.CurrentVersion == 3) UpgradeV3();
