@@ -217,8 +217,8 @@ namespace BusinessModules.StorageUpgradeModule
                 {
                     // An empty ConcurrentDictionary is serialized with LiteDB's BsonMapper, so the
                     // field is stored as an empty sub-document.
-                    var ddoc = new BsonMapper().ToDocument(new ConcurrentDictionary<string, double>());
-                    doc.Add("OutputDeviceVolumeDictionary", ddoc);
+                    var emptyVolumeDictionary = new BsonMapper().ToDocument(new ConcurrentDictionary<string, double>());
+                    doc.Add("OutputDeviceVolumeDictionary", emptyVolumeDictionary);
                     collection.Update(doc);
                 }
             }
@@ -438,7 +438,7 @@ namespace BusinessModules.StorageUpgradeModule
                 // parse as ulong throws before any document in the loop after it is updated.
                 var rawContacts = doc.GetValueList<string>("Contacts")
                     .Select(ulong.Parse)
-                    .Select(l => new BsonValue((long)l))
+                    .Select(contactId => new BsonValue((long)contactId))
                     .ToList();
 
                 var newContacts = new BsonArray(rawContacts);
@@ -536,11 +536,11 @@ namespace BusinessModules.StorageUpgradeModule
         /// </summary>
         public static T GetValue<T>(this BsonDocument self, string name)
         {
-            BsonValue doc;
+            BsonValue value;
             // A missing key gives default(T), not null, for value types. For example, an absent
             // int reads as 0 and an absent bool as false, so old users without a field get these
             // values.
-            return !self.TryGetValue(name, out doc) ? default(T) : doc.As<T>();
+            return !self.TryGetValue(name, out value) ? default(T) : value.As<T>();
         }
 
         /// <summary>
@@ -549,19 +549,19 @@ namespace BusinessModules.StorageUpgradeModule
         /// </summary>
         public static T GetValue<T>(this Dictionary<string, BsonValue> self, string name)
         {
-            BsonValue doc;
-            return !self.TryGetValue(name, out doc) ? default(T) : doc.As<T>();
+            BsonValue value;
+            return !self.TryGetValue(name, out value) ? default(T) : value.As<T>();
         }
 
         public static List<T> GetValueList<T>(this BsonDocument self, string name)
         {
-            BsonValue doc;
+            BsonValue value;
             // A missing key returns null, but a key holding a non-array value throws, so the two
             // cases stay distinct.
-            if (!self.TryGetValue(name, out doc)) return null;
-            if (!doc.IsArray) throw new System.ArgumentException();
+            if (!self.TryGetValue(name, out value)) return null;
+            if (!value.IsArray) throw new System.ArgumentException();
 
-            var arr = doc.AsArray;
+            var arr = value.AsArray;
             var list = new List<T>(arr.Count);
             list.AddRange(arr.Select(bsonValue => bsonValue.As<T>()));
             return list;
