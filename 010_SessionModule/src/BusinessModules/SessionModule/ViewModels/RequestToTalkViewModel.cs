@@ -29,9 +29,9 @@ public class RequestToTalkViewModel : BaseViewModel
     private ICommand _deleteRowCommand;
     private ObservableCollection<RTTRow> _requests;
 
-    public RequestToTalkViewModel(IDispatcherInformationService di)
+    public RequestToTalkViewModel(IDispatcherInformationService dispatcherInfo)
     {
-        _dispatcherInfo = di;
+        _dispatcherInfo = dispatcherInfo;
         Requests = new ObservableCollection<RTTRow>();
         AcceptCommand = new DelegateCommand<RTTRow>(ExecuteAcceptRtt);
         DeleteRowCommand = new DelegateCommand<RTTRow>(DeleteRowExecute);

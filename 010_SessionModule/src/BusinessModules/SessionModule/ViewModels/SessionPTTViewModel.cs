@@ -214,9 +214,9 @@ namespace BusinessModules.SessionModule.ViewModels
             }
         }
 
-        public SessionPTTViewModel(ISessionContainerVM co) : base()
+        public SessionPTTViewModel(ISessionContainerVM containerVM) : base()
         {
-            ContainerVM = co;
+            ContainerVM = containerVM;
 
             DownCommand = new DelegateCommand(ExecuteDown);
             UpCommand = new DelegateCommand(ExecuteUp);

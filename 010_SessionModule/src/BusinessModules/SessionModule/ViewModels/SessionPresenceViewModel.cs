@@ -31,9 +31,9 @@ namespace BusinessModules.SessionModule.ViewModels
         private ulong _sessionId;
         private IDisposable _phonNumberSubscription;
 
-        public SessionPresenceViewModel(ISessionContainerVM co)
+        public SessionPresenceViewModel(ISessionContainerVM containerVM)
         {
-            ContainerVM = co;
+            ContainerVM = containerVM;
 
             DoubleClickCommand = new StartSessionCommand(EventService).Command;
 

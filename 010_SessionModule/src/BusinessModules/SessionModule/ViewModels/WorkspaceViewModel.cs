@@ -53,13 +53,13 @@ namespace BusinessModules.SessionModule.ViewModels
 
         #region Ctor
 
-        public WorkspaceViewModel(IRegionManager rm, IPTXService ps, IContactsManagerPrismService cs, IDispatcherInformationService ns)
+        public WorkspaceViewModel(IRegionManager regionManager, IPTXService ptxService, IContactsManagerPrismService contactsService, IDispatcherInformationService dispatcherInfo)
         {
-            DispatcherInfo = ns;
+            DispatcherInfo = dispatcherInfo;
 
-            _contactsService = cs;
-            _ptxService = ps;
-            _regionManager = rm;
+            _contactsService = contactsService;
+            _ptxService = ptxService;
+            _regionManager = regionManager;
 
             // Initialize
             Sessions = new ObservableCollection<SessionContainerViewModel>();
