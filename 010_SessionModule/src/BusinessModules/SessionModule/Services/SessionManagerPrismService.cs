@@ -615,14 +615,14 @@ namespace BusinessModules.SessionModule.Services
             OpenSessionsCount count = new OpenSessionsCount();
             foreach (var s in _sessionState.Values)
             {
-                var t = s.Call?.Identifier?.Type;
-                if (t.HasValue)
+                var callType = s.Call?.Identifier?.Type;
+                if (callType.HasValue)
                 {
-                    if (t.Equals(PTXCallType.eTypeBroadCastGroup))
+                    if (callType.Equals(PTXCallType.eTypeBroadCastGroup))
                         count.Radio++;
-                    else if (t.Equals(PTXCallType.eTypeEmergency))
+                    else if (callType.Equals(PTXCallType.eTypeEmergency))
                         count.SOS++;
-                    else if (t.Equals(PTXCallType.eTypeIpP2P))
+                    else if (callType.Equals(PTXCallType.eTypeIpP2P))
                         continue;
                     else
                         count.Other++;

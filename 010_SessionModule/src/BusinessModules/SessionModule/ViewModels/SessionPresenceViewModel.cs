@@ -213,12 +213,12 @@ namespace BusinessModules.SessionModule.ViewModels
         {
             if (_sessionId == obj.sessionID)
             {
-                var c = PTXContact.Get(obj.contactID);
+                var contact = PTXContact.Get(obj.contactID);
                 // Guards against duplicates, since the same contact can also arrive through the
                 // group presence feed.
-                if (!JoinedContacts.Contains(c))
+                if (!JoinedContacts.Contains(contact))
                 {
-                    JoinedContacts.Add(c);
+                    JoinedContacts.Add(contact);
                 }
             }
         }
@@ -233,13 +233,13 @@ namespace BusinessModules.SessionModule.ViewModels
 
         private void OnNewGroupMember(List<IContact> list)
         {
-            list.ForEach(c =>
+            list.ForEach(contact =>
             {
                 // A new group member is only shown when it is in this session, not UnSubscribed,
                 // and not already listed.
-                if (c.InSessions.Contains(_sessionId) && c.State != IprsHandler.UserState.UnSubscribed && !JoinedContacts.Contains(c))
+                if (contact.InSessions.Contains(_sessionId) && contact.State != IprsHandler.UserState.UnSubscribed && !JoinedContacts.Contains(contact))
                 {
-                    JoinedContacts.Add(c);
+                    JoinedContacts.Add(contact);
                 }
             });
         }

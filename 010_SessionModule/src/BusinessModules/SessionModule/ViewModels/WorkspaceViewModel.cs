@@ -288,7 +288,7 @@ namespace BusinessModules.SessionModule.ViewModels
             }
         }
 
-        private void OnPttByExternalDevice(bool b)
+        private void OnPttByExternalDevice(bool isPressed)
         {
             LoggerHelper.Trace("called", nameof(OnPttByExternalDevice));
 
@@ -296,7 +296,7 @@ namespace BusinessModules.SessionModule.ViewModels
 
             // In sticky mode the external button is a toggle, so only presses count and releases
             // are dropped here.
-            if (DispatcherInfo.StoredDetails.IsStickyPttExternal && !b) // Ignore button Up
+            if (DispatcherInfo.StoredDetails.IsStickyPttExternal && !isPressed) // Ignore button Up
             {
                 LoggerHelper.Trace("PTT Up ignored", nameof(OnPttByExternalDevice));
                 return;
@@ -309,15 +309,15 @@ namespace BusinessModules.SessionModule.ViewModels
 
             // A press while sticky talk is already running on the selected session ends the talk.
             // It is turned into a release before the normal down and up handling below.
-            if (b && SelectedSession?.SessionPTTDataContext?.IsStickyPttOngoing == true)
+            if (isPressed && SelectedSession?.SessionPTTDataContext?.IsStickyPttOngoing == true)
             {
                 LoggerHelper.Trace("sticky PTT is ongoing, treat External Down like it is UP event", nameof(OnPttByExternalDevice));
 
-                b = false;
+                isPressed = false;
             }
             #endregion
 
-            if (b)
+            if (isPressed)
             {
                 if (SelectedSession?.CurrentCall?.PTTEnabled == true)
                 {
