@@ -48,9 +48,9 @@ namespace MDC2000
     public partial class Shell : RadRibbonWindow
     {
         private readonly IEventAggregator _eventService;
-        private readonly IDispatcherInformationService _di;
+        private readonly IDispatcherInformationService _dispatcherInfo;
         private readonly IRegionManager _regionManager;
-        private readonly ICommandLineService _cl;
+        private readonly ICommandLineService _commandLine;
         private DispatcherTimer _activityTimer;
         private Stopwatch _stopwatch;
 
@@ -62,12 +62,12 @@ namespace MDC2000
         }
 
         [System.Composition.ImportingConstructor()]
-        public Shell(IRegionManager regionManager, IEventAggregator es, ShellViewModel model,
-            IDispatcherInformationService di, ICommandLineService cl)
+        public Shell(IRegionManager regionManager, IEventAggregator eventAggregator, ShellViewModel model,
+            IDispatcherInformationService dispatcherInfo, ICommandLineService commandLine)
         {
-            _eventService = es;
-            _di = di;
-            _cl = cl;
+            _eventService = eventAggregator;
+            _dispatcherInfo = dispatcherInfo;
+            _commandLine = commandLine;
             _regionManager = regionManager;
             InitializeComponent();
 
@@ -90,7 +90,7 @@ namespace MDC2000
             model.TimeToUpdateVideoIsHidden += UpdateCamHidden;
 
             _eventService.GetEvent<ArchiveLoggedInChanged>()
-                .Subscribe(b => { ArchiveLed.IsActive = b; }, ThreadOption.UIThread);
+                .Subscribe(isLoggedIn => { ArchiveLed.IsActive = isLoggedIn; }, ThreadOption.UIThread);
 
             _eventService.GetEvent<PrivilegesUpdated>().Subscribe(OnPrivilegesUpdated);
 
@@ -154,12 +154,12 @@ namespace MDC2000
             _stopwatch = null;
         }
 
-        void OnActivity(object b, PreProcessInputEventArgs __)
+        void OnActivity(object sender, PreProcessInputEventArgs __)
         {
             _stopwatch.Restart();
         }
 
-        void OnTimerTick(object b, EventArgs __)
+        void OnTimerTick(object sender, EventArgs __)
         {
             // idle time limit of 20 min
             if (_stopwatch.Elapsed >= TimeSpan.FromMinutes(20))
@@ -180,7 +180,7 @@ namespace MDC2000
             // stored as the new default only after that change. This happens only when the stored
             // layout's map presence differs from the privilege, so a matching layout is kept as it
             // is.
-            bool needReset = _di.StoredDetails.IsLayoutStoredWithMapSection != needMapSection;
+            bool needReset = _dispatcherInfo.StoredDetails.IsLayoutStoredWithMapSection != needMapSection;
             if (needReset)
             {
                 ((ShellViewModel)DataContext).ResetLayoutCommand.Execute(Docking);
@@ -273,11 +273,11 @@ namespace MDC2000
             foreach (var hostContainer in Docking.SplitContainers
                 .Concat(Docking.SplitContainers.SelectMany(s => s.Items.OfType<RadSplitContainer>())))
             {
-                foreach (var pg in hostContainer.Items.OfType<RadPaneGroup>())
+                foreach (var paneGroup in hostContainer.Items.OfType<RadPaneGroup>())
                 {
-                    foreach (var pn in pg.Items.OfType<RadPane>())
+                    foreach (var pane in paneGroup.Items.OfType<RadPane>())
                     {
-                        if ((string) pn.Header == header)
+                        if ((string) pane.Header == header)
                         {
                             return hostContainer;
                         }
@@ -303,15 +303,15 @@ namespace MDC2000
             }
         }
 
-        private async void UpdateCamHidden(object s, object e)
+        private async void UpdateCamHidden(object sender, object e)
         {
             try
             {
                 await Task.Delay(1).ConfigureAwait(true);
                 // The camera pane is shown only when the "-video" argument is exactly "1". Any
                 // other value, or no value at all, hides it.
-                var val = "1" == _cl.TryGetValue("-video");
-                CameraPanel.IsHidden = !val;
+                var showVideo = "1" == _commandLine.TryGetValue("-video");
+                CameraPanel.IsHidden = !showVideo;
             }
             catch (Exception exception)
             {
@@ -319,15 +319,15 @@ namespace MDC2000
             }
         }
 
-        private async void ReUpdateChatHidden(bool v)
+        private async void ReUpdateChatHidden(bool chatHidden)
         {
             await Task.Delay(1).ConfigureAwait(true);
             // The view model's value is reapplied only when the pane disagrees, and that mismatch
             // is logged as an error.
-            if (v != ChatTabItem.IsHidden)
+            if (chatHidden != ChatTabItem.IsHidden)
             {
                 LoggerHelper.Error("re update Chat Panel isHidden needed.");
-                ChatTabItem.IsHidden = v;
+                ChatTabItem.IsHidden = chatHidden;
             }
         }
 
@@ -344,11 +344,11 @@ namespace MDC2000
             }
         }
 
-        private void ChangeCompanyName(object sender, string s)
+        private void ChangeCompanyName(object sender, string companyName)
         {
             // A null name falls back to the CompanyName resource. The hidden TextBlock feeds the
             // ribbon's ApplicationName binding, and the toolbar Tag gets the same text.
-            QuickAccessToolBarName.Tag = BindingSrcCmpnyName.Text = s ?? (string)Application.Current.Resources["CompanyName"];
+            QuickAccessToolBarName.Tag = BindingSrcCmpnyName.Text = companyName ?? (string)Application.Current.Resources["CompanyName"];
         }
 
         private void Stack_OnMouseUp(object sender, MouseButtonEventArgs e)

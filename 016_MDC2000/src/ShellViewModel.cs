@@ -664,9 +664,9 @@ namespace MDC2000
             ChangeIcon?.Invoke(this, null);
         }
 
-        private void OnCompanyNameChanged(string s)
+        private void OnCompanyNameChanged(string companyName)
         {
-            ChangeCompanyName?.Invoke(this, s);
+            ChangeCompanyName?.Invoke(this, companyName);
         }
 
         #endregion Private methods
