@@ -19,37 +19,37 @@ namespace MDC2000.Styles.StylesPerTheme
         {
         }
 
-        void GroupRenameTextBox_DoubleClickPreview(object s, MouseButtonEventArgs e)
+        void GroupRenameTextBox_DoubleClickPreview(object sender, MouseButtonEventArgs e)
         {
-            ResourcesCodeBehindHelper.GroupRenameTextBox_DoubleClickPreview(s, e);
+            ResourcesCodeBehindHelper.GroupRenameTextBox_DoubleClickPreview(sender, e);
         }
 
-        void PersonalGroupContextMenuViewKey_OnLoaded(object s, RoutedEventArgs e)
+        void PersonalGroupContextMenuViewKey_OnLoaded(object sender, RoutedEventArgs e)
         {
-            ResourcesCodeBehindHelper.PersonalGroupContextMenuViewKey_OnLoaded(s, e);
+            ResourcesCodeBehindHelper.PersonalGroupContextMenuViewKey_OnLoaded(sender, e);
         }
-        void TbNewPGName_OnLoaded(object s, RoutedEventArgs e)
+        void TbNewPGName_OnLoaded(object sender, RoutedEventArgs e)
         {
-            ResourcesCodeBehindHelper.TbNewPGName_OnLoaded(s, e);
+            ResourcesCodeBehindHelper.TbNewPGName_OnLoaded(sender, e);
         }
-        void AddNewPGbtn_OnPreviewMouseUp(object s, MouseButtonEventArgs e)
+        void AddNewPGbtn_OnPreviewMouseUp(object sender, MouseButtonEventArgs e)
         {
-            ResourcesCodeBehindHelper.AddNewPGbtn_OnPreviewMouseUp(s, e);
+            ResourcesCodeBehindHelper.AddNewPGbtn_OnPreviewMouseUp(sender, e);
         }
-        void CallButton_OnMouseDoubleClick(object s, MouseButtonEventArgs e)
+        void CallButton_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            ResourcesCodeBehindHelper.CallButton_OnMouseDoubleClick(s, e);
+            ResourcesCodeBehindHelper.CallButton_OnMouseDoubleClick(sender, e);
         }
-        void RadListBoxItem_MouseDownSelectUnselect(object s, MouseButtonEventArgs e)
+        void RadListBoxItem_MouseDownSelectUnselect(object sender, MouseButtonEventArgs e)
         {
-            ResourcesCodeBehindHelper.RadListBoxItem_MouseDownSelectUnselect(s, e);
+            ResourcesCodeBehindHelper.RadListBoxItem_MouseDownSelectUnselect(sender, e);
         }
         /// <summary>
         /// Wired to key up in XAML; only the Return key closes the drop-down.
         /// </summary>
-        void AddNewPG_OnKeyUp(object s, KeyEventArgs e)
+        void AddNewPG_OnKeyUp(object sender, KeyEventArgs e)
         {
-            ResourcesCodeBehindHelper.AddNewPG_OnEnterKey(s, e);
+            ResourcesCodeBehindHelper.AddNewPG_OnEnterKey(sender, e);
         }
     }
 }
