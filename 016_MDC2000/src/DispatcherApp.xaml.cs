@@ -360,10 +360,10 @@ namespace MDC2000
                     LoggerHelper.Warn("Existing MDC2000 instance is running and might be active. will try to kill it.");
                     try
                     {
-                        foreach (var p2 in curentProc)
+                        foreach (var process in curentProc)
                         {
-                            if (p2.Id != System.Diagnostics.Process.GetCurrentProcess().Id)
-                                p2.Kill();
+                            if (process.Id != System.Diagnostics.Process.GetCurrentProcess().Id)
+                                process.Kill();
                         }
                     
                     LoggerHelper.Warn("Existing MDC2000 instance successfully killed. now will try again to create a new instance");

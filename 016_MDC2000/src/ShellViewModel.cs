@@ -584,11 +584,11 @@ namespace MDC2000
         /// </summary>
         private string SaveLayoutToString(RadDocking dockingControl)
         {
-            var ms = new MemoryStream();
-            dockingControl.SaveLayout(ms);
-            ms.Seek(0, SeekOrigin.Begin);
-            var sr = new StreamReader(ms);
-            return sr.ReadToEnd();
+            var layoutStream = new MemoryStream();
+            dockingControl.SaveLayout(layoutStream);
+            layoutStream.Seek(0, SeekOrigin.Begin);
+            var reader = new StreamReader(layoutStream);
+            return reader.ReadToEnd();
         }
 
         /// <summary>
@@ -612,9 +612,9 @@ namespace MDC2000
         private void ShowSettingsWindow(ContentControl parent)
         {
             _settings.ReadCurrentResourceValues();
-            var w = new SettingsWindow { DataContext = _settings, Owner = parent };
+            var settingsWindow = new SettingsWindow { DataContext = _settings, Owner = parent };
 
-            w.ShowDialog();
+            settingsWindow.ShowDialog();
         }
 
         private void ShowInfoWindow()

@@ -183,16 +183,16 @@ namespace MDC2000
             await Task.Yield();
 
             (Application.Current as DispatcherApp)?.ReleaseSingleInstance();
-            var def = new DeferralSource();
+            var deferral = new DeferralSource();
 
-            var ea = Container.GetExport<IEventAggregator>();
+            var eventAggregator = Container.GetExport<IEventAggregator>();
 
             // Subscribers may defer shutdown. A deferral is awaited with a 30-second limit.
-            ea.GetEvent<Shutdown>().Publish(def);
+            eventAggregator.GetEvent<Shutdown>().Publish(deferral);
 
-            if (def.IsDeferred())
+            if (deferral.IsDeferred())
             {
-                await def.WaitAsync(TimeSpan.FromSeconds(30)).ConfigureAwait(true);
+                await deferral.WaitAsync(TimeSpan.FromSeconds(30)).ConfigureAwait(true);
             }
 
             Application.Current.Shutdown();
