@@ -26,10 +26,10 @@ namespace Infrastructure.Authentication.Services
         private LoginView _loginView;
 
         [ImportingConstructor]
-        public AuthenticationService(LoginViewModel model, IDispatcherInformationService us)
+        public AuthenticationService(LoginViewModel model, IDispatcherInformationService dispatcherInfoService)
         {
             _model = model;
-            _dispatcherInfoService = us;
+            _dispatcherInfoService = dispatcherInfoService;
         }
 
         public async Task<bool> LoginAsync()

@@ -60,9 +60,9 @@ namespace Infrastructure.Authentication.Services
         private bool _hasLW;
 
         [ImportingConstructor]
-        public DispatcherInformationService(IEventAggregator es)
+        public DispatcherInformationService(IEventAggregator eventAggregator)
         {
-            _eventService = es;
+            _eventService = eventAggregator;
 
             DispatcherUserDisplayName = string.Empty;
             DispatcherUserID = 0;

@@ -23,9 +23,9 @@ namespace MDC2000.Theme
         private readonly ThemeEntry[] _themeList;
 
         [ImportingConstructor]
-        public ThemeService(IStorage<ApplicationSettings> strg, IEventAggregator es)
+        public ThemeService(IStorage<ApplicationSettings> storage, IEventAggregator eventAggregator)
         {
-            _storage = strg;
+            _storage = storage;
 
             _settings = _storage.SingleOrDefault() ?? new ApplicationSettings();
 
@@ -39,7 +39,7 @@ namespace MDC2000.Theme
 
             // Setting each Source again reloads the same dictionaries, so the theme's resources
             // are rebuilt after a language change.
-            es.GetEvent<LanguageChanged>().Subscribe(RefreshTelerikControls, ThreadOption.UIThread);
+            eventAggregator.GetEvent<LanguageChanged>().Subscribe(RefreshTelerikControls, ThreadOption.UIThread);
         }
 
         private void RefreshTelerikControls()
