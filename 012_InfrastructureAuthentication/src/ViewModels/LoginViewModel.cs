@@ -345,10 +345,10 @@ namespace Infrastructure.Authentication.ViewModels
                 case RestartReason.MultiSessionChanged:
                 case RestartReason.SiteMoved:
                 case RestartReason.CannotGetOutputDevice:
-                    var p = Profiles?.FirstOrDefault(n => n.UserSipName == RestartHelper.UserName);
-                    if (p != null)
+                    var profile = Profiles?.FirstOrDefault(n => n.UserSipName == RestartHelper.UserName);
+                    if (profile != null)
                     {
-                        SelectedProfile = p;
+                        SelectedProfile = profile;
                         SelectedProfile.Password = RestartHelper.Password;
                         return true;
                     }
@@ -364,12 +364,12 @@ namespace Infrastructure.Authentication.ViewModels
             return false;
         }
 
-        private bool ServerCertificateValidationCallback(object o, X509Certificate x509Certificate, X509Chain x509Chain, SslPolicyErrors sslPolicyErrors)
+        private bool ServerCertificateValidationCallback(object sender, X509Certificate x509Certificate, X509Chain x509Chain, SslPolicyErrors sslPolicyErrors)
         {
             if (sslPolicyErrors.Equals(SslPolicyErrors.None) || SelectedProfile?.IsCheckCertificate != true)
                 return true;
             
-            LoggerHelper.Error($"connection to :{((HttpWebRequest)o).Address} failed due to SSL policy error {sslPolicyErrors}");
+            LoggerHelper.Error($"connection to :{((HttpWebRequest)sender).Address} failed due to SSL policy error {sslPolicyErrors}");
             throw new Exception(sslPolicyErrors.ToString());
         }
 
@@ -505,7 +505,7 @@ namespace Infrastructure.Authentication.ViewModels
         {
             var result = new List<CultureInfoExtensions>();
 
-            var rm = new ResourceManager(typeof(LocalizedResource));
+            var resourceManager = new ResourceManager(typeof(LocalizedResource));
 
             foreach (var culture in CultureInfo.GetCultures(CultureTypes.AllCultures))
             {
@@ -513,7 +513,7 @@ namespace Infrastructure.Authentication.ViewModels
                 {
                     if (culture.Equals(CultureInfo.InvariantCulture)) continue; //do not use "==", won't work
 
-                    if (rm.GetResourceSet(culture, true, false) == null) continue;
+                    if (resourceManager.GetResourceSet(culture, true, false) == null) continue;
 
                     result.Add(new CultureInfoExtensions(culture.Name));
                 }
@@ -1236,9 +1236,9 @@ namespace Infrastructure.Authentication.ViewModels
             }
         }
 
-        private void OnSerialPortDataReceived(object s, SerialDataReceivedEventArgs e)
+        private void OnSerialPortDataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            var data = ((SerialPort)s).ReadExisting();
+            var data = ((SerialPort)sender).ReadExisting();
 
             if (data.Contains("0"))
                 EventService.GetEvent<PTTButtonExternalDevice>().Publish(false);
@@ -1281,14 +1281,14 @@ namespace Infrastructure.Authentication.ViewModels
                                     if (!string.IsNullOrEmpty(text))
                                     {
                                         noise = 0;
-                                        foreach (var t in text.Split(new[] { '+' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Last()))
+                                        foreach (var buttonEvent in text.Split(new[] { '+' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Last()))
                                         {
-                                            if (t.Equals('P'))
+                                            if (buttonEvent.Equals('P'))
                                             {
                                                 count++;
                                                 EventService.GetEvent<PTTButtonExternalDevice>().Publish(true);
                                             }
-                                            else if (t.Equals('R'))
+                                            else if (buttonEvent.Equals('R'))
                                             {
                                                 count--;
                                                 EventService.GetEvent<PTTButtonExternalDevice>().Publish(false);
