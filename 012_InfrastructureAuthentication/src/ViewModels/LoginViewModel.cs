@@ -996,7 +996,7 @@ namespace Infrastructure.Authentication.ViewModels
             if (reason is DenialReason)
             {
                 message = LocalizeMarkupExtension.Localize<string>(nameof(LocalizedResource.SignInDenial_Msg));
-                switch (((DenialReason) (object) reason))
+                switch ((DenialReason) reason)
                 {
                     case DenialReason.DR_BAD_PASSWORD:
                         message += LocalizeMarkupExtension.Localize<string>(nameof(LocalizedResource.WrongPassword));
@@ -1016,7 +1016,7 @@ namespace Infrastructure.Authentication.ViewModels
             else if (reason is CoreInitError)
             {
                 message = LocalizeMarkupExtension.Localize<string>(nameof(LocalizedResource.SignInFailed_Msg));
-                if (((CoreInitError) (object) reason) == CoreInitError.CIE_DEVICE_ID_PROBLEM)
+                if ((CoreInitError) reason == CoreInitError.CIE_DEVICE_ID_PROBLEM)
                 {
                     LoggerHelper.Error(CoreInitError.CIE_DEVICE_ID_PROBLEM.ToString());
 
