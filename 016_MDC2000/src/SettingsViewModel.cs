@@ -546,8 +546,7 @@ namespace MDC2000
         private void ExecuteIsAlwaysDefaultOutputDeviceChanged(bool? isChecked)
         {
             // A null (indeterminate) check state counts as false.
-            var val = isChecked != null && (bool) isChecked;
-            DispatcherInfo.StoredDetails.IsAlwaysDefaultOutputDevice = val;
+            DispatcherInfo.StoredDetails.IsAlwaysDefaultOutputDevice = isChecked != null && (bool) isChecked;
         }
 
         /// <summary>
@@ -655,8 +654,7 @@ namespace MDC2000
 
         private void ExecuteDefaultIsRecordChanged(bool? isChecked)
         {
-            var val = isChecked != null && (bool) isChecked;
-            DispatcherInfo.StoredDetails.DefaultIsRecording = val;
+            DispatcherInfo.StoredDetails.DefaultIsRecording = isChecked != null && (bool) isChecked;
         }
 
         public bool RecordingIsChecked => DispatcherInfo.StoredDetails.DefaultIsRecording;
