@@ -19,10 +19,10 @@ namespace Infrastructure.Localization
         {
             // If no aggregator is registered, nothing is subscribed and LanguageChanged never
             // fires.
-            var ev = ServiceLocator.Current.TryResolve<IEventAggregator>()?.GetEvent<LanguageChanged>();
+            var languageChangedEvent = ServiceLocator.Current.TryResolve<IEventAggregator>()?.GetEvent<LanguageChanged>();
             // Passing true keeps a strong reference, so the aggregator keeps this controller
             // alive. UIThread makes listeners run on the UI thread.
-            ev?.Subscribe(OnLanguageChanged, ThreadOption.UIThread,true);
+            languageChangedEvent?.Subscribe(OnLanguageChanged, ThreadOption.UIThread,true);
         }
 
         public static LanguageController Instance

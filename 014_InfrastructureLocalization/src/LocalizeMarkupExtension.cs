@@ -169,14 +169,14 @@ namespace Infrastructure.Localization
         /// </summary>
         public static T Localize<T>(string key, string defaultValue = "", string stringFormat = "")
         {
-            var obj = new LocalizeMarkupExtension
+            var extension = new LocalizeMarkupExtension
             {
                 Key = key,
                 DefaultValue = defaultValue,
                 StringFormat = stringFormat
             };
 
-            return (T)obj.GetLocalizedValue();
+            return (T)extension.GetLocalizedValue();
         }
 
         public static string Localize(string key)
