@@ -1065,13 +1065,13 @@ namespace Infrastructure.Authentication.ViewModels
                     message = LocalizeMarkupExtension.Localize<string>(nameof(LocalizedResource.PasswordExpired_Lbl));
                     if (!string.IsNullOrEmpty(obj.message))
                     {
-                        bool url = false;
-                        int dotIndex = obj.message.LastIndexOf(":", StringComparison.Ordinal);
-                        if (dotIndex > 0 && dotIndex < obj.message.Length && int.TryParse(obj.message.Substring(dotIndex + 1), out int port))
+                        bool endsWithPort = false;
+                        int colonIndex = obj.message.LastIndexOf(":", StringComparison.Ordinal);
+                        if (colonIndex > 0 && colonIndex < obj.message.Length && int.TryParse(obj.message.Substring(colonIndex + 1), out int port))
                         {
-                            url = true;
+                            endsWithPort = true;
                         }
-                        if (url)
+                        if (endsWithPort)
                         {
                             if (obj.message.StartsWith("HTTP://", StringComparison.OrdinalIgnoreCase) ||
                                 obj.message.StartsWith("HTTPS://", StringComparison.OrdinalIgnoreCase))
