@@ -251,22 +251,22 @@ namespace BusinessModules.SessionModule.Services
             }
         }
 
-        private void OnStartGroupSessionRequested(IContactGroup obj)
+        private void OnStartGroupSessionRequested(IContactGroup group)
         {
             // Starting a group that is already in eOngoingBreak is ignored, as for accepted and
             // private calls.
-            if (_sessionState.ContainsKey(obj.Identifier.ID) && _sessionState[obj.Identifier.ID].CallStatus == PTXCallStatus.eOngoingBreak)
+            if (_sessionState.ContainsKey(group.Identifier.ID) && _sessionState[group.Identifier.ID].CallStatus == PTXCallStatus.eOngoingBreak)
                 return;
 
             // exceeding limit
-            if (obj.Identifier.Type == PTXCallType.eTypeBroadCastGroup)
+            if (group.Identifier.Type == PTXCallType.eTypeBroadCastGroup)
             {
                 // The count uses exact type equality, so only broadcast groups count toward the
                 // radio limit.
                 if (_sessionState.Values.Count(s => s.Call?.Identifier?.Type == PTXCallType.eTypeBroadCastGroup) >= _infoService.RadioSessionLimit)
                 {
                     UserInteractionHelper.ShowInfoMessageAsync(
-                        GetLimitSessionRadioMessage(obj.Name),
+                        GetLimitSessionRadioMessage(group.Name),
                         LocalizeMarkupExtension.Localize<string>("LimitSession_Title"), UserMessageOption.Ok
                     );
                     return;
@@ -275,12 +275,12 @@ namespace BusinessModules.SessionModule.Services
 
             // Broadcast groups skip the occupied-channel check; every other group type needs the
             // single slot to be free.
-            if (obj.Identifier.Type != PTXCallType.eTypeBroadCastGroup && IsChannelOccupied())
+            if (group.Identifier.Type != PTXCallType.eTypeBroadCastGroup && IsChannelOccupied())
             {
-                string typeName = obj.Identifier.Type == PTXCallType.eTypeConference ? LocalizeMarkupExtension.Localize<string>("ConferenceGroupSessionType_Lbl") :
+                string typeName = group.Identifier.Type == PTXCallType.eTypeConference ? LocalizeMarkupExtension.Localize<string>("ConferenceGroupSessionType_Lbl") :
                     LocalizeMarkupExtension.Localize<string>("PrivateGroup_Lbl");
                 UserInteractionHelper.ShowInfoMessageAsync(
-                    GetLimitSessionOutgoingMessage(typeName, obj.Name),
+                    GetLimitSessionOutgoingMessage(typeName, group.Name),
                     LocalizeMarkupExtension.Localize<string>("LimitSession_Title"), UserMessageOption.Ok
                 );
                 return;
@@ -288,10 +288,10 @@ namespace BusinessModules.SessionModule.Services
 
             // A pending request-to-talk from this group is answered instead of placing a fresh
             // call.
-            if (_rttViewModel.HasRtt(obj))
-                _rttViewModel.AcceptRtt(obj);
+            if (_rttViewModel.HasRtt(group))
+                _rttViewModel.AcceptRtt(group);
             else
-                _ptxService.Call(obj);
+                _ptxService.Call(group);
         }
 
         private void OnStartBroadcastOrgSessionRequested()

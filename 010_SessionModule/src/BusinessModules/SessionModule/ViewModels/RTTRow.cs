@@ -32,13 +32,13 @@ public class RTTRow : BaseViewModel
     {
     }
 
-    public RTTRow(ICallable c, CallLogRecordType type, ulong sessionID, string extraData, bool blinkRow)
+    public RTTRow(ICallable callTarget, CallLogRecordType type, ulong sessionID, string extraData, bool blinkRow)
     {
         ExtraData = extraData;
         // Type is set inside this expression; only a call request starts as a live call that can
         // be accepted or rejected.
         IsCallAlive = (Type = type) == CallLogRecordType.CallRequestEvent;
-        CallTarget = c;
+        CallTarget = callTarget;
         // Local wall clock time of creation, shown as text.
         RequestTime = DateTime.Now.ToString("HH:mm:ss");
         _timer = 0;
