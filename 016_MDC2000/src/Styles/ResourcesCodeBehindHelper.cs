@@ -95,24 +95,24 @@ namespace MDC2000.Styles
 
         public static void TbNewPGName_OnLoaded(object sender, RoutedEventArgs e)
         {
-            TextBox tb = sender as TextBox;
-            if(tb != null)
+            TextBox textBox = sender as TextBox;
+            if(textBox != null)
             {
                 // Clears any text left from a previous use each time the box is loaded.
-                tb.Text = string.Empty;
+                textBox.Text = string.Empty;
             }
         }
         public static void AddNewPGbtn_OnPreviewMouseUp(object sender, MouseButtonEventArgs e)
         {
-            Control cond = sender as Control;
-            if (cond != null)
+            Control control = sender as Control;
+            if (control != null)
             {
                 // Starts from the visual parent, since the control may sit inside a popup of the
                 // drop-down button.
-                RadDropDownButton rddb = VisualTreeHelper.GetParent(cond).ParentOfType<RadDropDownButton>();
-                if(rddb != null)
+                RadDropDownButton dropDownButton = VisualTreeHelper.GetParent(control).ParentOfType<RadDropDownButton>();
+                if(dropDownButton != null)
                 {
-                    rddb.IsOpen = false;
+                    dropDownButton.IsOpen = false;
                 }
             }
         }
