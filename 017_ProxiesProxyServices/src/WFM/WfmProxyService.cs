@@ -364,7 +364,7 @@ namespace Proxies.ProxyServices.WFM
         {
             return await AddOrderedMissionType(input);
         }
-#if false // second copy; the builder-based one in WfmProxyService.22.cs is built
+#if false // second copy; the builder-based one in WfmProxyService.UpdateListAssignmentsAndOrders.cs is built
         public async Task<IOrderedMissionType> UpdateOrderType(IOrderedMissionType input)
         {
             return await Wfm.OrderMissionMutation.UpdateOrderMission(_client, input as OrderedMissionType,
@@ -379,7 +379,7 @@ namespace Proxies.ProxyServices.WFM
         {
             return await AddLocationAsync(input);
         }
-#if false // second copy; the builder-based one in WfmProxyService.9.cs is built
+#if false // second copy; the builder-based one in WfmProxyService.AddQuestionsAndDeletes.cs is built
         public async Task<ILocationType> DeleteLocation(ILocationType input)
         {
             var apiKey = _infoService.ApiKey;
@@ -416,7 +416,7 @@ namespace Proxies.ProxyServices.WFM
         {
             return await GetActiveMissionByDocumentIdAsync(documentId, cT);
         }
-#if false // second copy; the builder-based one in WfmProxyService.10.cs is built
+#if false // second copy; the builder-based one in WfmProxyService.Deletes.cs is built
         public async Task<IMissionListType> DeleteMissionList(IMissionListType input)
         {
             var apiKey = _infoService.ApiKey;
@@ -433,7 +433,7 @@ namespace Proxies.ProxyServices.WFM
         {
             return await GetMissionListsAsync();
         }
-#if false // second copy; the builder-based one in WfmProxyService.21.cs is built
+#if false // second copy; the builder-based one in WfmProxyService.UpdateAssignmentsAndMissionLists.cs is built
         public async Task<IMissionListType> UpdateMissionList(IMissionListType input)
         {
             return await Wfm.MissionListMutation.UpdateMissionList(_client,
@@ -452,7 +452,7 @@ namespace Proxies.ProxyServices.WFM
                 .Build(Formatting.Indented);
             return (await DoQueryAsync(query, cT))?.MissionList?.FirstOrDefault();
         }
-#if false // second copy; the builder-based one in WfmProxyService.14.cs is built
+#if false // second copy; the builder-based one in WfmProxyService.QuestionQueries.cs is built
         public async Task<IEnumerable<IQuestionType>> GetAllQuestions()
         {
             var apiKey = _infoService.ApiKey;
@@ -464,7 +464,7 @@ namespace Proxies.ProxyServices.WFM
         {
             return await GetAllQuestions();
         }
-#if false // second copy; the builder-based one in WfmProxyService.9 / .23.cs is built
+#if false // second copy; the builder-based one in WfmProxyService.AddQuestionsAndDeletes.cs / WfmProxyService.UpdateIncidencesAndQuestions.cs is built
         public async Task<IQuestionType> AddQuestion(IQuestionType input)
         {
             return await Wfm.QuestionMutation.AddQuestion(_client, input as QuestionType, _infoService.ApiKey);

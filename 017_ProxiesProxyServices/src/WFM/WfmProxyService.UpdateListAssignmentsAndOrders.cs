@@ -181,7 +181,7 @@ namespace Proxies.ProxyServices.WFM
         /// Only the question text and answer type id are sent; the requested fields shape the
         /// returned object.
         /// </summary>
-#if false // second copy; the one in WfmProxyService.23.cs is built
+#if false // second copy; the one in WfmProxyService.UpdateIncidencesAndQuestions.cs is built
         public async Task<IQuestionType> UpdateQuestion(IQuestionType input)
         {
             var q = new MutationQueryBuilder()

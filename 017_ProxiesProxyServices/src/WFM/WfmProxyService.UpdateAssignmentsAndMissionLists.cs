@@ -196,7 +196,7 @@ namespace Proxies.ProxyServices.WFM
          // Returns null when the mutation yields no result.
          return result?.UpdateMissionList;
       }
-#if false // other version: its displayInTimeline, displayMissionList, name and offset arguments and members are in neither the schema nor IMissionListAssignmentType; the one in WfmProxyService.22.cs is built
+#if false // other version: its displayInTimeline, displayMissionList, name and offset arguments and members are in neither the schema nor IMissionListAssignmentType; the one in WfmProxyService.UpdateListAssignmentsAndOrders.cs is built
       /// <summary>
       /// Sends an updateMissionListAssignment mutation with the users, the time window, the display
       /// settings, the name and the offset, and returns the server's copy.

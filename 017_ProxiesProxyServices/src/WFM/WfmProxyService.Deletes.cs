@@ -49,7 +49,7 @@ namespace Proxies.ProxyServices.WFM
         /// </summary>
         /// <param name="id">the id of the checklist </param>
         /// <returns>the id of the deleted checklist</returns>
-#if false // other version: nothing calls it; DeleteCheckList (.9) is the built soft delete
+#if false // other version: nothing calls it; DeleteCheckList (WfmProxyService.AddQuestionsAndDeletes.cs) is the built soft delete
         public async Task<IChecklistType> SoftDeleteChecklist(object id)
         {
 

@@ -85,7 +85,7 @@ namespace Proxies.ProxyServices.WFM
             return result?.DailyUserChecklist?.FirstOrDefault();
         }
 
-#if false // other version: nothing calls it; the schema's events query has other arguments (GetEvents*Filtered in .5 is built)
+#if false // other version: nothing calls it; the schema's events query has other arguments (GetEvents*Filtered in WfmProxyService.UserSubscriptionsAndEvents.cs is built)
         /// <summary>
         /// Events come back ordered by event_time and capped at limit; skip is always null, so this
         /// returns only the first page.

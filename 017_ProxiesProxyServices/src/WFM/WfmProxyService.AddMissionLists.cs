@@ -203,7 +203,7 @@ namespace Proxies.ProxyServices.WFM
         /// <summary>
 		/// Add a new OrderedMissionType record.
 		/// <remarks>Required: :serialNumber, :missionId</remarks></summary>
-#if false // other version: nothing calls it; AddOrderedMissionType (.9) is the built one
+#if false // other version: nothing calls it; AddOrderedMissionType (WfmProxyService.AddQuestionsAndDeletes.cs) is the built one
 		public async Task<IOrderedMissionType> AddOrderMissionTypeAsync(IOrderedMissionType input)
 		{
 			

@@ -49,7 +49,7 @@ namespace Proxies.ProxyServices.WFM
             return await AddMissionListAssignmentAsync(newMissionListAssignment);
         }
 
-#if false // second copy; the builder-based one in WfmProxyService.21.cs is built
+#if false // second copy; the builder-based one in WfmProxyService.UpdateAssignmentsAndMissionLists.cs is built
         public async Task<IMissionListAssignmentType> UpdateMissionListAssignment(IMissionListAssignmentType updatedMissionListAssignment)
         {
             string url = $"WFM/updateMissionListAssignment";
@@ -61,7 +61,7 @@ namespace Proxies.ProxyServices.WFM
         }
 #endif
 
-#if false // second copy; the builder-based one in WfmProxyService.10.cs is built
+#if false // second copy; the builder-based one in WfmProxyService.Deletes.cs is built
         public async Task<IMissionListAssignmentType> DeleteMissionListAssignment(IMissionListAssignmentType toDelete)
         {
             string url = $"WFM/deleteMissionListAssignment";
@@ -110,7 +110,7 @@ namespace Proxies.ProxyServices.WFM
         /// The id argument is not sent; the server identifies the assignment from the posted object
         /// alone.
         /// </summary>
-#if false // second copy; the builder-based one in WfmProxyService.21.cs is built
+#if false // second copy; the builder-based one in WfmProxyService.UpdateAssignmentsAndMissionLists.cs is built
         public async Task<IMissionAssignmentType> UpdateMissionAssignment(IMissionAssignmentType updatedMissionAssignment, object missionAssignmentId)
         {
             string url = $"WFM/updateMissionAssignment";

@@ -192,7 +192,7 @@ query {
             return schema?.Locations;
         }
 
-#if false // other version: nothing calls it; its notification/tolerance builders are not in the schema (GetMissionAssignmentsAsync in .12 does this job)
+#if false // other version: nothing calls it; its notification/tolerance builders are not in the schema (GetMissionAssignmentsAsync in WfmProxyService.AssignmentQueries.cs does this job)
         /// <summary>
         /// Linked checklist and user objects request only identifying fields, so they are suitable
         /// for display and lookup, not as full records; fetch the full checklist through

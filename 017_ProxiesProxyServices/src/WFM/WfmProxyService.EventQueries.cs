@@ -59,7 +59,7 @@ namespace Proxies.ProxyServices.WFM
             return response?.Events;
         }
 
-#if false // other version: nothing calls it; the schema's events query has other arguments (GetEvents*Filtered in .5 is built)
+#if false // other version: nothing calls it; the schema's events query has other arguments (GetEvents*Filtered in WfmProxyService.UserSubscriptionsAndEvents.cs is built)
         /// <summary>
         /// Retrieves a list of events with their creating user, optionally filtered by remark types, users and time range.
         /// </summary>
