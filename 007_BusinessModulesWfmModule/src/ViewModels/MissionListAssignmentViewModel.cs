@@ -519,8 +519,7 @@ namespace BusinessModules.WfmModule.ViewModels
                 if (Id == null) return value.Id == null && base.Equals(obj);
                 // Only Id and MissionListId take part. Users, times, recurrence and audit fields
                 // can differ between two instances that still compare equal.
-                var a = Id.Equals(value.Id) && object.Equals(MissionListId, value.MissionListId);
-                return a;
+                return Id.Equals(value.Id) && object.Equals(MissionListId, value.MissionListId);
             }
 
             return base.Equals(obj);

@@ -478,8 +478,7 @@ namespace BusinessModules.WfmModule.Views
 
                     foreach (var shape in shapes)
                     {
-                        var x = shape.Points?.SequenceEqual(location) == true;
-                        if (x)
+                        if (shape.Points?.SequenceEqual(location) == true)
                         {
                             removeAble = shape;
                             break;
