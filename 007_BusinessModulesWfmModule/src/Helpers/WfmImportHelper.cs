@@ -25,10 +25,10 @@ namespace BusinessModules.WfmModule.Helpers
         /// Both services are resolved when the class is first touched, because the Lazy value is
         /// read at once by the field beneath it.
         /// </summary>
-        private static readonly Lazy<IWfmProxyService> lazy = new Lazy<IWfmProxyService>(() => ServiceLocator.Current.TryResolve<IWfmProxyService>());
-        private static readonly IWfmProxyService wfmProxy = lazy.Value;
-        private static readonly Lazy<WfmDataProviderService> lazy2 = new Lazy<WfmDataProviderService>(() => ServiceLocator.Current.TryResolve<WfmDataProviderService>());
-        private static readonly WfmDataProviderService wfmData = lazy2.Value;
+        private static readonly Lazy<IWfmProxyService> lazyWfmProxy = new Lazy<IWfmProxyService>(() => ServiceLocator.Current.TryResolve<IWfmProxyService>());
+        private static readonly IWfmProxyService wfmProxy = lazyWfmProxy.Value;
+        private static readonly Lazy<WfmDataProviderService> lazyWfmData = new Lazy<WfmDataProviderService>(() => ServiceLocator.Current.TryResolve<WfmDataProviderService>());
+        private static readonly WfmDataProviderService wfmData = lazyWfmData.Value;
 
         public static void ImportTasksFromExcel()
         {

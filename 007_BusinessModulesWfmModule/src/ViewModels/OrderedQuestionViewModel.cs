@@ -426,11 +426,11 @@ namespace BusinessModules.WfmModule.ViewModels
             {
                 // object.Equals boxes the nullable values, so two nulls count as equal and a null
                 // never equals a value.
-                var ok1 = object.Equals(QuestionId, other.QuestionId);
-                var ok2 = object.Equals(SerialNumber, other.SerialNumber);
-                var ok4 = object.Equals(MinTimes, other.MinTimes);
-                var ok5 = object.Equals(MaxTimes, other.MaxTimes);
-                return ok1 && ok2 && ok4 && ok5;
+                var sameQuestion = object.Equals(QuestionId, other.QuestionId);
+                var sameSerialNumber = object.Equals(SerialNumber, other.SerialNumber);
+                var sameMinTimes = object.Equals(MinTimes, other.MinTimes);
+                var sameMaxTimes = object.Equals(MaxTimes, other.MaxTimes);
+                return sameQuestion && sameSerialNumber && sameMinTimes && sameMaxTimes;
             }
             return base.Equals(obj);
         }

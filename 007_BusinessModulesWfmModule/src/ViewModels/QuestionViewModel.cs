@@ -476,26 +476,26 @@ namespace BusinessModules.WfmModule.ViewModels
 
                 // The Id, question text, required flag and type must all match. The text is
                 // compared ordinally through string.Equals.
-                var a = Id.Equals(value.Id) && string.Equals(Question, value.Question) && IsRequired == value.IsRequired
+                var equal = Id.Equals(value.Id) && string.Equals(Question, value.Question) && IsRequired == value.IsRequired
                     && QuestionsType == value.QuestionsType;
 
                 // Expected answers are compared, in order, only when both sides have a collection.
                 // If either side is null, the result rests on the scalar fields alone.
-                if (a && ExpectedAns != null && value.ExpectedAns != null)
+                if (equal && ExpectedAns != null && value.ExpectedAns != null)
                 {
-                    a = ExpectedAns.SequenceEqual(value.ExpectedAns);
+                    equal = ExpectedAns.SequenceEqual(value.ExpectedAns);
 
                     // Options are skipped for YesNo questions because the constructor and Reset
                     // always give them the same localized pair.
-                    if (a && QuestionsType != QuestionEnum.YesNo)
+                    if (equal && QuestionsType != QuestionEnum.YesNo)
                     {
                         // Option order matters: the same options in a different order make the
                         // questions unequal.
-                        a = Options.SequenceEqual(value.Options);
+                        equal = Options.SequenceEqual(value.Options);
                     }
                         
                 }
-                return a;
+                return equal;
             }
 
             return base.Equals(obj);

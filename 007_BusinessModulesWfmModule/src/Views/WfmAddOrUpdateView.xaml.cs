@@ -347,10 +347,10 @@ namespace BusinessModules.WfmModule.Views
                 foreach (var locationPair in locationViewModel.Location)
                 {
                     // Values are passed through their string form. Location takes latitude first,
-                    // so b (latitude) comes before a (longitude).
-                    double a = double.Parse(locationPair.Longitude.ToString());
-                    double b = double.Parse(locationPair.Latitude.ToString());
-                    var location = new Location(b, a);
+                    // so latitude comes before longitude.
+                    double longitude = double.Parse(locationPair.Longitude.ToString());
+                    double latitude = double.Parse(locationPair.Latitude.ToString());
+                    var location = new Location(latitude, longitude);
                     _polyline.Points.Add(location);
                 }
 

@@ -382,7 +382,7 @@ namespace BusinessModules.WfmModule.Views
         /// mission-change handler. The first area that has a center sets the map center, and the
         /// first that has a zoom sets the zoom. They may come from different areas.
         /// </summary>
-        private void ShowAllPolygons_OnClick(object a = null, RoutedEventArgs __ = null)
+        private void ShowAllPolygons_OnClick(object sender = null, RoutedEventArgs e = null)
         {
             InformationLayerGeo.Items.Clear();
 
