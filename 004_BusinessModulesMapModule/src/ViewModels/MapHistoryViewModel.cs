@@ -34,7 +34,7 @@ namespace BusinessModules.MapModule.ViewModels
             get => this.dispatcherInfo;
             set
             {
-                if (object.Equals((object)this.dispatcherInfo, (object)value))
+                if (object.Equals(this.dispatcherInfo, value))
                     return;
                 this.dispatcherInfo = value;
                 this.OnPropertyChanged("DispatcherInfo");
@@ -47,7 +47,7 @@ namespace BusinessModules.MapModule.ViewModels
             get => this.mapLayersVm;
             set
             {
-                if (object.Equals((object)this.mapLayersVm, (object)value))
+                if (object.Equals(this.mapLayersVm, value))
                     return;
                 this.mapLayersVm = value;
                 this.OnPropertyChanged(nameof(MapLayersVm));

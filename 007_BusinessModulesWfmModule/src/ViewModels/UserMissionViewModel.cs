@@ -152,7 +152,7 @@ namespace BusinessModules.WfmModule.ViewModels
             {
                 // Ordinal comparison: values that differ only by case count as a change. Null and
                 // empty string are also treated as different.
-                if (string.Equals(userId, (string)value, StringComparison.Ordinal))
+                if (string.Equals(userId, value, StringComparison.Ordinal))
                 {
                     return;
                 }
