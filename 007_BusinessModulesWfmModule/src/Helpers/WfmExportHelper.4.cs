@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Application = Microsoft.Office.Interop.Excel.Application;
-using ReportType = BusinessModules.WfmModule.Helpers.ReportColumns;
 
 namespace BusinessModules.WfmModule.Helpers
 {
@@ -182,23 +181,23 @@ namespace BusinessModules.WfmModule.Helpers
                             // advance.
                             if ((eventRecord.EventObject as IReportType) is IReportType report)
                             {
-                                activeWorksheet.Cells[row, (int)ReportType.ReportUser] = report.CreatedUser?.Name;
-                                activeWorksheet.Cells[row, (int)ReportType.SubmittedUser] = report.SubmittedBy;
-                                activeWorksheet.Cells[row, (int)ReportType.Name] = report.Name;
-                                activeWorksheet.Cells[row, (int)ReportType.Type] = report.ReportsType;
-                                activeWorksheet.Cells[row, (int)ReportType.Time] = report.CreatedAt.ToString();
+                                activeWorksheet.Cells[row, (int)ReportColumns.ReportUser] = report.CreatedUser?.Name;
+                                activeWorksheet.Cells[row, (int)ReportColumns.SubmittedUser] = report.SubmittedBy;
+                                activeWorksheet.Cells[row, (int)ReportColumns.Name] = report.Name;
+                                activeWorksheet.Cells[row, (int)ReportColumns.Type] = report.ReportsType;
+                                activeWorksheet.Cells[row, (int)ReportColumns.Time] = report.CreatedAt.ToString();
                                 // Only the first location becomes a hyperlink, pointing to a map
                                 // at zoom 15. Latitude and longitude are formatted with the
                                 // invariant culture, so the URL always uses a decimal point.
                                 if (report.Location.Count > 0)
                                 {
-                                    activeWorksheet.Hyperlinks.Add(activeWorksheet.Cells[row, (int)ReportType.Location], string.Format(CultureInfo.InvariantCulture, "https://www.google.com/maps/@{0},{1},15z", report.Location.ElementAt(0).Latitude, report.Location.ElementAt(0).Longitude));
+                                    activeWorksheet.Hyperlinks.Add(activeWorksheet.Cells[row, (int)ReportColumns.Location], string.Format(CultureInfo.InvariantCulture, "https://www.google.com/maps/@{0},{1},15z", report.Location.ElementAt(0).Latitude, report.Location.ElementAt(0).Longitude));
                                 }
                                 // Joins the QR codes one per line, leaving a trailing newline. For
                                 // example, codes A and B give "A\nB\n". An empty list gives an
                                 // empty cell.
-                                activeWorksheet.Cells[row, (int)ReportType.QrCode] = report.QrDetail.Aggregate(string.Empty, (current, qrcode) => current + (qrcode.QrCode + "\n"));
-                                activeWorksheet.Cells[row, (int)ReportType.TextData] = report.TextData;
+                                activeWorksheet.Cells[row, (int)ReportColumns.QrCode] = report.QrDetail.Aggregate(string.Empty, (current, qrcode) => current + (qrcode.QrCode + "\n"));
+                                activeWorksheet.Cells[row, (int)ReportColumns.TextData] = report.TextData;
                                 ++row;
                                 continue;
                             }
