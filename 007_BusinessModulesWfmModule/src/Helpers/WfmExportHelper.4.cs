@@ -128,24 +128,24 @@ namespace BusinessModules.WfmModule.Helpers
                     }
                 }
 
-                activeWorksheet.Cells[1, 1] = "WfmDispatchTableUserName_Hdr".Localize();
-                activeWorksheet.Cells[1, 2] = "SubmittedUserName_Lbl".Localize();
-                activeWorksheet.Cells[1, 3] = "WfmReportName_Lbl".Localize();
-                activeWorksheet.Cells[1, 4] = "WfmReportType_Lbl".Localize();
-                activeWorksheet.Cells[1, 5] = "Time_Lbl".Localize();
-                activeWorksheet.Cells[1, 6] = "Location_Lbl".Localize();
-                activeWorksheet.Cells[1, 7] = "Media_Lbl".Localize();
-                activeWorksheet.Cells[1, 8] = "QrCodeHdr_Lbl".Localize();
-                activeWorksheet.Cells[1, 9] = "Txt_Lbl".Localize();
+                activeWorksheet.Cells[1, (int)ReportColumns.ReportUser] = "WfmDispatchTableUserName_Hdr".Localize();
+                activeWorksheet.Cells[1, (int)ReportColumns.SubmittedUser] = "SubmittedUserName_Lbl".Localize();
+                activeWorksheet.Cells[1, (int)ReportColumns.Name] = "WfmReportName_Lbl".Localize();
+                activeWorksheet.Cells[1, (int)ReportColumns.Type] = "WfmReportType_Lbl".Localize();
+                activeWorksheet.Cells[1, (int)ReportColumns.Time] = "Time_Lbl".Localize();
+                activeWorksheet.Cells[1, (int)ReportColumns.Location] = "Location_Lbl".Localize();
+                activeWorksheet.Cells[1, (int)ReportColumns.Media] = "Media_Lbl".Localize();
+                activeWorksheet.Cells[1, (int)ReportColumns.QrCode] = "QrCodeHdr_Lbl".Localize();
+                activeWorksheet.Cells[1, (int)ReportColumns.TextData] = "Txt_Lbl".Localize();
                 // Styling reaches column L even though headers end at column 9. The extra empty
                 // header cells are harmless.
                 activeWorksheet.Range["A1", "L1"].Font.Bold = true;
                 activeWorksheet.Range["A1", "L1"].VerticalAlignment = XlVAlign.xlVAlignCenter;
 
-                worksheet.Cells[1, 1] = "Type_Lbl".Localize();
-                worksheet.Cells[1, 2] = "CreatedAt_Lbl".Localize();
-                worksheet.Cells[1, 3] = "CreatedByUser_Lbl".Localize();
-                worksheet.Cells[1, 4] = "WfmEventRemarksLbl".Localize();
+                worksheet.Cells[1, (int)Columns.Type] = "Type_Lbl".Localize();
+                worksheet.Cells[1, (int)Columns.CreatedAt] = "CreatedAt_Lbl".Localize();
+                worksheet.Cells[1, (int)Columns.CreatedByUser] = "CreatedByUser_Lbl".Localize();
+                worksheet.Cells[1, (int)Columns.WfmEventRemarks] = "WfmEventRemarksLbl".Localize();
                 worksheet.Range["A1", "L1"].Font.Bold = true;
                 worksheet.Range["A1", "L1"].VerticalAlignment = XlVAlign.xlVAlignCenter;
 
