@@ -68,14 +68,13 @@ namespace BusinessModules.MapModule.Views
             var operatorsToRemove = new List<Telerik.Windows.Data.FilterOperator>();
             foreach (var filterOperator in e.AvailableOperators)
             {
-                var fo = (Telerik.Windows.Data.FilterOperator)filterOperator;
-                if (fo != Telerik.Windows.Data.FilterOperator.StartsWith &&
-                    fo != Telerik.Windows.Data.FilterOperator.EndsWith &&
-                    fo != Telerik.Windows.Data.FilterOperator.IsEqualTo &&
-                    fo != Telerik.Windows.Data.FilterOperator.IsNotEqualTo &&
-                  fo != Telerik.Windows.Data.FilterOperator.IsContainedIn)
+                if (filterOperator != Telerik.Windows.Data.FilterOperator.StartsWith &&
+                    filterOperator != Telerik.Windows.Data.FilterOperator.EndsWith &&
+                    filterOperator != Telerik.Windows.Data.FilterOperator.IsEqualTo &&
+                    filterOperator != Telerik.Windows.Data.FilterOperator.IsNotEqualTo &&
+                  filterOperator != Telerik.Windows.Data.FilterOperator.IsContainedIn)
                 {
-                    operatorsToRemove.Add(fo);
+                    operatorsToRemove.Add(filterOperator);
                 }
             }
 
