@@ -17,14 +17,14 @@ namespace BusinessModules.WfmModule.Helpers
                 {
                     // If the payload is not a MissionViewModel, the result is an entry with a null
                     // mission and null id rather than null.
-                    var obj = DataObjectHelper.GetData(data, "DragData", false) as MissionViewModel;
+                    var mission = DataObjectHelper.GetData(data, "DragData", false) as MissionViewModel;
                     var orderedMissionVm = new OrderedMissionViewModel()
                     {
                         SerialNumber = 1,
-                        MissionId = obj?.Id,
+                        MissionId = mission?.Id,
                         MinTimes = 1,
                         MaxTimes = 1,
-                        MissionVM = obj
+                        MissionVM = mission
                     };
                     return orderedMissionVm;
                 }

@@ -22,10 +22,10 @@ namespace BusinessModules.WfmModule.Helpers
             {
                 if (DataObjectHelper.GetDataPresent(data, "DragData", false))
                 {
-                    var obj = DataObjectHelper.GetData(data, "DragData", false) as OrderedMissionViewModel;
+                    var orderedMission = DataObjectHelper.GetData(data, "DragData", false) as OrderedMissionViewModel;
                     // Blocks the drag thread on the fetch by waiting on Result, and the token can
                     // never be cancelled.
-                    var missionVm = _wfmData.GetMissionByDocumentId(obj?.MissionId, new CancellationToken()).Result;
+                    var missionVm = _wfmData.GetMissionByDocumentId(orderedMission?.MissionId, new CancellationToken()).Result;
                     // Throws if the fetch returns null; a payload that is not an
                     // OrderedMissionViewModel still reaches the fetch with a null id.
                     LoggerHelper.Trace("Get Mission By DocumentId" + missionVm.Id, "ConvertTo");

@@ -21,10 +21,10 @@ namespace BusinessModules.WfmModule.Helpers
             {
                 if (DataObjectHelper.GetDataPresent(data, "DragData", false))
                 {
-                    var obj = DataObjectHelper.GetData(data, "DragData", false) as OrderedQuestionViewModel;
+                    var orderedQuestion = DataObjectHelper.GetData(data, "DragData", false) as OrderedQuestionViewModel;
                     // Waits synchronously on Result, and the new token is never cancelled, so the
                     // drop stalls until the fetch ends.
-                    var questionVm = _wfmData.GetQuestionByDocumentId(obj?.QuestionId, new CancellationToken()).Result;
+                    var questionVm = _wfmData.GetQuestionByDocumentId(orderedQuestion?.QuestionId, new CancellationToken()).Result;
                     // A null result from the fetch throws here; a payload that is not an
                     // OrderedQuestionViewModel sends a null id to the fetch.
                     LoggerHelper.Trace("Get Question By DocumentId" + questionVm.Id, "ConvertTo");

@@ -17,12 +17,12 @@ namespace BusinessModules.WfmModule.Helpers
                 {
                     // A payload that is not a QuestionViewModel yields an entry with null id and
                     // question, not null.
-                    var obj = DataObjectHelper.GetData(data, "DragData", false) as QuestionViewModel;
+                    var question = DataObjectHelper.GetData(data, "DragData", false) as QuestionViewModel;
                     var orderedQuestionVm = new OrderedQuestionViewModel()
                     {
                         SerialNumber = 1,
-                        QuestionId = obj?.Id,
-                        QuestionVM = obj
+                        QuestionId = question?.Id,
+                        QuestionVM = question
                     };
                     return orderedQuestionVm;
                 }
