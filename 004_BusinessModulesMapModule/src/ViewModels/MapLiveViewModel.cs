@@ -11,6 +11,7 @@ using BusinessModules.MapModule.Services;
 using BusinessModules.MapModule.Views;
 using CommonServiceLocator;
 using Infrastructure.Common;
+using Infrastructure.Common.Constants;
 using Infrastructure.Common.Enums;
 using Infrastructure.Common.Events;
 using Infrastructure.Common.Helpers;
@@ -663,9 +664,9 @@ namespace BusinessModules.MapModule.ViewModels
 
             // The limit of 20 applies only to real additions. A confirmed replacement has already
             // removed one entry, so a full list of 20 stays at 20.
-            if (!isUserWantToEditLoaction && LiveMapCenterLocations.Count >= 20)
+            if (!isUserWantToEditLoaction && LiveMapCenterLocations.Count >= DefaultValues.MapCenterLocationsLimit)
             {
-                UserInteractionHelper.ShowInfoMessageAsync(LocalizeMarkupExtension.Localize<string>("LimitNumberOfMapCenterLocations_Msg") + 20.ToString(), LocalizeMarkupExtension.Localize<string>("LimitNumberOfMapCenterLocations_Title"));
+                UserInteractionHelper.ShowInfoMessageAsync(LocalizeMarkupExtension.Localize<string>("LimitNumberOfMapCenterLocations_Msg") + DefaultValues.MapCenterLocationsLimit.ToString(), LocalizeMarkupExtension.Localize<string>("LimitNumberOfMapCenterLocations_Title"));
                 return;
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Infrastructure.Common;
+using Infrastructure.Common.Constants;
 using Infrastructure.Common.Interfaces.WFM;
 using Telerik.Windows.Controls.Map;
 using System.Collections.ObjectModel;
@@ -75,7 +76,7 @@ namespace BusinessModules.WfmModule.ViewModels
             Location = new ObservableCollection<LocationOutputPair>();
             PinLocation = default(Telerik.Windows.Controls.Map.Location);
             // The default map zoom for a new or empty location.
-            ZoomLevel = 8;
+            ZoomLevel = DefaultValues.DefaultZoomLevel;
             OrgId = null;
             CreatedAt = null;
             CreatedBy = null;

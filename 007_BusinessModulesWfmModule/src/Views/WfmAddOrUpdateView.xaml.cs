@@ -427,7 +427,7 @@ namespace BusinessModules.WfmModule.Views
             // _dispatcherInfo comes from TryResolve in the constructor and is used here without a
             // null check. After a clear, the view goes back to the live map center at zoom 8.
             map.Center = _dispatcherInfo.StoredDetails.LiveMapCenter;
-            map.ZoomLevel = 8;
+            map.ZoomLevel = DefaultValues.DefaultZoomLevel;
             // Setting SelectedItem to null raises SelectionChanged again. That pass reaches
             // ClearMapSelection again, with the list already empty.
             RadComboBoxLocations.SelectedItem = null;
@@ -513,7 +513,7 @@ namespace BusinessModules.WfmModule.Views
                         // The map is centred on the last stored point, not on the middle of the
                         // shape.
                         map.Center = ((MapPolyline)_polygon).Points.Last();
-                        map.ZoomLevel = 8;
+                        map.ZoomLevel = DefaultValues.DefaultZoomLevel;
                     }
                     else
                     {

@@ -12,6 +12,7 @@ using BusinessModules.WfmModule.Services;
 using BusinessModules.WfmModule.ViewModels;
 using CommonServiceLocator;
 using Infrastructure.Common;
+using Infrastructure.Common.Constants;
 using Infrastructure.Common.Helpers;
 using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Common.Interfaces.UI;
@@ -402,7 +403,7 @@ namespace BusinessModules.WfmModule.Views
             // Without a stored center the first point of the area is used. Without a stored zoom,
             // level 8 is used.
             RadMapGeo.Center = (vm.MapCenter ?? vm.Location.FirstOrDefault()).ToLocation();
-            RadMapGeo.ZoomLevel = vm.ZoomLevel ?? 8;
+            RadMapGeo.ZoomLevel = vm.ZoomLevel ?? DefaultValues.DefaultZoomLevel;
 
             // Only the chosen area remains on the layer.
             InformationLayerGeo.Items.Clear();
