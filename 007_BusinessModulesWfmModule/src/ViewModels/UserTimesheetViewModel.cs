@@ -150,8 +150,8 @@ namespace BusinessModules.WfmModule.ViewModels
         private List<Segment> InitSegments()
         {
             // Copying into a list allows indexed access; a null Details throws here.
-            var ds = new List<ShiftType2>(Details);
-            if (ds.Count==0)
+            var timeEntries = new List<ShiftType2>(Details);
+            if (timeEntries.Count==0)
             {
                 return new List<Segment>();
             }
@@ -159,16 +159,16 @@ namespace BusinessModules.WfmModule.ViewModels
             var segments = new List<Segment>();
             // The bar's day is taken from the first entry; the edge segments are anchored to that
             // date.
-            var date = DateTime.Parse(ds.First().Actual.ToString()).Date;
+            var date = DateTime.Parse(timeEntries.First().Actual.ToString()).Date;
             // Bar width in units; each segment's share is its hours over 24 times this. Example: a
             // 6-hour span gives 6 / 24 * 700 = 175.
             const int width = 700;
-            DrawFirstEdge(date, ds, width, segments);
+            DrawFirstEdge(date, timeEntries, width, segments);
 
-            var segStart = ds.First();
-            for (int i = 1; i < ds.Count; i++)
+            var segStart = timeEntries.First();
+            for (int i = 1; i < timeEntries.Count; i++)
             {
-                var segEnd = ds.ElementAt(i);
+                var segEnd = timeEntries.ElementAt(i);
                 var timeSpan = DateTime.Parse(segEnd.Actual.ToString()) - DateTime.Parse(segStart.Actual.ToString());
                 // Entries that share a time, or step back in time, are logged and skipped.
                 // segStart is not advanced, so the next span is measured from the same start.
@@ -186,9 +186,9 @@ namespace BusinessModules.WfmModule.ViewModels
                 var st = IsBreak(segStart, segEnd) ? SegmentType.Break : (segStart.Type == UserTimeSheetActivityEnum.ClockOut ? SegmentType.Shift : SegmentType.Work);
                 segments.Add(new Segment(DateTime.Parse(segStart.Actual.ToString()).TimeOfDay, DateTime.Parse(segEnd.Actual.ToString()).TimeOfDay, 
                     st, width1));
-                segStart = ds.ElementAt(i);
+                segStart = timeEntries.ElementAt(i);
             }
-            DrawLastEdge(date, ds, width, segments);
+            DrawLastEdge(date, timeEntries, width, segments);
             return segments;
         }
 

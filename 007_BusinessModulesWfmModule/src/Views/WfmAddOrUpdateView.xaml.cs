@@ -135,7 +135,7 @@ namespace BusinessModules.WfmModule.Views
         private void PrintBarCode_OnClick(object sender, RoutedEventArgs e)
         {
             var barCodeQR = BarCode;
-            var bc = new RadBarcode
+            var barcode = new RadBarcode
             {
                 Value = barCodeQR.Text,
                 Foreground = Brushes.Black,
@@ -150,16 +150,16 @@ namespace BusinessModules.WfmModule.Views
             };
             // The barcode is placed in a Grid before it is printed. Its size is fixed at 400 by
             // 400.
-            var p = new Grid();
-            p.Children.Add(bc);
-            p.Measure(new Size(bc.Width, bc.Height));
-            p.Arrange(new Rect(new Size(bc.Width, bc.Height)));
-            p.UpdateLayout();
+            var grid = new Grid();
+            grid.Children.Add(barcode);
+            grid.Measure(new Size(barcode.Width, barcode.Height));
+            grid.Arrange(new Rect(new Size(barcode.Width, barcode.Height)));
+            grid.UpdateLayout();
 
-            var pd = new PrintDialog();
-            if (pd.ShowDialog() == true)
+            var printDialog = new PrintDialog();
+            if (printDialog.ShowDialog() == true)
             {
-                pd.PrintVisual(bc, "Printing BarCodeQR");
+                printDialog.PrintVisual(barcode, "Printing BarCodeQR");
             }
         }
 
