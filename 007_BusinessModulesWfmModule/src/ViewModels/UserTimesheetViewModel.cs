@@ -179,13 +179,13 @@ namespace BusinessModules.WfmModule.ViewModels
                     continue;
                 }
 
-                var width1 = timeSpan.TotalHours / 24 * width;
+                var segmentWidth = timeSpan.TotalHours / 24 * width;
 
                 // A span is a Break only for a matching start/end pair. A span starting at ClockOut
                 // is off-shift (Shift); everything else counts as Work.
-                var st = IsBreak(segStart, segEnd) ? SegmentType.Break : (segStart.Type == UserTimeSheetActivityEnum.ClockOut ? SegmentType.Shift : SegmentType.Work);
+                var segmentType = IsBreak(segStart, segEnd) ? SegmentType.Break : (segStart.Type == UserTimeSheetActivityEnum.ClockOut ? SegmentType.Shift : SegmentType.Work);
                 segments.Add(new Segment(DateTime.Parse(segStart.Actual.ToString()).TimeOfDay, DateTime.Parse(segEnd.Actual.ToString()).TimeOfDay, 
-                    st, width1));
+                    segmentType, segmentWidth));
                 segStart = timeEntries.ElementAt(i);
             }
             DrawLastEdge(date, timeEntries, width, segments);
@@ -207,15 +207,15 @@ namespace BusinessModules.WfmModule.ViewModels
             // If the last entry falls on a later date than the first, this span is negative,
             // giving a negative width.
             var timeSpan = DateTime.Parse(lastT.Actual.ToString()) - DateTime.Parse(timeEntries.Last().Actual.ToString());
-            var width1 = timeSpan.TotalHours / 24 * width;
+            var segmentWidth = timeSpan.TotalHours / 24 * width;
             if (timeEntries.Last().Type != UserTimeSheetActivityEnum.ClockOut)
             {
-                segments.Add(new Segment(DateTime.Parse(timeEntries.Last().Actual.ToString()).TimeOfDay, DateTime.Parse(lastT.Actual.ToString()).TimeOfDay, SegmentType.Work, width1));
+                segments.Add(new Segment(DateTime.Parse(timeEntries.Last().Actual.ToString()).TimeOfDay, DateTime.Parse(lastT.Actual.ToString()).TimeOfDay, SegmentType.Work, segmentWidth));
 
             }
             else
             {
-                segments.Add(new Segment(DateTime.Parse(timeEntries.Last().Actual.ToString()).TimeOfDay, DateTime.Parse(lastT.Actual.ToString()).TimeOfDay, SegmentType.Shift, width1));
+                segments.Add(new Segment(DateTime.Parse(timeEntries.Last().Actual.ToString()).TimeOfDay, DateTime.Parse(lastT.Actual.ToString()).TimeOfDay, SegmentType.Shift, segmentWidth));
 
             }
         }
@@ -234,16 +234,16 @@ namespace BusinessModules.WfmModule.ViewModels
             };
 
             var timeSpan = DateTime.Parse(timeEntries.First().Actual.ToString()) - DateTime.Parse(firstT.Actual.ToString());
-            var width1 = timeSpan.TotalHours / 24 * width;
+            var segmentWidth = timeSpan.TotalHours / 24 * width;
             if (timeEntries.First().Type != UserTimeSheetActivityEnum.ClockIn)
             {
                 segments.Add(new Segment(DateTime.Parse(firstT.Actual.ToString()).TimeOfDay, DateTime.Parse(timeEntries.First().Actual.ToString()).TimeOfDay, SegmentType.Work,
-                    width1));
+                    segmentWidth));
             }
             else
             {
                 segments.Add(new Segment(DateTime.Parse(firstT.Actual.ToString()).TimeOfDay, DateTime.Parse(timeEntries.First().Actual.ToString()).TimeOfDay, SegmentType.Shift,
-                    width1));
+                    segmentWidth));
             }
             
         }
