@@ -29,14 +29,14 @@ namespace BusinessModules.MapModule.ViewModels
         {
             while (stepText.Contains("<"))
             {
-                var index = stepText.IndexOf('<');
-                var index2 = stepText.IndexOf('>', index);
-                if (index2 < 0)
+                var tagStart = stepText.IndexOf('<');
+                var tagEnd = stepText.IndexOf('>', tagStart);
+                if (tagEnd < 0)
                 {
                     break;
                 }
                 // Example: "Turn <b>left</b>" gives "Turn left".
-                stepText = stepText.Remove(index, index2 - index + 1);
+                stepText = stepText.Remove(tagStart, tagEnd - tagStart + 1);
             }
             return stepText;
         }
