@@ -85,10 +85,10 @@ namespace BusinessModules.WfmModule.Views
                             checkBox.IsChecked = question.Options.Contains(checkBox.Content);
                         }
                     }
-                    var multiResources2 = Resources["UpdateExpected_CheckBoxesPanel"] as StackPanel;
-                    if (multiResources2 != null)
+                    var multiExpectedResources = Resources["UpdateExpected_CheckBoxesPanel"] as StackPanel;
+                    if (multiExpectedResources != null)
                     {
-                        foreach (var checkBox in multiResources2.ChildrenOfType<CheckBox>())
+                        foreach (var checkBox in multiExpectedResources.ChildrenOfType<CheckBox>())
                         {
                             checkBox.IsChecked = question.ExpectedAns.Contains(checkBox.Content);
                         }
@@ -135,10 +135,10 @@ namespace BusinessModules.WfmModule.Views
                     }
                     break;
                 case QuestionEnum.SingleChoice:
-                    var singleResources2 = Resources["Updated_ExpectedAnswer_Single_Panel"] as ScrollViewer;
-                    if (singleResources2 != null)
+                    var singleExpectedResources = Resources["Updated_ExpectedAnswer_Single_Panel"] as ScrollViewer;
+                    if (singleExpectedResources != null)
                     {
-                        foreach (var radioButton in singleResources2.ChildrenOfType<RadioButton>())
+                        foreach (var radioButton in singleExpectedResources.ChildrenOfType<RadioButton>())
                         {
                             // A dropdown question's expected answer is restored by ticking the
                             // radio button whose Content is among the expected answers.
