@@ -20,7 +20,7 @@ namespace BusinessModules.ContactsModule.ViewModels
 {
     internal class ManageContactContactListViewModel : BaseViewModel, IManagedCotnactTabVM
     {
-        private readonly List<IIxnenixContact> _allOrgContactsDictionary = new List<IIxnenixContact>();
+        private readonly List<IIxnenixContact> _allOrgContacts = new List<IIxnenixContact>();
         private readonly IITOService _ixnenix;
         private readonly (IEnumerable<IIxnenixContact>, Task<bool>) _contactsDataFromMain;
         private readonly CancellationTokenSource _contactDataCts = new CancellationTokenSource();
@@ -188,7 +188,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                 if (_contactsDataFromMain.Item1 != null)
                 {
                     await _contactsDataFromMain.Item2;
-                    lock (_allOrgContactsDictionary) { _allOrgContactsDictionary.AddRange(_contactsDataFromMain.Item1); }
+                    lock (_allOrgContacts) { _allOrgContacts.AddRange(_contactsDataFromMain.Item1); }
                 }
                 else
                 {
@@ -201,7 +201,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                             .OrganizationId, true, false, false, false, false, false, _contactDataCts.Token)
                         .ForEach(ch =>
                         {
-                            lock (_allOrgContactsDictionary) { _allOrgContactsDictionary.AddRange(ch); }
+                            lock (_allOrgContacts) { _allOrgContacts.AddRange(ch); }
                             if (firstChunk)
                             {
                                 ResetUI(); // update after first copmleted chunk
@@ -211,7 +211,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                 }
                 // Removes the managed person from the directory so they cannot be added to their
                 // own list.
-                lock (_allOrgContactsDictionary) { _allOrgContactsDictionary.Remove(ContainerVM.IxnenixManagedContact); }
+                lock (_allOrgContacts) { _allOrgContacts.Remove(ContainerVM.IxnenixManagedContact); }
 
                 // GetContactsAsync entries are matched to directory entries by phone number, and
                 // their Id, CreationTime and Name are copied over. Afterwards Except and Contains
@@ -219,7 +219,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                 // keeps its own values.
                 _initialMyContacts.ForEach(contact =>
                 {
-                    var fullContact = _allOrgContactsDictionary
+                    var fullContact = _allOrgContacts
                         .FirstOrDefault(c => c.PhoneNumber == contact.PhoneNumber);
 
                     if (fullContact != null)
@@ -297,9 +297,9 @@ namespace BusinessModules.ContactsModule.ViewModels
 
         private List<IIxnenixContact> SnapshotExcept(IEnumerable<IIxnenixContact> exclude)
         {
-            lock (_allOrgContactsDictionary)
+            lock (_allOrgContacts)
             {
-                return _allOrgContactsDictionary.Except(exclude).ToList();
+                return _allOrgContacts.Except(exclude).ToList();
             }
         }
 
@@ -448,7 +448,7 @@ namespace BusinessModules.ContactsModule.ViewModels
 
                 _initialMyContacts.ForEach(contact =>
                 {
-                    var fullContact = _allOrgContactsDictionary
+                    var fullContact = _allOrgContacts
                         .FirstOrDefault(c => c.PhoneNumber == contact.PhoneNumber);
 
                     if (fullContact != null)
