@@ -108,10 +108,10 @@ namespace BusinessModules.ContactsModule.Views
             var stackPanel = sender as StackPanel;
             if (stackPanel != null)
             {
-                var clonseSubscriberDropDownButton = stackPanel.ParentOfType<RadDropDownButton>();
-                if (clonseSubscriberDropDownButton != null)
+                var dropDownButton = stackPanel.ParentOfType<RadDropDownButton>();
+                if (dropDownButton != null)
                 {
-                    clonseSubscriberDropDownButton.IsOpen = false;
+                    dropDownButton.IsOpen = false;
                 }
             }
         }

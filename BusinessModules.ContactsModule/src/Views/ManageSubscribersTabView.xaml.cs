@@ -56,10 +56,10 @@ namespace BusinessModules.ContactsModule.Views
             {
                 // Walks up from the button's visual parent to the owning drop-down button and
                 // closes it.
-                var clonseSubscriberDropDownButton = VisualTreeHelper.GetParent(button).ParentOfType<RadDropDownButton>();
-                if (clonseSubscriberDropDownButton != null)
+                var cloneSubscriberDropDownButton = VisualTreeHelper.GetParent(button).ParentOfType<RadDropDownButton>();
+                if (cloneSubscriberDropDownButton != null)
                 {
-                    clonseSubscriberDropDownButton.IsOpen = false;
+                    cloneSubscriberDropDownButton.IsOpen = false;
                 }
             }
         }
