@@ -10,7 +10,6 @@ using Infrastructure.Common.Interfaces.Services;
 using Infrastructure.Localization;
 using IprsHandler;
 using Prism.Commands;
-using Prism.Events;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -53,7 +52,7 @@ namespace BusinessModules.ContactsModule.ViewModels
             Contacts = new ObservableCollection<ContactListItemViewModel>(GetItemsForGroup(group));
 
             ChatCommand =
-                new DelegateCommand(() => ((PubSubEvent<IContactGroup>)EventService.GetEvent<ProcessGroupChatRequested>()).Publish(Group));
+                new DelegateCommand(() => EventService.GetEvent<ProcessGroupChatRequested>().Publish(Group));
 
             RemoveCommand =
                 new DelegateCommand(async () => await ConfirmAndRemoveAsync());
@@ -65,7 +64,7 @@ namespace BusinessModules.ContactsModule.ViewModels
                 new DelegateCommand(EndRename);
 
             SyncCommand =
-                new DelegateCommand(() => ((PubSubEvent<IContactGroup>)EventService.GetEvent<SyncGroupRequested>()).Publish(Group));
+                new DelegateCommand(() => EventService.GetEvent<SyncGroupRequested>().Publish(Group));
 
             // A null group gets its commands and an empty list but no usage state and no
             // subscriptions; reading Name or PresenceText then stays empty or throws, since
@@ -229,7 +228,7 @@ namespace BusinessModules.ContactsModule.ViewModels
             {
                 if (Name != Group.Name)
                 {
-                    ((PubSubEvent<(IContactGroup contactGroup, string name)>)EventService.GetEvent<RenamePGRequested>()).Publish(new ValueTuple<IContactGroup, string>(Group, Name));
+                    EventService.GetEvent<RenamePGRequested>().Publish(new ValueTuple<IContactGroup, string>(Group, Name));
 
                 }
             }
@@ -245,7 +244,7 @@ namespace BusinessModules.ContactsModule.ViewModels
             // ConfigureAwait(true) keeps the publish on the UI thread the command ran on.
             if (await UserInteractionHelper.ShowMessageAsync(Localize.Localize<string>("RemoveGroupConfirmation_Msg"), Localize.Localize<string>("ConfirmationTitle"), Infrastructure.Common.Enums.UserMessageOption.YesOrNo).ConfigureAwait(true) == MessageBoxResult.Yes)
             {
-                ((PubSubEvent<IContactGroup>)EventService.GetEvent<DeletePGRequested>()).Publish(Group);
+                EventService.GetEvent<DeletePGRequested>().Publish(Group);
             }
         }
 
@@ -320,7 +319,7 @@ namespace BusinessModules.ContactsModule.ViewModels
             }
 
             _callEnabled = false;
-            ((PubSubEvent<IContactGroup>)EventService.GetEvent<StartGroupSessionRequested>())
+            EventService.GetEvent<StartGroupSessionRequested>()
                 .Publish(Group);
             // The continuation runs on a thread pool thread, so RaiseCanExecuteChanged is raised
             // off the UI thread.
