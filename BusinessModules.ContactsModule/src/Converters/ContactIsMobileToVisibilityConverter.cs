@@ -15,7 +15,7 @@ namespace BusinessModules.ContactsModule.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (!(value is IIxnenixContact contact) || ((IIxnenixContactOrGroup)contact).Id.ToString() != contact.PhoneNumber)
+            if (!(value is IIxnenixContact contact) || contact.Id.ToString() != contact.PhoneNumber)
                 return Visibility.Visible;
 
             return Visibility.Collapsed;

@@ -1177,7 +1177,7 @@ namespace BusinessModules.ContactsModule.ViewModels
             };
             _ptx.SendThirdPartyRequest(ContainerVM.IprsManagedContact.ID, type.ToArray());
             this._lastChangeRequest = ThirdPartyTlvDataType.BlockPTT;
-            var unixTimestamp = AccessControlHelper.WindowsDateTimeToUnixEpoch(DateTime.Now.AddMinutes((double)PTTBlockTimeout));
+            var unixTimestamp = AccessControlHelper.WindowsDateTimeToUnixEpoch(DateTime.Now.AddMinutes(PTTBlockTimeout));
             await _archiver.SetClientInfo(new ContactArchivableInfo
             {
                 Id = ContainerVM.IprsManagedContact.ID.ToString(),
@@ -1201,7 +1201,7 @@ namespace BusinessModules.ContactsModule.ViewModels
             };
             _ptx.SendThirdPartyRequest(ContainerVM.IprsManagedContact.ID, type.ToArray());
             this._lastChangeRequest = ThirdPartyTlvDataType.OpenKiosk;
-            var unixTimestamp = AccessControlHelper.WindowsDateTimeToUnixEpoch(DateTime.Now.AddMinutes((double)OpenKioskNewTimeout));
+            var unixTimestamp = AccessControlHelper.WindowsDateTimeToUnixEpoch(DateTime.Now.AddMinutes(OpenKioskNewTimeout));
             await _archiver.SetClientInfo(new ContactArchivableInfo
             {
                 Id = ContainerVM.IprsManagedContact.ID.ToString(),

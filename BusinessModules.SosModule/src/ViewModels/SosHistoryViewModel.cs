@@ -147,9 +147,8 @@ namespace BusinessModules.SosModule.ViewModels
         private bool HasDefaultName(IContact c)
         {
             // A contact counts as unnamed when its Name is just its ID in text form, e.g. ID 1042
-            // with Name "1042". This casts to ICallable, so every contact reaching here must
-            // implement it, and a null contact is not expected.
-            return c.ID.ToString().Equals(((ICallable)c).Name);
+            // with Name "1042". A null contact is not expected.
+            return c.ID.ToString().Equals(c.Name);
         }
         public DateTime SelectedStartDate
         {
