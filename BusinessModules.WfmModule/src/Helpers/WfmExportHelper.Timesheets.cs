@@ -84,8 +84,8 @@ namespace BusinessModules.WfmModule.Helpers
                 }
                 // Autofits columns A to G across the whole sheet once, after every block is
                 // written.
-                var nine = excelSheet.Range["A1", "G1"];
-                nine.EntireColumn.AutoFit();
+                var columnsRange = excelSheet.Range["A1", "G1"];
+                columnsRange.EntireColumn.AutoFit();
 
                 // The workbook must be saved and Excel closed before the file is opened, otherwise
                 // the file would still be held by this Excel instance.
