@@ -150,8 +150,8 @@ namespace Proxies.ProxyServices.WFM
          // WithParameter so its declaration appears in the operation. The ids variables are typed
          // [UUID] and the tags variable [String].
          var missionIds = new GraphQlQueryParameter<IEnumerable<object>>("ids", "[UUID]", input.MissionIds);
-         // The variable named OrderedMissionIds is bound to the missionListIds argument below.
-         var IdIds = new GraphQlQueryParameter<IEnumerable<object>>("OrderedMissionIds", "[UUID]", input.OrderedMissionIds);
+         // The variable named OrderedMissionIds is bound to the ordered_mission_ids argument below.
+         var orderedIdsArg = new GraphQlQueryParameter<IEnumerable<object>>("OrderedMissionIds", "[UUID]", input.OrderedMissionIds);
          var tags = new GraphQlQueryParameter<IEnumerable<string>>("tags", "[String]", input.Tags);
          var query = new MutationQueryBuilder().WithUpdateMissionList(new MissionListTypeQueryBuilder().WithId()
                                                                                                                                .WithName()
@@ -184,11 +184,11 @@ namespace Proxies.ProxyServices.WFM
 
                                                                  id: input.Id,
                                                                  description: input.Description,
-                                                                orderedMissionIds: IdIds,
+                                                                orderedMissionIds: orderedIdsArg,
                                                                  missionIds: missionIds,
                                                                  tags:tags,
                                                                  order: input.Order
-                                                                 ).WithParameter(missionIds).WithParameter(IdIds).WithParameter(tags);
+                                                                 ).WithParameter(missionIds).WithParameter(orderedIdsArg).WithParameter(tags);
 
          var result = await DoMutationAsync(query.Build(Formatting.Indented, 2));
         
