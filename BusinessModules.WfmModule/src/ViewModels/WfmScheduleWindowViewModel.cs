@@ -796,10 +796,10 @@ namespace BusinessModules.WfmModule.ViewModels
             // Deciding which kind of assignment to delete relies on the loaded
             // MissionListAssignments. A key that matches none of them is sent as a mission
             // assignment id.
-            var missionListAssignments = MissionListAssignments.FirstOrDefault(m => m.Id.ToString() == app.Key);
-            if (missionListAssignments != null)
+            var missionListAssignment = MissionListAssignments.FirstOrDefault(m => m.Id.ToString() == app.Key);
+            if (missionListAssignment != null)
             {
-                var del = _wfmProxy.DeleteMissionListAssignment(missionListAssignments);
+                var del = _wfmProxy.DeleteMissionListAssignment(missionListAssignment);
                 if (del != null)
                 {
                     successList.Add(app.Key);
