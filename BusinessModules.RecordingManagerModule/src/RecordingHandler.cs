@@ -75,10 +75,10 @@ namespace BusinessModules.RecordingManagerModule
         {
             try
             {
-                var time = new FileInfo(path).Length;
+                var length = new FileInfo(path).Length;
                 // Assumes a 44-byte header and 16 bytes per millisecond. For example, 16044 bytes
                 // gives (16000)/2/8 = 1000 ms. Returns -1 when the length can't be read.
-                return TimeSpan.FromMilliseconds((time-44)/2/8).Ticks;
+                return TimeSpan.FromMilliseconds((length-44)/2/8).Ticks;
             }
             catch (FileNotFoundException e)
             {
@@ -96,8 +96,8 @@ namespace BusinessModules.RecordingManagerModule
         {
             if (!_isRecording) return;
             _isRecording = false;
-            var similiarTicks = GetTicksFromFile(_filename);
-            if (similiarTicks == -1)
+            var fileTicks = GetTicksFromFile(_filename);
+            if (fileTicks == -1)
             {
                 // When the file length can't be read, no record is stored and recording for the
                 // session is reported as ended.
@@ -106,8 +106,8 @@ namespace BusinessModules.RecordingManagerModule
             }
             // The segment duration is the growth of the file since the last stop. The offset then
             // moves forward by that much, so the segments lie end to end.
-            var newTicks = similiarTicks - _lastTicks;
-            _lastTicks = similiarTicks;
+            var newTicks = fileTicks - _lastTicks;
+            _lastTicks = fileTicks;
             _storage.AddRecord(new RecordingInfo {DateTime = _dateTime, Duration = newTicks, Offset = _fileOffset, FileName = _filename, Incoming = _incoming, Talker = _talker,
                 RecordingCreatorProfileID = _dispatcherInfo?.StoredDetails?.Id ?? 0});
             _fileOffset += newTicks;
