@@ -301,7 +301,7 @@ namespace BusinessModules.RecordingManagerModule.Views
                 if (e.EditingElement is TextBox tb)
                 {
                     // Comments are capped at 60 characters.
-                    tb.MaxLength = 60;
+                    tb.MaxLength = DefaultValues.CommentLimitLength;
                     tb.TextWrapping = System.Windows.TextWrapping.Wrap;
                 }
             }
