@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Infrastructure.Common;
+using Infrastructure.Common.Constants;
 using Infrastructure.Common.Helpers;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
@@ -15,7 +16,7 @@ namespace BusinessModules.RecordingManagerModule
     {
         private WaveOutEvent _outputSound;
         private WaveFileReader _wave;
-        private float _volume = .5f;
+        private float _volume = DefaultValues.DefaultOutputVolume;
         private bool _isPlaying;
         private bool _isPaused;
 
