@@ -1089,8 +1089,7 @@ namespace Proxies.ProxyServices.PTX
         {
             LoggerHelper.Debug($"PtxProxyService: StopRecordToFile sessionId={sessionId}");
             _core.GetIndexFromDisplayCallid(out uint id, sessionId);
-            bool stopped = _core.StopRecordToFile(id);
-            if (stopped)
+            if (_core.StopRecordToFile(id))
             {
                 _es.GetEvent<PTXAudioFileRecordArrived>().Publish((null, sessionId, false));
             }
