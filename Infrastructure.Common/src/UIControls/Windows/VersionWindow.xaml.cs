@@ -242,8 +242,8 @@ namespace Infrastructure.Common.UIControls.Windows
 
             if (this.IsValidPath)
             {
-                // With nothing selected, the first listed client type is used.
-                SelectedClientTypeToBeUpgraded = (ClientType) (ClientTypesComboBox.SelectedItem ?? ClientTypesComboBox.Items[0]);
+                // With nothing selected, a locked window's only client type is used.
+                SelectedClientTypeToBeUpgraded = (ClientType) (ClientTypesComboBox.SelectedItem ?? ClientTypesComboBox.Items.Cast<object>().Single());
                 Path = MakeDownloadable(Path);
                 Close();
             }
