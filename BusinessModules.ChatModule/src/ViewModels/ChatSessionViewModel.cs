@@ -406,7 +406,7 @@ namespace BusinessModules.ChatModule.ViewModels
                 {
                     await resizer.ScaleImageAsync(false).ConfigureAwait(true);
                 }
-                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is OutOfMemoryException)
                 {
                     LoggerHelper.Error("fail to resize image, ", e);
                     return;
