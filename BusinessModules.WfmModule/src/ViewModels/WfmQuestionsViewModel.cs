@@ -1300,10 +1300,9 @@ namespace BusinessModules.WfmModule.ViewModels
                 _cleanedUpdatedQuestion.ExpectedAns.ForEach(UpdatedQuestion.ExpectedAns.Add);
                 if (UpdatedQuestion.QuestionsType == QuestionEnum.TextInput)
                 {
-                    // A Text baseline is assumed to hold at least one option and one answer.
-                    // ElementAt throws on an empty list.
-                    UpdateOptionalAnswerTxtInput = UpdatedQuestion.Options.ElementAt(0);
-                    UpdateExpectedAnswerTxtInput = UpdatedQuestion.ExpectedAns.ElementAt(0);
+                    // A Text baseline with no option or no answer leaves that box empty.
+                    UpdateOptionalAnswerTxtInput = UpdatedQuestion.Options.FirstOrDefault() ?? string.Empty;
+                    UpdateExpectedAnswerTxtInput = UpdatedQuestion.ExpectedAns.FirstOrDefault() ?? string.Empty;
                 }
             }
             else if (UpdatedQuestion.QuestionsType.Equals(QuestionEnum.YesNo))
