@@ -307,6 +307,7 @@ namespace BusinessModules.WfmModule.Helpers
                                 {
                                     reportAssignment.Cells[reportAssignmentRow, 1] = reportAssignment1.Mission?.Name;
                                     reportAssignment.Cells[reportAssignmentRow, 2] = reportAssignment1.CreatedAt.ToString();
+                                    reportAssignment.Cells[reportAssignmentRow, 4] = reportAssignment1.Priority?.ToString();
                                     reportAssignment.Cells[reportAssignmentRow, 5] = reportAssignment1.Users.Aggregate(string.Empty, (current, user) => current + (user.Name + "\n"));
                                     ++reportAssignmentRow;
                                     continue;
