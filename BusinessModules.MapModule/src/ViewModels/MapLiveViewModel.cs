@@ -624,7 +624,7 @@ namespace BusinessModules.MapModule.ViewModels
                     // and the name property below require.
                     if (await UserInteractionHelper.ShowMessageAsync(LocalizeMarkupExtension.Localize<string>("OverrideExistingMapCenterLocationConfirmation_DuplicateName_Part1_Txt") + " "
                         + NewMapCenterLoactionName + " " + LocalizeMarkupExtension.Localize<string>("OverrideExistingMapCenterLocationConfirmation_DuplicateName_Part2_Txt") + "\n" + LocalizeMarkupExtension.Localize<string>("OverrideExistingMapCenterLocationConfirmation_DuplicateName_Part3_Txt")
-                        , LocalizeMarkupExtension.Localize<string>("ConfirmationTitleOverrideExistingMapCenterLocationConfirmation_DuplicateName")).ConfigureAwait(true) == MessageBoxResult.Yes)
+                        , LocalizeMarkupExtension.Localize<string>("ConfirmationTitleOverrideExistingMapCenterLocationConfirmation_DuplicateName"), UserMessageOption.YesNo).ConfigureAwait(true) == MessageBoxResult.Yes)
                     {
                         // The delete removes this item from the collection being enumerated.
                         // Breaking at once avoids advancing the enumerator, which would throw
@@ -649,7 +649,7 @@ namespace BusinessModules.MapModule.ViewModels
                     if (await UserInteractionHelper.ShowMessageAsync(LocalizeMarkupExtension.Localize<string>("OverrideExistingMapCenterLocationConfirmation_SameLocationDifferentName_Part1_Txt") + " "
                         + locationViewModel.Name + ".\n" + LocalizeMarkupExtension.Localize<string>("OverrideExistingMapCenterLocationConfirmation_SameLocationDifferentName_Part2_Txt") + " "
                         + NewMapCenterLoactionName + "?"
-                        , LocalizeMarkupExtension.Localize<string>("ConfirmationTitleOverrideExistingMapCenterLocationConfirmation_SameLocationDifferentName")).ConfigureAwait(true) == MessageBoxResult.Yes)
+                        , LocalizeMarkupExtension.Localize<string>("ConfirmationTitleOverrideExistingMapCenterLocationConfirmation_SameLocationDifferentName"), UserMessageOption.YesNo).ConfigureAwait(true) == MessageBoxResult.Yes)
                     {
                         ExecuteDeleteMapCenterLocation(locationViewModel);
                         break;
@@ -1275,7 +1275,7 @@ namespace BusinessModules.MapModule.ViewModels
             // have flagged loses that violation: direct contacts plus the current presence of its
             // groups.
             if (await UserInteractionHelper.ShowMessageAsync(LocalizeMarkupExtension.Localize<string>("DeleteFenceConfirmation_Txt") + "\n" + data.Name
-                                                            , LocalizeMarkupExtension.Localize<string>("ConfirmationTitle")).ConfigureAwait(true) == MessageBoxResult.Yes)
+                                                            , LocalizeMarkupExtension.Localize<string>("ConfirmationTitle"), UserMessageOption.YesNo).ConfigureAwait(true) == MessageBoxResult.Yes)
             {
                 _fenceStorage.Delete(data);
                 Fences.Remove(vm);
