@@ -406,7 +406,7 @@ namespace Infrastructure.Common.Helpers
 
         private static void ModifyAccessRule(DirectoryInfo directoryInfo)
         {
-            var rule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null),
+            var rule = new FileSystemAccessRule(WindowsIdentity.GetCurrent().User,
                 FileSystemRights.FullControl, InheritanceFlags.None, PropagationFlags.NoPropagateInherit, AccessControlType.Allow);
 
             var directorySecurity = directoryInfo.GetAccessControl(AccessControlSections.Access);
@@ -415,7 +415,7 @@ namespace Infrastructure.Common.Helpers
             LoggerHelper.Info(
                 "set Full control rule " + (_lastTimeIsAccessRuleModified ? "succuss" : "failed"));
 
-            rule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null),
+            rule = new FileSystemAccessRule(WindowsIdentity.GetCurrent().User,
                 FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit,
                 PropagationFlags.InheritOnly, AccessControlType.Allow);
 
