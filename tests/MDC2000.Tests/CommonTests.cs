@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Infrastructure.Common.Events;
@@ -40,7 +41,8 @@ namespace MDC2000.Tests
         // A restart writes its reason (and, where it signs in again, the user's credentials) into the new
         // process's command line, which RestartHelper.Init reads back for the login window: after Log out
         // the reason is not the plain start whose stay-signed-in profile signs in by itself, and no
-        // credentials go along; a crash restart carries the signed-in user's. (LoginViewModel.IsAutoLogin,
+        // credentials go along; a crash restart carries the signed-in user's, each value whole even with a
+        // space in it, as Windows splits a quoted argument. (LoginViewModel.IsAutoLogin,
         // which acts on them, needs WPF and can't load under Mono.)
         [Fact]
         public void RestartForLogOutDoesNotSignInAgainAndACrashRestartCarriesTheCredentials()
@@ -49,7 +51,8 @@ namespace MDC2000.Tests
             var prepareArgs = typeof(RestartHelper).GetMethod("PrepareArgs", BindingFlags.NonPublic | BindingFlags.Static);
             RestartReason Relaunch(RestartReason reason)
             {
-                var words = ((string)prepareArgs.Invoke(null, [reason])).Split(' ');
+                var words = Regex.Matches((string)prepareArgs.Invoke(null, [reason]), "\"([^\"]*)\"|(\\S+)").Cast<Match>()
+                    .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToArray();
                 var args = Enumerable.Range(0, words.Length / 2).ToDictionary(i => words[2 * i], i => words[2 * i + 1]);
                 RestartHelper.Init(TestSupport.Fake<ICommandLineService>(call => call.MethodName switch
                 {
@@ -64,6 +67,9 @@ namespace MDC2000.Tests
             Assert.Null(RestartHelper.UserName);
             Assert.Equal(RestartReason.HasCrash, Relaunch(RestartReason.OnCrash));
             Assert.Equal(("disp", "pw"), (RestartHelper.UserName, RestartHelper.Password));
+            RestartHelper.InfoService.StoredDetails.Password = "p w";
+            Relaunch(RestartReason.OnCrash);
+            Assert.Equal("p w", RestartHelper.Password);
             RestartHelper.InfoService = null;
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows;
 using CommonServiceLocator;
 using Infrastructure.Common.Enums;
@@ -191,7 +192,7 @@ namespace Infrastructure.Common.Helpers
                     {
                         if (InfoService != null)
                         {
-                            result = $"-restartreason {restartReason} -username {InfoService.StoredDetails.UserSipName} -password {InfoService.StoredDetails.Password}";
+                            result = $"-restartreason {restartReason} -username {Quote(InfoService.StoredDetails.UserSipName)} -password {Quote(InfoService.StoredDetails.Password)}";
                         }
                         break;
                     }
@@ -199,7 +200,7 @@ namespace Infrastructure.Common.Helpers
                     {
                         if (InfoService != null)
                         {
-                            result = $"/-restartreason={restartReason} /-username={InfoService.StoredDetails.UserSipName} /-password={InfoService.StoredDetails.Password} /SILENT /NOCANCEL";
+                            result = $"/-restartreason={restartReason} /-username={Quote(InfoService.StoredDetails.UserSipName)} /-password={Quote(InfoService.StoredDetails.Password)} /SILENT /NOCANCEL";
                         }
                         break;
                     }
@@ -207,12 +208,16 @@ namespace Infrastructure.Common.Helpers
 
             if(_commandLine != null)
             {
-                result = _commandLine.Values.Aggregate(result, (current, kvp) => current + (" " + kvp.Key + " " + kvp.Value));
+                result = _commandLine.Values.Aggregate(result, (current, kvp) => current + (" " + kvp.Key + " " + Quote(kvp.Value)));
             }
             
             
             return result;
         }
+
+        // Quotes a value the way Windows splits a command line, so spaces, quotes and trailing
+        // backslashes reach the restarted process unchanged.
+        private static string Quote(string value) => "\"" + Regex.Replace(value ?? string.Empty, @"(\\*)(""|$)", m => m.Groups[1].Value + m.Groups[1].Value + (m.Groups[2].Length > 0 ? "\\\"" : string.Empty)) + "\"";
         #endregion
     }
 }
