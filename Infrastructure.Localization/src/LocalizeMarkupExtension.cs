@@ -52,13 +52,13 @@ namespace Infrastructure.Localization
                 // value back into it.
                 if (provideValueTarget.TargetObject is DependencyObject && provideValueTarget.TargetProperty is DependencyProperty)
                 {
-                    this._mTargetObject = provideValueTarget.TargetObject;
+                    this._mTargetObject = new WeakReference(provideValueTarget.TargetObject);
                     this._mTargetProperty = provideValueTarget.TargetProperty;
                     return this.GetLocalizedValue();
                 }
                 else if (provideValueTarget.TargetObject is DependencyObject && provideValueTarget.TargetProperty is PropertyInfo)
                 {
-                    this._mTargetObject = provideValueTarget.TargetObject;
+                    this._mTargetObject = new WeakReference(provideValueTarget.TargetObject);
                     this._mTargetProperty = provideValueTarget.TargetProperty;
                     return this.GetLocalizedValue();
                 }
@@ -126,8 +126,11 @@ namespace Infrastructure.Localization
         /// </summary>
         private async void UpdateValueAsync()
         {
-            if (!(this._mTargetObject is DependencyObject depObj))
+            // The target is held weakly, so a closed view can be collected; once it has been, or when
+            // there never was one, this extension leaves the language event.
+            if (!(this._mTargetObject?.Target is DependencyObject depObj))
             {
+                LanguageController.Instance.LanguageChanged -= this.OnLanguageChanged;
                 return;
             }
 
@@ -156,11 +159,11 @@ namespace Infrastructure.Localization
             {
                 if (this._mTargetProperty is PropertyInfo prop)
                 {
-                    prop.SetValue(this._mTargetObject, this.GetLocalizedValue(), null);
+                    prop.SetValue(depObj, this.GetLocalizedValue(), null);
                 }
             }
         }
-        private object _mTargetObject;
+        private WeakReference _mTargetObject;
         private object _mTargetProperty;
 
         /// <summary>
