@@ -65,12 +65,11 @@ namespace BusinessModules.MapModule.Views
                                 // written and nothing is logged.
                                 if (ExportHelper.IsPDFSupported(ReportType.FenceAlerts))
                                 {
+                                    // The grid's Items may only be read on the UI thread, so the
+                                    // rows are turned into report records here, before the worker.
+                                    var data = this.AlertHistoryTableListGrid.Items.Cast<FenceAlertData>().Select(ToExport).ToList();
                                     await System.Threading.Tasks.Task.Run(() =>
                                     {
-                                        // This reads the grid's Items from a worker thread and
-                                        // turns each row into a report record.
-                                        var data = this.AlertHistoryTableListGrid.Items.Cast<FenceAlertData>().Select(ToExport).ToList();
-
                                         ExportHelper.ReportToPdf(ReportType.FenceAlerts, start, end, finalPath, organizationName, new NamedData(data, ReportType.FenceAlerts.ToString()));
                                     });
                                 }
