@@ -23,7 +23,7 @@ namespace Infrastructure.Common.Services
 
         /// <summary>
         /// Any failure, including cancellation, comes out as PhotonServiceException with the
-        /// original as the inner exception. A response without "features" yields a
+        /// original as the inner exception. A successful response without "features" yields a
         /// NullReferenceException here, outside the wrap.
         /// </summary>
         public async Task<List<PhotonAutocompletePrediction>> GetPredictionsAsync(string query, CancellationToken token)
@@ -50,8 +50,8 @@ namespace Infrastructure.Common.Services
             using (var client = new HttpClient())
             using (var response = await client.GetAsync(url,token).ConfigureAwait(false))
             {
-                // The status code is not checked, so an error body goes to deserialization and either
-                // fails there or yields null Features.
+                // An error status throws here, so it reaches callers as PhotonServiceException.
+                response.EnsureSuccessStatusCode();
                 var json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 return JsonConvert.DeserializeObject<PhotonAutocompleteResult>(json);
             }
