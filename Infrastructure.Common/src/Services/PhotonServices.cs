@@ -58,11 +58,11 @@ namespace Infrastructure.Common.Services
         }
 
         /// <summary>
-        /// The query is appended unescaped, so the caller must supply a URL-safe string.
+        /// The query is escaped, so typed text such as "Main St & 5th" is sent whole.
         /// </summary>
         public async Task<string> GetCorrectUrl(string query)
         {
-            var url = UrlTemplate + query + "&limit=50";
+            var url = UrlTemplate + Uri.EscapeDataString(query) + "&limit=50";
 
             // If the location task faults, this await throws and the failure is wrapped by
             // GetPredictionsAsync.
