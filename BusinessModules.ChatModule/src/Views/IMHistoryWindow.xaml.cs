@@ -95,11 +95,11 @@ namespace BusinessModules.ChatModule.Views
                             // message is shown.
                             if (ExportHelper.IsPDFSupported(ReportType.Messages))
                             {
+                                // Rows must be IIMArchiveRecord, or Cast throws; it is logged.
+                                // The grid may only be read on the UI thread, so they are read here.
+                                var items = IMListGrid.Items.Cast<IIMArchiveRecord>().Select(ToExport).ToList();
                                 await Task.Run(() =>
                                 {
-                                    // Rows must be IIMArchiveRecord, or Cast throws inside the
-                                    // task; the await then rethrows it here and it is logged.
-                                    var items = IMListGrid.Items.Cast<IIMArchiveRecord>().Select(ToExport).ToList();
                                     ExportHelper.ReportToPdf(ReportType.Messages, timeFrameStart, timeFrameEnd,
                                         finalPath, organizationName, new NamedData(items, ReportType.Messages.ToString()));
                                 });

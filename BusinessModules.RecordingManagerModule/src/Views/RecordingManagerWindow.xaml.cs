@@ -230,12 +230,15 @@ namespace BusinessModules.RecordingManagerModule.Views
                     // When PDF is not supported for this report, nothing is written and no message
                     // is shown.
                     if (isSupported)
+                    {
+                        // The grid may only be read on the UI thread, so its rows are read here.
+                        var recordingRecords = GridView.Items.Cast<RecordingViewModel>().Select(ToExport).ToList();
                         await Task.Run(() =>
                         {
-                            var recordingRecords = GridView.Items.Cast<RecordingViewModel>().Select(ToExport).ToList();
                             ExportHelper.ReportToPdf(ReportType.Recording, start, end, finalPath, organizationName,
                                 new NamedData(recordingRecords, ReportType.Recording.ToString()));
                         });
+                    }
                 }
                 else if (finalPath.EndsWith("csv"))
                 {

@@ -85,13 +85,13 @@ namespace BusinessModules.SosModule.Views
 					{
 						if (ExportHelper.IsPDFSupported(ReportType.Sos))
 						{
+							// Exports the grid's current Items, so grid filtering and sorting
+							// decide which rows go to the PDF, not the full view model list. The
+							// grid may only be read on the UI thread, so they are read here.
+							var records = SosListGrid.Items.Cast<SosRecordFromJson>()
+								.Select(ToExportSos).ToList();
 							await Task.Run(() =>
 							{
-								// Exports the grid's current Items, so grid filtering and sorting
-								// decide which rows go to the PDF, not the full view model list.
-								var records = SosListGrid.Items.Cast<SosRecordFromJson>()
-									.Select(ToExportSos).ToList();
-
 								ExportHelper.ReportToPdf(
 									ReportType.Sos,
 									start,
@@ -272,15 +272,13 @@ namespace BusinessModules.SosModule.Views
 						{
 							if (ExportHelper.IsPDFSupported(ReportType.SosActionLog))
 							{
+								// Items of the grid are read here on the UI thread, and the
+								// selected record's headers are built inside Task.Run; every
+								// record then receives the same three header strings.
+								var records = SosActionLogGrid.Items.Cast<SosAction>()
+								.Select(ToExportSosActionLog).ToList();
 								await Task.Run(() =>
 								{
-									// Items of the grid are read inside Task.Run on a worker
-									// thread, and the selected record's headers are built there
-									// too; every record then receives the same three header
-									// strings.
-									var records = SosActionLogGrid.Items.Cast<SosAction>()
-									.Select(ToExportSosActionLog).ToList();
-
 									// Only the exact culture name "ru" takes the single-line
 									// variants; "ru-RU" or any other name gets the "\n"-separated
 									// headers.
