@@ -259,17 +259,24 @@ namespace BusinessModules.WfmModule.ViewModels
 
         /// <summary>
         /// async void from the constructor, so the user list may arrive after the view binds. An
-        /// exception from GetAllWfmUser is not caught here.
+        /// exception from GetAllWfmUser is logged, and the dates and chart are still set.
         /// </summary>
         private async void Init()
         {
-            WfmUsers = await _wfmData.GetAllWfmUser();
+            try
+            {
+                WfmUsers = await _wfmData.GetAllWfmUser();
+            }
+            catch (Exception e)
+            {
+                LoggerHelper.Error(e, "Init");
+            }
             // Both dates start at the current time, so the range check in the generate command
             // passes before the user picks any dates.
             SelectedStartDate = DateTime.Now;
             SelectedEndDate = DateTime.Now;
 
-            // The chart is created only after the user list has loaded, so CharDataCollection
+            // The chart is created only after the user list load has ended, so CharDataCollection
             // stays null until then.
             InitPieChart();
         }
