@@ -229,6 +229,8 @@ namespace BusinessModules.WfmModule.ViewModels
             }
         }
 
+        // The user the shown timesheets were generated for; the export labels them with this user.
+        private WfmUserViewModel _timesheetsUser;
         private TimesheetSummary _timesheetSummary;
         public TimesheetSummary TimesheetSummary
         {
@@ -302,6 +304,7 @@ namespace BusinessModules.WfmModule.ViewModels
                             result.Select(uts => new UserTimesheetViewModel(uts)).ToList();
 
                         LoggerHelper.Trace("user timesheet result record count=" + UserTimesheets.Count, "OnGenerateTimeSheetCommandExe");
+                        _timesheetsUser = SelectedWfmUser;
 
                         TimesheetSummary = new TimesheetSummary(SelectedWfmUser.UserId, SelectedWfmUser.Name, SelectedStartDate, SelectedEndDate, UserTimesheets);
                         // Index 0 is the work slice and index 1 the break slice, matching the
@@ -361,10 +364,10 @@ namespace BusinessModules.WfmModule.ViewModels
                     IsBusyMultipleExport = true;
                     await System.Threading.Tasks.Task.Run(() =>
                     {
-                        // SelectedWfmUser is read on the worker thread when it runs, so it must
-                        // still be set then.
-                        WfmExportHelper.ExportTimesheetsToExcel(userTimesheets, SelectedWfmUser.PhoneNumber,
-                            SelectedWfmUser.Name, filePath);
+                        // The timesheets are labelled with the user they were generated for, not
+                        // the user selected now.
+                        WfmExportHelper.ExportTimesheetsToExcel(userTimesheets, _timesheetsUser.PhoneNumber,
+                            _timesheetsUser.Name, filePath);
                     });
                 }
                 else if (obj is TimesheetSummary timesheetSummary)
