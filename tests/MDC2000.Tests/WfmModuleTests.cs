@@ -208,5 +208,18 @@ namespace MDC2000.Tests
 
             Assert.Equal("41", (await proxy.GetUserMissionListLight("D1", CancellationToken.None))?.UserId);
         }
+
+        // The report headers of one organisation are asked for by its id, and only its incidence
+        // comes back.
+        [Fact]
+        public async Task IncidenceTypeByOrgId_AsksForThatOrganisation()
+        {
+            using var server = Server(r => !r.Body.Contains("incidences") ? null
+                : r.Body.Contains("org_id:7") ? "{\"data\":{\"incidences\":[{\"_id\":\"I7\"}]}}"
+                : "{\"data\":{\"incidences\":[{\"_id\":\"I1\"},{\"_id\":\"I7\"}]}}");
+            var proxy = await LoggedIn(server);
+
+            Assert.Equal("I7", (await proxy.GetIncidenceTypeByOrgId(7))?.Id);
+        }
     }
 }

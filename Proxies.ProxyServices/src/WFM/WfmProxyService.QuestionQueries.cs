@@ -108,7 +108,8 @@ namespace Proxies.ProxyServices.WFM
                                                             .WithChecklistId()
                                                             .WithChecklist(new CheckListTypeQueryBuilder()
                                                                            .WithName()
-                                                                           .WithId())))
+                                                                           .WithId())),
+                                                orgId: orgId)
                                 .Build();
 
             var result = await DoQueryAsync(query);
