@@ -221,5 +221,16 @@ namespace MDC2000.Tests
 
             Assert.Equal("I7", (await proxy.GetIncidenceTypeByOrgId(7))?.Id);
         }
+
+        // The event details of a question event (WfmHelper.SetEventObject) and the cache's lookup of
+        // a question it lacks show the question of that id, not the first one.
+        [Fact]
+        public async Task QuestionTypeLight_GivesTheQuestionOfThatId()
+        {
+            using var server = Server(r => r.Body.Contains("question") ? "{\"data\":{\"question\":[{\"_id\":\"Q1\"},{\"_id\":\"Q2\"}]}}" : null);
+            var proxy = await LoggedIn(server);
+
+            Assert.Equal("Q2", (await proxy.GetQuestionTypeLight("Q2", CancellationToken.None))?.Id);
+        }
     }
 }

@@ -91,8 +91,9 @@ namespace Proxies.ProxyServices.WFM
 
             var result = await DoQueryAsync(query);
 
-            // A null result gives null rather than an empty sequence.
-            return result?.Question;
+            // A null result gives null rather than an empty sequence. The schema's question query
+            // takes a single _id, so the questions of the given ids are picked here.
+            return result?.Question?.Where(q => ids.Contains(q.Id?.ToString()));
         }
         public async Task<IncidenceType> GetIncidenceTypeByOrgId(int orgId)
         {
