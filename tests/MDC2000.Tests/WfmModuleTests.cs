@@ -210,16 +210,18 @@ namespace MDC2000.Tests
         }
 
         // The report headers of one organisation are asked for by its id, and only its incidence
-        // comes back.
+        // comes back; an organisation with none gives null.
         [Fact]
         public async Task IncidenceTypeByOrgId_AsksForThatOrganisation()
         {
             using var server = Server(r => !r.Body.Contains("incidences") ? null
                 : r.Body.Contains("org_id:7") ? "{\"data\":{\"incidences\":[{\"_id\":\"I7\"}]}}"
+                : r.Body.Contains("org_id:8") ? "{\"data\":{\"incidences\":[]}}"
                 : "{\"data\":{\"incidences\":[{\"_id\":\"I1\"},{\"_id\":\"I7\"}]}}");
             var proxy = await LoggedIn(server);
 
             Assert.Equal("I7", (await proxy.GetIncidenceTypeByOrgId(7))?.Id);
+            Assert.Null(await proxy.GetIncidenceTypeByOrgId(8));
         }
 
         // The event details of a question event (WfmHelper.SetEventObject) and the cache's lookup of

@@ -115,10 +115,9 @@ namespace Proxies.ProxyServices.WFM
 
             var result = await DoQueryAsync(query);
 
-            // When the query yields no result or no incidences, this returns null. An empty
-            // incidence list makes ElementAt(0) throw ArgumentOutOfRangeException rather than
-            // return null. Only the first incidence is returned; any others are dropped.
-            return result?.Incidences?.ElementAt(0);
+            // When the query yields no result or no incidences, this returns null, as does an
+            // empty incidence list. Only the first incidence is returned; any others are dropped.
+            return result?.Incidences?.FirstOrDefault();
         }
         public async Task<IEnumerable<string>> GetTagSuggestion()
         {
@@ -130,8 +129,8 @@ namespace Proxies.ProxyServices.WFM
             var result = await DoQueryAsync(query);
 
             // Only the first suggestion entry's tags are returned. A null result, list or first
-            // entry gives null, but an empty list makes ElementAt(0) throw.
-            return result?.TagSuggestions?.ElementAt(0)?.Tags;
+            // entry gives null, and so does an empty list.
+            return result?.TagSuggestions?.FirstOrDefault()?.Tags;
         }
     }
 }
