@@ -197,16 +197,18 @@ namespace MDC2000.Tests
 
         // The event details of a mission-list event (WfmHelper.SetEventObject, which needs WPF types)
         // ask for the user mission list by its id, the id variable typed as the schema types it (a
-        // server rejects a type it lacks).
+        // server rejects a type it lacks); those of a question event show the question of its id.
         [Fact]
         public async Task EventDetails_UserMissionListQueryDeclaresTheSchemasIdType()
         {
-            using var server = Server(r => !r.Body.Contains("userMissionList") ? null
+            using var server = Server(r => r.Body.Contains("question") ? "{\"data\":{\"question\":[{\"_id\":\"Q1\"},{\"_id\":\"Q2\"}]}}"
+                : !r.Body.Contains("userMissionList") ? null
                 : r.Body.Contains("$documentId: ID") ? "{\"data\":{\"userMissionList\":[{\"_id\":\"D1\",\"user_id\":\"41\"}]}}"
                 : "{\"errors\":[{\"message\":\"Unknown type in variable documentId\"}]}");
             var proxy = await LoggedIn(server);
 
             Assert.Equal("41", (await proxy.GetUserMissionListLight("D1", CancellationToken.None))?.UserId);
+            Assert.Equal("Q2", (await proxy.GetQuestionTypeLight("Q2", CancellationToken.None))?.Id);
         }
 
         // The report headers of one organisation are asked for by its id, and only its incidence
@@ -222,17 +224,6 @@ namespace MDC2000.Tests
 
             Assert.Equal("I7", (await proxy.GetIncidenceTypeByOrgId(7))?.Id);
             Assert.Null(await proxy.GetIncidenceTypeByOrgId(8));
-        }
-
-        // The event details of a question event (WfmHelper.SetEventObject) and the cache's lookup of
-        // a question it lacks show the question of that id, not the first one.
-        [Fact]
-        public async Task QuestionTypeLight_GivesTheQuestionOfThatId()
-        {
-            using var server = Server(r => r.Body.Contains("question") ? "{\"data\":{\"question\":[{\"_id\":\"Q1\"},{\"_id\":\"Q2\"}]}}" : null);
-            var proxy = await LoggedIn(server);
-
-            Assert.Equal("Q2", (await proxy.GetQuestionTypeLight("Q2", CancellationToken.None))?.Id);
         }
     }
 }
