@@ -195,6 +195,24 @@ namespace MDC2000.Tests
             Assert.Equal((90, 75), (task.StartReminder, task.EndReminder));
         }
 
+        // The schedule's Apply of a deleted mission-list appointment that the server does not delete
+        // keeps the delete pending, for the next Apply.
+        [Fact]
+        public async Task Schedule_MissionListDeleteTheServerRefuses_StaysPending()
+        {
+            using var server = Server(r => null);
+            var proxy = await LoggedIn(server);
+            var vm = new WfmScheduleWindowViewModel(proxy, ServiceLocator.Current.GetInstance<WfmDataProviderService>());
+            vm.MissionListAssignments.Add(new MissionListAssignmentViewModel { Id = "A1" });
+            vm.AppointmentsChanged.Add("A1", AppointmentStatus.Deleted);
+
+            vm.ApplyCommand.Execute(null);
+            await TestHttpServer.Until(() => vm.ApplyCommand.CanExecute(null) || !vm.AppointmentsChanged.ContainsKey("A1"));
+
+            Assert.Contains(server.Requests, r => r.Body.Contains("softdeleteMissionListAssignment"));
+            Assert.True(vm.AppointmentsChanged.ContainsKey("A1") && vm.IsAppointmentsChanged);
+        }
+
         // The event details of a mission-list event (WfmHelper.SetEventObject, which needs WPF types)
         // ask for the user mission list by its id, the id variable typed as the schema types it (a
         // server rejects a type it lacks); those of a question event show the question of its id.

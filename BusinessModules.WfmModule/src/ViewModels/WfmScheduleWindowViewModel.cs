@@ -799,7 +799,7 @@ namespace BusinessModules.WfmModule.ViewModels
             var missionListAssignment = MissionListAssignments.FirstOrDefault(m => m.Id.ToString() == app.Key);
             if (missionListAssignment != null)
             {
-                var del = _wfmProxy.DeleteMissionListAssignment(missionListAssignment);
+                var del = await _wfmProxy.DeleteMissionListAssignment(missionListAssignment);
                 if (del != null)
                 {
                     successList.Add(app.Key);
