@@ -213,6 +213,32 @@ namespace MDC2000.Tests
             Assert.True(vm.AppointmentsChanged.ContainsKey("A1") && vm.IsAppointmentsChanged);
         }
 
+        // A mission-list appointment added in the schedule and applied, then deleted and applied
+        // again, is deleted as the mission-list assignment it is.
+        [Fact]
+        public async Task Schedule_MissionListAppointmentAddedThenDeleted_DeletesItsMissionListAssignment()
+        {
+            using var server = Server(r =>
+                r.Body.Contains("addMissionListAssignment") ? "{\"data\":{\"addMissionListAssignment\":{\"_id\":\"A7\",\"missionList_id\":\"ML1\"}}}"
+                : r.Body.Contains("softdeleteMissionListAssignment") ? "{\"data\":{\"softdeleteMissionListAssignment\":{\"_id\":\"A7\"}}}" : null);
+            var proxy = await LoggedIn(server);
+            var vm = new WfmScheduleWindowViewModel(proxy, ServiceLocator.Current.GetInstance<WfmDataProviderService>());
+            var appointment = new AssignmentViewModel { MissionListAssignment = new MissionListAssignmentViewModel { MissionListId = "ML1" } };
+            vm.Appointments.Add(appointment);
+            vm.AppointmentsChanged.Add(appointment.UniqueId, AppointmentStatus.Added);
+            vm.ApplyCommand.Execute(null);
+            await TestHttpServer.Until(() => vm.AppointmentsChanged.Count == 0);
+
+            // The view takes the appointment off and its delete handler records the saved id.
+            vm.Appointments.Remove(appointment);
+            vm.AppointmentsChanged.Add("A7", AppointmentStatus.Deleted);
+            vm.ApplyCommand.Execute(null);
+            await TestHttpServer.Until(() => server.Requests.Any(r => r.Body.Contains("softdelete")));
+
+            Assert.Contains(server.Requests, r => r.Body.Contains("softdeleteMissionListAssignment"));
+            Assert.DoesNotContain(server.Requests, r => r.Body.Contains("softdeleteMissionAssignment"));
+        }
+
         // The event details of a mission-list event (WfmHelper.SetEventObject, which needs WPF types)
         // ask for the user mission list by its id, the id variable typed as the schema types it (a
         // server rejects a type it lacks); those of a question event show the question of its id.

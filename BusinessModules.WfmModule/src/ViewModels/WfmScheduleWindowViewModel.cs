@@ -670,6 +670,7 @@ namespace BusinessModules.WfmModule.ViewModels
                 // The server id is copied back to the assignment. Later edits and deletes of this
                 // appointment then use the id key rather than the UniqueId.
                 missionListAssignment.Id = newMissionListAssignment.Id;
+                MissionListAssignments.Add(missionListAssignment);
                 successList.Add(app.Key);
             }
             else
@@ -751,6 +752,7 @@ namespace BusinessModules.WfmModule.ViewModels
                     var newMissionListAssignment = await _wfmProxy.AddMissionListAssignment(_exceptionTearOffMissionListAssignment);
                     if (newMissionListAssignment != null)
                     {
+                        MissionListAssignments.Add(new MissionListAssignmentViewModel(newMissionListAssignment));
                         _wfmData.OnProxyWfmNewMissionListAssignmentAdded(newMissionListAssignment);
                     }
                     _exceptionTearOffMissionListAssignment = null;
