@@ -239,6 +239,34 @@ namespace MDC2000.Tests
             Assert.DoesNotContain(server.Requests, r => r.Body.Contains("softdeleteMissionAssignment"));
         }
 
+        // An appointment deleted while the schedule's Apply awaits its update: Apply goes on to the
+        // next change, and the delete stays pending.
+        [Fact]
+        public async Task Schedule_AppointmentDeletedWhileApplyAwaitsItsUpdate_StaysPending()
+        {
+            using var release = new ManualResetEventSlim();
+            using var server = Server(r => r.Body.Contains("updateMissionListAssignment") && release.Wait(20000)
+                ? "{\"data\":{\"updateMissionListAssignment\":{\"_id\":\"A1\"}}}" : null);
+            var proxy = await LoggedIn(server);
+            var vm = new WfmScheduleWindowViewModel(proxy, ServiceLocator.Current.GetInstance<WfmDataProviderService>());
+            var first = new AssignmentViewModel(new MissionListAssignmentViewModel { Id = "A1", MissionListId = "ML1" });
+            vm.Appointments.Add(first);
+            vm.Appointments.Add(new AssignmentViewModel(new MissionListAssignmentViewModel { Id = "A2", MissionListId = "ML2" }));
+            vm.AppointmentsChanged.Add("A1", AppointmentStatus.Updated);
+            vm.AppointmentsChanged.Add("A2", AppointmentStatus.Updated);
+            vm.ApplyCommand.Execute(null);
+            await TestHttpServer.Until(() => server.Requests.Any(r => r.Body.Contains("updateMissionListAssignment")));
+
+            // The view takes the appointment off and its delete handler replaces Updated with Deleted.
+            vm.Appointments.Remove(first);
+            vm.AppointmentsChanged.Remove("A1");
+            vm.AppointmentsChanged.Add("A1", AppointmentStatus.Deleted);
+            release.Set();
+            await TestHttpServer.Until(() => !vm.AppointmentsChanged.ContainsKey("A2"));
+
+            Assert.Equal(new[] { "A1" }, vm.AppointmentsChanged.Where(c => c.Value == AppointmentStatus.Deleted).Select(c => c.Key));
+        }
+
         // The event details of a mission-list event (WfmHelper.SetEventObject, which needs WPF types)
         // ask for the user mission list by its id, the id variable typed as the schema types it (a
         // server rejects a type it lacks); those of a question event show the question of its id.

@@ -604,9 +604,10 @@ namespace BusinessModules.WfmModule.ViewModels
         {
             _applying = true;
             List<string> successList = new List<string>();
-            // Entries are only collected here, not removed. Removing while the foreach is still
-            // running over the dictionary would make the enumerator throw.
-            foreach (KeyValuePair<string, AppointmentStatus> app in AppointmentsChanged)
+            // The loop runs over a copy, because the appointment handlers may change the dictionary
+            // while a save is awaited. Saved keys are only collected here, not removed.
+            var pending = AppointmentsChanged.ToList();
+            foreach (KeyValuePair<string, AppointmentStatus> app in pending)
             {
                 switch (app.Value)
                 {
@@ -622,11 +623,12 @@ namespace BusinessModules.WfmModule.ViewModels
                 }
             }
 
-            // Removal happens after the loop for the same reason. Only keys that succeeded are
-            // dropped, so any failure leaves IsAppointmentsChanged true.
-            foreach (string id in successList)
+            // Only keys that succeeded are dropped, so any failure leaves IsAppointmentsChanged
+            // true. A key is dropped only while it holds the status that was saved, so a change
+            // made during the save (an updated appointment deleted) stays pending.
+            foreach (KeyValuePair<string, AppointmentStatus> app in pending.Where(p => successList.Contains(p.Key)))
             {
-                AppointmentsChanged.Remove(id);
+                ((ICollection<KeyValuePair<string, AppointmentStatus>>)AppointmentsChanged).Remove(app);
             }
             IsAppointmentsChanged = AppointmentsChanged.Count > 0;
 
